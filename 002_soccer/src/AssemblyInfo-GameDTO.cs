@@ -1,0 +1,5 @@
+using System.Reflection;
+
+[assembly: AssemblyVersionAttribute("0.0.0.0")]
+[assembly: AssemblyTitleAttribute("GameDTO")]
+[assembly: AssemblyFileVersionAttribute("0.0.0.0")]

@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(Image))]
+public class BlurredImage : MonoBehaviour {
+
+	Image myImage;
+
+	public int radius = 50;
+	public int iterations = 2;
+
+	void Awake()
+	{
+		this.myImage = this.GetComponent<Image>();
+	}
+
+    public void OnEnable()
+	{
+		if (myImage == null)
+		{
+			return;
+		}
+
+        // Grabs the current screen at full resolution, so it runs each time the object is enabled.
+        Texture2D image = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
+        image.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0, false);
+        image.Apply();
+
+        Texture2D blurredTex = new LinearBlur().Blur(image, this.radius, this.iterations);
+
+        Sprite mySprite = Sprite.Create(blurredTex, new Rect(0, 0, blurredTex.width, blurredTex.height), new Vector2(0.5f, 0.5f));
+		myImage.sprite = mySprite;
+
+		// White tint so the blurred snapshot shows with its own colours.
+		myImage.color = Color.white;
+	}
+}

@@ -1,0 +1,13 @@
+namespace Soccer.Cameras
+{
+    using Soccer;
+    using UnityEngine;
+
+    /// <summary>
+    /// Empty component; only its menu entry and type exist.
+    /// </summary>
+    [AddComponentMenu("Soccer/Cameras/BallCamera")]
+    public class BallCamera : MonoBehaviour
+    {
+    }
+}
