@@ -83,14 +83,14 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         setupId = instance.setupId;
         // Fields 1 to 3 are written even when zero, so a reader always receives them. A negative
         // int32 still costs ten bytes as a varint.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(setupId, dest);
         int prizeId = default;
         prizeId = instance.prizeId;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(prizeId, dest);
         secsUntilNextFreeLuckyShot = instance.secs_until_next_free_lucky_shot;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt64(secsUntilNextFreeLuckyShot, dest);
         if (instance.already_won != null)
         {
@@ -104,7 +104,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                 while (en.MoveNext())
                 {
                     int item = en.Current;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(item, dest);
                 }
             }
@@ -196,7 +196,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                         token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // HasSubValue turns false at the end of the packed block, so an empty
                         // block adds no values.
-                        while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source))
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
                         {
                             alreadyWon.Add(source.ReadInt32());
                         }
@@ -453,7 +453,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         // Field 1 is always written. Only the two named members map, to wire values 1 and 2. Any
         // other value, such as an undefined integer cast to the enum, throws after the header is
         // already in dest.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (result)
         {
             case global::soccer.lucky_shot_consolation.result_enum.WithVideoAd:
@@ -589,10 +589,10 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         // seconds_remaining and creation_timestamp are always written, zero included, and both are
         // plain int32 varints.
         secondsRemaining = instance.seconds_remaining;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(secondsRemaining, dest);
         creationTimestamp = instance.creation_timestamp;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(creationTimestamp, dest);
         patternChunk = instance.pattern_chunk;
         // Null and empty both skip field 4. An empty pattern_chunk is therefore not sent, and the
@@ -817,7 +817,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         }
         global::soccer.cup_event_vip_pass_response.result_enum result = default;
         result = instance.result;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // The same two-value mapping applies here: SUCCESS goes out as 1 and GRANT_FAILED as 2,
         // and anything else throws after the field-1 header is written.
         switch (result)
@@ -946,7 +946,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         // slot.
         if (equippedItemsSlot != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(equippedItemsSlot, dest);
         }
         equippedItemsData = instance.equipped_items_data;

@@ -77,7 +77,7 @@ public sealed partial class GameDTO : TypeModel {
   /// </summary>
   private static void Write(global::soccer.envelope.compression_type_enum obj, ProtoWriter writer)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       // Each member is mapped to its wire number explicitly rather than cast. The enum's
       // underlying values can therefore differ from what goes on the wire, and the wire numbers
       // are what both sides must agree on.
@@ -112,7 +112,7 @@ public sealed partial class GameDTO : TypeModel {
 
   private static void Write(global::soccer.create_session.realm_enum obj, ProtoWriter writer)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch(obj)
       {
         case global::soccer.create_session.realm_enum.android:
@@ -170,7 +170,7 @@ public sealed partial class GameDTO : TypeModel {
       global::soccer.login_context.type_entry tmp = obj.entry;
       // entry is always written and must be tutorial or regular (wire 1 or 2). Any other value
       // throws, so this field has no valid zero on the wire.
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch(tmp) {
         case global::soccer.login_context.type_entry.tutorial:
           ProtoWriter.WriteInt32((int)1, writer);
@@ -200,7 +200,7 @@ public sealed partial class GameDTO : TypeModel {
       // reaches the throw.
       if((tmp3 = obj.type) != default(global::soccer.login_context.notification_type))
       {
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         switch(tmp3) {
           case global::soccer.login_context.notification_type.match:
             ProtoWriter.WriteInt32((int)0, writer);
@@ -292,7 +292,7 @@ public sealed partial class GameDTO : TypeModel {
 
   private static void Write(global::soccer.session_state.current_game_state_enum obj, ProtoWriter writer)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       // The first wire number is 1, and no member is written as 0.
       switch(obj)
       {
@@ -347,13 +347,13 @@ public sealed partial class GameDTO : TypeModel {
 
       // All three ints are written every time, even when zero, unlike bonus_info.product_id.
       int tmp2 = obj.secs_since_last;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp2, writer);
       int tmp3 = obj.interval_in_secs;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp3, writer);
       int tmp4 = obj.delta_amount;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp4, writer);
       ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -417,10 +417,10 @@ public sealed partial class GameDTO : TypeModel {
           TypeModel.ThrowUnexpectedSubtype(typeof(global::soccer.product_info), ((object)obj).GetType());
 
       int tmp2 = obj.id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp2, writer);
       int tmp3 = obj.quantity;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp3, writer);
       ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -472,10 +472,10 @@ public sealed partial class GameDTO : TypeModel {
           TypeModel.ThrowUnexpectedSubtype(typeof(global::soccer.tier_info), ((object)obj).GetType());
 
       int tmp2 = obj.id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp2, writer);
       int tmp3 = obj.population;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp3, writer);
       ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -542,7 +542,7 @@ public sealed partial class GameDTO : TypeModel {
       }
 
       int tmp4 = obj.coins;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp4, writer);
       ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -605,16 +605,16 @@ public sealed partial class GameDTO : TypeModel {
           TypeModel.ThrowUnexpectedSubtype(typeof(global::soccer.mission_timings), ((object)obj).GetType());
 
       int tmp2 = obj.mission_id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp2, writer);
       // starts_in_s and ends_in_s are written unconditionally as varints. A negative value such as
       // -1 is sign-extended and takes 10 bytes on the wire, while a small positive value such as
       // 300 takes 2.
       int tmp3 = obj.starts_in_s;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp3, writer);
       int tmp4 = obj.ends_in_s;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp4, writer);
       ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -676,7 +676,7 @@ public sealed partial class GameDTO : TypeModel {
 
       // origin accepts only login (wire 1). Any other value throws, both on write and on read.
       global::soccer.bonus_info.origin_enum tmp = obj.origin;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       switch(tmp) {
         case global::soccer.bonus_info.origin_enum.login:
           ProtoWriter.WriteInt32((int)1, writer);
@@ -687,7 +687,7 @@ public sealed partial class GameDTO : TypeModel {
       }
 
       global::soccer.bonus_info.type_enum tmp2 = obj.type;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       switch(tmp2) {
         case global::soccer.bonus_info.type_enum.Session:
           ProtoWriter.WriteInt32((int)1, writer);
@@ -706,12 +706,12 @@ public sealed partial class GameDTO : TypeModel {
       // non-zero. A reader that gets no field 4 keeps whatever product_id the object already
       // holds.
       int tmp3 = obj.delta_amount;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(tmp3, writer);
       int tmp4 = obj.product_id;
       if(tmp4 != default(int))
       {
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tmp4, writer);
       }
       ProtoWriter.AppendExtensionData(obj, writer);

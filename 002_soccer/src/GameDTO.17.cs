@@ -17,7 +17,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         soccer.shop_deal_card.box_enum val13 = obj.box_type;
         // box_type is always written, and its header goes out before the value is checked. An
         // unlisted value therefore throws after the header is already in the writer.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // These wire codes must match the Read switch below: RARE=1, LEGEND=2, UR=3. As field 1
         // with wire type 0, UR goes out as bytes 08 03.
         switch(val13)
@@ -53,7 +53,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                 while(enumerator.MoveNext())
                 {
                     int val14 = enumerator.Current;
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(val14, writer);
                 }
             }
@@ -67,7 +67,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                 while(enumerator.MoveNext())
                 {
                     int val15 = enumerator.Current;
-                    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(val15, writer);
                 }
             }
@@ -81,7 +81,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                 while(enumerator.MoveNext())
                 {
                     int val16 = enumerator.Current;
-                    ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(val16, writer);
                 }
             }
@@ -104,10 +104,10 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         // remaining and max_buyable are written even when zero. A negative value takes ten bytes
         // as a varint, for example -1.
         int val18 = obj.remaining;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt32(val18, writer);
         int val19 = obj.max_buyable;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoWriter.WriteInt32(val19, writer);
         // Replays unknown fields captured by Read, after the known ones, so a read followed by a
         // write keeps fields this code has no case for.
@@ -206,7 +206,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                         SubItemToken val42 = ProtoReader.StartSubItem(reader);
                         // Reads varints until the block's declared length is used up. EndSubItem
                         // then closes the block so the reader resumes just past it.
-                        while(ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while(ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             int val43 = reader.ReadInt32();
                             val38.Add(val43);
@@ -240,7 +240,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                     else
                     {
                         SubItemToken val50 = ProtoReader.StartSubItem(reader);
-                        while(ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while(ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             int val51 = reader.ReadInt32();
                             val46.Add(val51);
@@ -274,7 +274,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
                     else
                     {
                         SubItemToken val58 = ProtoReader.StartSubItem(reader);
-                        while(ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while(ProtoReader.HasSubValue(WireType.Variant, reader))
                         {
                             int val59 = reader.ReadInt32();
                             val54.Add(val59);
@@ -356,7 +356,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.cup_event_vip_pass_response.result_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.cup_event_vip_pass_response.result_enum.UNLOCKED:
@@ -388,7 +388,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     }
     private static void Write(soccer.login_context.type_entry enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.login_context.type_entry.FIRST_TIME:
@@ -421,7 +421,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.login_context.notification_type enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.login_context.notification_type.PUSH:
@@ -461,7 +461,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.bonus_info.origin_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.bonus_info.origin_enum.FIRST_TIME:
@@ -486,7 +486,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.bonus_info.type_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.bonus_info.type_enum.COINS:
@@ -523,7 +523,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.setting.setting_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.setting.setting_enum.COMMENTARY:
@@ -558,7 +558,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
         // Same exact-type rule as for shop_deal_card.
         if(((object) obj).GetType() != typeof(soccer.setting_value)) TypeModel.ThrowUnexpectedSubtype(typeof(soccer.setting_value), ((object) obj).GetType());
         bool val24 = obj.bool_value;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(val24, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -608,7 +608,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.user_timed_bag.status_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.user_timed_bag.status_enum.QUEUED:
@@ -650,7 +650,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.subsystem_auth_token.subsystem_type enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.subsystem_auth_token.subsystem_type.IAP:
@@ -676,7 +676,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.game_metadata.game_type_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.game_metadata.game_type_enum.LEAGUE:
@@ -713,7 +713,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.game_metadata.tournament_progress_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.game_metadata.tournament_progress_enum.PROGRESS:
@@ -750,7 +750,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.mission_progress_update.objective_type_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.mission_progress_update.objective_type_enum.COLLECT_KICKS:
@@ -788,7 +788,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.player_passed.leaderboard_type enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.player_passed.leaderboard_type.CONTRACT:
@@ -909,7 +909,7 @@ public sealed partial class GameDTO : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(soccer.match_data.state_enum enumValue, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(enumValue)
         {
             case soccer.match_data.state_enum.CREATE:

@@ -38,7 +38,7 @@ public sealed partial class GameDTO : TypeModel
 	private static void Write(leaderboard_award.result_type value, ProtoWriter dest)
 	{
 		// This writes its own field 1 header, so the caller must not write one before calling.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value)
 		{
 		case leaderboard_award.result_type.one:
@@ -75,7 +75,7 @@ public sealed partial class GameDTO : TypeModel
 
 	private static void Write(leaderboard_result.result_type value, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value)
 		{
 		case leaderboard_result.result_type.one:
@@ -117,7 +117,7 @@ public sealed partial class GameDTO : TypeModel
 
 	private static void Write(target.type_enum value, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value)
 		{
 		// The target enums start at 0, unlike the others here. Each number must match the one in
@@ -171,7 +171,7 @@ public sealed partial class GameDTO : TypeModel
 
 	private static void Write(target.class_enum value, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value)
 		{
 		case target.class_enum.common:
@@ -208,7 +208,7 @@ public sealed partial class GameDTO : TypeModel
 
 	private static void Write(ads_reward.type_enum value, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value)
 		{
 		case ads_reward.type_enum.ads:
@@ -262,10 +262,10 @@ public sealed partial class GameDTO : TypeModel
 		int items_id = value.items_id;
 		// items_id and quantity are written even when zero. Field 2 as a varint has header (2 <<
 		// 3) | 0 = 0x10, so items_id 7 becomes the bytes 0x10 0x07.
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(items_id, dest);
 		int quantity = value.quantity;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(quantity, dest);
 		// Unrecognised fields kept by Read are written back after the known ones, so a message
 		// passes through this model without losing data from a newer schema.
@@ -347,7 +347,7 @@ public sealed partial class GameDTO : TypeModel
 
 	private static void Write(shop_deal_card.box_enum value, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value)
 		{
 		case shop_deal_card.box_enum.normal:

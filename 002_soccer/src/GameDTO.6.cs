@@ -1,4 +1,3 @@
-using GamePB;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using System;

@@ -123,7 +123,7 @@ using System.Collections.Generic;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             // Each element is read with a null instance, so every entry is a fresh
                             // object rather than a reused one.
-                            global::soccer.user_info_update local4 = Read(null, reader);
+                            global::soccer.user_info_update local4 = Read((global::soccer.user_info_update)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             local3.Add(local4);
                         }
@@ -201,7 +201,7 @@ using System.Collections.Generic;
                         {
                             List<global::soccer.friend_progress> local3 = local2;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::soccer.friend_progress local4 = Read(null, reader);
+                            global::soccer.friend_progress local4 = Read((global::soccer.friend_progress)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             local3.Add(local4);
                         }
@@ -378,7 +378,7 @@ using System.Collections.Generic;
                         {
                             List<global::soccer.friend_online> local5 = local4;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::soccer.friend_online local6 = Read(null, reader);
+                            global::soccer.friend_online local6 = Read((global::soccer.friend_online)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             local5.Add(local6);
                         }
@@ -401,7 +401,7 @@ using System.Collections.Generic;
                         {
                             List<global::soccer.friend_challenge> local5 = local7;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::soccer.friend_challenge local6 = Read(null, reader);
+                            global::soccer.friend_challenge local6 = Read((global::soccer.friend_challenge)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             local5.Add(local6);
                         }

@@ -27,7 +27,7 @@ public sealed partial class GameDTO : TypeModel
 		// The header for field 1 is written before the value is checked. The type has no default
 		// check, so it is written even when it equals the enum's default. Its header is 1<<3|0 =
 		// 0x08, one byte.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// Maps each enum member to its fixed wire number. The numbers have gaps and do not follow
 		// the order of the cases, so they cannot be derived from a member's position. A new member
 		// needs its own case with its agreed wire number.
@@ -503,6 +503,48 @@ public sealed partial class GameDTO : TypeModel
 		case req.type_enum.video_ads_timeout:
 			ProtoWriter.WriteInt32(182, writer);
 			break;
+		case req.type_enum.confirm_game_start_request:
+			ProtoWriter.WriteInt32(183, writer);
+			break;
+		case req.type_enum.report_shot_outcome_request:
+			ProtoWriter.WriteInt32(184, writer);
+			break;
+		case req.type_enum.report_luckyshot_outcome_request:
+			ProtoWriter.WriteInt32(185, writer);
+			break;
+		case req.type_enum.end_single_player_game_request:
+			ProtoWriter.WriteInt32(186, writer);
+			break;
+		case req.type_enum.opponent_plunge_event:
+			ProtoWriter.WriteInt32(187, writer);
+			break;
+		case req.type_enum.emoticon_event:
+			ProtoWriter.WriteInt32(188, writer);
+			break;
+		case req.type_enum.leave_game_request:
+			ProtoWriter.WriteInt32(189, writer);
+			break;
+		case req.type_enum.SHOP_DEALS:
+			ProtoWriter.WriteInt32(190, writer);
+			break;
+		case req.type_enum.MINIGAME:
+			ProtoWriter.WriteInt32(191, writer);
+			break;
+		case req.type_enum.MINIGAME_UPDATE:
+			ProtoWriter.WriteInt32(192, writer);
+			break;
+		case req.type_enum.LUCKYSHOT_CONSOLATION:
+			ProtoWriter.WriteInt32(193, writer);
+			break;
+		case req.type_enum.CUP_EVENT_VIP_PASS:
+			ProtoWriter.WriteInt32(194, writer);
+			break;
+		case req.type_enum.desync:
+			ProtoWriter.WriteInt32(195, writer);
+			break;
+		case req.type_enum.POM_REWARD:
+			ProtoWriter.WriteInt32(196, writer);
+			break;
 		// A value with no case above, such as an integer cast to the enum, throws here instead of
 		// writing an unknown number. By then the field 1 header has already been written to the
 		// writer.
@@ -916,7 +958,7 @@ public sealed partial class GameDTO : TypeModel
 		int set_accept_challenges_data = req.set_accept_challenges_data;
 		if (set_accept_challenges_data != 0)
 		{
-			ProtoWriter.WriteFieldHeader(63, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(63, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(set_accept_challenges_data, writer);
 		}
 		// Each string gets its own field-64 header. Unlike the single string fields, list elements
@@ -1011,7 +1053,7 @@ public sealed partial class GameDTO : TypeModel
 		int equipped_items_slot = req.equipped_items_slot;
 		if (equipped_items_slot != 0)
 		{
-			ProtoWriter.WriteFieldHeader(81, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(81, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(equipped_items_slot, writer);
 		}
 		string equipped_items_data = req.equipped_items_data;
@@ -1358,7 +1400,7 @@ public sealed partial class GameDTO : TypeModel
 		int achievement_id = req.achievement_id;
 		if (achievement_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(129, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(129, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(achievement_id, writer);
 		}
 		achievement_reward_response achievement_reward_response_data = req.achievement_reward_response_data;
@@ -1405,7 +1447,7 @@ public sealed partial class GameDTO : TypeModel
 				while (enumerator5.MoveNext())
 				{
 					int current5 = enumerator5.Current;
-					ProtoWriter.WriteFieldHeader(138, WireType.Varint, writer);
+					ProtoWriter.WriteFieldHeader(138, WireType.Variant, writer);
 					ProtoWriter.WriteInt32(current5, writer);
 				}
 			}
@@ -1415,7 +1457,7 @@ public sealed partial class GameDTO : TypeModel
 		ulong server_timestamp = req.server_timestamp;
 		if (server_timestamp != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(139, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(139, WireType.Variant, writer);
 			ProtoWriter.WriteUInt64(server_timestamp, writer);
 		}
 		seasonal_leaderboard_response seasonal_leaderboard_response_data = req.seasonal_leaderboard_response_data;

@@ -58,17 +58,47 @@ namespace soccer
             [global::ProtoBuf.ProtoEnum(Name=@"success", Value=1)]
             success = 1,
             
+            [global::ProtoBuf.ProtoEnum(Name=@"OK", Value=1)]
+            OK = 1,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"None", Value=1)]
+            None = 1,
+            
             [global::ProtoBuf.ProtoEnum(Name=@"all_video_disabled", Value=2)]
             all_video_disabled = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"VIDEO_ADS_NI_ERROR", Value=2)]
+            VIDEO_ADS_NI_ERROR = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"VideoSkipped", Value=2)]
+            VideoSkipped = 2,
             
             [global::ProtoBuf.ProtoEnum(Name=@"video_disabled", Value=3)]
             video_disabled = 3,
             
+            [global::ProtoBuf.ProtoEnum(Name=@"VIDEO_ERROR", Value=3)]
+            VIDEO_ERROR = 3,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"VideoWatched", Value=3)]
+            VideoWatched = 3,
+            
             [global::ProtoBuf.ProtoEnum(Name=@"cooldown_not_expired", Value=4)]
             cooldown_not_expired = 4,
             
+            [global::ProtoBuf.ProtoEnum(Name=@"VIDEO_UNEXPECTED_REASON", Value=4)]
+            VIDEO_UNEXPECTED_REASON = 4,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"AdsBlocked", Value=4)]
+            AdsBlocked = 4,
+            
             [global::ProtoBuf.ProtoEnum(Name=@"generic_error", Value=5)]
-            generic_error = 5
+            generic_error = 5,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"VIDEO_CANT_PAUSE_FL_PL", Value=5)]
+            VIDEO_CANT_PAUSE_FL_PL = 5,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"VideoUnavailable", Value=5)]
+            VideoUnavailable = 5
         }
 
         /// <summary>
@@ -82,8 +112,20 @@ namespace soccer
             [global::ProtoBuf.ProtoEnum(Name=@"progressiveReward", Value=1)]
             progressiveReward = 1,
             
+            [global::ProtoBuf.ProtoEnum(Name=@"PROGRESSIVE_REWARD", Value=1)]
+            PROGRESSIVE_REWARD = 1,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"PROGRESSIVE", Value=1)]
+            PROGRESSIVE = 1,
+            
             [global::ProtoBuf.ProtoEnum(Name=@"unknown", Value=2)]
-            unknown = 2
+            unknown = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"OPEN_TIMED_BAG", Value=2)]
+            OPEN_TIMED_BAG = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"LIVE_STREAM", Value=2)]
+            LIVE_STREAM = 2
         }
 
         /// <summary>
@@ -426,8 +468,20 @@ namespace soccer
             [global::ProtoBuf.ProtoEnum(Name=@"success", Value=1)]
             success = 1,
             
+            [global::ProtoBuf.ProtoEnum(Name=@"OK", Value=1)]
+            OK = 1,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"SUCCESS", Value=1)]
+            SUCCESS = 1,
+            
             [global::ProtoBuf.ProtoEnum(Name=@"not_eligible", Value=2)]
-            not_eligible = 2
+            not_eligible = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"NO_LIFE_QUOTA", Value=2)]
+            NO_LIFE_QUOTA = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"FAILED_INTERNAL", Value=2)]
+            FAILED_INTERNAL = 2
         }
 
         protected minigame_response(SerializationInfo info, StreamingContext context) : this()
@@ -545,8 +599,23 @@ namespace soccer
             [global::ProtoBuf.ProtoEnum(Name=@"success", Value=1)]
             success = 1,
             
+            [global::ProtoBuf.ProtoEnum(Name=@"OK", Value=1)]
+            OK = 1,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"SUCCESS", Value=1)]
+            SUCCESS = 1,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"WithVideoAd", Value=1)]
+            WithVideoAd = 1,
+            
             [global::ProtoBuf.ProtoEnum(Name=@"not_eligible", Value=2)]
-            not_eligible = 2
+            not_eligible = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"FAILED_INTERNAL", Value=2)]
+            FAILED_INTERNAL = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"WithoutVideoAd", Value=2)]
+            WithoutVideoAd = 2
         }
 
         protected lucky_shot_consolation(SerializationInfo info, StreamingContext context) : this()

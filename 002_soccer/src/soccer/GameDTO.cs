@@ -3,7 +3,7 @@ using System.Xml.Schema;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using System.Collections.Generic;
-namespace soccer {
+using soccer;
 public sealed partial class GameDTO : TypeModel {
 
     static global::soccer.update_client_state Read(global::soccer.update_client_state instance, global::ProtoBuf.ProtoReader source)
@@ -879,7 +879,6 @@ public sealed partial class GameDTO : TypeModel {
     }
 }
 
-}
 
 #pragma warning restore 1591
 #pragma warning restore 1573

@@ -1,0 +1,52 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace soccer
+{
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"chat_message")]
+    public partial class chat_message : global::ProtoBuf.IExtensible, global::System.Runtime.Serialization.ISerializable
+    {
+
+        private string _user_id_to;
+        private int _message_type;
+        private int _message_category;
+
+        private global::ProtoBuf.IExtension extensionObject;
+
+        public chat_message() { }
+
+        protected chat_message(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : this()
+        {
+            global::ProtoBuf.Serializer.Merge<chat_message>(info, this);
+        }
+        void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+        {
+            global::ProtoBuf.Serializer.Serialize<chat_message>(info, this);
+        }
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"user_id_to", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string user_id_to
+        {
+            get { return _user_id_to; }
+            set { _user_id_to = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"message_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int message_type
+        {
+            get { return _message_type; }
+            set { _message_type = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name = @"message_category", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int message_category
+        {
+            get { return _message_category; }
+            set { _message_category = value; }
+        }
+        #region IExtensible
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        #endregion
+    }
+
+}

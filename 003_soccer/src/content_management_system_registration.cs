@@ -1,0 +1,27 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace soccer
+{
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"content_management_system_registration")]
+    public partial class content_management_system_registration : global::ProtoBuf.IExtensible, global::System.Runtime.Serialization.ISerializable
+    {
+
+        private global::ProtoBuf.IExtension extensionObject;
+
+        public content_management_system_registration() { }
+
+        protected content_management_system_registration(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : this()
+        {
+            global::ProtoBuf.Serializer.Merge<content_management_system_registration>(info, this);
+        }
+        void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+        {
+            global::ProtoBuf.Serializer.Serialize<content_management_system_registration>(info, this);
+        }
+        #region IExtensible
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        #endregion
+    }
+
+}
