@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using MaterialUI;
 
 /// <summary>
 /// Drives the main-screen footer's free-rewards balloon and exclamation mark, showing at most what

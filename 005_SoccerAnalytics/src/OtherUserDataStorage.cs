@@ -1,5 +1,4 @@
 using soccer;
-using Ext;
 using System;
 using UnityEngine;
 

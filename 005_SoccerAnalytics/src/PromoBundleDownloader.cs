@@ -1,5 +1,4 @@
 using AssetBundles2;
-using ShardLibForUnity;
 using System.Collections.Generic;
 using UnityEngine;
 

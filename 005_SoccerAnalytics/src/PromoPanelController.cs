@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using ShardLibForUnity;
-using ShardLib.ADT.Collections;
-using ShardLib.GeneratedMessages;
-using McPromoGfxSystem;
 using AssetBundles2;
 
 

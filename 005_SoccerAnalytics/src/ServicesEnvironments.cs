@@ -1,5 +1,4 @@
 using System;
-using GameDTO;
 using UnityEngine;
 
 public class ServicesEnvironments : MonoBehaviour, EnvironmentGetter

@@ -1,4 +1,3 @@
-using com.ootii.Messages;
 using Soccer.Lighting;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using StateManagement;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using SRF;
 using System;
 
 public class UIAchievementsMenu : MonoBehaviour

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Soccer.Lighting;
-using Server.Request;
-using Server.Response.Commands.Character;
 using StateManagement;
 using soccer;
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DALTETEC.Core;
 using DALTETEC.Math;
-using com.miniclip.iap;
 
 public class UILuckyShotEnterPopup : MonoBehaviour, SoccerInAppsPricesRefreshListener {
 	private static int pageExitId = Animator.StringToHash("Base Layer.PopupStart");

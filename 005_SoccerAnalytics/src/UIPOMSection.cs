@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GameDTO;
 
 /// <summary>
 /// Shop section for the active promotion: one card per promo item, a header with a countdown, and a

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Soccer;
 using soccer;
-using com.ootii.Messages;
 using DALTETEC.Core;
 using DALTETEC.UI;
 

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using DailyDeals;
-using Miniclip;
 
 /// <summary>
 /// Shop section that lays out free coins, free reward and the daily deal as three cards in one row,

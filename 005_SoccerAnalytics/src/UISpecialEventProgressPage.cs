@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Server;
 
 public class UISpecialEventProgressPage : MonoBehaviour
 {

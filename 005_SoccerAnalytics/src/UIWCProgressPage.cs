@@ -1,10 +1,5 @@
 using System;
-using AnimationOrTween;
-using Blockade;
-using com.ootii.Messages;
-using dbox;
 using GameDataSO;
-using ZendaRio.UI;
 using StateManagement;
 using UnityEngine;
 using UnityEngine.UI;

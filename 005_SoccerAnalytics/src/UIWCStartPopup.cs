@@ -1,4 +1,3 @@
-using AnimationOrTween;
 using GameDataSO;
 using UnityEngine;
 using UnityEngine.UI;

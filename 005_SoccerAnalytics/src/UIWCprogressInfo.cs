@@ -1,8 +1,4 @@
 using System;
-using AnimationOrTween;
-using Blockade;
-using com.ootii.Messages;
-using dbox;
 using GameDataSO;
 using UnityEngine;
 using UnityEngine.UI;

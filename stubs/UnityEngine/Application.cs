@@ -1,0 +1,41 @@
+// Stand-in for Unity's Application (engine not available here).
+namespace UnityEngine
+{
+    public static class Application
+    {
+        public delegate void LowMemoryCallback();
+
+        internal static NetworkReachability reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+
+        public static event LowMemoryCallback lowMemory
+        {
+            // The host never runs low on memory, so no handler is kept or called.
+            add { }
+            remove { }
+        }
+
+        public static NetworkReachability internetReachability
+        {
+            get { return reachability; }
+        }
+
+        public static RuntimePlatform platform
+        {
+            get { return RuntimePlatform.LinuxPlayer; }
+        }
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable = 0,
+        ReachableViaCarrierDataNetwork = 1,
+        ReachableViaLocalAreaNetwork = 2
+    }
+
+    public enum RuntimePlatform
+    {
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13
+    }
+}

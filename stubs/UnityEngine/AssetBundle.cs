@@ -1,0 +1,67 @@
+// Stand-in for Unity's AssetBundle: a bundle holds blank placeholder assets (engine not available here).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public class AssetBundle : Object
+    {
+        [NonSerialized] readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            return new AssetBundle { name = Path.GetFileName(path) };
+        }
+
+        public T LoadAsset<T>(string name) where T : Object
+        {
+            Object asset;
+            if (!assets.TryGetValue(name, out asset))
+            {
+                if (typeof(T) == typeof(GameObject))
+                {
+                    GameObject go = GameObject.Create(name, typeof(Transform));
+                    go.isAsset = true;
+                    asset = go;
+                }
+                else
+                {
+                    asset = (Object)Activator.CreateInstance(typeof(T), true);
+                    asset.name = name;
+                }
+                assets[name] = asset;
+            }
+            return asset as T;
+        }
+
+        public AssetBundleRequest LoadAllAssetsAsync()
+        {
+            return new AssetBundleRequest(new List<Object>(assets.Values).ToArray());
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects)
+                foreach (Object asset in assets.Values)
+                    Engine.DestroyNow(asset);
+            assets.Clear();
+            removed = true;
+        }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        readonly Object[] loaded;
+
+        internal AssetBundleRequest(Object[] assets)
+        {
+            loaded = assets;
+        }
+
+        public Object[] allAssets
+        {
+            get { return loaded; }
+        }
+    }
+}

@@ -1,0 +1,328 @@
+// Stand-in for Unity's scene and prefab loading: fills serialized fields with placeholders (engine not available here).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class SceneLoader
+    {
+        const int MaxPrefabDepth = 3;
+        const int MaxPlainDepth = 7;
+
+        static string viewsLoadedFrom;
+        static readonly Dictionary<string, List<Type>> fieldComponents = new Dictionary<string, List<Type>>();
+        static readonly Dictionary<string, string> fieldObjects = new Dictionary<string, string>();
+        static readonly Dictionary<Type, List<KeyValuePair<string, List<Type>>>> childPaths = new Dictionary<Type, List<KeyValuePair<string, List<Type>>>>();
+        static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
+        static List<GameObject> batch = new List<GameObject>();
+
+        internal static GameObject[] Load((string name, Type[] components)[] objects)
+        {
+            LoadViews();
+            batch = new List<GameObject>();
+            List<GameObject> created = new List<GameObject>();
+            foreach ((string name, Type[] components) entry in objects)
+                created.Add(CreateUnder(entry.name, entry.components ?? Type.EmptyTypes));
+            foreach (GameObject go in created)
+                Prepare(go, 0, new List<Type>());
+            GameObject[] loaded = batch.ToArray();
+            batch = new List<GameObject>();
+            foreach (GameObject go in loaded)
+                go.loading = false;
+            foreach (GameObject go in loaded)
+            {
+                Transform parent = go.transformComponent.parentTransform;
+                if (!go.removed && (parent == null || !Array.Exists(loaded, g => ReferenceEquals(g, parent.gameObject))))
+                    Engine.RefreshActivation(go, false);
+            }
+            return created.ToArray();
+        }
+
+        static GameObject CreateUnder(string path, Type[] components)
+        {
+            int slash = path.LastIndexOf('/');
+            Transform parent = slash < 0 ? null : FindOrCreate(path.Substring(0, slash));
+            bool rect = parent is RectTransform;
+            foreach (Type t in components)
+                if (typeof(RectTransform).IsAssignableFrom(t))
+                    rect = true;
+            GameObject go = GameObject.Create(path.Substring(slash + 1), rect ? typeof(RectTransform) : typeof(Transform));
+            go.loading = true;
+            batch.Add(go);
+            if (parent != null)
+                go.transformComponent.SetParent(parent, false);
+            foreach (Type t in components)
+                if (!typeof(Transform).IsAssignableFrom(t))
+                    Engine.AddComponent(go, t, false);
+            return go;
+        }
+
+        static Transform FindOrCreate(string path)
+        {
+            string[] parts = path.Split('/');
+            Transform current = null;
+            foreach (GameObject go in batch)
+                if (go.name == parts[0] && go.transformComponent.parentTransform == null)
+                    current = go.transformComponent;
+            if (current == null)
+                foreach (Transform root in Engine.roots)
+                    if (root.name == parts[0] && !root.gameObject.isAsset)
+                        current = root;
+            if (current == null)
+                current = CreateUnder(parts[0], Type.EmptyTypes).transformComponent;
+            for (int i = 1; i < parts.Length; i++)
+            {
+                Transform next = current.Find(parts[i]);
+                if (next == null)
+                {
+                    next = CreateUnder(parts[i], Type.EmptyTypes).transformComponent;
+                    next.SetParent(current, false);
+                }
+                current = next;
+            }
+            return current;
+        }
+
+        static void Prepare(GameObject go, int depth, List<Type> chain)
+        {
+            foreach (Component c in go.components.ToArray())
+            {
+                List<KeyValuePair<string, List<Type>>> paths;
+                if (childPaths.TryGetValue(c.GetType(), out paths))
+                    foreach (KeyValuePair<string, List<Type>> entry in paths)
+                        AddChildPath(go, entry.Key, entry.Value, depth, chain);
+            }
+            foreach (Component c in go.components.ToArray())
+                if (!Serialization.IsEngineType(c.GetType()))
+                    Fill(c, c, depth, chain, 0);
+        }
+
+        static void AddChildPath(GameObject go, string path, List<Type> components, int depth, List<Type> chain)
+        {
+            Transform current = go.transformComponent;
+            foreach (string part in path.Split('/'))
+            {
+                Transform next = current.Find(part);
+                if (next == null)
+                    next = NewChild(current, part, false).transformComponent;
+                current = next;
+            }
+            foreach (Type t in components)
+                if (current.gameObject.GetComponent(t) == null)
+                    Engine.AddComponent(current.gameObject, t, false);
+            Prepare(current.gameObject, depth, chain);
+        }
+
+        static GameObject NewChild(Transform parent, string name, bool rect)
+        {
+            GameObject child = GameObject.Create(name, rect || parent is RectTransform ? typeof(RectTransform) : typeof(Transform));
+            child.transformComponent.SetParent(parent, false);
+            return child;
+        }
+
+        static void Fill(object target, Component owner, int depth, List<Type> chain, int plainDepth)
+        {
+            foreach (FieldInfo f in Serialization.SerializedFields(target.GetType()))
+            {
+                if (f.GetValue(target) != null || f.FieldType.IsValueType)
+                    continue;
+                string key = target.GetType().Name + "." + f.Name;
+                if (!fieldObjects.ContainsKey(key) && !fieldComponents.ContainsKey(key))
+                    key = f.DeclaringType.Name + "." + f.Name;
+                string objectName;
+                object value;
+                if (owner != null && fieldObjects.TryGetValue(key, out objectName))
+                    value = Referenced(objectName, f.FieldType);
+                else
+                    value = Placeholder(f.FieldType, f.Name, key, owner, depth, chain, plainDepth);
+                if (value != null)
+                    f.SetValue(target, value);
+            }
+        }
+
+        static object Referenced(string objectName, Type type)
+        {
+            Transform found = null;
+            foreach (GameObject go in batch)
+                if (go.name == objectName || PathOf(go.transformComponent) == objectName)
+                    found = go.transformComponent;
+            if (found == null)
+            {
+                GameObject live = GameObject.Find(objectName);
+                found = live != null ? live.transformComponent : null;
+            }
+            if (found == null)
+                return null;
+            if (type == typeof(GameObject))
+                return found.gameObject;
+            return found.gameObject.GetComponent(type);
+        }
+
+        static string PathOf(Transform t)
+        {
+            return t.parentTransform == null ? t.name : PathOf(t.parentTransform) + "/" + t.name;
+        }
+
+        static object Placeholder(Type type, string fieldName, string key, Component owner, int depth, List<Type> chain, int plainDepth)
+        {
+            if (type == typeof(string))
+                return "";
+            if (type.IsArray)
+                return Array.CreateInstance(type.GetElementType(), 0);
+            if (Serialization.IsList(type))
+                return Activator.CreateInstance(type);
+            List<Type> extra;
+            fieldComponents.TryGetValue(key, out extra);
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                Type concrete = Concrete(type);
+                if (concrete == null)
+                    return null;
+                bool game = !Serialization.IsEngineType(concrete);
+                bool prefab = game || owner == null;
+                if (game && (depth >= MaxPrefabDepth || chain.Contains(concrete)))
+                    return null;
+                bool rect = (owner != null && owner.transform is RectTransform) || concrete == typeof(RectTransform) || concrete.Namespace == "UnityEngine.UI";
+                GameObject holder = prefab ? GameObject.Create(fieldName, rect ? typeof(RectTransform) : typeof(Transform)) : NewChild(owner.transform, fieldName, rect);
+                if (prefab)
+                    holder.isAsset = true;
+                if (concrete != typeof(GameObject))
+                    Engine.AddComponent(holder, concrete, false);
+                if (extra != null)
+                    foreach (Type t in extra)
+                        if (holder.GetComponent(t) == null)
+                            Engine.AddComponent(holder, t, false);
+                chain.Add(concrete);
+                Prepare(holder, game ? depth + 1 : depth, chain);
+                chain.RemoveAt(chain.Count - 1);
+                if (type == typeof(GameObject))
+                    return holder;
+                return holder.GetComponent(concrete);
+            }
+            if (typeof(Object).IsAssignableFrom(type))
+            {
+                Type concrete = Concrete(type);
+                if (concrete == null)
+                    return null;
+                bool game = !Serialization.IsEngineType(concrete);
+                if (game && (depth >= MaxPrefabDepth || chain.Contains(concrete)))
+                    return null;
+                Object asset = typeof(ScriptableObject).IsAssignableFrom(concrete) ? ScriptableObject.CreateInstance(concrete) : (Object)Activator.CreateInstance(concrete, true);
+                asset.name = fieldName;
+                if (game)
+                {
+                    chain.Add(concrete);
+                    Fill(asset, null, depth + 1, chain, 0);
+                    chain.RemoveAt(chain.Count - 1);
+                }
+                return asset;
+            }
+            if (type.IsClass && !type.IsAbstract && plainDepth < MaxPlainDepth)
+            {
+                object instance = Serialization.New(type);
+                if (!Serialization.IsEngineType(type))
+                    Fill(instance, owner, depth, chain, plainDepth + 1);
+                return instance;
+            }
+            return null;
+        }
+
+        static Type Concrete(Type type)
+        {
+            if (type == typeof(Texture))
+                return typeof(Texture2D);
+            if (type == typeof(Renderer))
+                return typeof(MeshRenderer);
+            if (type.IsAbstract || type == typeof(Object) || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour))
+                return null;
+            if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+                return null;
+            return type;
+        }
+
+        static void LoadViews()
+        {
+            string path = EngineHost.ViewsFile;
+            if (path == viewsLoadedFrom)
+                return;
+            viewsLoadedFrom = path;
+            fieldComponents.Clear();
+            fieldObjects.Clear();
+            childPaths.Clear();
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                return;
+            foreach (string raw in File.ReadAllLines(path))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#"))
+                    continue;
+                int arrow = line.IndexOf("->", StringComparison.Ordinal);
+                if (arrow < 0)
+                {
+                    int eq = line.IndexOf('=');
+                    if (eq < 0)
+                        throw new FormatException("Views file " + path + ": cannot read '" + line + "'");
+                    fieldObjects[FieldKey(line.Substring(0, eq).Trim())] = line.Substring(eq + 1).Trim();
+                    continue;
+                }
+                string left = line.Substring(0, arrow).Trim();
+                List<Type> components = new List<Type>();
+                foreach (string n in line.Substring(arrow + 2).Split(','))
+                    if (n.Trim().Length > 0)
+                        components.Add(ResolveType(n.Trim(), path));
+                int slash = left.IndexOf('/');
+                if (slash >= 0)
+                {
+                    Type owner = ResolveType(left.Substring(0, slash), path);
+                    List<KeyValuePair<string, List<Type>>> list;
+                    if (!childPaths.TryGetValue(owner, out list))
+                        childPaths[owner] = list = new List<KeyValuePair<string, List<Type>>>();
+                    list.Add(new KeyValuePair<string, List<Type>>(left.Substring(slash + 1), components));
+                }
+                else
+                    fieldComponents[FieldKey(left)] = components;
+            }
+        }
+
+        static string FieldKey(string ownerDotField)
+        {
+            int dot = ownerDotField.LastIndexOf('.');
+            if (dot < 0)
+                throw new FormatException("Views file entry '" + ownerDotField + "' is not Owner.field");
+            string owner = ownerDotField.Substring(0, dot);
+            int ownerDot = owner.LastIndexOf('.');
+            return owner.Substring(ownerDot + 1) + ownerDotField.Substring(dot);
+        }
+
+        static Type ResolveType(string name, string path)
+        {
+            Type found;
+            if (typesByName.TryGetValue(name, out found))
+                return found;
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try
+                {
+                    types = a.GetTypes();
+                }
+                catch (ReflectionTypeLoadException e)
+                {
+                    types = e.Types;
+                }
+                foreach (Type t in types)
+                    if (t != null && typeof(Component).IsAssignableFrom(t) && (t.FullName == name || t.Name == name))
+                    {
+                        if (found == null || t.FullName == name)
+                            found = t;
+                    }
+            }
+            if (found == null)
+                throw new FormatException("Views file " + path + ": no component type '" + name + "'");
+            typesByName[name] = found;
+            return found;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's SceneManagement.Scene (engine not available here).
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Unity's UI.CanvasScaler (engine not available here).
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class CanvasScaler : UIBehaviour
+    {
+        public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
+    }
+}
