@@ -1330,6 +1330,40 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.create_session), instance.GetType());
         }
+        if (instance.realm != soccer.create_session.realm_enum.android)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            if (!global::System.Enum.IsDefined(typeof(soccer.create_session.realm_enum), instance.realm))
+            {
+                ProtoWriter.ThrowEnumException(writer, instance.realm);
+            }
+            ProtoWriter.WriteInt32((int)instance.realm, writer);
+        }
+        if (instance.push_notification_token != null && instance.push_notification_token != "")
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(instance.push_notification_token, writer);
+        }
+        if (instance.authentication_token != null && instance.authentication_token != "")
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(instance.authentication_token, writer);
+        }
+        if (instance.username != null && instance.username != "")
+        {
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            ProtoWriter.WriteString(instance.username, writer);
+        }
+        if (instance.password != null && instance.password != "")
+        {
+            ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+            ProtoWriter.WriteString(instance.password, writer);
+        }
+        if (instance.alternate_token != null && instance.alternate_token != "")
+        {
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+            ProtoWriter.WriteString(instance.alternate_token, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -1345,6 +1379,41 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                {
+                    int value = reader.ReadInt32();
+                    if (!global::System.Enum.IsDefined(typeof(soccer.create_session.realm_enum), value))
+                    {
+                        reader.ThrowEnumException(typeof(soccer.create_session.realm_enum), value);
+                    }
+                    instance.realm = (soccer.create_session.realm_enum)value;
+                    break;
+                }
+                case 2:
+                {
+                    instance.push_notification_token = reader.ReadString();
+                    break;
+                }
+                case 3:
+                {
+                    instance.authentication_token = reader.ReadString();
+                    break;
+                }
+                case 4:
+                {
+                    instance.username = reader.ReadString();
+                    break;
+                }
+                case 5:
+                {
+                    instance.password = reader.ReadString();
+                    break;
+                }
+                case 6:
+                {
+                    instance.alternate_token = reader.ReadString();
+                    break;
+                }
                 default:
                     reader.AppendExtensionData(instance);
                     break;

@@ -46,6 +46,13 @@ namespace soccer
             realm_facebook = 2,
         }
 
+        private soccer.create_session.realm_enum _realm = soccer.create_session.realm_enum.android;
+        private string _push_notification_token = "";
+        private string _authentication_token = "";
+        private string _username = "";
+        private string _password = "";
+        private string _alternate_token = "";
+
         private global::ProtoBuf.IExtension extensionObject;
 
         public create_session() { }
@@ -57,6 +64,54 @@ namespace soccer
         void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
         {
             global::ProtoBuf.Serializer.Serialize<create_session>(info, this);
+        }
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"realm", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(soccer.create_session.realm_enum.android)]
+        public soccer.create_session.realm_enum realm
+        {
+            get { return _realm; }
+            set { _realm = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"push_notification_token", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string push_notification_token
+        {
+            get { return _push_notification_token; }
+            set { _push_notification_token = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"authentication_token", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string authentication_token
+        {
+            get { return _authentication_token; }
+            set { _authentication_token = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"username", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string username
+        {
+            get { return _username; }
+            set { _username = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"password", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string password
+        {
+            get { return _password; }
+            set { _password = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name = @"alternate_token", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string alternate_token
+        {
+            get { return _alternate_token; }
+            set { _alternate_token = value; }
         }
         #region IExtensible
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -1,0 +1,112 @@
+// Stand-in for the game's server: the listener, one thread a client, and the protocol's framing (GameDTO, base-128 length prefix).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using ProtoBuf;
+using soccer;
+
+public partial class GameServer
+{
+	private readonly TcpListener listener;
+	private readonly GameDTO model = new GameDTO();
+	private readonly List<TcpClient> clients = new List<TcpClient>();
+	private readonly Users users = new Users();
+	private Thread acceptThread;
+
+	public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+	public GameServer(int port)
+	{
+		listener = new TcpListener(IPAddress.Loopback, port);
+	}
+
+	public void Start()
+	{
+		listener.Start();
+		acceptThread = new Thread(AcceptLoop) { IsBackground = true, Name = "accept" };
+		acceptThread.Start();
+	}
+
+	public void Stop()
+	{
+		listener.Stop();
+		lock (clients)
+		{
+			foreach (var client in clients)
+				client.Close();
+			clients.Clear();
+		}
+	}
+
+	private void AcceptLoop()
+	{
+		try
+		{
+			while (true)
+			{
+				var client = listener.AcceptTcpClient();
+				lock (clients)
+					clients.Add(client);
+				new Thread(() => Serve(client)) { IsBackground = true, Name = "client" }.Start();
+			}
+		}
+		catch (SocketException)
+		{
+		}
+		catch (ObjectDisposedException)
+		{
+		}
+	}
+
+	private void Serve(TcpClient client)
+	{
+		var session = new Session(this, client.GetStream());
+		try
+		{
+			while (true)
+			{
+				var request = (req)model.DeserializeWithLengthPrefix(session.Stream, null, typeof(req), PrefixStyle.Base128, 0);
+				if (request == null)
+					break;
+				Handle(session, request);
+			}
+		}
+		catch (IOException)
+		{
+		}
+		catch (ObjectDisposedException)
+		{
+		}
+		finally
+		{
+			lock (clients)
+				clients.Remove(client);
+			client.Close();
+		}
+	}
+
+	private void Send(Session session, req reply)
+	{
+		lock (session)
+		{
+			model.SerializeWithLengthPrefix(session.Stream, reply, typeof(req), PrefixStyle.Base128, 0);
+			session.Stream.Flush();
+		}
+	}
+
+	private class Session
+	{
+		public readonly GameServer Server;
+		public readonly Stream Stream;
+		public User User;
+
+		public Session(GameServer server, Stream stream)
+		{
+			Server = server;
+			Stream = stream;
+		}
+	}
+}

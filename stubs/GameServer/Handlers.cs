@@ -1,0 +1,45 @@
+// Stand-in for the game's server: the reply to each request type, computed from the request and the user's state.
+using soccer;
+
+public partial class GameServer
+{
+	private void Handle(Session session, req request)
+	{
+		switch (request.type)
+		{
+		case req.type_enum.create_session:
+			session.User = users.FindOrCreateGuest(request.create_session_data != null ? request.create_session_data.authentication_token : null);
+			Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
+			break;
+		case req.type_enum.ping:
+		case req.type_enum.calibrate_ping:
+			Send(session, new req { type = request.type, pang_data = new pang() });
+			break;
+		}
+	}
+
+	private static session_state SessionState(User user)
+	{
+		var state = new session_state
+		{
+			current_game_state = session_state.current_game_state_enum.logged_in_has_team,
+			user_id = user.Id,
+			user_display_name = user.DisplayName,
+			user_coins = user.Coins,
+			user_bucks = user.Bucks,
+			user_xp = user.Xp,
+			user_level = user.Level,
+			authentication_token = user.Token,
+			daily_bonus_type = session_state.daily_bonus_enum.daily_bonus_1,
+			new_items = "",
+			best_ad = "",
+			best_shots = "",
+			server_props = "",
+			shop_card_data = new shop_cards(),
+			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+		};
+		foreach (var product in user.Products)
+			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
+		return state;
+	}
+}

@@ -1,0 +1,35 @@
+// Stand-in for the game's server: each user's state (guest id and token, currencies, products), kept in memory.
+using System;
+using System.Collections.Generic;
+
+public class User
+{
+	public string Id;
+	public string Token;
+	public string DisplayName;
+	public ulong Coins = 1000;
+	public ulong Bucks = 20;
+	public int Xp;
+	public int Level = 1;
+	public readonly Dictionary<int, int> Products = new Dictionary<int, int>();
+}
+
+public class Users
+{
+	private readonly Dictionary<string, User> byToken = new Dictionary<string, User>();
+	private int guests;
+
+	public User FindOrCreateGuest(string token)
+	{
+		lock (byToken)
+		{
+			User user;
+			if (!string.IsNullOrEmpty(token) && byToken.TryGetValue(token, out user))
+				return user;
+			guests++;
+			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "Guest " + guests };
+			byToken.Add(user.Token, user);
+			return user;
+		}
+	}
+}
