@@ -560,7 +560,7 @@ public class ActiveEventState
     /// Returns -1 without an event or when the stage has no prizes. usePrev falls back to current
     /// when no previous snapshot exists.
     /// </summary>
-    public int GetCounterForStagePosition(int stagePosition, bool usePrev)
+    public int GetCounterForStagePosition(int stagePosition, bool usePrev = false)
     {
         if(object.ReferenceEquals(null, this.thisEvent))
         {
@@ -589,7 +589,7 @@ public class ActiveEventState
         return counter;
     }
 
-    public int GetCounterForStagePositionVip(int stagePosition, bool usePrev, bool checkVipPass = true)
+    public int GetCounterForStagePositionVip(int stagePosition, bool usePrev = false, bool checkVipPass = true)
     {
         if(object.ReferenceEquals(null, this.thisEvent))
         {
@@ -626,5 +626,14 @@ public class ActiveEventState
 		Classic = 0,
 		Vip = 1,
 		VipActive = 2,
+	}
+
+	/// <summary>
+	/// Values of the per-user seen counter kept by SpecialEventsManager.
+	/// </summary>
+	public enum State
+	{
+		PendingEnter = 1,
+		Active = 2,
 	}
 }

@@ -8,7 +8,7 @@ public class BagData
     /// <summary>
     /// The timed categories are the ones the free reward tile shows and grants.
     /// </summary>
-    public enum BagCategory { common, premium, vip, legendary, commonPromo, premiumPromo, vipPromo, timedCommon, timedPremium, timedVip, tutorial }
+    public enum BagCategory { common, commonsOver, premium, vip, legendary, commonPromo, premiumPromo, vipPromo, timedCommon, timedPremium, timedVip, tutorial }
     public BagCategory category = BagCategory.common;
     public int ItemNumber = 0;
     public int premiumCards = 0;

@@ -1,4 +1,4 @@
-using BallJsonData;
+using static BallJsonData;
 public class BallCategoryBonus
 {
 	public enum BallBonusType

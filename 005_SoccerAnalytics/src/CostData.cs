@@ -6,7 +6,11 @@ public class CostData
 	{
 		SoftCurrency,
 		HardCurrency,
-		Matrix
+		Matrix,
+		SOFT = SoftCurrency,
+		HARD = HardCurrency,
+		gems = SoftCurrency,
+		cash = HardCurrency
 	}
 	public int cost;
 	public string currency;

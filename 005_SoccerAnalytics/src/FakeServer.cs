@@ -1,5 +1,4 @@
 using soccer;
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -9,7 +9,8 @@ public class OpenBagSetupData {
 		AllCommon = 0,
 		AllPremium,
 		AllVip,
-		AllBags
+		AllBags,
+		SameOfCurrentBag
 	}                          
 
 public enum OpeningPriorityCriteria {

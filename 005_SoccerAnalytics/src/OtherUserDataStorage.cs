@@ -36,7 +36,7 @@ public class OtherUserDataStorage : Manager<OtherUserDataStorage>
         //check if the user(real) is guest and compute always a random name
         if (PlayerData.Instance.loginData.realm == create_session.realm_enum.GenericGuest)
         {
-            string user_name = PlayerData.Instance.userData.diplay_name;
+            string user_name = PlayerData.Instance.userData.user_name;
             int idStartIndex = user_name.LastIndexOf("_");
             // Guest names end in "_<number>"; for "guest_123" this parses 123, so the bot is never
             // given the same guest number. A name without a numeric tail throws here.
@@ -90,8 +90,8 @@ public class OtherUserDataStorage : Manager<OtherUserDataStorage>
         // Must run after the server has set the end game status; playerPoints and opponentPoints
         // are nullable and .Value throws when unset.
         bool isUserWinner = ServerConnection.Instance.CurrentEndGameStatus.status == ServerConnection.EndGameStatus.Winner;
-        string tierId = GameManager.Instance.CurrentTierId;
-        string gameplayMode = GameManager.Instance.CurrentGameplay;
+        int tierId = GameManager.Instance.CurrentTierId;
+        GameManager.GameplayTypes gameplayMode = GameManager.Instance.CurrentGameplay;
         bool isChallengeActive = PlayWithFriendsManager.Instance.ChallengeActive;
         bool isCareerModeActive = GameManager.isInCareerMode;
         int playerScore = ServerConnection.Instance.CurrentEndGameStatus.playerPoints.Value;

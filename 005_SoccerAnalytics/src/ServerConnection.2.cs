@@ -8,13 +8,73 @@ using Soccer.Wall;
 
 public partial class ServerConnection : MonoBehaviour
 {
+    #region Match state
+
+    public bool TurnEnded = false;
+    public bool AITurnEnded = false;
+    public bool isTimeOut = false;
+
+    // Guest display names are this prefix, "_" and a number.
+    public string guestPrefix = "guest";
+
+    // Seconds a turn lasts when no turn data says otherwise.
+    private const float default_timeout = 15f;
+
+    private LevelManager levelManager;
+    private OpponentConnectionState opponentConnectionState = OpponentConnectionState.Connected;
+    private Coroutine StartTurnReceivedDelayedCoroutine;
+    private Coroutine botBlockedCheck_coroutine;
+
+    private bool multiplayerMatchActive = false;
+    private bool multiplayerMatchWillStart = false;
+    private bool matchEnded = false;
+    private bool rematchNegotiationRequested = false;
+    private bool rematchNegotiationReceived = false;
+    private bool ignoreNextExtraTimeMessage = false;
+    private bool extraTimeWindow = false;
+    private bool isInExtraTime = false;
+    private bool OpponentDisconnect = false;
+    private bool opponentMinimized = false;
+    private bool SkipFade = false;
+    private bool firstTimeWalls = true;
+    private bool shotsTimeoutArrivedPlayer = false;
+    private bool shotsTimeoutArrivedOpponent = false;
+
+    private int currentTurn = 0;
+    // Milliseconds.
+    private int matchDuration = 0;
+    private float minWaitTime = 0.5f;
+    private float turnTime = 0f;
+    private float waitTimeForTurn = 0f;
+    private float turnStartTime = -1f;
+    private long endTurnTime = 0;
+
+    // Round-trip times in milliseconds; the smoothed opponent value moves lerpRTTFactor of the way
+    // toward each new sample.
+    private float lastRTT_Raw = 0f;
+    private float lastOpponentRTT_Raw = 0f;
+    private float lastOpponentRTT_LERP = 0f;
+    private float lerpRTTFactor = 0.5f;
+
+    // An opponent shot that arrived during the defender's countdown, replayed when it ends.
+    private shot_taken pooledShot = null;
+    private float pooledShotRtt = 0f;
+    private float secondPassedDelayed = -1f;
+
+    private UIMatchMakingPage uiMatchMakingPage
+    {
+        get { return uiMng.GetPage("MatchMakingPage").GetComponent<UIMatchMakingPage>(); }
+    }
+
+    #endregion Match state
+
     public void GameStartingReceived(game_starting data, bool fakeServer = false)
     {
         multiplayerMatchWillStart = true;
         pooledShot = null;
         opponentConnectionState = OpponentConnectionState.Connected;
 
-        Manager<GameplayManager>.Get().GetStateData().positioningType = (Player.PlayerShots.PositioningType)data.position_pattern;
+        Manager<GameplayManager>.Get().GetStateData().positioningType = (Soccer.Player.PlayerShots.PositioningType)data.position_pattern;
 
         Manager<GameplayManager>.Get().nextGameWeather = data.game_metadata.weather_condition;
         // opponent_client_version must be an integer string. Otherwise int.Parse throws, and the
@@ -412,7 +472,7 @@ public partial class ServerConnection : MonoBehaviour
         }
     }
 
-    public void OpponentShotOutcome(shot_outcome outcome, float rttOpp) 
+    public void OpponentShotOutcome(shot_outcome outcome, float rttOpp = 0f) 
     {
         if (outcome.type == shot_outcome.type_enum.SCORED_POSSESS && !matchEnded)
         {
@@ -1021,4 +1081,172 @@ public partial class ServerConnection : MonoBehaviour
     {
         ResetTurnTimer(); 
     }
+
+    private void FindReferences()
+    {
+        if (uiMng == null)
+            uiMng = UIManager.Instance;
+
+        if (levelManager == null)
+            levelManager = LevelManager.Instance;
+    }
+
+    /// <summary>
+    /// The side with the shorter round trip waits out half the difference, so both sides start the
+    /// turn together. Never less than minWaitTime.
+    /// </summary>
+    private float ComputeSyncWaitTime(float baseWaitTime)
+    {
+        float halfRttDifference = (lastOpponentRTT_LERP - lastRTT_Raw) * 0.5f / 1000f;
+        return Mathf.Max(minWaitTime, baseWaitTime + halfRttDifference);
+    }
+
+    private void TriggerInnerExtraTime(double startTime)
+    {
+        extraTimeWindow = false;
+        isInExtraTime = true;
+
+        // The inputs disabled when extra time was announced come back for its turns.
+        Manager<GameplayManager>.Get().GetStateData().playerInputs.EnableInputs();
+        StartTurnTimer();
+    }
+
+    #region Turn timer
+
+    private void StartTurnTimer()
+    {
+        turnStartTime = Time.time;
+    }
+
+    private void ResetTurnTimer()
+    {
+        turnStartTime = Time.time;
+        shotsTimeoutArrivedPlayer = false;
+        shotsTimeoutArrivedOpponent = false;
+    }
+
+    // A turn not ended within its time ends as a timeout. A turn time of 0 has no limit.
+    private void CheckTurnTimer()
+    {
+        if (turnStartTime < 0f || turnTime <= 0f || !multiplayerMatchActive || TurnEnded)
+            return;
+
+        if (Time.time - turnStartTime > waitTimeForTurn + turnTime)
+        {
+            turnStartTime = -1f;
+            SendEndTurn(GameManager.EndTurnReason.Timeout);
+        }
+    }
+
+    #endregion Turn timer
+
+    private void OpponentMinimizeReceived(minimize_game data)
+    {
+        if (data.pause)
+        {
+            // Turns wait while the opponent is away.
+            opponentConnectionState = OpponentConnectionState.Waiting;
+            opponentMinimized = true;
+            UIRoot.Instance.ShowWaitingMiniPanel(LocalizationManager.Instance.GetLocaleString("ingame_opponent_minimized"), 20);
+        }
+        else
+        {
+            opponentConnectionState = OpponentConnectionState.Connected;
+            RemoveMinimizePanel();
+        }
+    }
+
+    private void RemoveMinimizePanel()
+    {
+        if (!opponentMinimized)
+            return;
+
+        opponentMinimized = false;
+        UIRoot.Instance.RemoveWaitingMiniPanel(LocalizationManager.Instance.GetLocaleString("ingame_opponent_minimized"));
+    }
+
+    /// <summary>
+    /// Closes the session of a match the opponent left, once the player has read the notice.
+    /// </summary>
+    private void AbortSession()
+    {
+        UIRoot.Instance.RemoveAllPanels();
+        GameManager.Instance.OnChangingToPage("MainPage", true);
+        uiMng.GoToPage("MainPage");
+    }
+
+    private void GameResults()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    #region Game queue
+
+    /// <summary>
+    /// Leaves matchmaking for pageName. With serverQueueLeft the server has dropped the queue
+    /// already (a new session, a refused entry), so nothing is sent.
+    /// </summary>
+    public void LeaveGameQueue(string pageName, bool serverQueueLeft)
+    {
+        if (watingForMatching_coroutine != null)
+        {
+            StopCoroutine(watingForMatching_coroutine);
+            watingForMatching_coroutine = null;
+        }
+
+        UIMatchMakingPage.justExitFromMatchMaking = true;
+        multiplayerMatchWillStart = false;
+
+        if (!serverQueueLeft)
+        {
+            soccer.req request = new soccer.req();
+            request.type = soccer.req.type_enum.leave_game_request;
+            SendRequest(request, GameManager.BotEnabled, true);
+        }
+
+        CurrentState = ClientState.Offgame;
+        GameManager.Instance.OnChangingToPage(pageName, false);
+        uiMng.GoToPage(pageName);
+    }
+
+    private IEnumerator OnExitGameQueue(string reason)
+    {
+        // The page is left on the next frame, once the queue result has been handled.
+        yield return null;
+        LeaveGameQueue("MainPage", true);
+    }
+
+    #endregion Game queue
+
+    #region Bot match
+
+    public void SendBotMatchEnded(int playerWins, int playerPoints, int opponentPoints, int playerPointsForBest, int opponentPointsForBest, bool quitRequested, int pot, int careerStage)
+    {
+        bot_match_end botMatchEnd = new bot_match_end();
+        botMatchEnd.player_wins = playerWins;
+        botMatchEnd.player_points = playerPoints;
+        botMatchEnd.opponent_points = opponentPoints;
+        botMatchEnd.player_points_for_best = playerPointsForBest;
+        botMatchEnd.opponent_points_for_best = opponentPointsForBest;
+        botMatchEnd.quit_requested = quitRequested;
+        botMatchEnd.pot = pot;
+        botMatchEnd.career_stage = careerStage;
+        botMatchEnd.tier_id = GameManager.Instance.CurrentTierId;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.bot_match_end;
+        request.bot_match_end_data = botMatchEnd;
+        SendRequest(request, false, true);
+    }
+
+    public void StopBotBlockedCheck()
+    {
+        if (botBlockedCheck_coroutine != null)
+        {
+            StopCoroutine(botBlockedCheck_coroutine);
+            botBlockedCheck_coroutine = null;
+        }
+    }
+
+    #endregion Bot match
 }

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
 using UnityEngine;
-
-using Soccer.Wall;
 
 public partial class ServerConnection : MonoBehaviour
 {
@@ -58,6 +55,12 @@ public partial class ServerConnection : MonoBehaviour
             get;
         }
     }
+
+    private bool canLoginToServer = true;
+    private bool isUpgradingToFB = false;
+
+    private string refereeShotOwner;
+    private Soccer.Wall.WallData wallData;
 
     private static bool connectionTimeoutActive = false;
     private static float connectionTimeoutTimer = -1f;
@@ -690,6 +693,250 @@ public partial class ServerConnection : MonoBehaviour
         SendRequest(request, false, true);
     }
 
+    #region Requests
+
+    public void PurchaseProduct(string purchaseId, int quantity, bool isDeal)
+    {
+        soccer.purchase_product purchase = new soccer.purchase_product();
+        purchase.purchase_id = purchaseId;
+        purchase.quantity = quantity;
+        purchase.is_deal = isDeal;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.purchase_product_request;
+        request.purchase_product_request_data = purchase;
+        SendRequest(request, false, true);
+    }
+
+    /// <summary>
+    /// Buys an upgrade of an owned item; the server answers with itemId as the purchase id.
+    /// </summary>
+    public void PurchaseOtherProduct(string purchaseId, string itemId)
+    {
+        soccer.purchase_other purchase = new soccer.purchase_other();
+        purchase.id = purchaseId;
+        purchase.quantity = 1;
+        purchase.additional_data.Add(itemId);
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.purchase_other_request;
+        request.purchase_other_request_data = purchase;
+        SendRequest(request, false, true);
+    }
+
+    // Test purchases, named for the server's cheat handling.
+    public void PurchaseProductTest(string testName, string productId, int quantity, bool useCashConversion)
+    {
+        soccer.purchase_product purchase = new soccer.purchase_product();
+        purchase.purchase_id = productId;
+        purchase.quantity = quantity;
+        purchase.use_cash_conversion = useCashConversion;
+        purchase.multiplier_codes.Add(testName);
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.purchase_product_request;
+        request.purchase_product_request_data = purchase;
+        SendRequest(request, false, true);
+    }
+
+    public void PurchaseProductTest(string testName, int value, bool useCashConversion)
+    {
+        soccer.purchase_other purchase = new soccer.purchase_other();
+        purchase.id = testName;
+        purchase.quantity = value;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.purchase_other_request;
+        request.purchase_other_request_data = purchase;
+        SendRequest(request, false, true);
+    }
+
+    public void SendEquippedItems()
+    {
+        Manager<soccer.PlayerCustomizationDataHolder>.Get().SendPlayerDataToServer();
+    }
+
+    public void SendAllSlotsData(string selectedSlots, List<soccer.equipment_update> equipmentUpdates)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.equipped_items;
+        request.equipment_selected_slots = selectedSlots;
+        request.equipment_update_data.AddRange(equipmentUpdates);
+        SendRequest(request, false, true);
+    }
+
+    public void SendBundleStatus(List<int> downloadedBundles)
+    {
+        soccer.bundles_status status = new soccer.bundles_status();
+        status.downloaded.AddRange(downloadedBundles);
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.bundles_status;
+        request.bundles_status_data = status;
+        SendRequest(request, false, true);
+    }
+
+    public void SendEventValidateTransaction(soccer.validate_transaction transaction)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.validate_transaction_request;
+        request.validate_transaction_request_data = transaction;
+        SendRequest(request, false, true);
+    }
+
+    public void SendCareerRefillRequest()
+    {
+        // The career status the server answers with clears the wait.
+        CareerManager.Instance.WaitingUpdateStatus = true;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.career_status_update;
+        SendRequest(request, false, true);
+    }
+
+    public void SendFreeCoinsRequest(bool isDoubled)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.collect_coins_request;
+        SendRequest(request, false, true);
+    }
+
+    public void SendVideoAdsTokenRequest(string sid)
+    {
+        soccer.video_ads_token_request tokenRequest = new soccer.video_ads_token_request();
+        tokenRequest.sid = sid;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.video_ads_token_request;
+        request.video_ads_token_request_data = tokenRequest;
+        SendRequest(request, false, true);
+    }
+
+    public void OnVideoAdsFinished(string token)
+    {
+        soccer.video_ads_end_request endRequest = new soccer.video_ads_end_request();
+        endRequest.token = token;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.video_ads_end_request;
+        request.video_ads_end_request_data = endRequest;
+        SendRequest(request, false, true);
+    }
+
+    public void RequestVideoAdsResetProgressive(string placement)
+    {
+        // The progressive reward is the only placement whose cooldown resets.
+        soccer.video_ads_reset_progressive_request resetRequest = new soccer.video_ads_reset_progressive_request();
+        resetRequest.placement = soccer.video_ads_reset_progressive_request.placement_id.PROGRESSIVE_REWARD;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.video_ads_reset_progressive_request;
+        request.video_ads_reset_progressive_request_data = resetRequest;
+        SendRequest(request, false, true);
+    }
+
+    public void SpecialEventStatusRequest()
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.cup_event_status_update;
+        SendRequest(request, false, true);
+    }
+
+    public void SpecialEventEntryRequest()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private void AchievementLevelRewardCollectRequest(int achiLevelId)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.achievement_reward_request;
+        request.achievement_id = achiLevelId;
+        SendRequest(request, false, true);
+    }
+
+    private void AchievementLevelUpRequest(int achiLevelId)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.set_last_achievements;
+        request.achievement_id = achiLevelId;
+        SendRequest(request, false, true);
+    }
+
+    public void GetOpponentInfo(string userId, bool forceServer)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.user_info_request;
+        request.user_info_request_data = userId;
+        SendRequest(request, false, forceServer);
+    }
+
+    /// <summary>
+    /// Asks for the profile of a player shown under a fake avatar.
+    /// </summary>
+    public void GetOpponentInfo(string userId, string fakeAvatarId, bool forceServer)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.user_info_request;
+        request.user_info_request_data = userId;
+        request.user_info_additional_data = fakeAvatarId;
+        SendRequest(request, false, forceServer);
+    }
+
+    #endregion Requests
+
+    #region Avatars
+
+    // "{0}" is the user id and "{1}" the picture size in pixels.
+    public string avatarUrlFormat = string.Empty;
+    public string defaultAvatarUrl = string.Empty;
+
+    public int GetTextureSize(AvatarUrlSizeTier sizeTier)
+    {
+        switch (sizeTier)
+        {
+            case AvatarUrlSizeTier.Small:
+                return 64;
+            case AvatarUrlSizeTier.Large:
+                return 256;
+            default:
+                return 128;
+        }
+    }
+
+    public string GetAvatarUrl(string userId, out int textureSize, AvatarUrlSizeTier sizeTier)
+    {
+        textureSize = GetTextureSize(sizeTier);
+        return string.Format(avatarUrlFormat, userId, textureSize);
+    }
+
+    public string GetDefaultAvatarUrl()
+    {
+        return defaultAvatarUrl;
+    }
+
+    /// <summary>
+    /// Downloads an image; the callbacks run on the main thread.
+    /// </summary>
+    public void RequestImage(string url, int textureSize, Action<Texture2D, string> onSuccess, Action<string> onFailure)
+    {
+        HttpImageDownloader.Initialize();
+        HttpImageDownloader.AddRequest(url, textureSize, (bool success, byte[] bytes) =>
+        {
+            Texture2D texture = new Texture2D();
+            if (success && texture.LoadImage(bytes))
+            {
+                onSuccess(texture, url);
+            }
+            else
+            {
+                onFailure(url);
+            }
+        });
+    }
+
+    #endregion Avatars
+
     internal void OnCountdownFinish()
     {
         // A shot pooled for the defender is replayed only once the countdown ends, using the
@@ -712,6 +959,9 @@ public partial class ServerConnection : MonoBehaviour
         AchievementLevelUpRequest(achievement.achiLevelId);
     }
     #region GameResults
+
+    // The result of the last match; a field, so that its setters change the stored value.
+    public EndGameResult CurrentEndGameStatus = new EndGameResult(EndGameStatus.Invalid, 0, 0);
 
     /// <summary>
     /// This is a value type, so setters called on a copy leave the stored result unchanged. Points

@@ -1,12 +1,53 @@
 using UnityEngine;
 using SoccerNotification;
 using soccer;
-using Soccer;
 using System;
 using System.Collections.Generic;
+using DALTETEC.JSON;
 
 public partial class ServerConnection : MonoBehaviour
 {
+    public ClientState CurrentState = ClientState.None;
+
+    // Server props switch the video ads over to the token flow.
+    public bool UnityAdsNewFlowEnabled { get; private set; }
+
+    // Configuration files are checked again when the server reports a newer version.
+    public bool DownloadConfigFilesActive = true;
+
+    public free_coins_bonus freeCoinsBonusData = null;
+    public float freeCoinsBonusDataReceiveTime = 0f;
+
+    public uint CompetitionId = 0;
+
+    private UIManager uiMng;
+    private GameObject refereeBall;
+    private Coroutine ping_coroutine;
+    private Coroutine gameResultsDelayedCoroutine;
+    private Coroutine watingForMatching_coroutine;
+
+    private bool sessionStateArrived = false;
+    private bool isLoggingIn = false;
+    private bool tryingConnecting = false;
+    private bool connectedToServer = false;
+    private bool waitingForResults = false;
+    private bool waitingLoginCountryCode = false;
+    private bool canShowWelcomeBackBonus = true;
+    private string prevUserId = string.Empty;
+
+    private bool isUpdatingGuest = false;
+    private string retryFbToken = string.Empty;
+
+    private float freeSpinDataReceiveTime = 0f;
+    private long freeSpinSecsUntilNext = 0;
+    private float competitionDataReceiveTime = 0f;
+    private float competitionSecsUntilNext = 0f;
+
+    public bool SessionStateArrived
+    {
+        get { return sessionStateArrived; }
+    }
+
 	void SessionStateReceived (session_state data)
 	{
         // Nothing is applied while the connection loop is not running; the whole state is dropped.
@@ -878,4 +919,139 @@ public partial class ServerConnection : MonoBehaviour
         if (result.result != enter_game_queue_result.result_enum.OK)
             GameManager.Instance.StartCoroutine(OnExitGameQueue("ERROR: " + result.result));
     }
+
+    private void OnServerPropsReceived(string serverProps)
+    {
+        UnityAdsNewFlowEnabled = false;
+        if (string.IsNullOrEmpty(serverProps))
+            return;
+
+        var props = Json.Deserialize(serverProps) as Dictionary<string, object>;
+        object value;
+        if (props != null && props.TryGetValue("unity_ads_new_flow", out value) && value is bool)
+        {
+            UnityAdsNewFlowEnabled = (bool)value;
+        }
+    }
+
+    #region Guest upgrade
+
+    public void SendUpgradeGuestRequest(string facebookToken)
+    {
+        // Kept so that the upgrade is sent again if a session state arrives before its result.
+        retryFbToken = facebookToken;
+        isUpdatingGuest = true;
+        retryUpgrade = false;
+
+        upgrade_guest upgradeGuest = new upgrade_guest();
+        upgradeGuest.facebook_token = facebookToken;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.upgrade_guest_request;
+        request.upgrade_guest_request_data = upgradeGuest;
+        SendRequest(request, false, true);
+    }
+
+    private void UpgradeGuestResultReceived(upgrade_guest_result result)
+    {
+        isUpdatingGuest = false;
+        isUpgradingToFB = false;
+
+        if (result.result == upgrade_guest_result.result_enum.SUCCESS)
+        {
+            // The guest account is now the Facebook account, and logs in as one from now on.
+            PlayerData.Instance.loginData.realm = create_session.realm_enum.player;
+            PlayerData.Instance.loginData.authentication_token = retryFbToken;
+            PlayerPrefs.SetString(realmID, create_session.realm_enum.player.ToString());
+            PlayerPrefs.SetString(tokenFBID, retryFbToken);
+            PlayerPrefs.Save();
+            tokenHasChanged = true;
+        }
+        else
+        {
+            UIRoot.Instance.waitConnectionPanelGo.GetComponent<UIWaitConnectionPanel>().OnFacebookLoginError();
+        }
+    }
+
+    #endregion Guest upgrade
+
+    #region User info
+
+    public void UserInfoReceived(user_info_result result)
+    {
+        if (result.result != user_info_result.result_enum.success || result.user_data == null)
+            return;
+
+        if (result.user_data.user_id == PlayerData.Instance.userData.id)
+        {
+            PlayerData.Instance.OnUserInfoReceived(result.user_data);
+        }
+        else
+        {
+            Manager<OtherUserDataStorage>.Get().OnUserDataReceived(result.user_data);
+        }
+    }
+
+    private void UserInfoUpdateReceived(user_info_update update)
+    {
+        // Held until the reward being shown has been credited by the client.
+        GameManager.DelayUserInfoUpdate(update);
+        if (uiMng.FrontPopup == null)
+        {
+            GameManager.CheckUserInfoUpdateDataDelayed();
+        }
+    }
+
+    private void FreeCoinsReceived(collect_free_coins_result result)
+    {
+        // The shop item credits the current bonus before the next one replaces it.
+        UIShopFreeCoins freeCoinsItem = FindObjectOfType<UIShopFreeCoins>();
+        if (freeCoinsItem != null)
+        {
+            freeCoinsItem.OnFreeCoinsReceived();
+        }
+
+        freeCoinsBonusData = result.next_bonus;
+        freeCoinsBonusDataReceiveTime = PluginsUtils.GetNativeRealtimeSinceStartup();
+    }
+
+    #endregion User info
+
+    #region Pending matches
+
+    // A match in play is recorded, with its career stage, until its end is sent, so one cut short
+    // by a lost session is reported at the next session state.
+    private const int NO_PENDING_MATCH = -2;
+
+    private static string PendingMatchKey(PendingMatch match)
+    {
+        return "pending_match_" + match.ToString().ToLower();
+    }
+
+    public void RemovePendingMatch(PendingMatch match)
+    {
+        PlayerPrefs.DeleteKey(PendingMatchKey(match));
+        PlayerPrefs.Save();
+    }
+
+    public void CheckForPendingMatch(PendingMatch match)
+    {
+        int careerStage = PlayerPrefs.GetInt(PendingMatchKey(match), NO_PENDING_MATCH);
+        if (careerStage == NO_PENDING_MATCH)
+            return;
+
+        RemovePendingMatch(match);
+
+        if (match == PendingMatch.Bot)
+        {
+            // The match counts as lost and quit.
+            SendBotMatchEnded(0, 0, 0, 0, 0, true, -1, careerStage);
+        }
+        else
+        {
+            SendMinigameUpdateRequest();
+        }
+    }
+
+    #endregion Pending matches
 }

@@ -169,7 +169,7 @@ public class SoccerFacebook : Mit_Facebook.FacebookManager
         ServerConnection.Instance.EnableConnectionTimeout();
         // With no server connection yet, the login is only flagged for later. Otherwise the server
         // login runs again at once with credentials.
-        if (ServerConnection.Instance.CurrentState == ConnectionState.NONE)
+        if (ServerConnection.Instance.CurrentState == ClientState.None)
         {
             LoginManager.Instance.isLoggingingFacebook = true;
         }

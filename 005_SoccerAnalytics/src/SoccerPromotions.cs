@@ -1,7 +1,6 @@
 using Mit_PromotionSystem;
 using Mit_PromotionSystem.Carousel;
 using Mit_PromotionSystem.FoundationData;
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -35,6 +34,8 @@ public class SoccerPromotions : PromoSystemManager
 	public PromoExtraData PromoExtraData { get { return promoExtraData; } }
 
 	private SoccerPromoBundlesInstantiation_Pom pomBundlesInstantiation;
+
+	private bool initializationPending = false;
 
 	public void SetPomBundlesInstantiation(SoccerPromoBundlesInstantiation_Pom pomBundlesInstantiation)
 	{
@@ -145,6 +146,32 @@ public class SoccerPromotions : PromoSystemManager
         foreach (var containerEntry in containers)
         {
             containerEntry.Value.TriggerAbTestEvents();
+        }
+    }
+
+    /// <summary>
+    /// Called when a new user's session starts: the promotion system is rebuilt for that user by
+    /// OnSessionStateReceived, before the session's promotion events are triggered.
+    /// </summary>
+    public void DeferPromotionEventsToInitializationEnd()
+    {
+        initializationPending = true;
+    }
+
+    /// <summary>
+    /// A previous user's promo panels are dropped before the system is built for the new user.
+    /// </summary>
+    public void OnSessionStateReceived(bool wasPrevUserEmpty)
+    {
+        if (!wasPrevUserEmpty)
+        {
+            UnloadAllPromoPanel();
+        }
+
+        if (initializationPending)
+        {
+            initializationPending = false;
+            Initialize();
         }
     }
 

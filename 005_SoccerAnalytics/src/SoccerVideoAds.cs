@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using Mit_UnityAds;
 using Mit_VideoAds;
 using Mit_ServicesUtils;
@@ -9,7 +8,6 @@ using Mit_VideoAds.Utils;
 using Mit_VideoAds.Logic;
 using soccer;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Rewarded and interstitial video ads on top of VideoAdsManager. A rewarded request runs: GDPR

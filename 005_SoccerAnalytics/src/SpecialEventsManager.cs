@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using soccer;
+using GameDataSO;
 
 /// <summary>
 /// Holds the parsed event and cup configuration, the active, next and visible event states, the RAM
@@ -542,7 +543,7 @@ class SpecialEventsManager : Manager<SpecialEventsManager>
         return null;
     }
 
-    public RamDataResponse<SpecialEventDataSO> GetEventRamData(int eventId, ISpecialEventStateListener listener)
+    public RamDataResponse<SpecialEventDataSO> GetEventRamData(int eventId, ISpecialEventStateListener listener = null)
     {
         if ((specialEvents == null) && ConfigurationManager.Instance.dataReady)
         {
@@ -694,7 +695,7 @@ class SpecialEventsManager : Manager<SpecialEventsManager>
         }
     }
 
-    public RamDataResponse<SpecialEventCupSO> GetCupRamData(int eventId, ISpecialEventStateListener listener)
+    public RamDataResponse<SpecialEventCupSO> GetCupRamData(int eventId, ISpecialEventStateListener listener = null)
     {
         if ((specialEvents == null) && ConfigurationManager.Instance.dataReady)
         {

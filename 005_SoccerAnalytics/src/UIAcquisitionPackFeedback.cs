@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using DALTETEC.Game;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using soccer;

@@ -340,7 +340,7 @@ public class UIBallItem : MonoBehaviour {
 		if (starParticle == null || ballObj == null || ballObj.BallData == null)
 			return;
 
-		if (ballObj.BallData.category == BallData.eCategory.COMMON && starParticle.gameObject.activeSelf)
+		if (ballObj.BallData.category == BallJsonData.BallCategory.common && starParticle.gameObject.activeSelf)
 		{
 			starParticle.gameObject.SetActive(false);
 		}

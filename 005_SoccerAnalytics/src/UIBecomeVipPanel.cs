@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GamePB;
 
 /// <summary>
 /// Pop-up offering the paid pass for the active special event; the buy button is enabled only while

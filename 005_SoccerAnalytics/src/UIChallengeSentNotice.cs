@@ -1,4 +1,3 @@
-using System;
 using SoccerNotification;
 using StateManagement;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using DailyDeals;
-using DALTETEC.Apple.StoreKit;
 using UnityEngine;
 using UnityEngine.UI;
 

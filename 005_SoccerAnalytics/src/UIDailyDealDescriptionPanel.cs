@@ -1,5 +1,4 @@
 using DailyDeals;
-using DALTETEC.Apple.StoreKit;
 using DALTETEC.Core;
 using DALTETEC.Math;
 using System.Collections;

@@ -159,7 +159,7 @@ public class UIDailyItemDescriptionContainer : MonoBehaviour, AssetBundleDownloa
 		return updateMe;
 	}	
 
-	public bool UpdateAndAnimate(int productId, DailyDeals.OfferItemData offerData, bool animate)
+	public bool UpdateAndAnimate(int productId, DailyDeals.OfferItemData offerData, bool animate = true)
 	{
 		// The same guard as in SetupById, so direct animated updates are also ignored during and
 		// after a random reveal.
@@ -256,7 +256,7 @@ public class UIDailyItemDescriptionContainer : MonoBehaviour, AssetBundleDownloa
 			else if (productType.type == FakeProductData.FakeProductType.skill)
 			{
 				Soccer.Skill revealSkill = SkillsManager.Instance.GetSkillByQuantityId(cachedProductId);
-				string descFoundSkill = foundTitle.Replace("$", LocalizationManager.Instance.GetLocaleString(revealSkill.SkillData.SkillTitle));
+				string descFoundSkill = foundTitle.Replace("$", LocalizationManager.Instance.GetLocaleString(revealSkill.SkillData.TitleTag));
 				descriptionPanelRef.SetDescription(descFoundSkill);
 			}
 			else if (productType.type == FakeProductData.FakeProductType.item)

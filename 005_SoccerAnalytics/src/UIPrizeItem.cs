@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using Soccer;
 using soccer;
 using DALTETEC.Core;
-using DALTETEC.UI;
 
 /// <summary>
 /// Shows one prize as an icon plus an "xN" label. It can be filled from a product ID and amount

@@ -53,7 +53,7 @@ public class UIShopBagItem : UIShopPurchaseItem
         {
             // Ownership is read per category through the category's bag id, not the product id, so
             // every card of a category shows the same count.
-            string bagsId = ConfigurationManager.Instance.GetBagInfo(bagData.category).id;
+            int bagsId = ConfigurationManager.Instance.GetBagInfo(bagData.category).id;
             PlayerData.ProductInfo bagsProduct = PlayerData.Instance.GetBagsInfo(bagsId);
             amount = 0;
 
@@ -156,7 +156,7 @@ public class UIShopBagItem : UIShopPurchaseItem
 
         if (bagData != null)
         {
-            string bagsId = ConfigurationManager.Instance.GetBagInfo(bagData.category).id;
+            int bagsId = ConfigurationManager.Instance.GetBagInfo(bagData.category).id;
             PlayerData.ProductInfo bagsProduct = PlayerData.Instance.GetBagsInfo(bagsId);
             if (bagsProduct != null)
             {

@@ -129,7 +129,7 @@ public class UIShopBallItem : UIShopPurchaseItem {
         if (!isPromoDailyDeal && starParticle != null) {
             // Stars show only for non-common balls. This reads the sold-out panel state left by
             // the previous setup, because UpdateBuyableGfx runs further down.
-            starParticle.gameObject.SetActive(ball.BallData.category != BallsManager.CardCategory.COMMON && !soldOutPanel.gameObject.activeInHierarchy);
+            starParticle.gameObject.SetActive(ball.BallData.category != BallJsonData.BallCategory.common && !soldOutPanel.gameObject.activeInHierarchy);
         }
 
         if (equippedGO != null) {

@@ -238,7 +238,7 @@ public class UIShopFreeReward : UIShopPurchaseItem
         // true.
         SoccerVideoAds.Instance.CanResetCooldownForProgressiveVideoAds = false;
         SoccerAnalyticsEvents.Instance.OnVideoAdsProgressiveAction();
-        SoccerVideoAds.Instance.RequestVideoAds("progressiveReward");
+        SoccerVideoAds.Instance.RequestVideoAds("progressiveReward", null);
     }
 
     bool waiting = false;

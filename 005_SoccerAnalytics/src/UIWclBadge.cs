@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using GameDataSO;
 
 /// <summary>
 /// Home-screen badge for the tournament. It only counts as ready once the event's extra-data
@@ -80,7 +81,7 @@ public class UIWclBadge : UISpecialEventBadgeBase, ISpecialEventStateListener
             anim.Play("hidden");
             anim.Update(0);
             sem.OnExtraDataLoaded += OnExtraDataLoaded;
-            SpecialEventsDownloadsManager.Get().SetRequestAsDownloadable(pack);
+            SpecialEventsDownloadsManager.Get().SetRequestAsDownloadable(pack, true);
             SpecialEventsDownloadsManager.Get().SetRequestLoadInRam(pack,true);
         }
     }

@@ -137,7 +137,7 @@ public class VipPassBoughtPopup : VipPassPrizesGenerator
 		OnCollectVipPassReleaseInternal();
 	}
 
-	private void Signal_OnShow(UIPopup popup)
+	private void OnShow(UIPopup popup)
 	{
 		SetupPrizes(vipPassAlreadyBought: true);
 		OpenPopupInternal();
@@ -194,7 +194,7 @@ public class VipPassBoughtPopup : VipPassPrizesGenerator
 		yield return new WaitForSeconds(waitSeconds);
 		if (BagsWon)
 		{
-			UIOpenBagPage.SetOpenMultipleBagMode(new OpenBagSetupData(OpenBagSetupData.OpeningFlowCriteria.AllBags, isBagFromReward: false, (bagsWonCategories.Count <= 0) ? null : bagsWonCategories));
+			UIOpenBagPage.SetOpenMultipleBagMode(new OpenBagSetupData(OpenBagSetupData.OpeningFlowCriteria.AllBags, false, (bagsWonCategories.Count <= 0) ? null : bagsWonCategories));
 			UIManager.Instance.RemovePopupFromStack("wcInfoPopup");
 			yield return new WaitForSeconds(0.7f);
 			// Cleared before the page change so the coroutine is no longer counted as active once

@@ -207,7 +207,7 @@ public class WhatsNewPopup : MonoBehaviour
         ClosePopup();
     }
 
-    void Signal_OnShow (UIPopup popup)
+    void OnShow (UIPopup popup)
     {
         StartOpeningAnimation();
     }

@@ -23,6 +23,12 @@ namespace UnityEngine
         {
             get { return RuntimePlatform.LinuxPlayer; }
         }
+
+        // No browser or other app is here: the request is written to the log.
+        public static void OpenURL(string url)
+        {
+            Debug.Log("OpenURL " + url);
+        }
     }
 
     public enum NetworkReachability

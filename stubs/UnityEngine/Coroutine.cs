@@ -47,6 +47,15 @@ namespace UnityEngine
         }
     }
 
+    public static class Resources
+    {
+        // Assets are never loaded from disk here, so there is nothing to unload.
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            return new AsyncOperation();
+        }
+    }
+
     internal static class Coroutines
     {
         static readonly List<Coroutine> running = new List<Coroutine>();

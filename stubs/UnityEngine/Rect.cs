@@ -62,6 +62,16 @@ namespace UnityEngine
             get { return new Vector2(xMin, yMin); }
         }
 
+        public Vector2 center
+        {
+            get { return new Vector2(xField + widthField / 2f, yField + heightField / 2f); }
+        }
+
+        public bool Contains(Vector2 point)
+        {
+            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
+        }
+
 
 
         public override string ToString()

@@ -24,6 +24,19 @@ namespace UnityEngine
         {
         }
 
+        // Keeps the size a PNG's header gives; no pixels are decoded.
+        public bool LoadImage(byte[] data)
+        {
+            if (data == null || data.Length == 0)
+                return false;
+            if (data.Length >= 24 && data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
+            {
+                width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
+                height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
+            }
+            return true;
+        }
+
         public void Apply()
         {
         }
@@ -46,6 +59,11 @@ namespace UnityEngine
         }
 
         public bool useMipMap { get; set; }
+
+        public void GenerateMips()
+        {
+        }
+
         public bool autoGenerateMips { get; set; } = true;
 
         public void Release()
@@ -67,5 +85,13 @@ namespace UnityEngine
     public enum RenderTextureFormat
     {
         ARGB32 = 0
+    }
+
+    public static class Graphics
+    {
+        // Textures hold no pixels, so copying one onto another draws nothing.
+        public static void Blit(Texture source, RenderTexture dest, Material mat)
+        {
+        }
     }
 }

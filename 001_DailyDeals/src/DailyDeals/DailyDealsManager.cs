@@ -630,6 +630,15 @@ namespace DailyDeals
         SMALL,
         BIG,
         MEDIUM,
+        BALL,
+        BALL_BOX,
+        NORMAL_BOX,
+        BIG_OFFER,
+        DEAL,
+        SPECIAL_DOWNSIZED,
+        SPECIAL_UPSIZED,
+        SPECIAL_OFFER_BIG,
+        SPECIAL_OFFER_SMALL,
     }
 
     //This is an interface that defines some standard callbacks

@@ -367,6 +367,14 @@ namespace soccer
 		}
 
 		/// <summary>
+		/// Slot ids with a fixed meaning: slot 1 holds the ball.
+		/// </summary>
+		public enum DataType
+		{
+			BALL = 1
+		}
+
+		/// <summary>
 		/// Pref keys are "{userId}_{suffix}", for example "42_pp_pcdh_slots", so each account on a
 		/// device has its own saved set.
 		/// </summary>

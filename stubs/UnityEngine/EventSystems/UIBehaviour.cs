@@ -3,5 +3,9 @@ namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
     {
+        public virtual bool IsActive()
+        {
+            return isActiveAndEnabled;
+        }
     }
 }

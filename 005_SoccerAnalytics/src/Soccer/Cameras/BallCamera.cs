@@ -1,6 +1,5 @@
 namespace Soccer.Cameras
 {
-    using Soccer;
     using UnityEngine;
 
     /// <summary>

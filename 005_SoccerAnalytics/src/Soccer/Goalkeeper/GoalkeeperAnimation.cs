@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Soccer.Attacker;
 using UObject = UnityEngine.Object;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Soccer.Player.PlayerShots;
+using static Soccer.Player.PlayerShots;
 using Soccer.Goalkeeper;
 using Soccer;
 

@@ -73,7 +73,7 @@ namespace SoccerAnalytics.EventsData
                 // the quantity product id. If the lookup returns null, the next line throws.
                 if (PlayerData.ProductIsSkillQuantity(product.id))
                 {
-                    SkillObj skillPrize = SkillsManager.Instance.GetSkillByQuantityId(product.id);
+                    Skill skillPrize = SkillsManager.Instance.GetSkillByQuantityId(product.id);
                     itemId = skillPrize.ID;
                 }
                 else if (PlayerData.ProductIsBallQuantity(product.id))

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// An achievement and the ids of its levels, in order. Which levels the user completed or may
+/// collect comes from the server through AchievementsManager.
+/// </summary>
+[Serializable]
+public class Achievement
+{
+    public string id;
+    public List<int> levelIds = new List<int>();
+
+    /// <summary>
+    /// Collectable when any level waits to be collected; cheated achievements count only with
+    /// includeCheated.
+    /// </summary>
+    public bool GetIsCollectable(bool includeCheated)
+    {
+        if (!includeCheated && AchievementsCheatedChecker.IsCheated(this))
+        {
+            return false;
+        }
+
+        if (AchievementsManager.achiLevelsToCollect == null)
+        {
+            return false;
+        }
+
+        foreach (int levelId in levelIds)
+        {
+            if (AchievementsManager.achiLevelsToCollect.Contains(levelId))
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+}

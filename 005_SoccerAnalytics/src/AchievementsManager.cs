@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The achievements and their progress: the levels the user completed and may collect come with
+/// the session state, and those of another user are set while that user's profile is shown.
+/// Level-up and reward collect requests are raised as events for the server connection.
+/// </summary>
+public class AchievementsManager : MonoBehaviour
+{
+    public static AchievementsManager Instance = null;
+
+    public static List<int> completedAchiesLevels;
+    public static List<int> achiLevelsToCollect;
+
+    public class AchievementEventArgs : EventArgs
+    {
+        public int achiLevelId;
+
+        public AchievementEventArgs(int achiLevelId)
+        {
+            this.achiLevelId = achiLevelId;
+        }
+    }
+
+    public event EventHandler<AchievementEventArgs> OnAchievementLevelUpRequest;
+    public event EventHandler<AchievementEventArgs> OnAchievementRewardCollectRequest;
+    public event EventHandler<AchievementEventArgs> OnAchievementRewardCollected;
+
+    public List<Achievement> achievements = new List<Achievement>();
+
+    private List<int> otherUserCompletedLevels;
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    public void SetUpAchievementsForOtherUser(List<int> completedLevels)
+    {
+        otherUserCompletedLevels = completedLevels;
+    }
+
+    public List<Achievement> GetAchievementsListCopy(bool includeCheated)
+    {
+        List<Achievement> copy = new List<Achievement>();
+
+        foreach (Achievement achievement in achievements)
+        {
+            if (includeCheated || !AchievementsCheatedChecker.IsCheated(achievement))
+            {
+                copy.Add(achievement);
+            }
+        }
+
+        return copy;
+    }
+
+    public int GetTotalAchievementsCount(bool includeCheated)
+    {
+        return GetAchievementsListCopy(includeCheated).Count;
+    }
+
+    /// <summary>
+    /// An achievement counts as completed once all its levels are.
+    /// </summary>
+    public int GetCompletedAchievementsCount(bool otherUser, bool includeCheated)
+    {
+        List<int> completedLevels = otherUser ? otherUserCompletedLevels : completedAchiesLevels;
+        int count = 0;
+
+        if (completedLevels == null)
+        {
+            return count;
+        }
+
+        foreach (Achievement achievement in GetAchievementsListCopy(includeCheated))
+        {
+            if (achievement.levelIds.TrueForAll(completedLevels.Contains))
+            {
+                count++;
+            }
+        }
+
+        return count;
+    }
+
+    public int GetCollectableAchievementsCount(bool includeCheated)
+    {
+        int count = 0;
+
+        foreach (Achievement achievement in GetAchievementsListCopy(includeCheated))
+        {
+            if (achievement.GetIsCollectable(includeCheated))
+            {
+                count++;
+            }
+        }
+
+        return count;
+    }
+
+    public void AchievementEvent<T>(Dictionary<string, object> data) where T : AchievementFunction
+    {
+        throw new NotImplementedException();
+    }
+}

@@ -1,0 +1,8 @@
+public enum BuildConfigurationPredefinedSet
+{
+	EDITOR,
+	DEVELOPMENT,
+	TEST_CONFIG,
+	TEST_BUNDLES,
+	LIVE
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CharacterCustomizationModelExtra1SO : ScriptableObject
+{
+}

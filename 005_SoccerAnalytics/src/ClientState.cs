@@ -1,0 +1,8 @@
+public enum ClientState
+{
+    None,
+    Offline,
+    Offgame,
+    Playing,
+    Rematching
+}

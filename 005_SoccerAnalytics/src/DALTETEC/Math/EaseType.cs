@@ -1,0 +1,12 @@
+namespace DALTETEC.Math
+{
+	public enum EaseType
+	{
+		EaseInQuad,
+		EaseOutQuad,
+		EaseOutCubic,
+		EaseOutQuint,
+		EaseInBounce,
+		EaseOutBounce
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Camera field-of-view values for one game mode.
+/// </summary>
+[System.Serializable]
+public class FovSet {
+}

@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using soccer;
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    public enum GameplayTypes
+    {
+        Penaltykick,
+        TargetRace,
+        MiniGame,
+        Practice,
+        Tutorial
+    }
+
+    public enum PlayerRole
+    {
+        Player,
+        Opponent,
+        Buddie
+    }
+
+    public enum EndTurnReason
+    {
+        Score,
+        Out,
+        Timeout
+    }
+
+    public enum AttackerDefenderRoleType
+    {
+        Attacker,
+        Defender
+    }
+
+    public static GameManager Instance = null;
+
+    #region Session flags
+
+    public static bool BotEnabled = false;
+    public static bool isInCareerMode = false;
+    public static bool isInSpecialEventMode = false;
+
+    public static bool ReceiveFriendsOnlineStatusEnabled = true;
+    public static bool SendMyOnlineStatusEnabled = true;
+
+    public static bool ShowUpgradeInfoPanel = false;
+    public static bool UpgradeGameInvite = false;
+    public static int UpgradeGamePrize = 0;
+    public static int FacebookLoginPrize = 0;
+    public static bool FacebookLoginName = false;
+
+    public static bool FreeSpinAvailable = false;
+    public static bool CanShowFreeSpinAvailable = false;
+    public static bool FirstSessionGiftAvailable = false;
+    public static bool CanShowLuckyShotAvailable = false;
+    public static int DailyBonusQuantity = 0;
+    public static session_state.daily_bonus_enum DailyBonusType;
+
+    public static int LeaguePromoIdx = -1;
+    public static leaderboard_result_info_list CompetitionResultInfo = null;
+    public static List<leaderboard_result> CompetitionAwardResultList = null;
+    public static bool ShowLastCompetitionLeagueResult = false;
+    public static DateTime CompetitionNotifDateTime;
+
+    public static List<referral_reward_info> FacebookInviteRewardList = null;
+    public static bool ShowFacebookFriendsInvite = false;
+    public static bool ShowFacebookInviteLogin = false;
+
+    // user_info_update messages that arrive while a reward is still being shown; they are applied
+    // once the client has credited the reward itself.
+    private static List<user_info_update> userInfoUpdatesDelayed = new List<user_info_update>();
+
+    #endregion Session flags
+
+    public GameplayTypes CurrentGameplay { get; set; }
+    public GameplayTypes GameplayTypeForOffgame { get; set; }
+    public AttackerDefenderRoleType PlayerAttackerDefenderRole { get; set; }
+    public int CurrentTierId { get; set; }
+    public CareerStageData CurrentCareerStageData { get; set; }
+    public bool IsOffgame { get; set; }
+    public bool BoughtAPromoBag { get; set; }
+
+    public bool IsInPracticeGameplay
+    {
+        get
+        {
+            return !IsOffgame && (CurrentGameplay == GameplayTypes.Practice || CurrentGameplay == GameplayTypes.MiniGame);
+        }
+    }
+
+    void Awake()
+    {
+        Instance = this;
+        IsOffgame = true;
+        ReceiveFriendsOnlineStatusEnabled = PlayerPrefs.GetInt("ReceiveFriendsOnlineStatus", 1) == 1;
+        SendMyOnlineStatusEnabled = PlayerPrefs.GetInt("SendMyOnlineStatus", 1) == 1;
+    }
+
+    #region User info updates
+
+    public static void DelayUserInfoUpdate(user_info_update update)
+    {
+        userInfoUpdatesDelayed.Add(update);
+    }
+
+    public static void ResetUserInfoUpdateDelayed()
+    {
+        userInfoUpdatesDelayed.Clear();
+    }
+
+    public static void CheckUserInfoUpdateDataDelayed()
+    {
+        for (int i = 0; i < userInfoUpdatesDelayed.Count; i++)
+        {
+            user_info_update update = userInfoUpdatesDelayed[i];
+            // Special updates carry their change in the delta, the others their final amount.
+            int amount = update.type == user_info_update.type_enum.SPECIAL ? update.delta_amount : update.final_amount;
+            PlayerData.Instance.UpdateProduct(update.product_id.ToString(), update.type, amount);
+        }
+        userInfoUpdatesDelayed.Clear();
+    }
+
+    #endregion User info updates
+
+    public static leaderboard_award GetLeaderboardAward(leaderboard_result leaderboard)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    #region Pages and gameplay
+
+    public void OnChangingToPage(string pageName, bool fromGameplay = false)
+    {
+        // Every page but the match pages shows the offgame scene.
+        bool toOffgame = pageName != "IngamePage" && pageName != "MatchMakingPage" && pageName != "LuckyShotIngame";
+        if (toOffgame && (!IsOffgame || fromGameplay))
+        {
+            SetupForOffgame(true, fromGameplay);
+        }
+    }
+
+    public void SetupForOffgame(bool isOffgame, bool fromGameplay)
+    {
+        IsOffgame = isOffgame;
+        if (isOffgame)
+        {
+            isInCareerMode = false;
+            isInSpecialEventMode = false;
+            BotEnabled = false;
+            if (ServerConnection.Instance.CurrentState == ClientState.Playing)
+            {
+                ServerConnection.Instance.CurrentState = ClientState.Offgame;
+            }
+            GameAudioManager.Instance.PlayOffgameMusic();
+        }
+    }
+
+    public void StartGameplay(TierData tierData, int nextTierId)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void StartSpecialEventGame(bool shootingRace)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void StartMultiplayerGameplayConfirm(GameplayTypes gameplayType, bool isStartingPlayer)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SwitchRoles(bool newPosition)
+    {
+        PlayerAttackerDefenderRole = PlayerAttackerDefenderRole == AttackerDefenderRoleType.Attacker ? AttackerDefenderRoleType.Defender : AttackerDefenderRoleType.Attacker;
+        KeepRoles(newPosition);
+    }
+
+    public void KeepRoles(bool newPosition)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool CanIgnorePanel()
+    {
+        // The only panels a token may show through are the ones a match leaves behind.
+        return !IsOffgame;
+    }
+
+    public string GetCustomizeUICategoryName(CharacterCustomizationModelSO.EquipmentUICategories category)
+    {
+        return LocalizationManager.Instance.GetLocaleString("customize_category_" + category.ToString().ToLower());
+    }
+
+    #endregion Pages and gameplay
+
+    #region Connection
+
+    // The match modes end with the connection; the updates held for the session are dropped.
+    public void OnConnectionLost(bool isSameSession)
+    {
+        BotEnabled = false;
+        isInCareerMode = false;
+        isInSpecialEventMode = false;
+        ResetUserInfoUpdateDelayed();
+    }
+
+    public void OnNetworkNotReachable()
+    {
+        UIRoot.Instance.ShowNetworkError(UINetworkError.NetworkErrorTypes.NO_NETWORK);
+    }
+
+    #endregion Connection
+
+    #region Free coins
+
+    public bool IsFreeCoinsBonusReady(bool checkConnection)
+    {
+        if (checkConnection && !ServerConnection.Instance.IsConnected())
+            return false;
+
+        return ServerConnection.Instance.freeCoinsBonusData != null && TimeToNextFreeCoinsBonus() <= 0f;
+    }
+
+    public int FreeCoinsBonusAmount()
+    {
+        if (ServerConnection.Instance.freeCoinsBonusData == null)
+            return 0;
+
+        return ServerConnection.Instance.freeCoinsBonusData.delta_amount;
+    }
+
+    public float TimeToNextFreeCoinsBonus()
+    {
+        free_coins_bonus bonus = ServerConnection.Instance.freeCoinsBonusData;
+        if (bonus == null)
+            return 0f;
+
+        // The server counts from the last collection; the local clock counts from when the data arrived.
+        float elapsed = PluginsUtils.GetNativeRealtimeSinceStartup() - ServerConnection.Instance.freeCoinsBonusDataReceiveTime;
+        return Mathf.Max(0f, bonus.interval_in_secs - bonus.secs_since_last - elapsed);
+    }
+
+    #endregion Free coins
+
+    #region Shop
+
+    public void BuyBag(BagData.BagCategory category)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void BuyProductByPurchaseId(string purchaseId, int quantity = 0, float price = 0f)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void OnPurchaseProductResponse(purchase_product_result data, List<user_info_update> products)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void OnConsolationPrizeReceived(user_info_update consolationPrize)
+    {
+        PlayerData.Instance.UpdateProduct(consolationPrize.product_id.ToString(), consolationPrize.type, consolationPrize.final_amount);
+    }
+
+    public void CheckFirstSessionGift()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void UpdateUiForMcPromo()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    #endregion Shop
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Tracks the shooting distance of each side in the level.
+/// </summary>
+public class LevelManager : MonoBehaviour
+{
+    public enum DistanceType
+    {
+        Near,
+        Middle,
+        Far
+    }
+
+    public static LevelManager Instance = null;
+
+    private DistanceType playerDistance = DistanceType.Near;
+    private DistanceType opponentDistance = DistanceType.Near;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+
+    public void ResetPositions()
+    {
+        playerDistance = DistanceType.Near;
+        opponentDistance = DistanceType.Near;
+    }
+
+    public DistanceType CurrentDistanceType(GameManager.PlayerRole role)
+    {
+        return role == GameManager.PlayerRole.Opponent ? opponentDistance : playerDistance;
+    }
+}

@@ -1,0 +1,24 @@
+using Soccer;
+
+/// <summary>
+/// Rules of a career mini game stage.
+/// </summary>
+[System.Serializable]
+public class MiniGameData {
+	public GameplayManager.MiniGameType minigameType;
+
+	public bool useTimeLimit;
+	public bool useLifesLimit;
+	public int lifesLimit;
+	public int completeScore;
+
+	public bool useFireRing;
+	public bool useWaves;
+	public bool useWall;
+	public bool useMovingTargets;
+	public bool randomAnimatedTargets;
+
+	public static MiniGameData GetMinigameDataForKen() {
+		throw new System.NotImplementedException();
+	}
+}

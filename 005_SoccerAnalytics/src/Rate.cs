@@ -1,0 +1,7 @@
+public enum Rate
+{
+    None,
+    Low,
+    Medium,
+    High
+}

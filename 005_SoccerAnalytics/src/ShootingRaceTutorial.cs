@@ -1,0 +1,6 @@
+/// <summary>
+/// The first, guided match of the tutorial.
+/// </summary>
+public class ShootingRaceTutorial : TutorialState
+{
+}

@@ -1,0 +1,8 @@
+namespace Soccer.Cameras
+{
+    public enum CamStates
+    {
+        None,
+        PrepareStriker
+    }
+}

@@ -1,0 +1,8 @@
+namespace Soccer.Lighting
+{
+    public enum LightStates
+    {
+        None,
+        Scene3D
+    }
+}

@@ -1,0 +1,9 @@
+namespace SoccerNotification
+{
+    public enum NotificationType
+    {
+        FriendChallange,
+        ChallengeSent,
+        SpecialEvent
+    }
+}

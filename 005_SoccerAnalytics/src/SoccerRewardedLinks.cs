@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Rewarded links are claimed once a session is up.
+/// </summary>
+public class SoccerRewardedLinks : MonoBehaviour
+{
+    protected static SoccerRewardedLinks instance;
+
+    private bool sessionReady = false;
+
+    public static SoccerRewardedLinks Instance
+    {
+        get
+        {
+            return instance;
+        }
+    }
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        instance = null;
+    }
+
+    public void OnSessionStateReceived()
+    {
+        sessionReady = true;
+    }
+}

@@ -1,0 +1,7 @@
+namespace StateManagement
+{
+    public enum ExtraState
+    {
+        ChallengeSentNotice
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// The login page. With forceHideAll set, the next show keeps the login buttons hidden, as when
+/// the client logs in again by itself.
+/// </summary>
+public class UILoginPage : MonoBehaviour
+{
+	public static bool forceHideAll;
+
+	public GameObject buttons;
+
+	private void OnShow(UIPage page)
+	{
+		buttons.SetActive(!forceHideAll);
+		forceHideAll = false;
+	}
+}

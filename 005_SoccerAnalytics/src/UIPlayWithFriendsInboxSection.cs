@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The gifts inbox: received gifts, then friends' requests, then suggested requests. While a gift
+/// flow runs the scroller is locked; its end refills the inbox and lifts the page's block.
+/// </summary>
+public class UIPlayWithFriendsInboxSection : MonoBehaviour
+{
+	public UIPlayWithFriendsPage playWithFriendsPage;
+	public ScrollRect scrollRect;
+	public GameObject noGiftsGo;
+
+	private List<UIGiftData> scrollerEntries = new List<UIGiftData>();
+
+	/// <summary>
+	/// A received gift from a friend who can be sent one back is offered to accept and return.
+	/// </summary>
+	public void RefillScroller()
+	{
+		scrollerEntries.Clear();
+		foreach (GiftsManager.Gift gift in SoccerGifts.Instance.GetAllReceivedGifts())
+		{
+			bool canReturn = SoccerGifts.Instance.CanSendGiftToUser(gift.CoreDetails.Id);
+			AddEntry(gift, canReturn ? UIGiftData.GiftType.GIFT_TO_ACCEPT_AND_RETURN : UIGiftData.GiftType.GIFT_TO_ACCEPT);
+		}
+		foreach (GiftsManager.Gift gift in SoccerGifts.Instance.GetAllFulfillableGiftRequests())
+		{
+			AddEntry(gift, UIGiftData.GiftType.GIFT_TO_SEND);
+		}
+		foreach (GiftsManager.Gift gift in SoccerGifts.Instance.GetAllFulfillableGiftSuggestedRequests())
+		{
+			AddEntry(gift, UIGiftData.GiftType.GIFT_TO_SEND);
+		}
+		noGiftsGo.SetActive(scrollerEntries.Count == 0);
+	}
+
+	private void AddEntry(GiftsManager.Gift gift, UIGiftData.GiftType giftType)
+	{
+		UIGiftData entry = new UIGiftData();
+		entry.giftData = gift;
+		entry.giftType = giftType;
+		scrollerEntries.Add(entry);
+	}
+
+	public List<string> GetUserIdsOfEveryScrollerEntry()
+	{
+		List<string> userIds = new List<string>();
+		for (int i = 0; i < scrollerEntries.Count; i++)
+		{
+			userIds.Add(scrollerEntries[i].giftData.CoreDetails.Id);
+		}
+		return userIds;
+	}
+
+	public void LockScroller()
+	{
+		scrollRect.enabled = false;
+	}
+
+	public void UnlockScroller()
+	{
+		scrollRect.enabled = true;
+	}
+
+	/// <summary>
+	/// The handled rows leave the inbox at once; the rest stay until the flow ends.
+	/// </summary>
+	public void OnGiftFlowBegin(GiftsManager.Flow flow, List<string> userIds)
+	{
+		scrollerEntries.RemoveAll(entry => userIds.Contains(entry.giftData.CoreDetails.Id));
+		noGiftsGo.SetActive(scrollerEntries.Count == 0);
+	}
+
+	public void OnGiftFlowEnd(GiftsManager.Flow flow, List<string> userIds)
+	{
+		RefillScroller();
+		UnlockScroller();
+		Manager<CurrencyBarManager>.Get().SetUpdateInterfaceEnabled(true);
+		playWithFriendsPage.DeactivateBlock();
+	}
+}

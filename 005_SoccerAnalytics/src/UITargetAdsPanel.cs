@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UITargetAdsPanel : MonoBehaviour
+{
+	public void DismissPanel()
+	{
+		gameObject.SetActive(false);
+	}
+}
