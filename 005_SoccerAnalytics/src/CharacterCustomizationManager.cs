@@ -16,6 +16,45 @@ public class CharacterCustomizationManager : Manager<CharacterCustomizationManag
 	private List<CustomizationItemType> allCustomizationTypes = new List<CustomizationItemType>();
 	private List<CustomizationBotConfiguration> botConfigurations = new List<CustomizationBotConfiguration>();
 
+	/// <summary>
+	/// Builds the catalogue from the configuration's items: each item joins the type and the
+	/// group its ids name.
+	/// </summary>
+	public void Initialize(List<CharacterCustomizationJsonData> items, List<CustomizationBotConfiguration> bots)
+	{
+		allCustomizationItems.Clear();
+		allCustomizationTypes.Clear();
+		botConfigurations = bots;
+		Dictionary<int, CustomizationItemGroup> groups = new Dictionary<int, CustomizationItemGroup>();
+		foreach (CharacterCustomizationJsonData json in items)
+		{
+			CustomizationItemType type = allCustomizationTypes.Find(t => t.id == json.typeId);
+			if (type == null)
+			{
+				type = new CustomizationItemType { id = json.typeId, itemsWithThisType = new List<CustomizationItemData>() };
+				allCustomizationTypes.Add(type);
+			}
+			CustomizationItemGroup group;
+			if (!groups.TryGetValue(json.groupId, out group))
+			{
+				group = new CustomizationItemGroup { id = json.groupId, itemsInThisGroup = new List<CustomizationItemData>() };
+				groups.Add(json.groupId, group);
+			}
+			CustomizationItemData item = new CustomizationItemData
+			{
+				id = json.id, type = type, group = group, tag = json.tag, rarity = json.rarity,
+				availableForCharacters = json.availableForCharacters, alwaysOnTop = json.alwaysOnTop,
+				sortingOrderInUi = json.sortingOrderInUi, botEquipChanceMultiplier = json.botEquipChanceMultiplier,
+				minClientVersion = json.minClientVersion, maxClientVersion = json.maxClientVersion, package = json.package,
+				foundInBags = json.foundInBags, ownedByDefault = json.ownedByDefault,
+				unavailableIfOfficialKitEquipped = json.unavailableIfOfficialKitEquipped, officialKitTag = json.officialKitTag
+			};
+			type.itemsWithThisType.Add(item);
+			group.itemsInThisGroup.Add(item);
+			allCustomizationItems[item.id] = item;
+		}
+	}
+
 	public CustomizationItemData GetCustomizationItem(int id)
 	{
 		CustomizationItemData item;

@@ -49,6 +49,7 @@ public class ConfigurationManager : MonoBehaviour
 	private Dictionary<string, List<user_info_update>> promoPacks = new Dictionary<string, List<user_info_update>>();
 	private Dictionary<string, PromoData> promos = new Dictionary<string, PromoData>();
 	private List<LeagueData> leagues = new List<LeagueData>();
+	private List<ShopSectionData> shopSections;
 
 	private void Awake()
 	{
@@ -89,6 +90,7 @@ public class ConfigurationManager : MonoBehaviour
 		promoPacks = Section<Dictionary<string, List<user_info_update>>>("promoPacks") ?? new Dictionary<string, List<user_info_update>>();
 		promos = Section<Dictionary<string, PromoData>>("promos") ?? new Dictionary<string, PromoData>();
 		leagues = Section<List<LeagueData>>("leagues") ?? new List<LeagueData>();
+		shopSections = null;
 		dataReady = true;
 	}
 
@@ -364,7 +366,9 @@ public class ConfigurationManager : MonoBehaviour
 
 	public List<ShopSectionData> GetAllShopSections()
 	{
-		return Section<List<ShopSectionData>>("shopSections") ?? new List<ShopSectionData>();
+		if (shopSections == null)
+			shopSections = Section<List<ShopSectionData>>("shopSections") ?? new List<ShopSectionData>();
+		return shopSections;
 	}
 
 	public FootballDailyDealsManager.DailyDealConfigDataData GetDailyDealDataById(string id)
@@ -479,14 +483,30 @@ public class ConfigurationManager : MonoBehaviour
 	}
 
 	// Set up from the configuration when the player logs in.
+	/// <summary>
+	/// The customization catalogue: "customizationItems" (list of items as
+	/// CharacterCustomizationJsonData) and "customizationBots" (list of bot configurations).
+	/// </summary>
 	public void InitializeCharacterCustomizationManager()
 	{
-		throw new NotImplementedException();
+		Manager<CharacterCustomizationManager>.Get().Initialize(
+			Section<List<CharacterCustomizationJsonData>>("customizationItems") ?? new List<CharacterCustomizationJsonData>(),
+			Section<List<CustomizationBotConfiguration>>("customizationBots") ?? new List<CustomizationBotConfiguration>());
 	}
 
+	/// <summary>
+	/// "abTestedTabs" maps a shop section id to the A/B test of its description: a user in the
+	/// test sees the description of the test's group, anyone else the section's own.
+	/// </summary>
 	public void ParseABTestedTabs()
 	{
-		throw new NotImplementedException();
+		Dictionary<string, string> abTestedTabs = Section<Dictionary<string, string>>("abTestedTabs") ?? new Dictionary<string, string>();
+		foreach (ShopSectionData section in GetAllShopSections())
+		{
+			string testId;
+			if (abTestedTabs.TryGetValue(section.sectionID, out testId))
+				section.sectionDescriptionIdAbTest = SoccerABTests.Instance.IsAbTestActive(testId) ? SoccerABTests.Instance.GetGroupForAbTest(testId) : "none";
+		}
 	}
 
 	/// <summary>

@@ -26,14 +26,20 @@ public class LoginManager : MonoBehaviour
         Instance = this;
     }
 
+    void Start()
+    {
+        PreloaderLogin("preloader");
+    }
+
     public void PreloaderLogin(string reason, bool showWaitConnectionPanel = true)
     {
+        ConnectionSituation situation = ServerConnection.Instance.CheckLastLoginCredentials();
         if (showWaitConnectionPanel)
         {
-            UIRoot.Instance.ShowWaitConnectionPanel(true);
+            UIRoot.Instance.ShowWaitConnectionPanel(situation == ConnectionSituation.Facebook);
         }
 
-        switch (ServerConnection.Instance.CheckLastLoginCredentials())
+        switch (situation)
         {
             case ConnectionSituation.Facebook:
                 if (SoccerFacebook.Instance != null && SoccerFacebook.Instance.IsLoggedIn)

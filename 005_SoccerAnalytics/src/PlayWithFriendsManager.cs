@@ -41,6 +41,7 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 	private List<friend_info> friendsList = new List<friend_info>();
 	private List<string> fbIdsSpamInviteSent = new List<string>();
 	private Dictionary<string, double> recentlyOnlineTimeByUserId = new Dictionary<string, double>();
+	private double lastRecentlyOnlineCheck;
 
 	public override void Awake()
 	{
@@ -186,8 +187,19 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		throw new NotImplementedException();
 	}
 
+	/// <summary>
+	/// Friends seen online since the last check are announced with a toast.
+	/// </summary>
 	public void CheckForFriendRecentlyOnlineNotif()
 	{
-		throw new NotImplementedException();
+		for (int i = 0; i < friendsList.Count; i++)
+		{
+			double lastOnlineTime;
+			if (recentlyOnlineTimeByUserId.TryGetValue(friendsList[i].user_id, out lastOnlineTime) && lastOnlineTime > lastRecentlyOnlineCheck)
+			{
+				UIRoot.Instance.toast.ShowToast("friend_online_" + friendsList[i].user_id, friendsList[i].display_name);
+			}
+		}
+		lastRecentlyOnlineCheck = PlayerData.Instance.currentServerUnixTimestamp;
 	}
 }

@@ -140,6 +140,7 @@ public class PlayerData : MonoBehaviour
 
         PlayerPrefs.SetString("user_data_id", userData.id);
         dataPlayerReady = true;
+        ServerConnection.initPlayerDataArrived = true;
 
         DownloadAvatar();
     }

@@ -146,7 +146,16 @@ public partial class ServerConnection : MonoBehaviour
 
         req request = new req();
         request.type = req.type_enum.create_session;
-        request.create_session_data = new create_session();
+        PlayerData.LoginData loginData = PlayerData.Instance.loginData;
+        request.create_session_data = new create_session
+        {
+            realm = loginData.realm,
+            push_notification_token = loginData.push_notification_token ?? string.Empty,
+            authentication_token = loginData.authentication_token ?? string.Empty,
+            username = loginData.username ?? string.Empty,
+            password = loginData.password ?? string.Empty,
+            alternate_token = loginData.alternate_token ?? string.Empty
+        };
 
         lock (queueLock)
         {

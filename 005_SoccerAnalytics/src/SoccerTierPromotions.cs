@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The promos tied to the player's tiers, which a POM promo suppresses.
+/// The promos tied to the player's tiers, which a POM promo suppresses. It hears of the promotion
+/// system's events; no tier promotion is configured, so none of them starts one.
 /// </summary>
 public class SoccerTierPromotions : MonoBehaviour
 {
@@ -30,31 +31,25 @@ public class SoccerTierPromotions : MonoBehaviour
 
 	public void OnPromoSystemInitialized()
 	{
-		throw new NotImplementedException();
 	}
 
 	public void OnPromoSystemReset()
 	{
-		throw new NotImplementedException();
 	}
 
 	public void OnPromoBundleDownloaded(string bundleId)
 	{
-		throw new NotImplementedException();
 	}
 
 	public void OnPromoActivated(string promoId)
 	{
-		throw new NotImplementedException();
 	}
 
 	public void OnShopEnter()
 	{
-		throw new NotImplementedException();
 	}
 
 	public void OnPomActivation()
 	{
-		throw new NotImplementedException();
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The main page, where a session starts: career, lucky shot and the timed bags.
@@ -25,6 +26,10 @@ public class UIMainPage : MonoBehaviour
 
 	public Animator anim;
 	public TimedBagsBar timedBagsBar;
+	public Text tfPlayerName;
+	public Text tfPlayerLevel;
+	public GameObject careerLockedGo;
+	public GameObject luckyShotFreeGo;
 
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
@@ -40,14 +45,28 @@ public class UIMainPage : MonoBehaviour
 		isInitialized = false;
 	}
 
-	public void SetupElements()
+	private void OnShow(UIPage page)
 	{
-		throw new NotImplementedException();
+		if (!isInitialized)
+			SetupElements();
+		RefreshButtons();
 	}
 
+	// The player's name and level, and the timed bags row.
+	public void SetupElements()
+	{
+		tfPlayerName.text = PlayerData.Instance.userData.user_name;
+		tfPlayerLevel.text = PlayerData.Instance.userData.level.ToString();
+		timedBagsBar.OnShow();
+		isInitialized = true;
+	}
+
+	// The career button is locked until the server sends a career status; the lucky shot shows
+	// when its free shot is ready.
 	public void RefreshButtons()
 	{
-		throw new NotImplementedException();
+		careerLockedGo.SetActive(!CareerManager.Instance.IsUnlocked());
+		luckyShotFreeGo.SetActive(Manager<LuckyShotManager>.Get().FreeShotAvailable);
 	}
 
 	public void PlayCareerClick()
@@ -57,6 +76,6 @@ public class UIMainPage : MonoBehaviour
 
 	public void OnLuckyShot()
 	{
-		throw new NotImplementedException();
+		Manager<LuckyShotManager>.Get().Setup();
 	}
 }

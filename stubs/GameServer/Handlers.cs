@@ -18,10 +18,14 @@ public partial class GameServer
 		}
 	}
 
+	// The version of the configuration file the client ships with.
+	private const int ConfigurationVersion = 1;
+
 	private static session_state SessionState(User user)
 	{
 		var state = new session_state
 		{
+			latest_configuration = ConfigurationVersion,
 			current_game_state = session_state.current_game_state_enum.logged_in_has_team,
 			user_id = user.Id,
 			user_display_name = user.DisplayName,
@@ -36,8 +40,11 @@ public partial class GameServer
 			best_shots = "",
 			server_props = "",
 			shop_card_data = new shop_cards(),
+			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
+			lucky_shot_status = new lucky_shot { secs_until_next_free_lucky_shot = (long)System.Math.Max(0, (user.NextFreeLuckyShot - System.DateTime.UtcNow).TotalSeconds) },
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 		};
+		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

@@ -12,6 +12,9 @@ public class User
 	public int Xp;
 	public int Level = 1;
 	public readonly Dictionary<int, int> Products = new Dictionary<int, int>();
+	public int TutorialIndex;
+	public readonly List<int> CompletedTutorialStates = new List<int>();
+	public DateTime NextFreeLuckyShot = DateTime.UtcNow;
 }
 
 public class Users

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+// The boot scene that Unity would load: a GameObject for each of the game's singletons, and the UI
+// root with its pages. The Player and the tests load it the same way.
+public static class BootScene
+{
+	public const string DefaultServer = "127.0.0.1:7150";
+
+	// The stadium's referee ball, which the connection finds by its tag.
+	const string RefereeBallTag = "BallReferee";
+
+	// Pages and popups under the UI root: the name the game goes to, and the components the object holds.
+	static readonly (string name, Type[] components)[] Pages =
+	{
+		("LoginPage", new[] { typeof(UIPage), typeof(UILoginPage) }),
+		("MainPage", new[] { typeof(UIPage), typeof(UIMainPage) }),
+		("HubPage", new[] { typeof(UIPage), typeof(UIHubPage) }),
+		("MatchMakingPage", new[] { typeof(UIPage), typeof(UIMatchMakingPage) }),
+		("IngamePage", new[] { typeof(UIPage), typeof(UIIngamePage) }),
+		("OpenBagPage", new[] { typeof(UIPage), typeof(UIOpenBagPage) }),
+		("RewardPage", new[] { typeof(UIPage), typeof(UIRewardPage) }),
+		("CustomizePage", new[] { typeof(UIPage), typeof(UICustomizePage) }),
+		("PlayWithFriendsPage", new[] { typeof(UIPage), typeof(UIPlayWithFriendsPage) }),
+		("Career3DPage", new[] { typeof(UIPage), typeof(UICareer3DPage) }),
+		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
+		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
+		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
+	};
+
+	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
+	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript) };
+
+	public static void Load(string server)
+	{
+		// The views the game ships with, unless UNITY_VIEWS names others.
+		if (EngineHost.ViewsFile == null)
+			EngineHost.ViewsFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "views.txt");
+		var objects = new List<(string name, Type[] components)>();
+		objects.Add(("UIRoot", new[] { typeof(RectTransform), typeof(UIRoot), typeof(UIManager) }));
+		foreach (var page in Pages)
+			objects.Add(("UIRoot/" + page.name, new[] { typeof(RectTransform) }.Concat(page.components).ToArray()));
+		foreach (Type type in Singletons())
+			objects.Add((type.Name, new[] { type }));
+		objects.Add((RefereeBallTag, new Type[0]));
+		GameObject[] loaded = EngineHost.LoadScene(objects.ToArray());
+		loaded[loaded.Length - 1].tag = RefereeBallTag;
+
+		// The server list, as the scene holds it in ServerConnection's inspector.
+		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };
+	}
+
+	static IEnumerable<Type> Singletons()
+	{
+		var ui = new HashSet<Type> { typeof(UIRoot), typeof(UIManager) };
+		foreach (var page in Pages)
+			ui.UnionWith(page.components);
+		foreach (Type type in typeof(UIRoot).Assembly.GetTypes().OrderBy(t => t.FullName).Concat(Extra.Where(t => t.Assembly != typeof(UIRoot).Assembly)))
+		{
+			if (!typeof(MonoBehaviour).IsAssignableFrom(type) || type.IsAbstract || type.IsGenericTypeDefinition || ui.Contains(type))
+				continue;
+			if (IsManager(type) || HasOwnInstance(type) || Extra.Contains(type))
+				yield return type;
+		}
+	}
+
+	static bool IsManager(Type type)
+	{
+		for (Type t = type.BaseType; t != null; t = t.BaseType)
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Manager<>))
+				return true;
+		return false;
+	}
+
+	// The type keeps its own Instance, or is the game's subclass of an SDK's singleton.
+	static bool HasOwnInstance(Type type)
+	{
+		const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+		for (Type t = type; t != null && (t == type || t.Assembly != type.Assembly); t = t.BaseType)
+			if (t.GetField("Instance", flags) != null || t.GetField("instance", flags) != null || t.GetProperty("Instance", flags) != null)
+				return true;
+		return false;
+	}
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.UI;
+
+// The start: plays Unity's part. It loads the boot scene, runs frames until stopped, takes a line of
+// standard input as a tap ("GameObject Method") and shows the active page and popups as text.
+public static class Program
+{
+	static readonly ConcurrentQueue<string> taps = new ConcurrentQueue<string>();
+	static bool running = true;
+	static string lastDisplay = string.Empty;
+
+	public static int Main(string[] args)
+	{
+		string server = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SERVER") ?? BootScene.DefaultServer;
+		BootScene.Load(server);
+
+		new Thread(ReadTaps) { IsBackground = true }.Start();
+		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; running = false; };
+		EngineHost.Run(() =>
+		{
+			bool tapped = false;
+			string tap;
+			while (taps.TryDequeue(out tap))
+			{
+				Tap(tap);
+				tapped = true;
+			}
+			Show(tapped);
+			return running;
+		});
+		return 0;
+	}
+
+	static void ReadTaps()
+	{
+		string line;
+		while ((line = Console.ReadLine()) != null)
+			if (line.Trim().Length > 0)
+				taps.Enqueue(line.Trim());
+		running = false;
+	}
+
+	static void Tap(string line)
+	{
+		string[] parts = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
+		if (target == null)
+		{
+			Console.WriteLine("tap: no active GameObject " + (parts.Length > 0 ? parts[0] : line) + " (a tap is \"GameObject Method\")");
+			return;
+		}
+		target.SendMessage(parts[1], SendMessageOptions.DontRequireReceiver);
+	}
+
+	// Prints the display when it changed, and after each tap.
+	static void Show(bool force)
+	{
+		string display = Display();
+		if (display != lastDisplay || force)
+			Console.WriteLine(display);
+		lastDisplay = display;
+	}
+
+	public static string Display()
+	{
+		var text = new StringBuilder();
+		UIManager ui = UIManager.Instance;
+		text.AppendLine("== page: " + (ui != null && ui.ActivePage != null ? ui.ActivePageName : "(none)"));
+		if (ui == null)
+			return text.ToString();
+		for (int i = 0; i < ui.transform.childCount; i++)
+		{
+			Transform child = ui.transform.GetChild(i);
+			string kind = child.GetComponent<UIPage>() != null ? "page" : child.GetComponent<UIPopup>() != null ? "popup" : child.GetComponent<UIPanel>() != null ? "panel" : null;
+			if (kind == null || !child.gameObject.activeInHierarchy)
+				continue;
+			text.AppendLine("  [" + kind + " " + child.name + "]");
+			foreach (Text label in child.GetComponentsInChildren<Text>(false).Where(t => !string.IsNullOrEmpty(t.text)))
+				text.AppendLine("    " + label.text);
+		}
+		return text.ToString().TrimEnd();
+	}
+}
