@@ -9,7 +9,10 @@ public partial class GameServer
 		{
 		case req.type_enum.create_session:
 			session.User = users.FindOrCreateGuest(request.create_session_data != null ? request.create_session_data.authentication_token : null);
-			Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
+			if (session.User == null)
+				Send(session, new req { type = req.type_enum.disconnect, disconnect_data = new disconnect { reason = disconnect.reason_enum.TOKEN_INVALID } });
+			else
+				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
 			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:

@@ -22,13 +22,14 @@ public class Users
 	private readonly Dictionary<string, User> byToken = new Dictionary<string, User>();
 	private int guests;
 
+	// The user the token names; a new guest for an empty token; null for a token nobody holds.
 	public User FindOrCreateGuest(string token)
 	{
 		lock (byToken)
 		{
 			User user;
-			if (!string.IsNullOrEmpty(token) && byToken.TryGetValue(token, out user))
-				return user;
+			if (!string.IsNullOrEmpty(token))
+				return byToken.TryGetValue(token, out user) ? user : null;
 			guests++;
 			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "Guest " + guests };
 			byToken.Add(user.Token, user);

@@ -43,4 +43,25 @@ public class LoginTests : EngineTest
 			server.Stop();
 		}
 	}
+
+	[Fact]
+	public void AStoredTokenTheServerDoesNotKnowIsDroppedForANewGuest()
+	{
+		var server = new GameServer(0);
+		server.Start();
+		try
+		{
+			PlayerPrefs.SetString(ServerConnection.realmID, "GUEST");
+			PlayerPrefs.SetString(ServerConnection.tokenGuestID, "unknown");
+			BootScene.Load("127.0.0.1:" + server.Port);
+			RunUntil(() => PlayerData.Instance.userData.id != null && PlayerData.Instance.userData.id.StartsWith("guest"));
+			string token = PlayerPrefs.GetString(ServerConnection.tokenGuestID);
+			Assert.NotEqual("unknown", token);
+			Assert.Equal(PlayerData.Instance.loginData.authentication_token, token);
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
 }
