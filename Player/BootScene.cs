@@ -58,13 +58,11 @@ public static class BootScene
 		var ui = new HashSet<Type> { typeof(UIRoot), typeof(UIManager) };
 		foreach (var page in Pages)
 			ui.UnionWith(page.components);
-		foreach (Type type in typeof(UIRoot).Assembly.GetTypes().OrderBy(t => t.FullName).Concat(Extra.Where(t => t.Assembly != typeof(UIRoot).Assembly)))
-		{
-			if (!typeof(MonoBehaviour).IsAssignableFrom(type) || type.IsAbstract || type.IsGenericTypeDefinition || ui.Contains(type))
-				continue;
-			if (IsManager(type) || HasOwnInstance(type) || Extra.Contains(type))
-				yield return type;
-		}
+		var found = typeof(UIRoot).Assembly.GetTypes().OrderBy(t => t.FullName).Concat(Extra.Where(t => t.Assembly != typeof(UIRoot).Assembly))
+			.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition && !ui.Contains(t))
+			.Where(t => IsManager(t) || HasOwnInstance(t) || Extra.Contains(t)).ToList();
+		// A subclass in the scene stands in for its base (the game's deals manager for the library's).
+		return found.Where(t => !found.Any(other => other != t && t.IsAssignableFrom(other)));
 	}
 
 	static bool IsManager(Type type)

@@ -51,7 +51,7 @@ public static class Program
 		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
 		if (target == null)
 		{
-			Console.WriteLine("tap: no active GameObject " + (parts.Length > 0 ? parts[0] : line) + " (a tap is \"GameObject Method\")");
+			Console.WriteLine("tap: no active GameObject " + parts[0] + " (a tap is \"GameObject Method\")");
 			return;
 		}
 		target.SendMessage(parts[1], SendMessageOptions.DontRequireReceiver);
@@ -66,7 +66,7 @@ public static class Program
 		lastDisplay = display;
 	}
 
-	public static string Display()
+	static string Display()
 	{
 		var text = new StringBuilder();
 		UIManager ui = UIManager.Instance;

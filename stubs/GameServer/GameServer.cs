@@ -63,7 +63,7 @@ public partial class GameServer
 
 	private void Serve(TcpClient client)
 	{
-		var session = new Session(this, client.GetStream());
+		var session = new Session(client.GetStream());
 		try
 		{
 			while (true)
@@ -99,13 +99,11 @@ public partial class GameServer
 
 	private class Session
 	{
-		public readonly GameServer Server;
 		public readonly Stream Stream;
 		public User User;
 
-		public Session(GameServer server, Stream stream)
+		public Session(Stream stream)
 		{
-			Server = server;
 			Stream = stream;
 		}
 	}

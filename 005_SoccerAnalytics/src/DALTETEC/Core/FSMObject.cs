@@ -13,7 +13,6 @@ namespace DALTETEC.Core
 		{
 			public Action<TOwner, float> enter;
 			public Action<TOwner, float> exec;
-			public Action<TOwner, float> pause;
 			public Action<TOwner, float> exit;
 		}
 
@@ -52,7 +51,7 @@ namespace DALTETEC.Core
 		{
 			if (states == null)
 				states = new Dictionary<TState, Callbacks>();
-			states[newState] = new Callbacks { enter = enter, exec = exec, pause = pause, exit = exit };
+			states[newState] = new Callbacks { enter = enter, exec = exec, exit = exit };
 		}
 
 		public void Update()
