@@ -53,6 +53,19 @@ public static class BootScene
 		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };
 	}
 
+	// A tap: "GameObject Method", the message a button wired in the editor would send.
+	public static void Tap(string line)
+	{
+		string[] parts = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
+		if (target == null)
+		{
+			Console.WriteLine("tap: no active GameObject " + parts[0] + " (a tap is \"GameObject Method\")");
+			return;
+		}
+		target.SendMessage(parts[1], SendMessageOptions.DontRequireReceiver);
+	}
+
 	static IEnumerable<Type> Singletons()
 	{
 		var ui = new HashSet<Type> { typeof(UIRoot), typeof(UIManager) };

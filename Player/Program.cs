@@ -27,7 +27,7 @@ public static class Program
 			string tap;
 			while (taps.TryDequeue(out tap))
 			{
-				Tap(tap);
+				BootScene.Tap(tap);
 				tapped = true;
 			}
 			Show(tapped);
@@ -43,18 +43,6 @@ public static class Program
 			if (line.Trim().Length > 0)
 				taps.Enqueue(line.Trim());
 		running = false;
-	}
-
-	static void Tap(string line)
-	{
-		string[] parts = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
-		if (target == null)
-		{
-			Console.WriteLine("tap: no active GameObject " + parts[0] + " (a tap is \"GameObject Method\")");
-			return;
-		}
-		target.SendMessage(parts[1], SendMessageOptions.DontRequireReceiver);
 	}
 
 	// Prints the display when it changed, and after each tap.
