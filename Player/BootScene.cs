@@ -19,8 +19,11 @@ public static class BootScene
 		("LoginPage", new[] { typeof(UIPage), typeof(UILoginPage) }),
 		("MainPage", new[] { typeof(UIPage), typeof(UIMainPage) }),
 		("HubPage", new[] { typeof(UIPage), typeof(UIHubPage) }),
+		("TiersPage", new[] { typeof(UIPage), typeof(UITiersPage) }),
 		("MatchMakingPage", new[] { typeof(UIPage), typeof(UIMatchMakingPage) }),
 		("IngamePage", new[] { typeof(UIPage), typeof(UIIngamePage) }),
+		("TutorialInGamePage", new[] { typeof(UITutorialIngamePage) }),
+		("PausePopup", new[] { typeof(UIPopup) }),
 		("OpenBagPage", new[] { typeof(UIPage), typeof(UIOpenBagPage) }),
 		("RewardPage", new[] { typeof(UIPage), typeof(UIRewardPage) }),
 		("CustomizePage", new[] { typeof(UIPage), typeof(UICustomizePage) }),
@@ -53,10 +56,19 @@ public static class BootScene
 		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };
 	}
 
-	// A tap: "GameObject Method", the message a button wired in the editor would send.
+	// A tap: "GameObject Method", the message a button wired in the editor would send; or a finger on
+	// the screen: "touch Began|Moved|Ended x y", in screen pixels from the bottom left.
 	public static void Tap(string line)
 	{
 		string[] parts = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		TouchPhase phase;
+		if (parts.Length == 4 && parts[0] == "touch" && Enum.TryParse(parts[1], true, out phase))
+		{
+			Vector2 position = new Vector2(float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parts[3], System.Globalization.CultureInfo.InvariantCulture));
+			EngineHost.SetMousePosition(position);
+			EngineHost.SetTouches(new Touch { fingerId = 0, position = position, phase = phase });
+			return;
+		}
 		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
 		if (target == null)
 		{

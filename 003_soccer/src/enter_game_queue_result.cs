@@ -14,6 +14,8 @@ namespace soccer
             queue_success = 1,
             [global::ProtoBuf.ProtoEnum(Name = @"OK", Value = 1)]
             OK = 1,
+            [global::ProtoBuf.ProtoEnum(Name = @"insufficient_funds", Value = 2)]
+            insufficient_funds = 2,
         }
 
         private soccer.enter_game_queue_result.result_enum _result = soccer.enter_game_queue_result.result_enum.queue_success;

@@ -704,6 +704,8 @@ internal class FakeServer : MonoBehaviour
 
     public void ActivateBot(bool activate)
     {
+        // The bot's player plays while its AI is enabled.
+        Soccer.GameplayManager.Get().GetStateData().otherPlayerAI.enabled = activate;
     }
 
     public void EndBotMatch()

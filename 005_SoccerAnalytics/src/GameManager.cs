@@ -157,9 +157,48 @@ public class GameManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A mini game or the tutorial is played here at once; a match in the tier nextTierId is
+    /// looked for on the server first, from the matchmaking page.
+    /// </summary>
     public void StartGameplay(TierData tierData, int nextTierId)
     {
-        throw new System.NotImplementedException();
+        Soccer.GameplayManager.StateData stateData = Manager<Soccer.GameplayManager>.Get().GetStateData();
+        stateData.miniGameType = tierData.miniGameType;
+        stateData.isPractice = tierData.gameplayType == GameplayTypes.Practice;
+        stateData.gameType = tierData.gameplayType == GameplayTypes.Penaltykick ? Soccer.GameplayManager.GameType.PenaltyKicks
+            : tierData.gameplayType == GameplayTypes.MiniGame ? Soccer.GameplayManager.GameType.MiniGame : Soccer.GameplayManager.GameType.Targets;
+
+        if (tierData.gameplayType == GameplayTypes.Tutorial || tierData.gameplayType == GameplayTypes.MiniGame)
+        {
+            CurrentGameplay = tierData.gameplayType;
+            IsOffgame = false;
+            BotEnabled = false;
+            PlayerAttackerDefenderRole = AttackerDefenderRoleType.Attacker;
+            Manager<Soccer.GameplayManager>.Get().StartMatch(tierData.gameplayType == GameplayTypes.Tutorial ? UIManager.Instance.GetPage("TutorialInGamePage").GetComponent<UIIngamePage>() : UIRoot.Instance.IngamePage, tierData);
+            if (tierData.gameplayType == GameplayTypes.Tutorial)
+            {
+                UIManager.Instance.GoToPage("TutorialInGamePage");
+                KeepRoles(false);
+            }
+            return;
+        }
+
+        CurrentGameplay = tierData.gameplayType;
+        CurrentTierId = nextTierId;
+        BotEnabled = false;
+
+        enter_game_queue_request queueRequest = new enter_game_queue_request();
+        queueRequest.tier_id = nextTierId;
+        queueRequest.last_career_stage = isInCareerMode && CurrentCareerStageData != null ? CurrentCareerStageData.ID : 0;
+        req request = new req();
+        request.type = req.type_enum.enter_game_queue_request;
+        request.enter_game_queue_request_data = queueRequest;
+        ServerConnection.Instance.SendRequest(request, false, false);
+
+        SoccerAnalyticsEvents.Instance.OnMatchMakingStart(tierData.gameplayType == GameplayTypes.Penaltykick, nextTierId);
+        UIManager.Instance.GoToPage("MatchMakingPage");
+        OnChangingToPage("MatchMakingPage", false);
     }
 
     public void StartSpecialEventGame(bool shootingRace)
@@ -167,9 +206,20 @@ public class GameManager : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// The match found starts: the starting player shoots first.
+    /// </summary>
     public void StartMultiplayerGameplayConfirm(GameplayTypes gameplayType, bool isStartingPlayer)
     {
-        throw new System.NotImplementedException();
+        CurrentGameplay = gameplayType;
+        IsOffgame = false;
+        PlayerAttackerDefenderRole = isStartingPlayer || gameplayType == GameplayTypes.TargetRace ? AttackerDefenderRoleType.Attacker : AttackerDefenderRoleType.Defender;
+        ServerConnection.Instance.CurrentEndGameStatus.Reset();
+
+        UIManager.Instance.GoToPage("IngamePage");
+        OnChangingToPage("IngamePage", false);
+        Manager<Soccer.GameplayManager>.Get().StartMatch(UIRoot.Instance.IngamePage, ConfigurationManager.Instance.tiersData[CurrentTierId]);
+        KeepRoles(false);
     }
 
     public void SwitchRoles(bool newPosition)
@@ -178,9 +228,12 @@ public class GameManager : MonoBehaviour
         KeepRoles(newPosition);
     }
 
+    /// <summary>
+    /// The next turn, with the roles it has; newPosition moves the shooter to the next spot.
+    /// </summary>
     public void KeepRoles(bool newPosition)
     {
-        throw new System.NotImplementedException();
+        Manager<Soccer.GameplayManager>.Get().StartTurn(newPosition);
     }
 
     public bool CanIgnorePanel()

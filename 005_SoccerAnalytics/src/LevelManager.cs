@@ -28,6 +28,18 @@ public class LevelManager : MonoBehaviour
         opponentDistance = DistanceType.Near;
     }
 
+    /// <summary>
+    /// The side moves back a distance a step, from the farthest to the nearest again.
+    /// </summary>
+    public void MoveBack(GameManager.PlayerRole role, int steps)
+    {
+        DistanceType distance = (DistanceType)(((int)CurrentDistanceType(role) + steps) % 3);
+        if (role == GameManager.PlayerRole.Opponent)
+            opponentDistance = distance;
+        else
+            playerDistance = distance;
+    }
+
     public DistanceType CurrentDistanceType(GameManager.PlayerRole role)
     {
         return role == GameManager.PlayerRole.Opponent ? opponentDistance : playerDistance;

@@ -1012,7 +1012,7 @@ public partial class ServerConnection : MonoBehaviour
         // pass false.
         bool newPos = ((currentTurn % 2 == 0));
 
-        if (!GameManager.BotEnabled)
+        if (!GameManager.BotEnabled && data != null)
         {
             uiMng.ActivePage.GetComponent<UIIngamePage>().PlayerHits = data.player_points;
             uiMng.ActivePage.GetComponent<UIIngamePage>().OpponentHits = data.opponent_points;
@@ -1031,7 +1031,7 @@ public partial class ServerConnection : MonoBehaviour
             GameManager.Instance.KeepRoles(newPos);
         }
 
-        if(data.walls != null)
+        if(data != null && data.walls != null)
         {
             WallData wallData = new WallData();
             wallData.spawnTime = data.walls.spawn_time;
@@ -1134,7 +1134,7 @@ public partial class ServerConnection : MonoBehaviour
         if (Time.time - turnStartTime > waitTimeForTurn + turnTime)
         {
             turnStartTime = -1f;
-            SendEndTurn(GameManager.EndTurnReason.Timeout);
+            Manager<GameplayManager>.Get().OnTurnTimeout();
         }
     }
 
@@ -1175,9 +1175,36 @@ public partial class ServerConnection : MonoBehaviour
         uiMng.GoToPage("MainPage");
     }
 
+    // Seconds the match's last moment stays on screen before its results show.
+    private const float RESULTS_DELAY = 1.5f;
+
     private void GameResults()
     {
-        throw new System.NotImplementedException();
+        if (gameResultsDelayedCoroutine != null)
+            StopCoroutine(gameResultsDelayedCoroutine);
+        gameResultsDelayedCoroutine = StartCoroutine(GameResultsDelayed());
+    }
+
+    // The results show once the match's final outcome is in, a moment after the game's end.
+    private IEnumerator GameResultsDelayed()
+    {
+        while (!waitingForResults && !Manager<GameplayManager>.Get().ToTheBitterEndOngoing)
+            yield return null;
+        yield return new WaitForSeconds(RESULTS_DELAY);
+        gameResultsDelayedCoroutine = null;
+        waitingForResults = false;
+
+        if (GameManager.BotEnabled)
+        {
+            // The bot's match server leaves the scores on the page.
+            CurrentEndGameStatus.SetScores(UIRoot.Instance.IngamePage.PlayerHits, UIRoot.Instance.IngamePage.OpponentHits);
+            FakeServer.Instance.firstMatchAfterTutorial = false;
+        }
+        else if (Manager<GameplayManager>.Get().ToTheBitterEndOngoing && CurrentEndGameStatus.status == EndGameStatus.Invalid)
+        {
+            CurrentEndGameStatus.SetMatchWon(UIRoot.Instance.IngamePage.PlayerHits, UIRoot.Instance.IngamePage.OpponentHits);
+        }
+        Manager<GameplayManager>.Get().ShowResults();
     }
 
     #region Game queue
@@ -1196,6 +1223,7 @@ public partial class ServerConnection : MonoBehaviour
 
         UIMatchMakingPage.justExitFromMatchMaking = true;
         multiplayerMatchWillStart = false;
+        StopBotBlockedCheck();
 
         if (!serverQueueLeft)
         {
@@ -1237,6 +1265,55 @@ public partial class ServerConnection : MonoBehaviour
         request.type = soccer.req.type_enum.bot_match_end;
         request.bot_match_end_data = botMatchEnd;
         SendRequest(request, false, true);
+    }
+
+    // Seconds past the bot timer after which a bot match that did not come is given up.
+    private const float BOT_BLOCKED_MARGIN = 5f;
+
+    /// <summary>
+    /// No opponent waits in the tier: the server gives the bot the seat once its timer ends.
+    /// </summary>
+    private void BotTimerStartReceived(bot_timer_start data)
+    {
+        StopBotBlockedCheck();
+        botBlockedCheck_coroutine = StartCoroutine(BotBlockedCheck(data.timer_ref / 1000f + BOT_BLOCKED_MARGIN));
+    }
+
+    private IEnumerator BotBlockedCheck(float seconds)
+    {
+        yield return new WaitForSeconds(seconds);
+        botBlockedCheck_coroutine = null;
+        if (uiMng.ActivePageName == "MatchMakingPage" && !multiplayerMatchWillStart)
+            LeaveGameQueue("MainPage", false);
+    }
+
+    /// <summary>
+    /// The bot takes the opponent's seat: the match goes on with the bot's own server, here.
+    /// </summary>
+    private void BotMatchStartReceived(bot_match_start data)
+    {
+        StopBotBlockedCheck();
+        // A bot match that comes after the player left the queue is dropped.
+        if (uiMng.ActivePageName != "MatchMakingPage" || UIMatchMakingPage.justExitFromMatchMaking)
+            return;
+
+        GameManager.BotEnabled = true;
+        FakeServer.Instance.ingamePage = UIRoot.Instance.IngamePage;
+        FakeServer.Instance.SetWeatherCondition(data.weather_condition);
+        FakeServer.Instance.SetPositioningType(data.position_pattern);
+        m_user_info bot = data.m_user_info_data;
+        Manager<OtherUserDataStorage>.Get().SetBotOpponent(bot != null ? bot.user_id : null, bot != null ? bot.display_name : null, bot != null ? bot.level : 0, data.type, ConfigurationManager.Instance.GetGeneralParameter("botLevelLock", 0));
+        Manager<GameplayManager>.Get().GetStateData().otherPlayerAI.skillLevel = Manager<OtherUserDataStorage>.Get().GetCurrentOpponent().BotAiSkillLevel;
+        SoccerAnalyticsEvents.Instance.OnBotMatchStart(data.motivation, data.match_id);
+        PlayerPrefs.SetInt(PendingMatchKey(PendingMatch.Bot), data.career_stage);
+        PlayerPrefs.Save();
+
+        enter_game_queue_request queueRequest = new enter_game_queue_request();
+        queueRequest.tier_id = GameManager.Instance.CurrentTierId;
+        req request = new req();
+        request.type = req.type_enum.enter_game_queue_request;
+        request.enter_game_queue_request_data = queueRequest;
+        SendRequest(request, false, false);
     }
 
     public void StopBotBlockedCheck()

@@ -470,6 +470,12 @@ public partial class ServerConnection : MonoBehaviour
             case req.type_enum.game_starting:
                 GameStartingReceived(data.game_starting_data);
                 break;
+            case req.type_enum.bot_timer_start:
+                BotTimerStartReceived(data.bot_timer_start_data);
+                break;
+            case req.type_enum.bot_match_start:
+                BotMatchStartReceived(data.bot_match_start_data);
+                break;
             case req.type_enum.game_started_notification:
                 GameStartedReceived(data.game_started_data);
                 break;

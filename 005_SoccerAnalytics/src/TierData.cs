@@ -11,6 +11,7 @@ public class TierData
     public Soccer.GameplayManager.MiniGameType miniGameType;
     public MiniGameData miniGameData;
     public int pointsToWin;
+    public int entryCost;
     public int prize;
     public int matchDuration;
     public int turnTimeout;

@@ -17,22 +17,54 @@ public class TutorialManager : Manager<TutorialManager>
 
     private int currentIndex = 0;
     private List<int> completedStates = new List<int>();
+    // The state entered last, -1 before the first session; a state is entered on the frame after
+    // the session state that reaches it, once that state has set up the pages.
+    private int enteredIndex = -1;
+    private bool enterPending;
 
     public void SessionStart(int index, List<int> completed)
     {
-        int previousIndex = currentIndex;
         currentIndex = index;
         completedStates = new List<int>(completed);
 
-        if (previousIndex != currentIndex && previousIndex < states.Count && !completedStates.Contains(previousIndex))
+        if (enteredIndex >= 0 && enteredIndex != currentIndex && enteredIndex < states.Count && !completedStates.Contains(enteredIndex))
         {
-            states[previousIndex].OnInterrupt();
+            states[enteredIndex].OnInterrupt();
         }
 
-        if (IsInTutorial() && previousIndex != currentIndex)
-        {
-            states[currentIndex].OnEnter();
-        }
+        enterPending = IsInTutorial() && enteredIndex != currentIndex;
+    }
+
+    private void Update()
+    {
+        if (!enterPending)
+            return;
+
+        enterPending = false;
+        enteredIndex = currentIndex;
+        states[currentIndex].OnEnter();
+    }
+
+    /// <summary>
+    /// The current state is done: the server keeps it, and the next one is entered.
+    /// </summary>
+    public void OnStateDone()
+    {
+        states[currentIndex].OnExit();
+        SoccerAnalyticsEvents.Instance.OnTutorialStateDone();
+        if (!completedStates.Contains(currentIndex))
+            completedStates.Add(currentIndex);
+        currentIndex++;
+
+        soccer.tutorial_shown shown = new soccer.tutorial_shown();
+        shown.index = currentIndex;
+        shown.completed_states.AddRange(completedStates);
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.tutorial_shown;
+        request.tutorial_shown_data = shown;
+        ServerConnection.Instance.SendRequest(request, false, true);
+
+        enterPending = IsInTutorial();
     }
 
     public bool GetStateDone(Type stateType)

@@ -1,17 +1,25 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using Soccer.Targets;
 
 /// <summary>
-/// The match HUD: both scores, the start countdown and the extra-time notice.
+/// The match HUD: both scores, the start countdown, the extra-time notice, what the turn asks of
+/// the player and where the targets are, and the pause.
 /// </summary>
 public class UIIngamePage : UIPage
 {
+    public Text tfPlayerName;
+    public Text tfOpponentName;
     public Text tfPlayerHits;
     public Text tfOpponentHits;
     public Text tfCountdown;
+    public Text tfTurnMessage;
+    public Text tfTargets;
     public GameObject extraTimeNotice;
     public Button pauseButton;
+    public GameObject pausePanel;
 
     public int PlayerHits { get; set; }
     public int OpponentHits { get; set; }
@@ -38,10 +46,30 @@ public class UIIngamePage : UIPage
         PlayerHitsForBest = 0;
         OpponentHitsForBest = 0;
         drawCount = 0;
-        countdownEndTime = -1f;
         extraTimeCountdownStart = -1;
         extraTimeNotice.SetActive(false);
+        tfPlayerName.text = PlayerData.Instance.userData.user_name;
+        tfOpponentName.text = TurnManager.Instance.OpponentName;
+        tfTurnMessage.text = string.Empty;
+        tfTargets.text = string.Empty;
         UpdateTexts();
+    }
+
+    public void ShowTurnMessage(string localizationId)
+    {
+        tfTurnMessage.text = LocalizationManager.Instance.GetLocaleString(localizationId);
+    }
+
+    /// <summary>
+    /// The open targets, each as the screen point to swipe at.
+    /// </summary>
+    public void ShowTargets(List<TargetBase> targets)
+    {
+        tfTargets.text = targets.Count == 0 ? string.Empty : LocalizationManager.Instance.GetLocaleString("ingame_targets") + " " + string.Join("  ", targets.Select(t =>
+        {
+            Vector2 point = TargetsManager.ScreenPoint(t);
+            return Mathf.RoundToInt(point.x) + "," + Mathf.RoundToInt(point.y);
+        }).ToArray());
     }
 
     public void UpdateTexts()
@@ -115,6 +143,9 @@ public class UIIngamePage : UIPage
                 countdownEndTime = -1f;
                 tfCountdown.gameObject.SetActive(false);
                 ServerConnection.Instance.OnCountdownFinish();
+                // The bot plays from the end of the countdown.
+                if (GameManager.BotEnabled)
+                    FakeServer.Instance.ActivateBot(true);
             }
             else
             {
@@ -144,8 +175,44 @@ public class UIIngamePage : UIPage
         return pauseButton.gameObject.activeInHierarchy && pauseButton.interactable;
     }
 
+    /// <summary>
+    /// The match stops under the pause panel, which resumes it or quits it.
+    /// </summary>
     public void Signal_BtPauseRelease()
     {
-        throw new System.NotImplementedException();
+        if (!isPauseButtonActive() || UIManager.Instance.FrontPopup != null)
+            return;
+
+        GameAudioManager.Instance.PlaySound("click");
+        Time.timeScale = 0f;
+        UIManager.Instance.PushPopup(pausePanel.name);
+    }
+
+    public void Signal_OnResumeRelease()
+    {
+        if (UIManager.Instance.FrontPopup == null || UIManager.Instance.FrontPopup.gameObject != pausePanel)
+            return;
+
+        GameAudioManager.Instance.PlaySound("click");
+        ClosePause();
+    }
+
+    /// <summary>
+    /// Quitting the match loses it.
+    /// </summary>
+    public void Signal_OnQuitRelease()
+    {
+        if (UIManager.Instance.FrontPopup == null || UIManager.Instance.FrontPopup.gameObject != pausePanel)
+            return;
+
+        GameAudioManager.Instance.PlaySound("click");
+        ClosePause();
+        Manager<Soccer.GameplayManager>.Get().QuitGame(true);
+    }
+
+    private void ClosePause()
+    {
+        UIManager.Instance.PopPopup();
+        Time.timeScale = 1f;
     }
 }

@@ -69,6 +69,16 @@ public class UIMainPage : MonoBehaviour
 		luckyShotFreeGo.SetActive(Manager<LuckyShotManager>.Get().FreeShotAvailable);
 	}
 
+	public void Signal_OnPlayRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.GoToPage("TiersPage");
+		GameManager.Instance.OnChangingToPage("TiersPage", false);
+	}
+
 	public void PlayCareerClick()
 	{
 		throw new NotImplementedException();

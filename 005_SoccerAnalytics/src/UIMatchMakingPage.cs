@@ -1,3 +1,5 @@
+using System.Collections;
+using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
@@ -12,7 +14,11 @@ public class UIMatchMakingPage : UIPage
     // The stage loaded for the match found.
     public static string StageToLoad = string.Empty;
 
+    // Seconds the opponent found shows before the player confirms the start.
+    private const float VERSUS_SECONDS = 2f;
+
     public Button backButton;
+    public Text tfStatus;
     public Text tfOpponentName;
     public Text tfLeaderboardWinnings;
 
@@ -21,13 +27,29 @@ public class UIMatchMakingPage : UIPage
         justExitFromMatchMaking = false;
         matchedOpponent = false;
         backButton.gameObject.SetActive(true);
+        tfStatus.text = LocalizationManager.Instance.GetLocaleString("matchmaking_searching");
+        tfOpponentName.text = string.Empty;
     }
 
     public void OnOpponentChoosen(soccer.game_starting data)
     {
         matchedOpponent = true;
         backButton.gameObject.SetActive(false);
+        tfStatus.text = LocalizationManager.Instance.GetLocaleString("matchmaking_opponent_found");
         tfOpponentName.text = data.opponent_display_name;
+        SoccerAnalyticsEvents.Instance.OnMatchMakingEnd("success", data.match_id);
+        StartCoroutine(ConfirmGameStart());
+    }
+
+    private IEnumerator ConfirmGameStart()
+    {
+        yield return new WaitForSeconds(VERSUS_SECONDS);
+        if (justExitFromMatchMaking)
+            yield break;
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.confirm_game_start_request;
+        ServerConnection.Instance.SendRequest(request, false, false);
     }
 
     public void IsEligibleForLeaderboardWinnings(bool eligible)

@@ -10,8 +10,12 @@ public class UITierItem : MonoBehaviour
     public Button[] buttons;
     public GameObject[] stars;
     public GameObject infoPanel;
+    public Text tfName;
+    public Text tfEntry;
+    public Text tfPrize;
 
     private bool btnsEnabled;
+    private TierData tierData;
 
     public bool BtnsEnabled
     {
@@ -44,9 +48,30 @@ public class UITierItem : MonoBehaviour
         infoPanel.SetActive(false);
     }
 
+    /// <summary>
+    /// The card of a tier: its name, the coins to enter it and the prize for a win.
+    /// </summary>
+    public void Setup(TierData tierData)
+    {
+        this.tierData = tierData;
+        tfName.text = LocalizationManager.Instance.GetLocaleString("tier_name_" + tierData.id);
+        tfEntry.text = LocalizationManager.Instance.GetLocaleString("tier_entry").Replace("$", tierData.entryCost.ToString());
+        tfPrize.text = LocalizationManager.Instance.GetLocaleString("tier_prize").Replace("$", tierData.prize.ToString());
+        infoPanel.SetActive(false);
+        BtnsEnabled = true;
+    }
+
+    /// <summary>
+    /// Plays the tier: the server looks for an opponent and charges the entry.
+    /// </summary>
     public void Signal_OnPressed()
     {
-        throw new NotImplementedException();
+        if (!UIRoot.IsInputValid || !BtnsEnabled)
+            return;
+
+        GameAudioManager.Instance.PlaySound("click");
+        UIMatchMakingPage.StageToLoad = tierData.stageName;
+        GameManager.Instance.StartGameplay(tierData, tierData.id);
     }
 
     public void Signal_OnInfoPressed()

@@ -13,8 +13,32 @@ public class UITiersPage : MonoBehaviour
     public static bool FirstTimeInTiersPageAttackerDefender;
 
     public List<UITierItem> tierItems;
+    public UITierItem tierItemPrefab;
 
     protected int actualTierIdx;
+
+    /// <summary>
+    /// A card for each tier of the configuration that matches players, in the order of their ids.
+    /// </summary>
+    void OnShow(UIPage page)
+    {
+        SoccerAnalyticsEvents.Instance.OnUITiersPageEnter();
+        foreach (TierData tierData in ConfigurationManager.Instance.tiersData.Values)
+        {
+            if (tierData.gameplayType != GameManager.GameplayTypes.Penaltykick && tierData.gameplayType != GameManager.GameplayTypes.TargetRace)
+                continue;
+
+            UITierItem item = tierItems.Find(i => i.name == "Tier" + tierData.id);
+            if (item == null)
+            {
+                item = Instantiate(tierItemPrefab, transform);
+                item.name = "Tier" + tierData.id;
+                item.gameObject.SetActive(true);
+                tierItems.Add(item);
+            }
+            item.Setup(tierData);
+        }
+    }
 
     public UITierItem GetActualTiers()
     {

@@ -1,6 +1,6 @@
 /// <summary>
-/// The in-match page of the tutorial.
+/// The in-match page of the tutorial's guided shooting race.
 /// </summary>
-public class UITutorialIngamePage : UIPage
+public class UITutorialIngamePage : UIIngamePage
 {
 }

@@ -101,6 +101,11 @@ public partial class GameServer
 	{
 		public readonly Stream Stream;
 		public User User;
+		// The tier the user waits in (0 for none), the wait's number, and the tier of the bot match in play.
+		public int QueuedTier;
+		public int QueueTicket;
+		public int CareerStage;
+		public int BotMatchTier;
 
 		public Session(Stream stream)
 		{

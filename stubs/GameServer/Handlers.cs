@@ -18,6 +18,18 @@ public partial class GameServer
 		case req.type_enum.calibrate_ping:
 			Send(session, new req { type = request.type, pang_data = new pang() });
 			break;
+		case req.type_enum.enter_game_queue_request:
+			EnterGameQueue(session, request.enter_game_queue_request_data);
+			break;
+		case req.type_enum.leave_game_request:
+			LeaveGameQueue(session);
+			break;
+		case req.type_enum.bot_match_end:
+			BotMatchEnded(session, request.bot_match_end_data);
+			break;
+		case req.type_enum.tutorial_shown:
+			TutorialShown(session, request.tutorial_shown_data);
+			break;
 		}
 	}
 
@@ -36,6 +48,9 @@ public partial class GameServer
 			user_bucks = user.Bucks,
 			user_xp = user.Xp,
 			user_level = user.Level,
+			games_won = user.GamesWon,
+			goals_scored = user.GoalsScored,
+			loss_streak = user.LossStreak,
 			authentication_token = user.Token,
 			daily_bonus_type = session_state.daily_bonus_enum.daily_bonus_1,
 			new_items = "",

@@ -11,6 +11,10 @@ public class User
 	public ulong Bucks = 20;
 	public int Xp;
 	public int Level = 1;
+	public int GamesPlayed;
+	public int GamesWon;
+	public int GoalsScored;
+	public int LossStreak;
 	public readonly Dictionary<int, int> Products = new Dictionary<int, int>();
 	public int TutorialIndex;
 	public readonly List<int> CompletedTutorialStates = new List<int>();
@@ -31,7 +35,7 @@ public class Users
 			if (!string.IsNullOrEmpty(token))
 				return byToken.TryGetValue(token, out user) ? user : null;
 			guests++;
-			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "Guest " + guests };
+			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "guest_" + guests };
 			byToken.Add(user.Token, user);
 			return user;
 		}

@@ -99,6 +99,7 @@ namespace UnityEngine
         public static void SetTouches(params Touch[] touches)
         {
             Input.touches = touches ?? new Touch[0];
+            Input.touchesFresh = true;
         }
     }
 }

@@ -12,6 +12,9 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         internal static Vector3 mousePositionField;
         internal static Touch[] touches = new Touch[0];
+        // A touch the host just set is seen as it is for one frame; then a finger still down is
+        // Stationary and a lifted one is gone, as a device reports them.
+        internal static bool touchesFresh;
 
         internal static void SetKey(KeyCode key, bool isDown)
         {
@@ -29,6 +32,10 @@ namespace UnityEngine
             up.UnionWith(releasedSinceFrame);
             pressedSinceFrame.Clear();
             releasedSinceFrame.Clear();
+            if (!touchesFresh)
+                touches = System.Array.ConvertAll(System.Array.FindAll(touches, t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled),
+                    t => new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Stationary });
+            touchesFresh = false;
         }
 
         internal static void Reset()
@@ -40,6 +47,7 @@ namespace UnityEngine
             up.Clear();
             mousePositionField = Vector3.zero;
             touches = new Touch[0];
+            touchesFresh = false;
         }
 
         public static Vector3 mousePosition

@@ -72,9 +72,11 @@ namespace UnityEngine
             set { Array.Resize(ref positions, Math.Max(0, value)); }
         }
 
+        // As in Unity, an index past the positions is refused without an exception.
         public void SetPosition(int index, Vector3 position)
         {
-            positions[index] = position;
+            if (index >= 0 && index < positions.Length)
+                positions[index] = position;
         }
 
         public void SetPositions(Vector3[] newPositions)

@@ -148,6 +148,12 @@ namespace UnityEngine
             foreach (GameObject go in batch)
                 if (go.name == objectName || PathOf(go.transformComponent) == objectName)
                     found = go.transformComponent;
+            // A child that a child path gave a loaded object.
+            int slash = objectName.IndexOf('/');
+            if (found == null && slash > 0)
+                foreach (GameObject go in batch)
+                    if (go.transformComponent.parentTransform == null && go.name == objectName.Substring(0, slash) && go.transformComponent.Find(objectName.Substring(slash + 1)) != null)
+                        found = go.transformComponent.Find(objectName.Substring(slash + 1));
             if (found == null)
             {
                 GameObject live = GameObject.Find(objectName);

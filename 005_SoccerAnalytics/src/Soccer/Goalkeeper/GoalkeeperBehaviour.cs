@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Soccer.Player;
 
@@ -17,9 +16,17 @@ namespace Soccer.Goalkeeper
         /// </summary>
         public Vector3 perfectPlungeTargetInPlane;
 
+        // Metres past the goal's frame beyond which a shot is very far out.
+        private const float VeryOutDistance = 2f;
+
+        /// <summary>
+        /// The shot passes the goal line more than VeryOutDistance and margin wide or high of the
+        /// frame; the opponent's shots are seen from the keeper's side, mirrored.
+        /// </summary>
         public static bool ShotIsVeryOut(PlayerShots.ShotData shotData, bool isOpponent, float margin)
         {
-            throw new NotImplementedException();
+            float x = isOpponent ? -shotData.finalTarget.x : shotData.finalTarget.x;
+            return Mathf.Abs(x) > GameplayManager.GoalHalfWidth + VeryOutDistance + margin || shotData.finalTarget.y > GameplayManager.GoalHeight + VeryOutDistance + margin;
         }
     }
 }
