@@ -29,12 +29,14 @@ public static class BootScene
 		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
 		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
+		("OptionsPopup", new[] { typeof(UIPopup), typeof(UIOptionsPopup) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
 	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript) };
 
-	public static void Load(string server)
+	// The avatar pictures' address: GAME_AVATARS, else the server's host on the port after its own.
+	public static void Load(string server, string avatars = null)
 	{
 		// The views the game ships with, unless UNITY_VIEWS names others.
 		if (EngineHost.ViewsFile == null)
@@ -51,12 +53,28 @@ public static class BootScene
 
 		// The server list, as the scene holds it in ServerConnection's inspector.
 		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };
+		string[] hostPort = server.Split(':');
+		avatars = avatars ?? Environment.GetEnvironmentVariable("GAME_AVATARS") ?? "http://" + hostPort[0] + ":" + (int.Parse(hostPort[1]) + 1);
+		ServerConnection.Instance.avatarUrlFormat = avatars + "/avatars/{0}/{1}.png";
+		ServerConnection.Instance.defaultAvatarUrl = avatars + "/avatars/default.png";
 	}
 
-	// A tap: "GameObject Method", the message a button wired in the editor would send.
+	// A tap: "GameObject Method", the message a button wired in the editor would send; "back", the device's back key;
+	// "alert Button", a tap on that button of the native alert box.
 	public static void Tap(string line)
 	{
 		string[] parts = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (parts[0] == "back")
+		{
+			EngineHost.SetKey(KeyCode.Escape, true);
+			EngineHost.SetKey(KeyCode.Escape, false);
+			return;
+		}
+		if (parts[0] == "alert")
+		{
+			com.miniclip.analytics.NativeDispatcher.Instance.DispatchEvent("alertButtonClicked", line.Substring(6).Trim());
+			return;
+		}
 		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
 		if (target == null)
 		{

@@ -1,5 +1,5 @@
-using System;
 using UnityEngine;
+using com.miniclip.analytics;
 
 /// <summary>
 /// Handles the device's back key. The game says what a press does, when presses are taken, and
@@ -30,7 +30,21 @@ public abstract class BackButtonManager : MonoBehaviour
 	/// </summary>
 	protected void QuitGame()
 	{
-		throw new NotImplementedException();
+		SetInputDisabled(true);
+		AlertViewBindings.AlertBox(string.Empty, GetQuitConfirmText(), GetQuitNoText(), new string[] { GetQuitYesText() });
+		NativeDispatcher.Instance.RegisterEvent("alertButtonClicked", OnQuitAlertClicked);
+	}
+
+	// The button is matched by its title: the yes button quits, any other closes the dialog.
+	private void OnQuitAlertClicked(string clickedButton)
+	{
+		NativeDispatcher.Instance.RemoveEvent("alertButtonClicked");
+		SetInputDisabled(false);
+		if (clickedButton.Equals(GetQuitYesText()))
+		{
+			OnQuitChosen();
+			Application.Quit();
+		}
 	}
 
 	protected abstract void HandleBackKeyPressed();

@@ -863,6 +863,18 @@ public partial class ServerConnection : MonoBehaviour
         SendRequest(request, false, true);
     }
 
+    /// <summary>
+    /// Tells the server an online-status setting; as in the session state, true turns it off.
+    /// </summary>
+    public void UpdateSettingsRequest(soccer.setting.setting_enum name, bool enabled)
+    {
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.update_settings_request;
+        request.update_settings_request_data = new soccer.update_settings_request();
+        request.update_settings_request_data.settings.Add(new soccer.setting { name = name, value = new soccer.setting_value { bool_value = !enabled } });
+        SendRequest(request, false, true);
+    }
+
     public void GetOpponentInfo(string userId, bool forceServer)
     {
         soccer.req request = new soccer.req();

@@ -74,6 +74,12 @@ public class UIMainPage : MonoBehaviour
 		throw new NotImplementedException();
 	}
 
+	public void Signal_OnOptionsRelease()
+	{
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.PushPopup("OptionsPopup");
+	}
+
 	public void OnLuckyShot()
 	{
 		Manager<LuckyShotManager>.Get().Setup();

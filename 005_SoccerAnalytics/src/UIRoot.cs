@@ -288,7 +288,8 @@ public class UIRoot : MonoBehaviour
 	// Feedback messages
 	public void ShowFeedbackMessage(string title, string message, float height, Action onClose)
 	{
-		throw new NotImplementedException();
+		ShowPanel(feedbackMessageGo);
+		feedbackMessageGo.GetComponent<UIFeedbackMessage>().Setup(title, message, height, onClose);
 	}
 
 	public void RemoveFeedbackMessage()
@@ -296,9 +297,10 @@ public class UIRoot : MonoBehaviour
 		RemovePanel(feedbackMessageGo);
 	}
 
+	// A message with no title, closed with no callback.
 	public void ShowFeedbackNegativeMessage(string message)
 	{
-		throw new NotImplementedException();
+		ShowFeedbackMessage(string.Empty, message, 0.58f, null);
 	}
 
 	// Acquisition feedback
@@ -479,9 +481,21 @@ public class UIRoot : MonoBehaviour
 	}
 
 	// Options panels
+	public void ShowCreditsPanel()
+	{
+		ShowPanel(creditsPanel.gameObject);
+		creditsPanel.OnShow();
+	}
+
 	public void RemoveCreditsPanel()
 	{
 		RemovePanel(creditsPanel.gameObject);
+	}
+
+	public void ShowLanguagePanel()
+	{
+		ShowPanel(languagePanel.gameObject);
+		languagePanel.OnShow();
 	}
 
 	public void RemoveLanguagePanel()

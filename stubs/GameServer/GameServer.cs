@@ -21,6 +21,7 @@ public partial class GameServer
 	public GameServer(int port)
 	{
 		listener = new TcpListener(IPAddress.Loopback, port);
+		avatarListener = new TcpListener(IPAddress.Loopback, port == 0 ? 0 : port + 1);
 	}
 
 	public void Start()
@@ -28,11 +29,13 @@ public partial class GameServer
 		listener.Start();
 		acceptThread = new Thread(AcceptLoop) { IsBackground = true, Name = "accept" };
 		acceptThread.Start();
+		StartAvatars();
 	}
 
 	public void Stop()
 	{
 		listener.Stop();
+		avatarListener.Stop();
 		lock (clients)
 		{
 			foreach (var client in clients)

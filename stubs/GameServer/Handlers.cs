@@ -14,9 +14,12 @@ public partial class GameServer
 			else
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
 			break;
+		case req.type_enum.update_settings_request:
+			UpdateSettings(session, request);
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
-			Send(session, new req { type = request.type, pang_data = new pang() });
+			Ping(session, request);
 			break;
 		}
 	}
@@ -48,6 +51,7 @@ public partial class GameServer
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
+		state.settings.AddRange(Settings(user));
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

@@ -15,6 +15,8 @@ public class User
 	public int TutorialIndex;
 	public readonly List<int> CompletedTutorialStates = new List<int>();
 	public DateTime NextFreeLuckyShot = DateTime.UtcNow;
+	public DateTime LoggedInAt = DateTime.UtcNow;
+	public readonly Dictionary<soccer.setting.setting_enum, bool> Settings = new Dictionary<soccer.setting.setting_enum, bool>();
 }
 
 public class Users
@@ -29,11 +31,26 @@ public class Users
 		{
 			User user;
 			if (!string.IsNullOrEmpty(token))
-				return byToken.TryGetValue(token, out user) ? user : null;
+			{
+				if (byToken.TryGetValue(token, out user))
+					user.LoggedInAt = DateTime.UtcNow;
+				return user;
+			}
 			guests++;
 			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "Guest " + guests };
 			byToken.Add(user.Token, user);
 			return user;
+		}
+	}
+
+	public bool Exists(string id)
+	{
+		lock (byToken)
+		{
+			foreach (User user in byToken.Values)
+				if (user.Id == id)
+					return true;
+			return false;
 		}
 	}
 }

@@ -6,6 +6,7 @@ namespace UnityEngine
         public delegate void LowMemoryCallback();
 
         internal static NetworkReachability reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        internal static bool quitRequested;
 
         public static event LowMemoryCallback lowMemory
         {
@@ -22,6 +23,12 @@ namespace UnityEngine
         public static RuntimePlatform platform
         {
             get { return RuntimePlatform.LinuxPlayer; }
+        }
+
+        // The host stops running frames once the frame that asked has ended.
+        public static void Quit()
+        {
+            quitRequested = true;
         }
 
         // No browser or other app is here: the request is written to the log.

@@ -22,6 +22,12 @@ namespace UnityEngine
             set { Application.reachability = value; }
         }
 
+        // The game called Application.Quit.
+        public static bool QuitRequested
+        {
+            get { return Application.quitRequested; }
+        }
+
         public static void Step(float deltaTime)
         {
             inFrame = true;
@@ -49,7 +55,7 @@ namespace UnityEngine
             Stopwatch clock = Stopwatch.StartNew();
             double frame = 1.0 / framesPerSecond;
             double last = 0.0;
-            while (keepRunning())
+            while (!Application.quitRequested && keepRunning())
             {
                 double now = clock.Elapsed.TotalSeconds;
                 Step((float)(now - last));
@@ -79,6 +85,7 @@ namespace UnityEngine
             PlayerPrefs.Unload();
             Screen.orientation = ScreenOrientation.Portrait;
             Application.reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            Application.quitRequested = false;
         }
 
         public static void SetKey(KeyCode key, bool down)

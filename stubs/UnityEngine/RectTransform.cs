@@ -29,13 +29,13 @@ namespace UnityEngine
             set { sizeDeltaField = value; }
         }
 
-        internal Vector2 anchorMin
+        public Vector2 anchorMin
         {
             get { return anchorMinField; }
             set { anchorMinField = value; }
         }
 
-        internal Vector2 anchorMax
+        public Vector2 anchorMax
         {
             get { return anchorMaxField; }
             set { anchorMaxField = value; }

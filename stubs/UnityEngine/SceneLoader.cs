@@ -1,5 +1,6 @@
 // Stand-in for Unity's scene and prefab loading: fills serialized fields with placeholders (engine not available here).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -92,7 +93,7 @@ namespace UnityEngine
                 List<KeyValuePair<string, List<Type>>> paths;
                 if (childPaths.TryGetValue(c.GetType(), out paths))
                     foreach (KeyValuePair<string, List<Type>> entry in paths)
-                        AddChildPath(go, entry.Key, entry.Value, depth, chain);
+                        AddChildPath(go, c.GetType().Name + "/" + entry.Key, entry.Value, depth, chain);
             }
             foreach (Component c in go.components.ToArray())
                 if (!Serialization.IsEngineType(c.GetType()))
@@ -102,7 +103,7 @@ namespace UnityEngine
         static void AddChildPath(GameObject go, string path, List<Type> components, int depth, List<Type> chain)
         {
             Transform current = go.transformComponent;
-            foreach (string part in path.Split('/'))
+            foreach (string part in path.Substring(path.IndexOf('/') + 1).Split('/'))
             {
                 Transform next = current.Find(part);
                 if (next == null)
@@ -112,6 +113,14 @@ namespace UnityEngine
             foreach (Type t in components)
                 if (current.gameObject.GetComponent(t) == null)
                     Engine.AddComponent(current.gameObject, t, false);
+            // "Owner/child/path.field = text" sets that text field of the child's components.
+            foreach (Component c in current.gameObject.components)
+                foreach (FieldInfo f in Serialization.SerializedFields(c.GetType()))
+                {
+                    string text;
+                    if (f.FieldType == typeof(string) && fieldObjects.TryGetValue(path + "." + f.Name, out text))
+                        f.SetValue(c, text);
+                }
             Prepare(current.gameObject, depth, chain);
         }
 
@@ -133,7 +142,7 @@ namespace UnityEngine
                     key = f.DeclaringType.Name + "." + f.Name;
                 string objectName;
                 object value;
-                if (owner != null && fieldObjects.TryGetValue(key, out objectName))
+                if (owner != null && fieldObjects.TryGetValue(key, out objectName) && !f.FieldType.IsArray && !Serialization.IsList(f.FieldType))
                     value = Referenced(objectName, f.FieldType);
                 else
                     value = Placeholder(f.FieldType, f.Name, key, owner, depth, chain, plainDepth);
@@ -148,6 +157,10 @@ namespace UnityEngine
             foreach (GameObject go in batch)
                 if (go.name == objectName || PathOf(go.transformComponent) == objectName)
                     found = go.transformComponent;
+            // A child that a views path added under a loading object.
+            foreach (GameObject go in batch)
+                if (found == null && objectName.StartsWith(PathOf(go.transformComponent) + "/"))
+                    found = go.transformComponent.Find(objectName.Substring(PathOf(go.transformComponent).Length + 1));
             if (found == null)
             {
                 GameObject live = GameObject.Find(objectName);
@@ -169,10 +182,8 @@ namespace UnityEngine
         {
             if (type == typeof(string))
                 return "";
-            if (type.IsArray)
-                return Array.CreateInstance(type.GetElementType(), 0);
-            if (Serialization.IsList(type))
-                return Activator.CreateInstance(type);
+            if (type.IsArray || Serialization.IsList(type))
+                return Collection(type, key, owner, depth, chain, plainDepth);
             List<Type> extra;
             fieldComponents.TryGetValue(key, out extra);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
@@ -227,6 +238,34 @@ namespace UnityEngine
                 return instance;
             }
             return null;
+        }
+
+        // A list or array is empty, unless the views name blank assets for it ("= a, b") or the types of its entries ("-> T, ...").
+        static object Collection(Type type, string key, Component owner, int depth, List<Type> chain, int plainDepth)
+        {
+            Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+            IList items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
+            string names;
+            List<Type> types;
+            if (fieldObjects.TryGetValue(key, out names) && Concrete(element) != null && typeof(Object).IsAssignableFrom(element))
+                foreach (string name in names.Split(','))
+                {
+                    Object asset = (Object)Activator.CreateInstance(Concrete(element), true);
+                    asset.name = name.Trim();
+                    items.Add(asset);
+                }
+            else if (fieldComponents.TryGetValue(key, out types))
+                foreach (Type t in types)
+                {
+                    object item = Placeholder(t, t.Name, string.Empty, owner, depth, chain, plainDepth);
+                    if (item != null)
+                        items.Add(item);
+                }
+            if (!type.IsArray)
+                return items;
+            Array array = Array.CreateInstance(element, items.Count);
+            items.CopyTo(array, 0);
+            return array;
         }
 
         static Type Concrete(Type type)
@@ -313,7 +352,7 @@ namespace UnityEngine
                     types = e.Types;
                 }
                 foreach (Type t in types)
-                    if (t != null && typeof(Component).IsAssignableFrom(t) && (t.FullName == name || t.Name == name))
+                    if (t != null && (typeof(Component).IsAssignableFrom(t) || typeof(ScriptableObject).IsAssignableFrom(t)) && (t.FullName == name || t.Name == name))
                     {
                         if (found == null || t.FullName == name)
                             found = t;
