@@ -17,7 +17,19 @@ public class UIOptionsPopup : MonoBehaviour
 	private void OnShow(UIPopup popup)
 	{
 		GameAudioManager.Instance.PlaySound("menu_panel");
+		UIManager.Instance.OnChangingPage += UIManager_OnChangingPage;
 		Refresh();
+	}
+
+	private void OnHide(UIPopup popup)
+	{
+		UIManager.Instance.OnChangingPage -= UIManager_OnChangingPage;
+	}
+
+	// The options close with the page they were opened on.
+	public void UIManager_OnChangingPage(object sender, UIManager.OnChangingPageEventArgs e)
+	{
+		UIManager.Instance.RemovePopupFromStack(name);
 	}
 
 	private void Refresh()

@@ -135,11 +135,16 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in Serialization.SerializedFields(target.GetType()))
             {
-                if (f.GetValue(target) != null || f.FieldType.IsValueType)
+                if (f.FieldType.IsValueType)
                     continue;
                 string key = target.GetType().Name + "." + f.Name;
                 if (!fieldObjects.ContainsKey(key) && !fieldComponents.ContainsKey(key))
                     key = f.DeclaringType.Name + "." + f.Name;
+                // A collection the code starts empty takes the entries the views give it.
+                ICollection collection = f.GetValue(target) as ICollection;
+                bool listed = fieldObjects.ContainsKey(key) || fieldComponents.ContainsKey(key);
+                if (f.GetValue(target) != null && !(listed && collection != null && collection.Count == 0))
+                    continue;
                 string objectName;
                 object value;
                 if (owner != null && fieldObjects.TryGetValue(key, out objectName) && !f.FieldType.IsArray && !Serialization.IsList(f.FieldType))
