@@ -14,6 +14,9 @@ public class UIOptionsPopup : MonoBehaviour
 	public Text tfFriendsOnlineStatus;
 	public Text tfMyOnlineStatus;
 
+	// The language the texts were written in; they are written again when the language panel changes it.
+	private string shownLangId;
+
 	private void OnShow(UIPopup popup)
 	{
 		GameAudioManager.Instance.PlaySound("menu_panel");
@@ -32,8 +35,15 @@ public class UIOptionsPopup : MonoBehaviour
 		UIManager.Instance.RemovePopupFromStack(name);
 	}
 
+	private void Update()
+	{
+		if (shownLangId != LocalizationManager.Instance.CurrentLangId)
+			Refresh();
+	}
+
 	private void Refresh()
 	{
+		shownLangId = LocalizationManager.Instance.CurrentLangId;
 		tfSound.text = SettingText("option_sound", GameAudioManager.Instance.SoundsEnabled);
 		tfFriendsOnlineStatus.text = SettingText("option_friends_online_status", GameManager.ReceiveFriendsOnlineStatusEnabled);
 		tfMyOnlineStatus.text = SettingText("option_my_online_status", GameManager.SendMyOnlineStatusEnabled);

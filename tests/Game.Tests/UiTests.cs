@@ -83,6 +83,16 @@ public class UiTests : GameTest
 	}
 
 	[Fact]
+	public void AToastShowsItsTextThenGoesAway()
+	{
+		StartPlayer();
+		UIRoot.Instance.ShowToast("saved_toast", Color.white, Color.black, "Saved");
+		Frames(2, 0.1f);
+		Assert.Equal("Saved", UIRoot.Instance.toast.textShower.text);
+		RunUntil(() => !UIRoot.Instance.toast.gameObject.activeSelf);
+	}
+
+	[Fact]
 	public void TheSettingsAreKeptAcrossARestartAndSoundOffPlaysNothing()
 	{
 		StartPlayer();
