@@ -72,7 +72,7 @@ public static class BootScene
 		}
 		if (parts[0] == "alert")
 		{
-			com.miniclip.analytics.NativeDispatcher.Instance.DispatchEvent("alertButtonClicked", line.Substring(6).Trim());
+			com.miniclip.analytics.NativeDispatcher.Instance.DispatchEvent("alertButtonClicked", string.Join(" ", parts, 1, parts.Length - 1));
 			return;
 		}
 		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
