@@ -32,12 +32,14 @@ public static class BootScene
 		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
 		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
+		("OptionsPopup", new[] { typeof(UIPopup), typeof(UIOptionsPopup) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
 	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript) };
 
-	public static void Load(string server)
+	// The avatar pictures' address: GAME_AVATARS, else the server's host on the port after its own.
+	public static void Load(string server, string avatars = null)
 	{
 		// The views the game ships with, unless UNITY_VIEWS names others.
 		if (EngineHost.ViewsFile == null)
@@ -54,10 +56,15 @@ public static class BootScene
 
 		// The server list, as the scene holds it in ServerConnection's inspector.
 		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };
+		string[] hostPort = server.Split(':');
+		avatars = avatars ?? Environment.GetEnvironmentVariable("GAME_AVATARS") ?? "http://" + hostPort[0] + ":" + (int.Parse(hostPort[1]) + 1);
+		ServerConnection.Instance.avatarUrlFormat = avatars + "/avatars/{0}/{1}.png";
+		ServerConnection.Instance.defaultAvatarUrl = avatars + "/avatars/default.png";
 	}
 
-	// A tap: "GameObject Method", the message a button wired in the editor would send; or a finger on
-	// the screen: "touch Began|Moved|Ended x y", in screen pixels from the bottom left.
+	// A tap: "GameObject Method", the message a button wired in the editor would send; "back", the device's back key;
+	// "alert Button", a tap on that button of the native alert box; or a finger on the screen: "touch Began|Moved|Ended x y",
+	// in screen pixels from the bottom left.
 	public static void Tap(string line)
 	{
 		string[] parts = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -67,6 +74,17 @@ public static class BootScene
 			Vector2 position = new Vector2(float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parts[3], System.Globalization.CultureInfo.InvariantCulture));
 			EngineHost.SetMousePosition(position);
 			EngineHost.SetTouches(new Touch { fingerId = 0, position = position, phase = phase });
+			return;
+		}
+		if (parts[0] == "back")
+		{
+			EngineHost.SetKey(KeyCode.Escape, true);
+			EngineHost.SetKey(KeyCode.Escape, false);
+			return;
+		}
+		if (parts[0] == "alert")
+		{
+			com.miniclip.analytics.NativeDispatcher.Instance.DispatchEvent("alertButtonClicked", string.Join(" ", parts, 1, parts.Length - 1));
 			return;
 		}
 		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;

@@ -8,15 +8,25 @@ public partial class GameServer
 		switch (request.type)
 		{
 		case req.type_enum.create_session:
-			session.User = users.FindOrCreateGuest(request.create_session_data != null ? request.create_session_data.authentication_token : null);
+			string token = request.create_session_data != null ? request.create_session_data.authentication_token : null;
+			session.User = users.FindOrCreateGuest(token);
+			if (string.IsNullOrEmpty(token))
+			{
+				session.User.TutorialIndex = TutorialStatesDoneForNewGuests;
+				for (int i = 0; i < TutorialStatesDoneForNewGuests; i++)
+					session.User.CompletedTutorialStates.Add(i);
+			}
 			if (session.User == null)
 				Send(session, new req { type = req.type_enum.disconnect, disconnect_data = new disconnect { reason = disconnect.reason_enum.TOKEN_INVALID } });
 			else
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
 			break;
+		case req.type_enum.update_settings_request:
+			UpdateSettings(session, request);
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
-			Send(session, new req { type = request.type, pang_data = new pang() });
+			Ping(session, request);
 			break;
 		case req.type_enum.enter_game_queue_request:
 			EnterGameQueue(session, request.enter_game_queue_request_data);
@@ -63,6 +73,7 @@ public partial class GameServer
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
+		state.settings.AddRange(Settings(user));
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

@@ -7,6 +7,9 @@ public partial class GameServer
 	// Milliseconds a player waits alone in a tier's queue before the bot takes the opponent's seat.
 	public int BotTimerMs = 3000;
 
+	// Tutorial states a new guest starts with done (a test may start past the tutorial).
+	public int TutorialStatesDoneForNewGuests;
+
 	private int matches;
 
 	private void EnterGameQueue(Session session, enter_game_queue_request request)
