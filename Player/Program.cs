@@ -61,16 +61,24 @@ public static class Program
 		text.AppendLine("== page: " + (ui != null && ui.ActivePage != null ? ui.ActivePageName : "(none)"));
 		if (ui == null)
 			return text.ToString();
-		for (int i = 0; i < ui.transform.childCount; i++)
+		Show(ui.transform, text, true);
+		return text.ToString().TrimEnd();
+	}
+
+	// The pages, popups and panels under the parent, and those one plain container down (the promo panels).
+	static void Show(Transform parent, StringBuilder text, bool top)
+	{
+		for (int i = 0; i < parent.childCount; i++)
 		{
-			Transform child = ui.transform.GetChild(i);
+			Transform child = parent.GetChild(i);
 			string kind = child.GetComponent<UIPage>() != null ? "page" : child.GetComponent<UIPopup>() != null ? "popup" : child.GetComponent<UIPanel>() != null ? "panel" : null;
+			if (kind == null && top && child.gameObject.activeInHierarchy)
+				Show(child, text, false);
 			if (kind == null || !child.gameObject.activeInHierarchy)
 				continue;
 			text.AppendLine("  [" + kind + " " + child.name + "]");
 			foreach (Text label in child.GetComponentsInChildren<Text>(false).Where(t => !string.IsNullOrEmpty(t.text)))
 				text.AppendLine("    " + label.text);
 		}
-		return text.ToString().TrimEnd();
 	}
 }

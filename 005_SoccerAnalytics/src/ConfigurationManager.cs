@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 using UnityEngine;
 using soccer;
 
@@ -38,6 +40,9 @@ public class ConfigurationManager : MonoBehaviour
 
 	public Dictionary<string, Dictionary<string, string>> LanguageDictionary = new Dictionary<string, Dictionary<string, string>>();
 
+	// Protocol messages in the file (a pack's items) are read by their members, not as ISerializable.
+	private static readonly JsonSerializer reader = JsonSerializer.Create(new JsonSerializerSettings { ContractResolver = new DefaultContractResolver { IgnoreSerializableInterface = true } });
+
 	private JObject configuration = new JObject();
 	private JObject general = new JObject();
 	private JObject social = new JObject();
@@ -69,7 +74,8 @@ public class ConfigurationManager : MonoBehaviour
 	/// name to weight); "specialEventsNotices", "seasonalLeaderboardPrizes" (event id to a
 	/// list); "leagues" (list of "levelMin", "levelMax", "prizes" as costs, best first);
 	/// "shopSections", "ballsBonuses" (lists); "facebookInviteSpamRepeatIntervals" (list of ints);
-	/// "treatABTest" (raw string).
+	/// "treatABTest" (raw string); "promoExtraData" (promo id to its flags), "pomPromos" (POM promo
+	/// id to its reward and items), "rewardTables" (table name to product ids).
 	/// </summary>
 	private void LoadConfiguration()
 	{
@@ -92,12 +98,37 @@ public class ConfigurationManager : MonoBehaviour
 		leagues = Section<List<LeagueData>>("leagues") ?? new List<LeagueData>();
 		shopSections = null;
 		dataReady = true;
+		SetupPromotionsData();
+	}
+
+	private void Start()
+	{
+		SetupPromotionsData();
+	}
+
+	// The promotions' extra data and the POM promos, handed over once their holders are awake.
+	private void SetupPromotionsData()
+	{
+		if (SoccerPromotions.Instance != null)
+			SoccerPromotions.Instance.PromoExtraData.Setup(Section<Dictionary<string, PromoExtraData.Info>>("promoExtraData") ?? new Dictionary<string, PromoExtraData.Info>());
+		if (SoccerPom.Instance == null)
+			return;
+		Dictionary<string, SoccerPom.Promo> pomPromos = new Dictionary<string, SoccerPom.Promo>();
+		foreach (KeyValuePair<string, JToken> entry in Section<JObject>("pomPromos") ?? new JObject())
+		{
+			SoccerPom.Promo promo = new SoccerPom.Promo(entry.Key, (int)entry.Value["rewardItemId"], (string)entry.Value["bagCategory"] ?? string.Empty,
+				(int?)entry.Value["numCards"] ?? 0, (string)entry.Value["rewardPage"] ?? string.Empty, (string)entry.Value["rewardTable"] ?? string.Empty);
+			foreach (JToken item in entry.Value["items"] ?? new JArray())
+				promo.AddItem((int)item["itemId"], (int)item["required"], (int?)item["multiplier"] ?? 1);
+			pomPromos[entry.Key] = promo;
+		}
+		SoccerPom.Instance.Setup(pomPromos);
 	}
 
 	private T Section<T>(string name) where T : class
 	{
 		JToken token = configuration[name];
-		return token != null ? token.ToObject<T>() : null;
+		return token != null ? token.ToObject<T>(reader) : null;
 	}
 
 	private T Entry<K, T>(string section, K id) where T : class
@@ -324,6 +355,20 @@ public class ConfigurationManager : MonoBehaviour
 		return null;
 	}
 
+	/// <summary>
+	/// The products bought through the store, for the store to know them.
+	/// </summary>
+	public List<string> GetInAppProductIds()
+	{
+		List<string> ids = new List<string>();
+		foreach (ProductData product in products.Values)
+		{
+			if (product.purchaseType == "inapp_purchase")
+				ids.Add(product.id);
+		}
+		return ids;
+	}
+
 	public CostData GetProductCost(string id)
 	{
 		ProductData product = GetProductInfo(id);
@@ -362,6 +407,11 @@ public class ConfigurationManager : MonoBehaviour
 	{
 		PromoData promo;
 		return promos.TryGetValue(packName, out promo) ? promo.duration : 0;
+	}
+
+	public List<int> GetRewardTable(string name)
+	{
+		return Entry<string, List<int>>("rewardTables", name) ?? new List<int>();
 	}
 
 	public List<ShopSectionData> GetAllShopSections()

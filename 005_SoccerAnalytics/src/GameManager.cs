@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Mit_PromotionSystem.Carousel;
 using soccer;
 using UnityEngine;
 
@@ -82,6 +83,10 @@ public class GameManager : MonoBehaviour
     public bool IsOffgame { get; set; }
     public bool BoughtAPromoBag { get; set; }
 
+    // The main page's carousel: the badge of each active promo, shown in turn.
+    private Carousel mcPromoCarousel = new Carousel();
+    private Dictionary<string, GameObject> mcPromoBadges = new Dictionary<string, GameObject>();
+
     public bool IsInPracticeGameplay
     {
         get
@@ -94,8 +99,29 @@ public class GameManager : MonoBehaviour
     {
         Instance = this;
         IsOffgame = true;
+        // The game starts offgame, where the bundles download.
+        AssetBundleDownloadsManager.ResumeAssetBundles();
         ReceiveFriendsOnlineStatusEnabled = PlayerPrefs.GetInt("ReceiveFriendsOnlineStatus", 1) == 1;
         SendMyOnlineStatusEnabled = PlayerPrefs.GetInt("SendMyOnlineStatus", 1) == 1;
+    }
+
+    void Update()
+    {
+        if (mcPromoBadges.Count == 0)
+            return;
+
+        // A promo that ended leaves the carousel with its badge.
+        List<string> activePromoIds = SoccerPromotions.Instance.GetAllActivePromoIds();
+        foreach (string promoId in new List<string>(mcPromoBadges.Keys))
+        {
+            if (!activePromoIds.Contains(promoId))
+            {
+                mcPromoCarousel.RemoveItem(promoId);
+                Destroy(mcPromoBadges[promoId]);
+                mcPromoBadges.Remove(promoId);
+            }
+        }
+        mcPromoCarousel.Update(Time.deltaTime);
     }
 
     #region User info updates
@@ -272,9 +298,30 @@ public class GameManager : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Each active promo with a badge in the shop's carousel gets a copy of that badge on the main
+    /// page, under its badge controller, in a carousel of its own.
+    /// </summary>
     public void UpdateUiForMcPromo()
     {
-        throw new System.NotImplementedException();
+        UIPromoBadgeController badgeController = UIRoot.Instance.MainPage.promoBadge;
+        List<string> commonPromoIds = SoccerPromotions.Instance.GetActiveCommonPromos();
+        foreach (CarouselItem item in SoccerPromotions.Instance.GetCarousel_Shop().GetPresentableItems())
+        {
+            SoccerPromoCarouselItem_Shop shopItem = item as SoccerPromoCarouselItem_Shop;
+            if (shopItem == null || mcPromoBadges.ContainsKey(shopItem.ItemId) || !commonPromoIds.Contains(shopItem.ItemId))
+                continue;
+
+            GameObject badge = Instantiate(shopItem.BigBadgePrefab, badgeController.transform, false);
+            badge.name = shopItem.ItemId;
+            badge.SetActive(false);
+            mcPromoBadges.Add(shopItem.ItemId, badge);
+
+            SoccerPromoCarouselItem_Main mainItem = new SoccerPromoCarouselItem_Main(shopItem.ItemId, shopItem.Priority, shopItem.Cooldown, mcPromoCarousel, badge, badgeController);
+            mainItem.SetDeactivationListener(mcPromoCarousel);
+            mcPromoCarousel.AddItem(mainItem);
+        }
+        mcPromoCarousel.Refresh();
     }
 
     #endregion Shop

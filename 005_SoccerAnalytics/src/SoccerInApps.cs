@@ -148,12 +148,14 @@ public class SoccerInApps : InAppManager
         }
 
         UserIsPurchaser = true;
+        SoccerPromotions.Instance.OnPurchaseFinished(headerlessProductId, true);
         uiHelper.RefreshShop();
         UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
     }
 
     protected override void OnPurchaseFailed(string productId)
     {
+        SoccerPromotions.Instance.OnPurchaseFinished(RemoveProductIdHeader(productId), false);
         uiHelper.HideUiFeedback();
         uiHelper.ShowUiFeedback_Failed();
     }
@@ -172,6 +174,11 @@ public class SoccerInApps : InAppManager
                     AddProductId(productIds, sections[i].purchases[j].id);
                 }
             }
+        }
+
+        foreach (string productId in ConfigurationManager.Instance.GetInAppProductIds())
+        {
+            AddProductId(productIds, productId);
         }
 
         AddProductId(productIds, luckyShotProductId);

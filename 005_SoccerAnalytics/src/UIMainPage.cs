@@ -30,6 +30,7 @@ public class UIMainPage : MonoBehaviour
 	public Text tfPlayerLevel;
 	public GameObject careerLockedGo;
 	public GameObject luckyShotFreeGo;
+	public UIPromoBadgeController promoBadge;
 
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
@@ -47,6 +48,7 @@ public class UIMainPage : MonoBehaviour
 
 	private void OnShow(UIPage page)
 	{
+		SoccerAnalyticsEvents.Instance.OnUIMainPageEnter();
 		if (!isInitialized)
 			SetupElements();
 		RefreshButtons();

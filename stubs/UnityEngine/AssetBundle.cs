@@ -11,7 +11,10 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromFile(string path)
         {
-            return new AssetBundle { name = Path.GetFileName(path) };
+            AssetBundle bundle = new AssetBundle { name = Path.GetFileName(path) };
+            foreach (GameObject asset in SceneLoader.BundleAssets(bundle.name))
+                bundle.assets[asset.name] = asset;
+            return bundle;
         }
 
         public T LoadAsset<T>(string name) where T : Object

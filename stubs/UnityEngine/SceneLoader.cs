@@ -16,6 +16,7 @@ namespace UnityEngine
         static readonly Dictionary<string, string> fieldObjects = new Dictionary<string, string>();
         static readonly Dictionary<Type, List<KeyValuePair<string, List<Type>>>> childPaths = new Dictionary<Type, List<KeyValuePair<string, List<Type>>>>();
         static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
+        static readonly Dictionary<string, List<KeyValuePair<string, List<Type>>>> bundlePaths = new Dictionary<string, List<KeyValuePair<string, List<Type>>>>();
         static List<GameObject> batch = new List<GameObject>();
 
         internal static GameObject[] Load((string name, Type[] components)[] objects)
@@ -38,6 +39,40 @@ namespace UnityEngine
                     Engine.RefreshActivation(go, false);
             }
             return created.ToArray();
+        }
+
+        // The assets a bundle holds, as the views file lists them: each a prefab, inactive as an asset is.
+        internal static List<GameObject> BundleAssets(string bundleName)
+        {
+            LoadViews();
+            List<GameObject> roots = new List<GameObject>();
+            List<KeyValuePair<string, List<Type>>> paths;
+            if (!bundlePaths.TryGetValue(bundleName, out paths))
+                return roots;
+            List<GameObject> nodes = new List<GameObject>();
+            foreach (KeyValuePair<string, List<Type>> entry in paths)
+            {
+                string[] parts = entry.Key.Split('/');
+                GameObject current = roots.Find(r => r.name == parts[0]);
+                if (current == null)
+                {
+                    current = GameObject.Create(parts[0], typeof(RectTransform));
+                    current.isAsset = true;
+                    roots.Add(current);
+                }
+                for (int i = 1; i < parts.Length; i++)
+                {
+                    Transform next = current.transformComponent.Find(parts[i]);
+                    current = next != null ? next.gameObject : NewChild(current.transformComponent, parts[i], true);
+                }
+                foreach (Type t in entry.Value)
+                    if (current.GetComponent(t) == null)
+                        Engine.AddComponent(current, t, false);
+                nodes.Add(current);
+            }
+            foreach (GameObject node in nodes)
+                Prepare(node, 1, new List<Type>());
+            return roots;
         }
 
         static GameObject CreateUnder(string path, Type[] components)
@@ -134,7 +169,7 @@ namespace UnityEngine
                 string objectName;
                 object value;
                 if (owner != null && fieldObjects.TryGetValue(key, out objectName))
-                    value = Referenced(objectName, f.FieldType);
+                    value = f.FieldType.IsArray || Serialization.IsList(f.FieldType) ? ReferencedList(objectName, f.FieldType, owner) : Referenced(objectName, f.FieldType, owner);
                 else
                     value = Placeholder(f.FieldType, f.Name, key, owner, depth, chain, plainDepth);
                 if (value != null)
@@ -142,12 +177,35 @@ namespace UnityEngine
             }
         }
 
-        static object Referenced(string objectName, Type type)
+        // "a, b": each the owner's child of that name, or a blank asset of that name for an element that is no component.
+        static object ReferencedList(string objectNames, Type type, Component owner)
         {
-            Transform found = null;
-            foreach (GameObject go in batch)
-                if (go.name == objectName || PathOf(go.transformComponent) == objectName)
-                    found = go.transformComponent;
+            Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+            System.Collections.IList list = type.IsArray ? (System.Collections.IList)new List<object>() : (System.Collections.IList)Activator.CreateInstance(type);
+            foreach (string name in objectNames.Split(','))
+            {
+                object item = Referenced(name.Trim(), element, owner);
+                if (item == null && typeof(Object).IsAssignableFrom(element) && element != typeof(GameObject) && !typeof(Component).IsAssignableFrom(element) && Concrete(element) != null)
+                {
+                    item = Activator.CreateInstance(Concrete(element), true);
+                    ((Object)item).name = name.Trim();
+                }
+                list.Add(item);
+            }
+            if (!type.IsArray)
+                return list;
+            Array array = Array.CreateInstance(element, list.Count);
+            list.CopyTo(array, 0);
+            return array;
+        }
+
+        static object Referenced(string objectName, Type type, Component owner)
+        {
+            Transform found = owner.transform.Find(objectName);
+            if (found == null)
+                foreach (GameObject go in batch)
+                    if (go.name == objectName || PathOf(go.transformComponent) == objectName)
+                        found = go.transformComponent;
             if (found == null)
             {
                 GameObject live = GameObject.Find(objectName);
@@ -251,6 +309,7 @@ namespace UnityEngine
             fieldComponents.Clear();
             fieldObjects.Clear();
             childPaths.Clear();
+            bundlePaths.Clear();
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
                 return;
             foreach (string raw in File.ReadAllLines(path))
@@ -273,7 +332,15 @@ namespace UnityEngine
                     if (n.Trim().Length > 0)
                         components.Add(ResolveType(n.Trim(), path));
                 int slash = left.IndexOf('/');
-                if (slash >= 0)
+                int colon = left.IndexOf(':');
+                if (left.StartsWith("bundle ", StringComparison.Ordinal) && colon > 0)
+                {
+                    string bundle = left.Substring(7, colon - 7).Trim();
+                    if (!bundlePaths.ContainsKey(bundle))
+                        bundlePaths[bundle] = new List<KeyValuePair<string, List<Type>>>();
+                    bundlePaths[bundle].Add(new KeyValuePair<string, List<Type>>(left.Substring(colon + 1).Trim(), components));
+                }
+                else if (slash >= 0)
                 {
                     Type owner = ResolveType(left.Substring(0, slash), path);
                     List<KeyValuePair<string, List<Type>>> list;

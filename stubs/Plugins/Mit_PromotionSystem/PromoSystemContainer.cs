@@ -278,6 +278,14 @@ namespace Mit_PromotionSystem
         private void Present(ActivePromo activePromo, GameObject dataPrefab)
         {
             activePromo.isPresented = true;
+            // The bundle's buttons open the popup of the promo that uses the bundle.
+            if (dataPrefab != null)
+            {
+                foreach (McPromoBtn button in dataPrefab.GetComponentsInChildren<McPromoBtn>(true))
+                {
+                    button.promoId = activePromo.definition.Id;
+                }
+            }
             bundlesInstantiation.OnPromoActivated(PromoSystemId, activePromo.definition.Id, activePromo.definition.BundleId, dataPrefab);
             manager.NotifyPromoActivated(PromoSystemId, activePromo.definition.Id);
         }
