@@ -29,6 +29,7 @@ public static class BootScene
 		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
 		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
+		("PomRewardPage", new[] { typeof(UIPage), typeof(UIRewardPickerPage) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.

@@ -584,6 +584,9 @@ public partial class ServerConnection : MonoBehaviour
             case req.type_enum.video_ads_response:
                 SoccerVideoAds.Instance.OnServerCallback();
                 break;
+            case req.type_enum.POM_REWARD:
+                SoccerPom.Instance.OnPrizesReceived(data.pom_products_list.ConvertAll(id => new item_won { items_id = id, quantity = 1 }));
+                break;
             case req.type_enum.video_ads_status:
                 SoccerVideoAds.Instance.OnDataFromSessionStateReceived(data.video_ads_status_data);
                 break;

@@ -18,6 +18,8 @@ public partial class GameServer
 
 	public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
+	public Users Users { get { return users; } }
+
 	public GameServer(int port)
 	{
 		listener = new TcpListener(IPAddress.Loopback, port);

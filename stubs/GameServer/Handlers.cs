@@ -14,6 +14,9 @@ public partial class GameServer
 			else
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
 			break;
+		case req.type_enum.POM_REWARD:
+			PomReward(session, request);
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
 			Send(session, new req { type = request.type, pang_data = new pang() });

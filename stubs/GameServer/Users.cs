@@ -22,6 +22,17 @@ public class Users
 	private readonly Dictionary<string, User> byToken = new Dictionary<string, User>();
 	private int guests;
 
+	public User FindById(string id)
+	{
+		lock (byToken)
+		{
+			foreach (User user in byToken.Values)
+				if (user.Id == id)
+					return user;
+			return null;
+		}
+	}
+
 	// The user the token names; a new guest for an empty token; null for a token nobody holds.
 	public User FindOrCreateGuest(string token)
 	{

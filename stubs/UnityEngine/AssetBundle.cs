@@ -1,4 +1,4 @@
-// Stand-in for Unity's AssetBundle: a bundle holds blank placeholder assets (engine not available here).
+// Stand-in for Unity's AssetBundle: a bundle holds the prefabs the views file lists for it, and blank placeholder assets (engine not available here).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,9 +12,15 @@ namespace UnityEngine
         public static AssetBundle LoadFromFile(string path)
         {
             AssetBundle bundle = new AssetBundle { name = Path.GetFileName(path) };
-            foreach (GameObject asset in SceneLoader.BundleAssets(bundle.name))
-                bundle.assets[asset.name] = asset;
+            bundle.AddListedAssets();
             return bundle;
+        }
+
+        // The prefabs the views file lists for this bundle.
+        void AddListedAssets()
+        {
+            foreach (GameObject asset in SceneLoader.BundleAssets(name))
+                assets[asset.name] = asset;
         }
 
         public T LoadAsset<T>(string name) where T : Object
@@ -40,6 +46,16 @@ namespace UnityEngine
 
         public AssetBundleRequest LoadAllAssetsAsync()
         {
+            // The host's Reset destroys every object: a bundle kept across it builds its assets again.
+            foreach (Object asset in new List<Object>(assets.Values))
+            {
+                if (asset.removed)
+                {
+                    assets.Clear();
+                    AddListedAssets();
+                    break;
+                }
+            }
             return new AssetBundleRequest(new List<Object>(assets.Values).ToArray());
         }
 

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class PromotionsTests : GameTest
+{
+	readonly StringWriter log = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	public PromotionsTests()
+	{
+		Console.SetOut(TextWriter.Synchronized(log));
+		Console.SetError(TextWriter.Synchronized(log));
+	}
+
+	public override void Dispose()
+	{
+		Console.SetOut(console);
+		base.Dispose();
+	}
+
+	static GameObject Found(string path)
+	{
+		return GameObject.Find(path);
+	}
+
+	static string[] Texts(string path)
+	{
+		return Found(path).GetComponentsInChildren<Text>(false).Select(t => t.text).Where(t => t.Length > 0).ToArray();
+	}
+
+	[Fact]
+	public void TheActivePromotionShowsInTheMainCarouselAndItsOfferOpens()
+	{
+		StartPlayer();
+		RunUntil(() => Found("UIRoot/MainPage/promoBadge/summer") != null);
+
+		Tap("UIRoot/MainPage/promoBadge/summer OnClick");
+		Assert.Equal(new[] { "300", "$0.99", "Buy" }, Texts("UIRoot/RatioAdapter/summerPanel"));
+	}
+
+	[Fact]
+	public void TheOffersStorePurchaseEndsUnpaidAndWritesItsOfferLine()
+	{
+		StartPlayer();
+		RunUntil(() => Found("UIRoot/MainPage/promoBadge/summer") != null);
+		Tap("UIRoot/MainPage/promoBadge/summer OnClick");
+
+		Tap("UIRoot/RatioAdapter/summerPanel/content/root/buttons/bt1 OnInAppClick");
+		RunUntil(() => log.ToString().Contains("Goliath event offer"));
+		Assert.Contains("promo_id=summer placement=MainPage action=purchase success=False", log.ToString());
+		Assert.Contains("summer", SoccerPromotions.Instance.GetAllActivePromoIds());
+	}
+
+	[Fact]
+	public void APomRewardIsClaimedOnceItsItemsAreOwned()
+	{
+		StartPlayer();
+		User user = server.Users.FindById(PlayerData.Instance.userData.id);
+		user.Products[8001] = 1;
+		user.Products[8002] = 2;
+		EngineHost.Reset();
+		BootScene.Load("127.0.0.1:" + server.Port);
+		RunUntil(() => SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
+		SoccerPromotions.Instance.OnEnteringShop();
+		Assert.Equal("pom1", SoccerPom.Instance.GetActivePromoId());
+
+		UIRewardPickerPage page = UIManager.Instance.GetPage("PomRewardPage").GetComponent<UIRewardPickerPage>();
+		page.ParseData(SoccerPom.Instance.GetActivePromoRewardTableName());
+		UIManager.Instance.GoToPage(SoccerPom.Instance.GetActivePromoRewardPage());
+		Tap("UIRoot/PomRewardPage Signal_OnClaimRelease");
+		RunUntil(() => log.ToString().Contains("Goliath event prize_redeemed user_id=" + user.Id + " promo_id=pom1"));
+		Frames(1, 0.1f);
+		Assert.Equal(new[] { "Golden kit", "Owned" }, Texts("UIRoot/PomRewardPage"));
+		Assert.Equal(1, user.Products[8100]);
+	}
+}
