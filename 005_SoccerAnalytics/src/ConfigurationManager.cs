@@ -74,8 +74,9 @@ public class ConfigurationManager : MonoBehaviour
 	/// name to weight); "specialEventsNotices", "seasonalLeaderboardPrizes" (event id to a
 	/// list); "leagues" (list of "levelMin", "levelMax", "prizes" as costs, best first);
 	/// "shopSections", "ballsBonuses" (lists); "facebookInviteSpamRepeatIntervals" (list of ints);
-	/// "treatABTest" (raw string); "promoExtraData" (promo id to its flags), "pomPromos" (POM promo
-	/// id to its reward and items), "rewardTables" (table name to product ids).
+	/// "treatABTest" (raw string); "promoExtraData" (promo id to its flags), "promoPurchaseLimits"
+	/// (promo id to action index to "maxPurchases" and the "events" raised at the limit),
+	/// "pomPromos" (POM promo id to its reward and items), "rewardTables" (table name to product ids).
 	/// </summary>
 	private void LoadConfiguration()
 	{
@@ -110,7 +111,17 @@ public class ConfigurationManager : MonoBehaviour
 	private void SetupPromotionsData()
 	{
 		if (SoccerPromotions.Instance != null)
+		{
 			SoccerPromotions.Instance.PromoExtraData.Setup(Section<Dictionary<string, PromoExtraData.Info>>("promoExtraData") ?? new Dictionary<string, PromoExtraData.Info>());
+			Dictionary<string, Dictionary<int, PromoPurchaseLimit.LimitDefinition>> limits = new Dictionary<string, Dictionary<int, PromoPurchaseLimit.LimitDefinition>>();
+			foreach (KeyValuePair<string, JToken> promo in Section<JObject>("promoPurchaseLimits") ?? new JObject())
+			{
+				limits[promo.Key] = new Dictionary<int, PromoPurchaseLimit.LimitDefinition>();
+				foreach (JProperty action in ((JObject)promo.Value).Properties())
+					limits[promo.Key][int.Parse(action.Name)] = new PromoPurchaseLimit.LimitDefinition((int)action.Value["maxPurchases"], (string)action.Value["events"]);
+			}
+			SoccerPromotions.Instance.PromoPurchaseLimit.Setup(limits);
+		}
 		if (SoccerPom.Instance == null)
 			return;
 		Dictionary<string, SoccerPom.Promo> pomPromos = new Dictionary<string, SoccerPom.Promo>();

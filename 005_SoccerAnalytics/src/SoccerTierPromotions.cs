@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -14,9 +13,13 @@ public class SoccerTierPromotions : MonoBehaviour
 		get { return instance; }
 	}
 
+	/// <summary>
+	/// The highest league the player has reached: the session states raise the player's stored
+	/// league and never lower it.
+	/// </summary>
 	public double MLP
 	{
-		get { throw new NotImplementedException(); }
+		get { return PlayerPrefs.GetInt(PlayerData.Instance.userData.id + "_current_league", 0); }
 	}
 
 	private void Awake()

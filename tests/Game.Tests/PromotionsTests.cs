@@ -77,4 +77,30 @@ public class PromotionsTests : GameTest
 		Assert.Equal(new[] { "Golden kit", "Owned" }, Texts("UIRoot/PomRewardPage"));
 		Assert.Equal(1, user.Products[8100]);
 	}
+
+	[Fact]
+	public void TheBundlesTheConfigurationNamesAreDownloadedAtStartAndHandedOn()
+	{
+		StartPlayer();
+		RunUntil(() => PromoDownloadsManager.Get().GetIsRequestInRam("summer_bundle") && PomDownloadsManager.Get().GetIsRequestInRam("pom1_bundle"));
+		Assert.True(SoccerPromotions.Instance.IsBundleAvailable("Promotion", "summer"));
+		Assert.True(SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
+		Assert.NotNull(Found("UIRoot/MainPage/promoBadge/summer"));
+	}
+
+	[Fact]
+	public void AMatchsAnalyticsCallsWriteItsLines()
+	{
+		StartPlayer();
+		SoccerAnalyticsEvents analytics = SoccerAnalyticsEvents.Instance;
+		analytics.OnMatchMakingStart(true, 2);
+		analytics.OnMatchMakingEnd("bot", "m1");
+		analytics.OnBotMatchStart("tutorial", "m1");
+		analytics.OnGameStart(Soccer.GameplayManager.GameType.PenaltyKicks, Soccer.GameplayManager.GameStartFlags.Bot, new TierData { id = 2 });
+		analytics.OnBotMatchEnded();
+
+		string user = "user_id=" + PlayerData.Instance.userData.id;
+		Assert.Contains("Goliath event match_making_result " + user + " placement=MainPage match_id=m1 tier_id=2 is_free_kicks=True", log.ToString());
+		Assert.Contains("Goliath event client_match_free_kicks " + user + " match_id=m1 game_type=PenaltyKicks end_reason=BotEnd is_bot_match=True", log.ToString());
+	}
 }

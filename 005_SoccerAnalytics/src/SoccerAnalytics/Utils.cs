@@ -11,9 +11,20 @@ namespace SoccerAnalytics
         /// </summary>
         public static class ParametersBuilder
         {
+            /// <summary>
+            /// Where the install came from, as the attribution SDK tells it.
+            /// </summary>
             public static Dictionary<string, object> AdjustAttribution()
             {
-                throw new System.NotImplementedException();
+                com.adjust.sdk.AdjustAttribution attribution = com.adjust.sdk.Adjust.getAttribution();
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
+                parameters["tracker_token"] = attribution.trackerToken;
+                parameters["tracker_name"] = attribution.trackerName;
+                parameters["network"] = attribution.network;
+                parameters["campaign"] = attribution.campaign;
+                parameters["adgroup"] = attribution.adgroup;
+                parameters["creative"] = attribution.creative;
+                return parameters;
             }
 
             public static Dictionary<string, object> SpinWin(SpinWinData data)
