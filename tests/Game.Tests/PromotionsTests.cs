@@ -103,4 +103,32 @@ public class PromotionsTests : GameTest
 		Assert.Contains("Goliath event match_making_result " + user + " placement=MainPage match_id=m1 tier_id=2 is_free_kicks=True", log.ToString());
 		Assert.Contains("Goliath event client_match_free_kicks " + user + " match_id=m1 game_type=PenaltyKicks end_reason=BotEnd is_bot_match=True", log.ToString());
 	}
+
+	[Fact]
+	public void AnEndedPromotionLeavesTheMainCarouselWithItsOffer()
+	{
+		StartPlayer();
+		RunUntil(() => Found("UIRoot/MainPage/promoBadge/summer") != null);
+
+		SoccerPromotions.Instance.TriggerPromotionEvent("SUMMER_KILL_EVENT");
+		Frames(2, 0.1f);
+		Assert.Null(Found("UIRoot/MainPage/promoBadge/summer"));
+		Assert.Null(UIRoot.Instance.transform.Find("RatioAdapter/summerPanel"));
+	}
+
+	[Fact]
+	public void APomPrizeIsNotClaimedBeforeItsItemsAreOwned()
+	{
+		StartPlayer();
+		RunUntil(() => SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
+		SoccerPromotions.Instance.OnEnteringShop();
+		UIManager.Instance.GoToPage(SoccerPom.Instance.GetActivePromoRewardPage());
+		Frames(1, 0.1f);
+
+		Assert.False(UIManager.Instance.GetPage("PomRewardPage").GetComponent<UIRewardPickerPage>().claimButton.activeSelf);
+		// The server refuses the claim the client would not send.
+		ServerConnection.Instance.SendRequest(new soccer.req { type = soccer.req.type_enum.POM_REWARD, pom_id = "pom1" }, false, false);
+		Frames(10, 0.1f);
+		Assert.False(server.Users.FindById(PlayerData.Instance.userData.id).Products.ContainsKey(8100));
+	}
 }
