@@ -128,7 +128,11 @@ public class PromotionsTests : GameTest
 		Assert.False(UIManager.Instance.GetPage("PomRewardPage").GetComponent<UIRewardPickerPage>().claimButton.activeSelf);
 		// The server refuses the claim the client would not send.
 		ServerConnection.Instance.SendRequest(new soccer.req { type = soccer.req.type_enum.POM_REWARD, pom_id = "pom1" }, false, false);
-		Frames(10, 0.1f);
+		for (int i = 0; i < 20; i++)
+		{
+			Frames(1, 0.1f);
+			System.Threading.Thread.Sleep(10);
+		}
 		Assert.False(server.Users.FindById(PlayerData.Instance.userData.id).Products.ContainsKey(8100));
 	}
 }
