@@ -33,6 +33,7 @@ public static class BootScene
 		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
 		("OptionsPopup", new[] { typeof(UIPopup), typeof(UIOptionsPopup) }),
+		("PomRewardPage", new[] { typeof(UIPage), typeof(UIRewardPickerPage) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.

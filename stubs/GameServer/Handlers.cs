@@ -24,6 +24,9 @@ public partial class GameServer
 		case req.type_enum.update_settings_request:
 			UpdateSettings(session, request);
 			break;
+		case req.type_enum.POM_REWARD:
+			PomReward(session, request);
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
 			Ping(session, request);

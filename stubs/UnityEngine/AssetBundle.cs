@@ -1,4 +1,4 @@
-// Stand-in for Unity's AssetBundle: a bundle holds blank placeholder assets (engine not available here).
+// Stand-in for Unity's AssetBundle: a bundle holds the prefabs the views file lists for it, and blank placeholder assets (engine not available here).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +11,16 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromFile(string path)
         {
-            return new AssetBundle { name = Path.GetFileName(path) };
+            AssetBundle bundle = new AssetBundle { name = Path.GetFileName(path) };
+            bundle.AddListedAssets();
+            return bundle;
+        }
+
+        // The prefabs the views file lists for this bundle.
+        void AddListedAssets()
+        {
+            foreach (GameObject asset in SceneLoader.BundleAssets(name))
+                assets[asset.name] = asset;
         }
 
         public T LoadAsset<T>(string name) where T : Object
@@ -37,6 +46,16 @@ namespace UnityEngine
 
         public AssetBundleRequest LoadAllAssetsAsync()
         {
+            // The host's Reset destroys every object: a bundle kept across it builds its assets again.
+            foreach (Object asset in new List<Object>(assets.Values))
+            {
+                if (asset.removed)
+                {
+                    assets.Clear();
+                    AddListedAssets();
+                    break;
+                }
+            }
             return new AssetBundleRequest(new List<Object>(assets.Values).ToArray());
         }
 
