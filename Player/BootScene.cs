@@ -39,6 +39,8 @@ public static class BootScene
 		// The views the game ships with, unless UNITY_VIEWS names others.
 		if (EngineHost.ViewsFile == null)
 			EngineHost.ViewsFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "views.txt");
+		LoadCharacters("PlayerCharacters");
+		LoadCharacters("OpponentCharacters");
 		var objects = new List<(string name, Type[] components)>();
 		objects.Add(("UIRoot", new[] { typeof(RectTransform), typeof(UIRoot), typeof(UIManager) }));
 		foreach (var page in Pages)
@@ -51,6 +53,24 @@ public static class BootScene
 
 		// The server list, as the scene holds it in ServerConnection's inspector.
 		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };
+	}
+
+	// A side's characters, as the scene holds them for the customization managers: a striker and a
+	// goalkeeper, each dressed for the slot of the gender that is active; the ball slot has none.
+	static void LoadCharacters(string name)
+	{
+		GameObject[] loaded = EngineHost.LoadScene(new[] { (name, new[] { typeof(SlotToCharactersAssociator) }),
+			(name + "/Striker", new[] { typeof(CharacterCustomizationHandler) }), (name + "/Goalkeeper", new[] { typeof(CharacterCustomizationHandler) }) });
+		var striker = loaded[1].GetComponent<CharacterCustomizationHandler>();
+		var goalkeeper = loaded[2].GetComponent<CharacterCustomizationHandler>();
+		loaded[0].GetComponent<SlotToCharactersAssociator>().Associations = new[]
+		{
+			new SlotToCharacterCustomizationHandler { SlotId = 1, Character = CharacterFilterFlag.None },
+			new SlotToCharacterCustomizationHandler { SlotId = 2, Character = CharacterFilterFlag.MaleStriker, CharacterCustomizationHandlerReference = striker },
+			new SlotToCharacterCustomizationHandler { SlotId = 3, Character = CharacterFilterFlag.MaleGoalkeeper, CharacterCustomizationHandlerReference = goalkeeper },
+			new SlotToCharacterCustomizationHandler { SlotId = 4, Character = CharacterFilterFlag.FemaleStriker, CharacterCustomizationHandlerReference = striker },
+			new SlotToCharacterCustomizationHandler { SlotId = 5, Character = CharacterFilterFlag.FemaleGoalkeeper, CharacterCustomizationHandlerReference = goalkeeper },
+		};
 	}
 
 	// A tap: "GameObject Method", the message a button wired in the editor would send.

@@ -17,20 +17,27 @@ public class BallsBonuses : Manager<BallsBonuses>
         for (int i = 0; i < categoryBonuses.Count; i++)
         {
             BallCategoryBonus bonus = categoryBonuses[i];
-            int collected = Manager<BallsManager>.Get().GetCollectedBallsOfCategory(bonus.Category).Count;
-
-            float value = 0f;
-            for (int j = 0; bonus.levels != null && j < bonus.levels.Length && j < bonus.values.Length; j++)
-            {
-                if (collected >= bonus.levels[j])
-                {
-                    value = bonus.values[j];
-                }
-            }
-
+            float value = GetCategoryBonus(bonus);
             float total;
             currentBonuses.TryGetValue(bonus.prize, out total);
             currentBonuses[bonus.prize] = Mathf.Min(total + value, bonus.MaxValue);
         }
+    }
+
+    /// <summary>
+    /// The value of the highest level the balls collected of the category reach.
+    /// </summary>
+    public float GetCategoryBonus(BallCategoryBonus bonus)
+    {
+        int collected = Manager<BallsManager>.Get().GetCollectedBallsOfCategory(bonus.Category).Count;
+        float value = 0f;
+        for (int j = 0; bonus.levels != null && j < bonus.levels.Length && j < bonus.values.Length; j++)
+        {
+            if (collected >= bonus.levels[j])
+            {
+                value = bonus.values[j];
+            }
+        }
+        return value;
     }
 }

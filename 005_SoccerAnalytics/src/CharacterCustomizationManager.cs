@@ -16,30 +16,29 @@ public class CharacterCustomizationManager : Manager<CharacterCustomizationManag
 	private List<CustomizationItemType> allCustomizationTypes = new List<CustomizationItemType>();
 	private List<CustomizationBotConfiguration> botConfigurations = new List<CustomizationBotConfiguration>();
 
+	private const int MaxWritingLength = 12;
+
 	/// <summary>
-	/// Builds the catalogue from the configuration's items: each item joins the type and the
-	/// group its ids name.
+	/// Builds the catalogue from the configuration: the item types and the UI groups, then each
+	/// item, which joins the type and the group its ids name.
 	/// </summary>
-	public void Initialize(List<CharacterCustomizationJsonData> items, List<CustomizationBotConfiguration> bots)
+	public void Initialize(List<CustomizationItemType> types, List<CustomizationItemGroup> groups, List<CharacterCustomizationJsonData> items, List<CustomizationBotConfiguration> bots)
 	{
 		allCustomizationItems.Clear();
-		allCustomizationTypes.Clear();
+		allCustomizationTypes = types;
 		botConfigurations = bots;
-		Dictionary<int, CustomizationItemGroup> groups = new Dictionary<int, CustomizationItemGroup>();
+		foreach (CustomizationItemType type in types)
+		{
+			type.itemsWithThisType = new List<CustomizationItemData>();
+		}
+		foreach (CustomizationItemGroup group in groups)
+		{
+			group.itemsInThisGroup = new List<CustomizationItemData>();
+		}
 		foreach (CharacterCustomizationJsonData json in items)
 		{
-			CustomizationItemType type = allCustomizationTypes.Find(t => t.id == json.typeId);
-			if (type == null)
-			{
-				type = new CustomizationItemType { id = json.typeId, itemsWithThisType = new List<CustomizationItemData>() };
-				allCustomizationTypes.Add(type);
-			}
-			CustomizationItemGroup group;
-			if (!groups.TryGetValue(json.groupId, out group))
-			{
-				group = new CustomizationItemGroup { id = json.groupId, itemsInThisGroup = new List<CustomizationItemData>() };
-				groups.Add(json.groupId, group);
-			}
+			CustomizationItemType type = types.Find(t => t.id == json.typeId);
+			CustomizationItemGroup group = groups.Find(g => g.id == json.groupId);
 			CustomizationItemData item = new CustomizationItemData
 			{
 				id = json.id, type = type, group = group, tag = json.tag, rarity = json.rarity,
@@ -199,14 +198,40 @@ public class CharacterCustomizationManager : Manager<CharacterCustomizationManag
 		return playerSlots == null ? string.Empty : string.Join(",", playerSlots.ConvertAll(id => id.ToString()).ToArray());
 	}
 
+	/// <summary>
+	/// A bot's back lettering, as CSV: the opponent's name and a shirt number, which it wears as
+	/// often as its configuration's randomNumberChance says and leaves empty otherwise.
+	/// </summary>
 	public string GenerateWritingSet(CharacterFilterFlag character, int level)
 	{
-		throw new NotImplementedException();
+		CustomizationBotConfiguration botConfiguration = FindBotConfiguration(character, level);
+		List<string> writings = new List<string> { Manager<OtherUserDataStorage>.Get().GetOpponentDisplayName(), string.Empty };
+		if (botConfiguration != null && UnityEngine.Random.value < botConfiguration.randomNumberChance)
+		{
+			writings[1] = UnityEngine.Random.Range(1, 100).ToString();
+		}
+		FilterStringsForWriting(ref writings);
+		return string.Join(",", writings.ToArray());
 	}
 
+	/// <summary>
+	/// Keeps what a shirt can print: letters, digits and spaces, in capitals, at most
+	/// MaxWritingLength characters each.
+	/// </summary>
 	public void FilterStringsForWriting(ref List<string> writings)
 	{
-		throw new NotImplementedException();
+		for (int i = 0; i < writings.Count; i++)
+		{
+			System.Text.StringBuilder filtered = new System.Text.StringBuilder();
+			foreach (char c in (writings[i] ?? string.Empty).ToUpperInvariant())
+			{
+				if ((char.IsLetterOrDigit(c) || c == ' ') && filtered.Length < MaxWritingLength)
+				{
+					filtered.Append(c);
+				}
+			}
+			writings[i] = filtered.ToString().Trim();
+		}
 	}
 
 	private bool IsTypeExcluded(CustomizationItemType type, List<CustomizationItemType> chosenTypes)

@@ -6,13 +6,20 @@ using UnityEngine;
 /// </summary>
 public class CharacterCustomizationModelSO : ScriptableObject
 {
+	/// <summary>
+	/// The slots of the customize page; each belongs to a category tab.
+	/// </summary>
 	public enum EquipmentUIGroups
 	{
-		skins
+		skins,
+		shirts,
+		shorts
 	}
 
 	public enum EquipmentUICategories
 	{
+		player,
+		kits
 	}
 
 	public bool blitIcon;

@@ -1,14 +1,19 @@
 /// <summary>
-/// Characters an item or a slot is for: a role (striker, goalkeeper) and a gender, combined as
-/// flags, so an item matches a character when they share any flag.
+/// Characters an item or a slot is for, one flag for each character the player dresses, in the
+/// order of their slots (2 to 5). A role or a gender is the union of its characters, so an item
+/// matches a character when they share any flag, and a role masked with a gender is one character.
 /// </summary>
 [System.Flags]
 public enum CharacterFilterFlag
 {
 	None = 0,
-	Striker = 1,
-	Goalkeeper = 2,
-	Male = 4,
-	Female = 8,
-	All = Striker | Goalkeeper | Male | Female
+	MaleStriker = 1,
+	MaleGoalkeeper = 2,
+	FemaleStriker = 4,
+	FemaleGoalkeeper = 8,
+	Striker = MaleStriker | FemaleStriker,
+	Goalkeeper = MaleGoalkeeper | FemaleGoalkeeper,
+	Male = MaleStriker | MaleGoalkeeper,
+	Female = FemaleStriker | FemaleGoalkeeper,
+	All = Striker | Goalkeeper
 }

@@ -484,12 +484,16 @@ public class ConfigurationManager : MonoBehaviour
 
 	// Set up from the configuration when the player logs in.
 	/// <summary>
-	/// The customization catalogue: "customizationItems" (list of items as
-	/// CharacterCustomizationJsonData) and "customizationBots" (list of bot configurations).
+	/// The customization catalogue: "customizationTypes" (list of item types: id, typeTag,
+	/// botEquipChance), "customizationGroups" (list of UI groups: id, group, category),
+	/// "customizationItems" (list of items as CharacterCustomizationJsonData) and
+	/// "customizationBots" (list of bot configurations).
 	/// </summary>
 	public void InitializeCharacterCustomizationManager()
 	{
 		Manager<CharacterCustomizationManager>.Get().Initialize(
+			Section<List<CustomizationItemType>>("customizationTypes") ?? new List<CustomizationItemType>(),
+			Section<List<CustomizationItemGroup>>("customizationGroups") ?? new List<CustomizationItemGroup>(),
 			Section<List<CharacterCustomizationJsonData>>("customizationItems") ?? new List<CharacterCustomizationJsonData>(),
 			Section<List<CustomizationBotConfiguration>>("customizationBots") ?? new List<CustomizationBotConfiguration>());
 	}
@@ -510,7 +514,17 @@ public class ConfigurationManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The balls' category bonuses come from the configuration.
+	/// The balls ("balls": ball id to BallJsonData) and the skills ("skills": list of SkillData,
+	/// with their upgrade costs), set up when the player logs in.
+	/// </summary>
+	public void InitializeBallsAndSkills()
+	{
+		Manager<BallsManager>.Get().initialize(Section<Dictionary<int, BallJsonData>>("balls") ?? new Dictionary<int, BallJsonData>());
+		Soccer.SkillsManager.Instance.Initialize(Section<List<Soccer.SkillData>>("skills") ?? new List<Soccer.SkillData>());
+	}
+
+	/// <summary>
+	/// The balls' category bonuses come from the configuration ("ballsBonuses").
 	/// </summary>
 	public void ParseBallsBonusDictionary()
 	{

@@ -138,6 +138,17 @@ public class PlayerData : MonoBehaviour
             SetProductQuantity(data.products[i].id, data.products[i].quantity, false);
         }
 
+        // Balls and skills: the product of a ball or skill id holds its level, that of its
+        // quantity id the cards received.
+        ConfigurationManager.Instance.InitializeBallsAndSkills();
+        foreach (BallObj ball in Manager<BallsManager>.Get().GetBallList())
+            Manager<BallsManager>.Get().UpdateBallQuantity(ball.ID, ProductQuantity(ball.ID), ProductQuantity(ball.BallData.QuantityId));
+        foreach (Soccer.Skill skill in Soccer.SkillsManager.Instance.GetAllSkills())
+        {
+            skill.Level = ProductQuantity(skill.ID);
+            skill.Quantity = skill.PrevQuantity = ProductQuantity(skill.SkillData.QuantityId);
+        }
+
         PlayerPrefs.SetString("user_data_id", userData.id);
         dataPlayerReady = true;
         ServerConnection.initPlayerDataArrived = true;
@@ -274,6 +285,12 @@ public class PlayerData : MonoBehaviour
         ProductInfo info;
         products.TryGetValue(id, out info);
         return info;
+    }
+
+    private int ProductQuantity(int id)
+    {
+        ProductInfo info = GetProductInfo(id);
+        return info != null ? info.quantity : 0;
     }
 
     public ProductInfo GetBagsInfo(int bagId)

@@ -2,21 +2,29 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Card for a customization item: its icon, either a sprite or a blitted texture, the tint on top,
-/// and optionally its rarity.
+/// Card for a customization item: its name, its icon, either a sprite or a blitted texture, the
+/// tint on top, optionally its rarity, and whether it is equipped. A tap on it goes to the
+/// customize page.
 /// </summary>
 public class UICustomizationItemData : MonoBehaviour
 {
+	public Text tfName;
+	public Text tfEquipped;
 	public Image icon;
 	public RawImage rawIcon;
 	public Image iconTint;
 	public RectTransform rarity;
+
+	[System.NonSerialized]
+	public CustomizationItemData item;
 
 	/// <summary>
 	/// An item whose model is not loaded yet shows no icon and has its package requested.
 	/// </summary>
 	public void Setup(CustomizationItemData item, bool showRarity)
 	{
+		this.item = item;
+		tfName.text = LocalizationManager.Instance.GetLocaleString("item_" + item.tag);
 		rarity.gameObject.SetActive(showRarity);
 		if (showRarity)
 		{
@@ -69,5 +77,16 @@ public class UICustomizationItemData : MonoBehaviour
 		{
 			iconTint.sprite = item.model.EquipIconTint;
 		}
+	}
+
+	public void SetEquipped(bool equipped)
+	{
+		tfEquipped.gameObject.SetActive(equipped);
+		tfEquipped.text = LocalizationManager.Instance.GetLocaleString("ball_equipped");
+	}
+
+	public void Signal_OnItemClicked()
+	{
+		UIRoot.Instance.CustomizePage.OnItemClicked(this);
 	}
 }

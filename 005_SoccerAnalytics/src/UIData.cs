@@ -116,12 +116,18 @@ public class UIData : Manager<UIData>
 
 	public Sprite GetCustomizeCategoryIcon(CharacterCustomizationModelSO.EquipmentUICategories category)
 	{
-		return customizeCategoryIcons[(int)category];
+		return SpriteOrBlank(customizeCategoryIcons, (int)category);
 	}
 
 	public Sprite GetCustomizeIcons(CharacterCustomizationModelSO.EquipmentUIGroups group)
 	{
-		return customizeGroupIcons[(int)group];
+		return SpriteOrBlank(customizeGroupIcons, (int)group);
+	}
+
+	// Art the scene does not hold is a blank placeholder.
+	private static Sprite SpriteOrBlank(Sprite[] sprites, int index)
+	{
+		return index < sprites.Length ? sprites[index] : Sprite.Create(null, new Rect(0f, 0f, 1f, 1f), Vector2.zero);
 	}
 
 	public bool IsCountryFlagDefined(string countryCode)

@@ -74,6 +74,21 @@ public class UIMainPage : MonoBehaviour
 		throw new NotImplementedException();
 	}
 
+	// The hub opens with its enter animation already played.
+	public void Signal_OnCustomizeRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+		UICustomizePage.prevPage = "MainPage";
+		UIHubPage.NoEnterAnim = true;
+		UIManager.Instance.GoToPage("HubPage");
+	}
+
+	public void Signal_OnUserClick()
+	{
+		UIRoot.Instance.ShowUserInfoPanelForUserId(PlayerData.Instance.userData.id, false);
+	}
+
 	public void OnLuckyShot()
 	{
 		Manager<LuckyShotManager>.Get().Setup();

@@ -5,13 +5,14 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A skill card: its icon, name, level and the cards owned for it.
+/// A skill card: its icon, name, level, the cards owned for it and the price of its next level.
 /// </summary>
 public class UISkillItem : MonoBehaviour {
 	public Image icon;
 	public Text tfName;
 	public Text tfLevel;
 	public Text tfExp;
+	public Text tfCost;
 	public GameObject wantMoreGO;
 
 	private Skill skill;
@@ -47,6 +48,15 @@ public class UISkillItem : MonoBehaviour {
 		tfName.text = LocalizationManager.Instance.GetLocaleString(skill.SkillData.TitleTag);
 		tfLevel.text = skill.Level.ToString();
 		tfExp.text = (usePrevExp ? skill.PrevQuantity : skill.Quantity).ToString();
+		tfCost.text = skill.UpgradeCost > 0 ? skill.UpgradeCost.ToString() : LocalizationManager.Instance.GetLocaleString("stats_max");
+	}
+
+	public void Signal_OnUpgradeRelease()
+	{
+		if (skill != null && !animating)
+		{
+			UIRoot.Instance.skillsPanel.GetComponent<UISkillsPanel>().OnUpgrade(skill);
+		}
 	}
 
 	public bool IsAnimating()

@@ -2,8 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The user profile panel. Its children are hidden while the achievements menu opened from it is
-/// shown; panelStillOpened tells whether that menu is still up.
+/// The user profile panel: the name and level of the user it is shown for, the player or the
+/// current opponent, kept up to date as the server's user info arrives. Its children are hidden
+/// while the achievements menu opened from it is shown; panelStillOpened tells whether that menu
+/// is still up.
 /// </summary>
 public class UIUserProfilePanel : MonoBehaviour
 {
@@ -12,6 +14,38 @@ public class UIUserProfilePanel : MonoBehaviour
     public Button[] buttons;
     public GameObject achievementsBadge;
     public Text tfAchievementsBadge;
+    public Text tfName;
+    public Text tfLevel;
+
+    private string shownUserId;
+
+    void OnShowForUserId(string userId)
+    {
+        shownUserId = userId;
+        ServerConnection.Instance.GetOpponentInfo(userId, true);
+        Update();
+    }
+
+    void Update()
+    {
+        if (shownUserId == PlayerData.Instance.userData.id)
+        {
+            tfName.text = PlayerData.Instance.userData.user_name;
+            tfLevel.text = PlayerData.Instance.userData.level.ToString();
+            return;
+        }
+        soccer.user_data data = Manager<OtherUserDataStorage>.Get().GetUserData();
+        if (data != null && data.user_id == shownUserId)
+        {
+            tfName.text = data.display_name;
+            tfLevel.text = data.level.ToString();
+        }
+    }
+
+    public void Signal_OnCloseRelease()
+    {
+        UIRoot.Instance.RemoveUserInfoPanel(true);
+    }
 
     public void ActivateChildren()
     {

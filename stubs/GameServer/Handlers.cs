@@ -14,6 +14,15 @@ public partial class GameServer
 			else
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
 			break;
+		case req.type_enum.equipped_items:
+			HandleEquippedItems(session, request);
+			break;
+		case req.type_enum.purchase_other_request:
+			HandlePurchaseOther(session, request);
+			break;
+		case req.type_enum.user_info_request:
+			HandleUserInfo(session, request);
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
 			Send(session, new req { type = request.type, pang_data = new pang() });
@@ -48,6 +57,7 @@ public partial class GameServer
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
+		AddCustomization(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

@@ -1,6 +1,7 @@
 // Stand-in for the game's server: each user's state (guest id and token, currencies, products), kept in memory.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 public class User
 {
@@ -15,6 +16,9 @@ public class User
 	public int TutorialIndex;
 	public readonly List<int> CompletedTutorialStates = new List<int>();
 	public DateTime NextFreeLuckyShot = DateTime.UtcNow;
+	public string SelectedSlots = "1,2,3";
+	public readonly Dictionary<int, string> EquippedItems = new Dictionary<int, string>();
+	public readonly Dictionary<int, string> BackWriting = new Dictionary<int, string>();
 }
 
 public class Users
@@ -32,8 +36,15 @@ public class Users
 				return byToken.TryGetValue(token, out user) ? user : null;
 			guests++;
 			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "Guest " + guests };
+			GameServer.GiveStartingProducts(user);
 			byToken.Add(user.Token, user);
 			return user;
 		}
+	}
+
+	public User FindById(string id)
+	{
+		lock (byToken)
+			return byToken.Values.FirstOrDefault(user => user.Id == id);
 	}
 }

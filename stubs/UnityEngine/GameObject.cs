@@ -128,7 +128,9 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>(bool includeInactive)
         {
-            return (T)(object)FindInChildren(typeof(T), includeInactive);
+            // As in Unity, the object's own component is found even while the object is inactive.
+            Component own = GetComponent(typeof(T));
+            return (T)(object)(own ?? FindInChildren(typeof(T), includeInactive));
         }
 
         Component FindInChildren(Type type, bool includeInactive)

@@ -126,7 +126,18 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in Serialization.SerializedFields(target.GetType()))
             {
-                if (f.GetValue(target) != null || f.FieldType.IsValueType)
+                if (f.FieldType.IsValueType)
+                {
+                    // A serializable struct of the game's holds its fields as a class would.
+                    if (!f.FieldType.IsEnum && f.FieldType.Assembly != typeof(object).Assembly && !Serialization.IsEngineType(f.FieldType) && plainDepth < MaxPlainDepth)
+                    {
+                        object boxed = f.GetValue(target);
+                        Fill(boxed, owner, depth, chain, plainDepth + 1);
+                        f.SetValue(target, boxed);
+                    }
+                    continue;
+                }
+                if (f.GetValue(target) != null)
                     continue;
                 string key = target.GetType().Name + "." + f.Name;
                 if (!fieldObjects.ContainsKey(key) && !fieldComponents.ContainsKey(key))
@@ -181,14 +192,18 @@ namespace UnityEngine
                 if (concrete == null)
                     return null;
                 bool game = !Serialization.IsEngineType(concrete);
-                bool prefab = game || owner == null;
-                if (game && (depth >= MaxPrefabDepth || chain.Contains(concrete)))
+                // An object that the views file put under the owner by the field's name is the field's object.
+                Transform named = owner != null ? FindNamed(owner.transform, fieldName) : null;
+                if (named != null && game && named.GetComponent(concrete) == null)
+                    named = null;
+                bool prefab = named == null && (game || owner == null);
+                if (prefab && game && (depth >= MaxPrefabDepth || chain.Contains(concrete)))
                     return null;
                 bool rect = (owner != null && owner.transform is RectTransform) || concrete == typeof(RectTransform) || concrete.Namespace == "UnityEngine.UI";
-                GameObject holder = prefab ? GameObject.Create(fieldName, rect ? typeof(RectTransform) : typeof(Transform)) : NewChild(owner.transform, fieldName, rect);
+                GameObject holder = prefab ? GameObject.Create(fieldName, rect ? typeof(RectTransform) : typeof(Transform)) : named != null ? named.gameObject : NewChild(owner.transform, fieldName, rect);
                 if (prefab)
                     holder.isAsset = true;
-                if (concrete != typeof(GameObject))
+                if (concrete != typeof(GameObject) && holder.GetComponent(concrete) == null)
                     Engine.AddComponent(holder, concrete, false);
                 if (extra != null)
                     foreach (Type t in extra)
@@ -225,6 +240,17 @@ namespace UnityEngine
                 if (!Serialization.IsEngineType(type))
                     Fill(instance, owner, depth, chain, plainDepth + 1);
                 return instance;
+            }
+            return null;
+        }
+
+        static Transform FindNamed(Transform parent, string name)
+        {
+            for (int i = 0; i < parent.childCount; i++)
+            {
+                Transform found = parent.GetChild(i).name == name ? parent.GetChild(i) : FindNamed(parent.GetChild(i), name);
+                if (found != null)
+                    return found;
             }
             return null;
         }

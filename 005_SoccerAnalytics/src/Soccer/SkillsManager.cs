@@ -25,9 +25,27 @@ namespace Soccer
         /// </summary>
         private BallObj playerBall;
 
+        /// <summary>
+        /// Set while an upgrade waits for the server's answer.
+        /// </summary>
+        public bool waitingUpdateData = false;
+
         private void Awake()
         {
             Instance = this;
+            Initialize(skillsData);
+        }
+
+        /// <summary>
+        /// The skills the configuration describes, all at level 0 until the player's products say
+        /// otherwise.
+        /// </summary>
+        public void Initialize(List<SkillData> data)
+        {
+            skillsData = data;
+            skills.Clear();
+            skillsById.Clear();
+            skillsByQuantityId.Clear();
             for (int i = 0; i < skillsData.Count; i++)
             {
                 Skill skill = new Skill(skillsData[i]);
@@ -95,12 +113,53 @@ namespace Soccer
 
         public int GetPossibleStatUpgradeCount()
         {
-            throw new NotImplementedException();
+            int count = 0;
+            for (int i = 0; i < skills.Count; i++)
+            {
+                if (skills[i].CanLevelUp())
+                {
+                    count++;
+                }
+            }
+            return count;
         }
 
+        /// <summary>
+        /// The skill's id comes back as the purchase id, and OnUpgradeSkillResults takes it.
+        /// </summary>
+        public void SendUpgradeSkill(Skill skill)
+        {
+            ServerConnection.Instance.PurchaseOtherProduct(string.Empty + skill.SkillData.UpgradePurchaseId, string.Empty + skill.ID);
+            waitingUpdateData = true;
+        }
+
+        /// <summary>
+        /// On success the price of the level left is spent and the level raised; the server's
+        /// user_info_update then brings the balance it keeps. A refusal is told to the skills
+        /// panel. The interface is refreshed either way.
+        /// </summary>
         public void OnUpgradeSkillResults(purchase_other_result data)
         {
-            throw new NotImplementedException();
+            Skill skill = GetSkill(Int32.Parse(data.purchase_id));
+            if (data.result == purchase_other_result.result_enum.SUCCESS && skill != null)
+            {
+                if (skill.CostType == CostData.CurrencyType.SoftCurrency)
+                {
+                    PlayerData.Instance.SpendSoftCurrency(skill.UpgradeCost);
+                }
+                else
+                {
+                    PlayerData.Instance.SpendHardCurrency(skill.UpgradeCost);
+                }
+                skill.Level++;
+            }
+            else
+            {
+                UIRoot.Instance.skillsPanel.SendMessage("OnUpgradeRefused", SendMessageOptions.DontRequireReceiver);
+            }
+            waitingUpdateData = false;
+            UIRoot.Instance.RemoveWaitingPanel();
+            UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
         }
     }
 }

@@ -22,17 +22,34 @@ namespace soccer
 		public override void Awake()
 		{
 			base.Awake();
+			Manager<PlayerCustomizationDataHolder>.Get().OnNewPlayerDataReceivedFromServer += PlayerCustomizationDataManager_OnNewPlayerData;
+			Manager<PlayerCustomizationDataHolder>.Get().OnNewPlayerDataRedFromPP += PlayerCustomizationDataManager_OnNewPlayerData;
+		}
+
+		/// <summary>
+		/// The characters are heard from Start, once the scene has handed them over.
+		/// </summary>
+		private void Start()
+		{
 			List<CharacterCustomizationHandler> characterHandlers = MyCharacters.GetAllCustomizationHandlers();
 			for (int i = 0; i < characterHandlers.Count; i++)
 			{
 				characterHandlers[i].OnInitializationFinished += CustomizationHandler_OnInitializationFinished;
 			}
-			Manager<PlayerCustomizationDataHolder>.Get().OnNewPlayerDataReceivedFromServer += PlayerCustomizationDataManager_OnNewPlayerData;
-			Manager<PlayerCustomizationDataHolder>.Get().OnNewPlayerDataRedFromPP += PlayerCustomizationDataManager_OnNewPlayerData;
 		}
 
+		/// <summary>
+		/// The ball slot's first item is the ball the player plays with.
+		/// </summary>
 		void PlayerCustomizationDataManager_OnNewPlayerData(object sender, System.EventArgs e)
 		{
+			List<int> ball = Manager<PlayerCustomizationDataHolder>.Get().GetDataList((int)PlayerCustomizationDataHolder.DataType.BALL);
+			if (ball != null && ball.Count > 0 && Manager<BallsManager>.Get().IsInitialized())
+			{
+				Manager<BallsManager>.Get().CurrentBall = Manager<BallsManager>.Get().GetBall(ball[0]);
+				Manager<BallsCustomizationDataManager>.Get().EquipPlayerBall(Manager<BallsManager>.Get().CurrentBall.ID);
+				Soccer.SkillsManager.Instance.UpdatePlayerSkill(Manager<BallsManager>.Get().CurrentBall);
+			}
 			List<CharacterCustomizationHandler> characterHandlers = MyCharacters.GetAllCustomizationHandlers();
 			for (int i = 0; i < characterHandlers.Count; i++)
 			{
