@@ -44,7 +44,7 @@ public class UISkillItem : MonoBehaviour {
 			return;
 		}
 
-		icon.sprite = DatabaseHandler.GetDatabaseOfType<SpriteDatabase>().Get<Sprite>(skill.SkillData.Icon);
+		icon.sprite = Manager<UIData>.Get().GetSkillIcon(skill.SkillData.Icon);
 		tfName.text = LocalizationManager.Instance.GetLocaleString(skill.SkillData.TitleTag);
 		tfLevel.text = skill.Level.ToString();
 		tfExp.text = (usePrevExp ? skill.PrevQuantity : skill.Quantity).ToString();

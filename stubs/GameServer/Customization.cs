@@ -19,11 +19,14 @@ public partial class GameServer
 	private static readonly List<Soccer.SkillData> skills = configuration["skills"].ToObject<List<Soccer.SkillData>>();
 	private static readonly List<CharacterCustomizationJsonData> items = configuration["customizationItems"].ToObject<List<CharacterCustomizationJsonData>>();
 
-	// A new player owns its skills at level 1.
+	// A new player owns its skills at level 1, and the first ball, which it starts with, at level 1 with its one card.
 	public static void GiveStartingProducts(User user)
 	{
 		foreach (Soccer.SkillData skill in skills)
 			user.Products[skill.ID] = 1;
+		BallJsonData ball = balls[balls.Keys.Min()];
+		user.Products[ball.id] = 1;
+		user.Products[ball.QuantityId] = 1;
 	}
 
 	// The outfit of each slot; a user who has none yet gets empty slots, which the client fills on its first login.
