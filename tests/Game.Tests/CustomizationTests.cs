@@ -53,8 +53,11 @@ public class CustomizationTests : GameTest
 		Tap(Items + other + " Signal_OnItemClicked");
 		Assert.Equal(new[] { other == "Item4010" ? "Red shirt" : "Blue shirt", "EQUIPPED" }, Texts(Items + other));
 
-		Restart();
+		string outfit = PlayerCustomizationDataHolder.Get().GetDataCSV(2);
 		Assert.Contains(int.Parse(other.Substring(4)), PlayerCustomizationDataHolder.Get().GetDataList(2));
+
+		Restart();
+		Assert.Equal(outfit, PlayerCustomizationDataHolder.Get().GetDataCSV(2));
 	}
 
 	[Fact]
