@@ -21,6 +21,8 @@ public class UIBallsPanel : MonoBehaviour {
 	void OnShow(int showBallAtBeginning)
 	{
 		exiting = false;
+		// The hub's move to this panel is over.
+		UIHubPage.goingToCustomizePanel = false;
 		tfTitle.text = LocalizationManager.Instance.GetLocaleString("menu_balls");
 		tfPerkFeedback.gameObject.SetActive(false);
 		for (int i = ballsContainer.childCount - 1; i >= 0; i--)

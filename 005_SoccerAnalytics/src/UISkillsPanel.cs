@@ -23,6 +23,8 @@ public class UISkillsPanel : MonoBehaviour {
 
 	void OnShow()
 	{
+		// The hub's move to this panel is over.
+		UIHubPage.goingToCustomizePanel = false;
 		tfTitle.text = LocalizationManager.Instance.GetLocaleString("skills_title");
 		tfFeedback.gameObject.SetActive(false);
 		UpdateInterface();
