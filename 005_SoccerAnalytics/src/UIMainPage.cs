@@ -92,6 +92,21 @@ public class UIMainPage : MonoBehaviour
 		UIManager.Instance.PushPopup("OptionsPopup");
 	}
 
+	// The hub opens with its enter animation already played.
+	public void Signal_OnCustomizeRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+		UICustomizePage.prevPage = "MainPage";
+		UIHubPage.NoEnterAnim = true;
+		UIManager.Instance.GoToPage("HubPage");
+	}
+
+	public void Signal_OnUserClick()
+	{
+		UIRoot.Instance.ShowUserInfoPanelForUserId(PlayerData.Instance.userData.id, false);
+	}
+
 	public void OnLuckyShot()
 	{
 		Manager<LuckyShotManager>.Get().Setup();

@@ -27,6 +27,15 @@ public partial class GameServer
 		case req.type_enum.POM_REWARD:
 			PomReward(session, request);
 			break;
+		case req.type_enum.equipped_items:
+			HandleEquippedItems(session, request);
+			break;
+		case req.type_enum.purchase_other_request:
+			HandlePurchaseOther(session, request);
+			break;
+		case req.type_enum.user_info_request:
+			HandleUserInfo(session, request);
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
 			Ping(session, request);
@@ -77,6 +86,7 @@ public partial class GameServer
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
 		state.settings.AddRange(Settings(user));
+		AddCustomization(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

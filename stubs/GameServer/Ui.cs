@@ -71,7 +71,7 @@ public partial class GameServer
 						{
 						}
 						string[] path = request.Length > 1 ? request[1].Split('/') : new string[0];
-						bool found = request[0] == "GET" && path.Length >= 3 && path[1] == "avatars" && (path.Length == 3 ? path[2] == "default.png" : path.Length == 4 && users.Exists(path[2]));
+						bool found = request[0] == "GET" && path.Length >= 3 && path[1] == "avatars" && (path.Length == 3 ? path[2] == "default.png" : path.Length == 4 && users.FindById(path[2]) != null);
 						string head = found ? "HTTP/1.1 200 OK\r\nContent-Type: image/png\r\nContent-Length: " + BlankAvatar.Length : "HTTP/1.1 404 Not Found\r\nContent-Length: 0";
 						byte[] bytes = Encoding.ASCII.GetBytes(head + "\r\nConnection: close\r\n\r\n");
 						stream.Write(bytes, 0, bytes.Length);

@@ -1,6 +1,7 @@
 // Stand-in for the game's server: each user's state (guest id and token, currencies, products), kept in memory.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 public class User
 {
@@ -21,6 +22,9 @@ public class User
 	public DateTime NextFreeLuckyShot = DateTime.UtcNow;
 	public DateTime LoggedInAt = DateTime.UtcNow;
 	public readonly Dictionary<soccer.setting.setting_enum, bool> Settings = new Dictionary<soccer.setting.setting_enum, bool>();
+	public string SelectedSlots = "1,2,3";
+	public readonly Dictionary<int, string> EquippedItems = new Dictionary<int, string>();
+	public readonly Dictionary<int, string> BackWriting = new Dictionary<int, string>();
 }
 
 public class Users
@@ -53,19 +57,9 @@ public class Users
 			}
 			guests++;
 			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "guest_" + guests };
+			GameServer.GiveStartingProducts(user);
 			byToken.Add(user.Token, user);
 			return user;
-		}
-	}
-
-	public bool Exists(string id)
-	{
-		lock (byToken)
-		{
-			foreach (User user in byToken.Values)
-				if (user.Id == id)
-					return true;
-			return false;
 		}
 	}
 }
