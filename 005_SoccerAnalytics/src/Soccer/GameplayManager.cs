@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using Soccer.Ball;
 using Soccer.Cameras;
@@ -119,8 +120,17 @@ namespace Soccer
         private bool playerShotLanded;
         // The bot's shot in a turn the player defends.
         private PlayerShots.ShotData opponentShot;
+        // The last shot of each player this client played out, by player id.
+        private Dictionary<string, PlayerShots.ShotData> lastShots = new Dictionary<string, PlayerShots.ShotData>();
 
         public bool ToTheBitterEndOngoing { get; private set; }
+
+        public PlayerShots.ShotData LastShotOf(string playerId)
+        {
+            PlayerShots.ShotData shot;
+            lastShots.TryGetValue(playerId ?? string.Empty, out shot);
+            return shot;
+        }
 
         public StateData GetStateData()
         {
@@ -287,6 +297,7 @@ namespace Soccer
         private void Shoot(PlayerShots.ShotData shot)
         {
             playerShot = shot;
+            lastShots[TurnManager.Instance.PlayerId] = shot;
             stateData.playerShots.RealSpeed = 60f + 70f * shot.strength;
             stateData.ballBonus.SetGoldBonus(stateData.ballBonus.futureGold);
             stateData.ballBonus.futureGold = false;
@@ -431,6 +442,7 @@ namespace Soccer
 
         private IEnumerator BotShotFlight(PlayerShots.ShotData shot, Vector3 dive)
         {
+            lastShots[Manager<OtherUserDataStorage>.Get().GetOpponentIdForServer()] = shot;
             SoccerAnalyticsEvents.Instance.OnMatchShot(false, shot);
             yield return StartCoroutine(Flight(stateData.otherBallPhysics, shot));
             if (!playing)

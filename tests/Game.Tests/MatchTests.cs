@@ -1,0 +1,130 @@
+using System;
+using Soccer;
+using Soccer.Player;
+using UnityEngine;
+using Xunit;
+
+public class MatchTests : GameTest
+{
+	public MatchTests()
+	{
+		server.BotTimerMs = 100;
+	}
+
+	// A finger's swipe from the ball to the screen point.
+	static void Swipe(int x, int y)
+	{
+		Tap("touch Began 360 200");
+		Tap("touch Moved " + x + " " + y);
+		Tap("touch Ended " + x + " " + y);
+	}
+
+	static string Shown(string page)
+	{
+		return string.Join("|", Array.ConvertAll(UIManager.Instance.GetPage(page).GetComponentsInChildren<UnityEngine.UI.Text>(false), t => t.text));
+	}
+
+	// Plays the tier against the bot from the main page: shots at the keeper's far corner, saves in
+	// the middle, until the results show.
+	void PlayTier(int tier)
+	{
+		Tap("UIRoot/MainPage Signal_OnPlayRelease");
+		Tap("UIRoot/TiersPage/Tier" + tier + " Signal_OnPressed");
+		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
+		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
+		for (int i = 0; i < 40 && UIManager.Instance.ActivePageName == "IngamePage"; i++)
+		{
+			Swipe(600, 990);
+			RunUntil(() => UIManager.Instance.ActivePageName != "IngamePage" || GameplayManager.Get().GetStateData().playerInputs.inputsEnabled, 300);
+		}
+		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
+	}
+
+	[Fact]
+	public void ANewGuestPlaysTheTutorialMatchToTheMainPageAndTheServerKeepsItsState()
+	{
+		server.TutorialStatesDoneForNewGuests = 0;
+		StartPlayer("TutorialInGamePage");
+		var page = UIManager.Instance.GetPage("TutorialInGamePage").GetComponent<UIIngamePage>();
+		var targets = GameplayManager.Get().GetStateData().targetsManager;
+		while (UIManager.Instance.ActivePageName == "TutorialInGamePage")
+		{
+			Vector2 target = Soccer.Targets.TargetsManager.ScreenPoint(targets.GetActiveTargets()[0]);
+			int hits = page.PlayerHits;
+			Swipe((int)target.x, (int)target.y);
+			RunUntil(() => page.PlayerHits == hits + 1);
+			RunUntil(() => UIManager.Instance.ActivePageName == "MainPage" || GameplayManager.Get().GetStateData().playerInputs.inputsEnabled);
+		}
+		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
+		User user = server.Users.FindById(PlayerData.Instance.userData.id);
+		RunUntil(() => user.CompletedTutorialStates.Contains(0));
+		Assert.Equal(1, user.TutorialIndex);
+
+		// A second start goes on from the next state: the match is not played again.
+		EngineHost.Reset();
+		StartPlayer();
+		Frames(5, 0.1f);
+		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
+	}
+
+	[Fact]
+	public void ABotMatchFromTheTiersPageEndsOnTheRewardPageAndTheServerCreditsItsResult()
+	{
+		StartPlayer();
+		User user = server.Users.FindById(PlayerData.Instance.userData.id);
+		ulong coins = user.Coins;
+
+		PlayTier(1);
+		bool won = ServerConnection.Instance.CurrentEndGameStatus.GetGameWon();
+		int prize = won ? 200 : 0;
+		Assert.Contains(won ? "You won!" : "You lost", Shown("RewardPage"));
+		Assert.Contains("Coins won: " + prize, Shown("RewardPage"));
+		RunUntil(() => user.GamesPlayed == 1);
+		Assert.Equal(coins - 100 + (ulong)prize, user.Coins);
+		RunUntil(() => PlayerData.Instance.userData.softCurrency.Value == user.Coins);
+
+		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
+		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
+	}
+
+	[Fact]
+	public void ATierTheUserCannotAffordIsRefusedAndAQuitMatchIsLost()
+	{
+		StartPlayer();
+		User user = server.Users.FindById(PlayerData.Instance.userData.id);
+		Tap("UIRoot/MainPage Signal_OnPlayRelease");
+		Tap("UIRoot/TiersPage/Tier3 Signal_OnPressed");
+		RunUntil(() => UIManager.Instance.ActivePageName == "MainPage");
+		Assert.Equal(1000ul, user.Coins);
+		Assert.Equal(0, user.GamesPlayed);
+
+		Tap("UIRoot/MainPage Signal_OnPlayRelease");
+		Tap("UIRoot/TiersPage/Tier2 Signal_OnPressed");
+		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
+		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
+		Tap("UIRoot/IngamePage Signal_BtPauseRelease");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.NotNull(UIManager.Instance.FrontPopup);
+		Tap("UIRoot/IngamePage Signal_OnQuitRelease");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("RewardPage", UIManager.Instance.ActivePageName);
+		Assert.Contains("You lost", Shown("RewardPage"));
+		RunUntil(() => user.GamesPlayed == 1);
+		Assert.Equal(1000ul - 250, user.Coins);
+		Assert.Equal(1, user.LossStreak);
+	}
+
+	[Fact]
+	public void AShotScoresOnlyInsideTheFrameAndPastTheKeepersReachWhichShrinksWithPower()
+	{
+		Vector3 corner = GameplayManager.AimPoint(new Vector2(600, 990));
+		Assert.True(GameplayManager.IsOnTarget(new PlayerShots.ShotData { finalTarget = corner }));
+		Assert.False(GameplayManager.IsOnTarget(new PlayerShots.ShotData { finalTarget = GameplayManager.AimPoint(new Vector2(650, 900)) }));
+		Assert.False(GameplayManager.IsOnTarget(new PlayerShots.ShotData { finalTarget = GameplayManager.AimPoint(new Vector2(360, 790)) }));
+
+		Vector3 dive = corner - new Vector3(1.5f, 0f, 0f);
+		Assert.True(GameplayManager.IsSaved(new PlayerShots.ShotData { finalTarget = corner, strength = 0.2f }, dive));
+		Assert.False(GameplayManager.IsSaved(new PlayerShots.ShotData { finalTarget = corner, strength = 1f }, dive));
+		Assert.False(GameplayManager.IsSaved(new PlayerShots.ShotData { finalTarget = corner, strength = 0.2f }, -corner));
+	}
+}
