@@ -99,6 +99,9 @@ public class GameManager : MonoBehaviour
     {
         Instance = this;
         IsOffgame = true;
+        BotEnabled = false;
+        isInCareerMode = false;
+        isInSpecialEventMode = false;
         // The game starts offgame, where the bundles download.
         AssetBundleDownloadsManager.ResumeAssetBundles();
         ReceiveFriendsOnlineStatusEnabled = PlayerPrefs.GetInt("ReceiveFriendsOnlineStatus", 1) == 1;
