@@ -34,6 +34,26 @@ public static class BootScene
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
 		("OptionsPopup", new[] { typeof(UIPopup), typeof(UIOptionsPopup) }),
 		("PomRewardPage", new[] { typeof(UIPage), typeof(UIRewardPickerPage) }),
+		("SpecialEventProgressPage", new[] { typeof(UIPage), typeof(UISpecialEventProgressPage) }),
+		("WCLProgressPage", new[] { typeof(UIPage), typeof(UIWCProgressPage) }),
+		("wcBufferRewardPage", new[] { typeof(UIPage), typeof(UIWCBufferRewardPage) }),
+		("wcEndedPage", new[] { typeof(UIPage), typeof(UIWCEndRewardPage) }),
+		("SpecialEventEnterPopup", new[] { typeof(UIPopup), typeof(UISpecialEventEnterPopup) }),
+		("SpecialEventStartPopup", new[] { typeof(UIPopup), typeof(UISpecialEventStartPopup) }),
+		("wcStartPopup", new[] { typeof(UIPopup), typeof(UIWCStartPopup) }),
+		("SpecialEventCupInfoPopup", new[] { typeof(UIPopup), typeof(UISpecialEventCupInfoPopup) }),
+		("SpecialEventCupCollectPopup", new[] { typeof(UIPopup), typeof(UISpecialEventCupCollectPopup) }),
+		("wcInfoPopup", new[] { typeof(UIPopup), typeof(UIWCInfoPopup) }),
+		("extraLifePopup", new[] { typeof(UIPopup), typeof(SpecialEventExtraLifePopup) }),
+		("VipPassBoughtPopup", new[] { typeof(UIPopup), typeof(VipPassBoughtPopup) }),
+	};
+
+	// The pages and popups of each special event's views, by the event's custom tag, as the scene holds them in
+	// CustomViewManager's inspector; the world championship's phases have views of their own.
+	static readonly string[][] SpecialEventViews =
+	{
+		new[] { "", "SpecialEventProgressPage", "SpecialEventEnterPopup", "SpecialEventStartPopup", "SpecialEventCupCollectPopup", "wcBufferRewardPage", "wcEndedPage" },
+		new[] { "world_group_phase", "WCLProgressPage", "SpecialEventEnterPopup", "wcStartPopup", "SpecialEventCupCollectPopup", "wcBufferRewardPage", "wcEndedPage" },
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
@@ -63,6 +83,10 @@ public static class BootScene
 		avatars = avatars ?? Environment.GetEnvironmentVariable("GAME_AVATARS") ?? "http://" + hostPort[0] + ":" + (int.Parse(hostPort[1]) + 1);
 		ServerConnection.Instance.avatarUrlFormat = avatars + "/avatars/{0}/{1}.png";
 		ServerConnection.Instance.defaultAvatarUrl = avatars + "/avatars/default.png";
+
+		foreach (string[] view in SpecialEventViews)
+			Manager<CustomViewManager>.Get().customViews.Add(new CustomViewManager.CustomView { customEventTag = view[0], progressPageName = view[1], enterPopupName = view[2],
+				startPopupName = view[3], collectPopupName = view[4], bufferRewardPageName = view[5], endRewardPageName = view[6] });
 	}
 
 	// A side's characters, as the scene holds them for the customization managers: a striker and a
@@ -83,7 +107,8 @@ public static class BootScene
 		};
 	}
 
-	// A tap: "GameObject Method", the message a button wired in the editor would send; "back", the device's back key;
+	// A tap: "GameObject Method", the message a button wired in the editor would send, or "GameObject Method argument"
+	// for a button wired with an argument (true/false, a number or a word); "back", the device's back key;
 	// "alert Button", a tap on that button of the native alert box; or a finger on the screen: "touch Began|Moved|Ended x y",
 	// in screen pixels from the bottom left.
 	public static void Tap(string line)
@@ -108,13 +133,27 @@ public static class BootScene
 			com.miniclip.analytics.NativeDispatcher.Instance.DispatchEvent("alertButtonClicked", string.Join(" ", parts, 1, parts.Length - 1));
 			return;
 		}
-		GameObject target = parts.Length == 2 ? GameObject.Find(parts[0]) : null;
+		GameObject target = parts.Length == 2 || parts.Length == 3 ? GameObject.Find(parts[0]) : null;
 		if (target == null)
 		{
 			Console.WriteLine("tap: no active GameObject " + parts[0] + " (a tap is \"GameObject Method\")");
 			return;
 		}
-		target.SendMessage(parts[1], SendMessageOptions.DontRequireReceiver);
+		if (parts.Length == 3)
+			target.SendMessage(parts[1], Argument(parts[2]), SendMessageOptions.DontRequireReceiver);
+		else
+			target.SendMessage(parts[1], SendMessageOptions.DontRequireReceiver);
+	}
+
+	static object Argument(string text)
+	{
+		bool flag;
+		int number;
+		if (bool.TryParse(text, out flag))
+			return flag;
+		if (int.TryParse(text, out number))
+			return number;
+		return text;
 	}
 
 	static IEnumerable<Type> Singletons()

@@ -2276,6 +2276,10 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.leaderboard_entry), instance.GetType());
         }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(instance.rank, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.winnings, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -2291,6 +2295,12 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                    instance.rank = reader.ReadUInt32();
+                    break;
+                case 2:
+                    instance.winnings = reader.ReadUInt64();
+                    break;
                 default:
                     reader.AppendExtensionData(instance);
                     break;

@@ -6,6 +6,9 @@ namespace soccer
     public partial class leaderboard_entry : global::ProtoBuf.IExtensible, global::System.Runtime.Serialization.ISerializable
     {
 
+        private uint _rank;
+        private ulong _winnings;
+
         private global::ProtoBuf.IExtension extensionObject;
 
         public leaderboard_entry() { }
@@ -17,6 +20,19 @@ namespace soccer
         void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
         {
             global::ProtoBuf.Serializer.Serialize<leaderboard_entry>(info, this);
+        }
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public uint rank
+        {
+            get { return _rank; }
+            set { _rank = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"winnings", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public ulong winnings
+        {
+            get { return _winnings; }
+            set { _winnings = value; }
         }
         #region IExtensible
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

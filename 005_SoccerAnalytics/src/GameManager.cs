@@ -220,6 +220,8 @@ public class GameManager : MonoBehaviour
         enter_game_queue_request queueRequest = new enter_game_queue_request();
         queueRequest.tier_id = nextTierId;
         queueRequest.last_career_stage = isInCareerMode && CurrentCareerStageData != null ? CurrentCareerStageData.ID : 0;
+        if (isInSpecialEventMode)
+            queueRequest.game_type = enter_game_queue_request.game_type_enum.TOURNAMENT;
         req request = new req();
         request.type = req.type_enum.enter_game_queue_request;
         request.enter_game_queue_request_data = queueRequest;
@@ -230,9 +232,29 @@ public class GameManager : MonoBehaviour
         OnChangingToPage("MatchMakingPage", false);
     }
 
+    /// <summary>
+    /// A match of the active event's run, in the first of its allowed tiers of the kind chosen: a
+    /// shooting race or penalties.
+    /// </summary>
     public void StartSpecialEventGame(bool shootingRace)
     {
-        throw new System.NotImplementedException();
+        ActiveEventState activeEvent = Manager<SpecialEventsManager>.Get().GetActiveEvent();
+        if (activeEvent == null || !activeEvent.IsPlaying() || activeEvent.allowedTierIds == null)
+            return;
+
+        GameplayTypes gameplayType = shootingRace ? GameplayTypes.TargetRace : GameplayTypes.Penaltykick;
+        TierData tierData = null;
+        foreach (int tierId in activeEvent.allowedTierIds)
+        {
+            if (ConfigurationManager.Instance.tiersData.TryGetValue(tierId, out tierData) && tierData.gameplayType == gameplayType)
+                break;
+            tierData = null;
+        }
+        if (tierData == null)
+            return;
+
+        isInSpecialEventMode = true;
+        StartGameplay(tierData, tierData.id);
     }
 
     /// <summary>

@@ -842,9 +842,140 @@ public partial class ServerConnection : MonoBehaviour
         SendRequest(request, false, true);
     }
 
+    /// <summary>
+    /// Enters the active event: the server takes a ticket or the entry's price and answers with the
+    /// event's status.
+    /// </summary>
     public void SpecialEventEntryRequest()
     {
-        throw new System.NotImplementedException();
+        SendSpecialEventStatus(true, false);
+    }
+
+    /// <summary>
+    /// Ends the run of the active event, as refusing its extra life does.
+    /// </summary>
+    public void SpecialEventLeaveRequest()
+    {
+        SendSpecialEventStatus(false, false);
+    }
+
+    /// <summary>
+    /// The video for the extra life was watched: the run goes on with one life.
+    /// </summary>
+    public void SpecialEventExtraLifeRequest()
+    {
+        SendSpecialEventStatus(true, true);
+    }
+
+    private void SendSpecialEventStatus(bool isPlaying, bool refillLife)
+    {
+        ActiveEventState activeEvent = Manager<SpecialEventsManager>.Get().GetActiveEvent(true);
+        if (activeEvent == null)
+        {
+            return;
+        }
+
+        soccer.req request = new soccer.req();
+        request.type = soccer.req.type_enum.cup_event_status_update;
+        request.cup_event_status_update_data = new soccer.cup_event_status_data();
+        request.cup_event_status_update_data.current_chapter_id = activeEvent.thisEventId;
+        request.cup_event_status_update_data.is_playing = isPlaying;
+        request.cup_event_status_update_data.can_refill_life = refillLife;
+        SendRequest(request, false, true);
+    }
+
+    /// <summary>
+    /// The event's status from the server: after an entry, a match of the event, an extra life or a
+    /// change of its calendar. A status without an event ends the one shown. Only an event match's
+    /// result is kept to be shown as progress, with the prizes of the stages it passed.
+    /// </summary>
+    private void SpecialEventStatusReceived(soccer.cup_event_status_data data)
+    {
+        SpecialEventsManager specialEventsManager = Manager<SpecialEventsManager>.Get();
+        ActiveEventState activeEvent = specialEventsManager.GetActiveEvent(true);
+        if (data == null || data.current_chapter_id == 0)
+        {
+            if (activeEvent != null)
+            {
+                specialEventsManager.UnsetActiveEvent();
+                activeEvent.FireOnEventEnd();
+            }
+            return;
+        }
+
+        if (activeEvent == null || activeEvent.thisEventId != data.current_chapter_id)
+        {
+            specialEventsManager.SetActiveEvent(data.current_chapter_id, data.is_playing, data.current_stage_id, data.lives, data.secs_to_coming_soon, data.secs_to_start, data.secs_to_end,
+                data.secs_to_end_session, data.secs_to_ui_end, data.secs_to_last_continue, data.free_ticket_available, data.allowed_tier_ids, data.custom_fee, data.custom_prize,
+                data.max_stage_id, data.previous_stage_id, data.attempt_count, data.winnings_count, data.start_level, data.can_refill_life, data.vip_winnings_count);
+        }
+        else
+        {
+            specialEventsManager.UpdateActiveEvent(data.is_playing, data.current_stage_id, data.lives, data.secs_to_coming_soon, data.secs_to_start, data.secs_to_end,
+                data.secs_to_end_session, data.secs_to_ui_end, data.secs_to_last_continue, data.free_ticket_available, data.allowed_tier_ids, data.custom_fee, data.custom_prize,
+                data.max_stage_id, data.previous_stage_id, data.attempt_count, data.winnings_count, data.start_level, data.can_refill_life, data.vip_winnings_count);
+        }
+        SoccerAnalyticsEvents.Instance.OnCupEventServerUpdate();
+
+        activeEvent = specialEventsManager.GetActiveEvent(true);
+        ActiveEventProgress startProgress;
+        ActiveEventProgress endProgress;
+        if (!GameManager.isInSpecialEventMode)
+        {
+            activeEvent.GetProgressToAnimate(out startProgress, out endProgress);
+        }
+        else
+        {
+            specialEventsManager.SetCupReward(GetPassedStagesRewards(activeEvent));
+        }
+
+        if (UISpecialEventEnterPopup.ShouldShowProgressPage && activeEvent.IsPlaying())
+        {
+            UISpecialEventEnterPopup.ShouldShowProgressPage = false;
+            string pageName = Manager<CustomViewManager>.Get().GetSpecialEventProgressPageName(activeEvent.thisEvent.customEventTag);
+            uiMng.GoToPage(pageName);
+            GameManager.Instance.OnChangingToPage(pageName, false);
+        }
+        else if (UISpecialEventEnterPopup.ShouldShowProgressPage)
+        {
+            // The entry was refused: the user stays where the popup left.
+            UISpecialEventEnterPopup.ShouldShowProgressPage = false;
+            UIRoot.InputsEnabled = true;
+            UIRoot.Instance.ShowFeedbackNegativeMessage(LocalizationManager.Instance.GetLocaleString("special_event_entry_refused"));
+        }
+    }
+
+    /// <summary>
+    /// The prizes of the stages with a prize that the last progress passed, as the products they
+    /// give; null when it passed none.
+    /// </summary>
+    private static List<BagsProduct> GetPassedStagesRewards(ActiveEventState activeEvent)
+    {
+        SpecialEventStageDescription from = activeEvent.previousProgress != null ? activeEvent.thisEvent.GetStageById(activeEvent.previousProgress.currentStageId) : null;
+        SpecialEventStageDescription to = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId);
+        if (from == null || to == null)
+        {
+            return null;
+        }
+
+        List<BagsProduct> products = new List<BagsProduct>();
+        for (int position = from.stagePosition; position < to.stagePosition; position++)
+        {
+            if (!activeEvent.StageHasAnyPrize(position, true))
+            {
+                continue;
+            }
+
+            foreach (SpecialEventReward reward in activeEvent.GetRewards(position, true))
+            {
+                BagsProduct product = new BagsProduct();
+                product.id = reward.type == SpecialEventReward.Type.Coins ? PlayerData.SOFT_CURRENCY_ID : reward.type == SpecialEventReward.Type.Cash ? PlayerData.HARD_CURRENCY_ID : reward.id;
+                product.quantity = reward.quantity;
+                product.setproductTypeById();
+                products.Add(product);
+            }
+        }
+        return products.Count > 0 ? products : null;
     }
 
     private void AchievementLevelRewardCollectRequest(int achiLevelId)

@@ -581,6 +581,12 @@ public partial class ServerConnection : MonoBehaviour
             case req.type_enum.CUP_EVENT_VIP_PASS:
                 ReceiveVipPassResponse(data.cup_event_vip_pass_response_data);
                 break;
+            case req.type_enum.cup_event_status_update:
+                SpecialEventStatusReceived(data.cup_event_status_update_data);
+                break;
+            case req.type_enum.seasonal_leaderboard_response:
+                Manager<WclManager>.Get().OnLeaderboardReceived(data.seasonal_leaderboard_response_data);
+                break;
             case req.type_enum.seasonal_leaderboard_result:
                 Manager<WclManager>.Get().OnLeaderboardsEnded(data.seasonal_leaderboard_result_data);
                 break;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The main page, where a session starts: career, lucky shot and the timed bags.
+/// The main page, where a session starts: career, lucky shot, the timed bags and the special event.
 /// </summary>
 public class UIMainPage : MonoBehaviour
 {
@@ -31,6 +31,8 @@ public class UIMainPage : MonoBehaviour
 	public GameObject careerLockedGo;
 	public GameObject luckyShotFreeGo;
 	public UIPromoBadgeController promoBadge;
+	public UISpecialEventBadgeBase specialEventBadge;
+	public UIWclBadge wclBadge;
 
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
@@ -69,6 +71,21 @@ public class UIMainPage : MonoBehaviour
 	{
 		careerLockedGo.SetActive(!CareerManager.Instance.IsUnlocked());
 		luckyShotFreeGo.SetActive(Manager<LuckyShotManager>.Get().FreeShotAvailable);
+		RefreshSpecialEventBadge();
+	}
+
+	// The active event's badge, or the badge of an ended event still shown for its rewards; an event
+	// with extra art of its own (the world championship) has a badge of its own.
+	public void RefreshSpecialEventBadge()
+	{
+		SpecialEventsManager specialEventsManager = Manager<SpecialEventsManager>.Get();
+		SpecialEventDescription shown = specialEventsManager.HasActiveEvent() ? specialEventsManager.GetActiveEvent().thisEvent
+			: specialEventsManager.HasVisibleEvent() ? specialEventsManager.GetVisibleEvent().thisEvent : null;
+		bool wcl = shown != null && !string.IsNullOrEmpty(shown.extraDataPackageName);
+		specialEventBadge.gameObject.SetActive(shown != null && !wcl);
+		wclBadge.gameObject.SetActive(wcl);
+		if (shown != null)
+			(wcl ? wclBadge : specialEventBadge).OnShow();
 	}
 
 	public void Signal_OnPlayRelease()

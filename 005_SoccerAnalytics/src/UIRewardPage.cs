@@ -14,6 +14,9 @@ public class UIRewardPage : MonoBehaviour {
 	public Text tfScore;
 	public Text tfOpponentName;
 	public Text tfCoinsWon;
+	public Transform specialEventPanelContainer;
+
+	private UISpecialEventProgressPanel specialEventPanel;
 
 	/// <summary>
 	/// The last match's result, its score and the coins it won: the tier's prize for a win.
@@ -28,6 +31,37 @@ public class UIRewardPage : MonoBehaviour {
 		TierData tierData;
 		int coinsWon = result.GetGameWon() && ConfigurationManager.Instance.tiersData.TryGetValue(GameManager.Instance.CurrentTierId, out tierData) ? tierData.prize : 0;
 		tfCoinsWon.text = LocalizationManager.Instance.GetLocaleString("reward_coins_won").Replace("$", coinsWon.ToString());
+		SetupSpecialEventProgress();
+	}
+
+	/// <summary>
+	/// After a match of an event's run its progress plays out here: the lives lost, and the stages
+	/// passed with the cups they give. The run's last life lost offers the extra life.
+	/// </summary>
+	private void SetupSpecialEventProgress()
+	{
+		if (specialEventPanel != null)
+			Destroy(specialEventPanel.gameObject);
+
+		ActiveEventState activeEvent = Manager<SpecialEventsManager>.Get().GetActiveEvent();
+		if (activeEvent == null || !activeEvent.IsPlaying() || !activeEvent.ShouldShowProgress())
+			return;
+
+		specialEventPanel = Instantiate(Manager<SpecialEventsManager>.Get().GetProgressPanelPrefabForCurrentEvent(), specialEventPanelContainer);
+		specialEventPanel.Setup(true, false);
+		specialEventPanel.AnimateProgressToState(activeEvent.currentProgress, SPECIAL_EVENT_PROGRESS_DELAY);
+		if (activeEvent.currentProgress.lifesRemaining == 0 && activeEvent.CanRefillLife)
+			StartCoroutine(OfferExtraLife());
+	}
+
+	// Seconds the results show before the event's progress moves.
+	private const float SPECIAL_EVENT_PROGRESS_DELAY = 1f;
+
+	private System.Collections.IEnumerator OfferExtraLife()
+	{
+		yield return new WaitForSeconds(SPECIAL_EVENT_PROGRESS_DELAY + 1f);
+		if (UIManager.Instance.ActivePageName == "RewardPage")
+			UIManager.Instance.PushPopup("extraLifePopup");
 	}
 
 	public void OnRematchOpponentRequested()

@@ -4,13 +4,14 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Home-screen badge of the active (or only visible) special event: its logo, state label and
-/// countdown. Event and cup data are asked from SpecialEventsManager, with the badge as listener
-/// when it implements ISpecialEventStateListener; SetupUi runs once both are in RAM.
+/// countdown. Event and cup data are asked from SpecialEventsManager, with the badge as listener;
+/// SetupUi runs once both are in RAM.
 /// </summary>
-public class UISpecialEventBadgeBase : MonoBehaviour
+public class UISpecialEventBadgeBase : MonoBehaviour, ISpecialEventStateListener
 {
     public Animator anim;
     public Image logo;
+    public LocalizedText eventName;
     public LocalizedText dueDateLabel;
     public CountdownShower countdown;
 
@@ -48,6 +49,9 @@ public class UISpecialEventBadgeBase : MonoBehaviour
             return;
         }
 
+        SpecialEventDescription description = activeEvent != null ? activeEvent.thisEvent : visibleEvent.thisEvent;
+        eventName.SetLocalizationId(description.nameId);
+
         ISpecialEventStateListener listener = this as ISpecialEventStateListener;
 
         SpecialEventsManager.RamDataResponse<SpecialEventDataSO> eventData = sem.GetEventRamData(eventId, listener);
@@ -67,6 +71,24 @@ public class UISpecialEventBadgeBase : MonoBehaviour
         if (so != null && soCup != null)
         {
             SetupUi(false);
+        }
+    }
+
+    void ISpecialEventStateListener.OnEventRamDataLoaded(int eventId, SpecialEventDataSO scriptableObject)
+    {
+        so = scriptableObject;
+        if (soCup != null)
+        {
+            SetupUi(true);
+        }
+    }
+
+    void ISpecialEventStateListener.OnCupRamDataLoaded(SpecialEventCupSO scriptableObject)
+    {
+        soCup = scriptableObject;
+        if (so != null)
+        {
+            SetupUi(true);
         }
     }
 

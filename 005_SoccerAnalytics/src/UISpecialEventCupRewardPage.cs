@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Page that hands out the rewards of a passed prize stage: the cup, the reward cards and, for
@@ -8,6 +9,14 @@ using UnityEngine;
 /// </summary>
 public class UISpecialEventCupRewardPage : MonoBehaviour
 {
+    public Text tfTitle;
+    public Text tfCup;
+    public Text tfRewards;
+    public Text tfVipReward;
+    public GameObject vipCollectBt;
+    public EquipToken equipTokenPrefab;
+    public Transform[] cardContainers = new Transform[0];
+
     private List<BagsProduct> cupReward;
     private SpecialEventCup cup;
     private bool shouldReceiveCup;
@@ -41,6 +50,69 @@ public class UISpecialEventCupRewardPage : MonoBehaviour
         hasCollectedVipReward = (vipReward == null || vipReward.Count == 0);
     }
 
+    /// <summary>
+    /// The cup won, when the stage still gives it, and the stage's rewards, one card each.
+    /// </summary>
+    private void OnShow(UIPage page)
+    {
+        LocalizationManager localization = LocalizationManager.Instance;
+        tfTitle.text = localization.GetLocaleString("special_event_cup_reward_title");
+        tfCup.text = shouldReceiveCup && cup != SpecialEventCup.None ? localization.GetLocaleString("special_event_cup_" + cup.ToString().ToLower()) : string.Empty;
+
+        List<string> rewardTexts = new List<string>();
+        foreach (SpecialEventReward reward in rewards ?? new List<SpecialEventReward>())
+        {
+            rewardTexts.Add(localization.GetLocaleString(reward.infoTextId).Replace("$", reward.quantity.ToString()));
+        }
+        tfRewards.text = string.Join("\n", rewardTexts.ToArray());
+
+        ClearCards();
+        List<BagsProduct> products = cupReward ?? new List<BagsProduct>();
+        for (int i = 0; i < products.Count && i < cardContainers.Length; i++)
+        {
+            EquipToken token = Instantiate(equipTokenPrefab, transform);
+            token.name = "Card" + i;
+            token.transform.position = cardContainers[i].position;
+            if (products[i].type == BagsProduct.BagsProductType.softCurr || products[i].type == BagsProduct.BagsProductType.hardCurr)
+            {
+                PlayerData.CurrencyPrize prize = new PlayerData.CurrencyPrize();
+                prize.quantity = products[i].quantity;
+                prize.isHardCurrency = products[i].type == BagsProduct.BagsProductType.hardCurr;
+                token.InitCurrency(prize);
+            }
+            else
+            {
+                token.InitEquip(Manager<CharacterCustomizationManager>.Get().GetCustomizationItem(products[i].id), products[i]);
+            }
+            token.InitPos(cardContainers[i], i, Vector3.up);
+            token.showed = true;
+            equipTokens.Add(token);
+        }
+        cardsArrived = true;
+
+        vipCollectBt.SetActive(!hasCollectedVipReward);
+        tfVipReward.text = hasCollectedVipReward ? string.Empty : localization.GetLocaleString("vip_bonus_label");
+        GameAudioManager.Instance.PlaySound("menu_cards_out");
+    }
+
+    private void OnHide(UIPage page)
+    {
+        ClearCards();
+    }
+
+    private void ClearCards()
+    {
+        foreach (EquipToken token in equipTokens)
+        {
+            if (token != null)
+            {
+                Destroy(token.gameObject);
+            }
+        }
+        equipTokens.Clear();
+        shownCards = 0;
+    }
+
     public bool CardsArrived()
     {
         return cardsArrived;
@@ -56,29 +128,76 @@ public class UISpecialEventCupRewardPage : MonoBehaviour
         return hasCollectedVipReward;
     }
 
+    /// <summary>
+    /// Turns every card still closed.
+    /// </summary>
     public void TapCards()
     {
-        throw new NotImplementedException();
+        if (!cardsArrived)
+        {
+            return;
+        }
+
+        foreach (EquipToken token in equipTokens)
+        {
+            if (!token.IsShow)
+            {
+                token.OnTokenClick();
+            }
+        }
     }
 
     public void OnEquipTokenShown(EquipToken token)
     {
-        throw new NotImplementedException();
+        shownCards++;
+        if (ShownAllCards())
+        {
+            UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
+        }
     }
 
+    /// <summary>
+    /// A customization item won is put on in the slot that fits it best.
+    /// </summary>
     public void OnEquipItem(EquipToken token)
     {
-        throw new NotImplementedException();
+        soccer.PlayerCustomizationDataManager customization = Manager<soccer.PlayerCustomizationDataManager>.Get();
+        int slot = customization.GetBestFitActiveSlotForCharacter(token.item.availableForCharacters);
+        if (slot >= 0 && customization.Equip(slot, token.item.id))
+        {
+            ServerConnection.Instance.SendEquippedItems();
+        }
     }
 
+    /// <summary>
+    /// The VIP rewards the server already granted are added to the player's products.
+    /// </summary>
     public void Signal_OnVipRewardCollect()
     {
-        throw new NotImplementedException();
+        if (hasCollectedVipReward || !UIRoot.IsInputValid)
+        {
+            return;
+        }
+
+        GameAudioManager.Instance.PlaySound("menu_button_collect");
+        foreach (soccer.user_info_update update in vipReward)
+        {
+            int amount = update.type == soccer.user_info_update.type_enum.SPECIAL ? update.delta_amount : update.final_amount;
+            PlayerData.Instance.UpdateProduct(update.product_id.ToString(), update.type, amount);
+        }
+        hasCollectedVipReward = true;
+        vipCollectBt.SetActive(false);
+        tfVipReward.text = string.Empty;
+        UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
     }
 
+    /// <summary>
+    /// The shop opened over the page closed: the currency bar follows the page again.
+    /// </summary>
     public void OnBackFromShop()
     {
-        throw new NotImplementedException();
+        UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
+        UIRoot.InputsEnabled = true;
     }
 
     public void EnableCurrencyBar(CostData.CurrencyType costType)

@@ -1,16 +1,19 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// State of the world championship leaderboard: the scoreboard the user is registered in, the
-/// user's and the user's country's entries, and the result of the last ended leaderboard.
+/// user's points, the countries' ranking with the user's country, and the result of the last ended
+/// leaderboard.
 /// </summary>
 public class WclManager : Manager<WclManager>
 {
     public event Action<int> OnUserScoredPoints;
 
     public string serverScoreboard;
-    public soccer.leaderboard_country_entry userData;
-    public soccer.leaderboard_country_entry userCountry;
+    public soccer.leaderboard_entry userData = new soccer.leaderboard_entry();
+    public soccer.leaderboard_country_entry userCountry = new soccer.leaderboard_country_entry();
+    public List<soccer.leaderboard_country_entry> countryRanking = new List<soccer.leaderboard_country_entry>();
     public soccer.seasonal_leaderboard_result lastLeaderboardResult;
 
     /// <summary>
@@ -33,6 +36,30 @@ public class WclManager : Manager<WclManager>
 
         PlayerData.ProductInfo tickets = PlayerData.Instance.GetProductInfo(ticketProduct.productId);
         return tickets != null ? tickets.quantity : 0;
+    }
+
+    /// <summary>
+    /// The season's standings: the user's points, raising OnUserScoredPoints with the points won
+    /// since the last standings, and the countries' ranking with the user's country in it.
+    /// </summary>
+    public void OnLeaderboardReceived(soccer.seasonal_leaderboard_response response)
+    {
+        if (response.seasonal_leaderboard_registration_data != null)
+        {
+            serverScoreboard = response.seasonal_leaderboard_registration_data.seasonal_leaderboard_id;
+        }
+
+        countryRanking = response.country_leaderboard;
+        userCountry = countryRanking.Find(entry => entry.country_code == PlayerData.Instance.userData.country_code) ?? new soccer.leaderboard_country_entry { country_code = PlayerData.Instance.userData.country_code };
+
+        if (response.user_leaderboard != null)
+        {
+            if (response.user_leaderboard.winnings > userData.winnings && OnUserScoredPoints != null)
+            {
+                OnUserScoredPoints((int)(response.user_leaderboard.winnings - userData.winnings));
+            }
+            userData = response.user_leaderboard;
+        }
     }
 
     /// <summary>

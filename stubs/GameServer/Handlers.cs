@@ -20,6 +20,14 @@ public partial class GameServer
 				Send(session, new req { type = req.type_enum.disconnect, disconnect_data = new disconnect { reason = disconnect.reason_enum.TOKEN_INVALID } });
 			else
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
+			if (session.User != null)
+				SendSeasonalLeaderboard(session);
+			break;
+		case req.type_enum.cup_event_status_update:
+			EventStatusRequest(session, request.cup_event_status_update_data);
+			break;
+		case req.type_enum.CUP_EVENT_VIP_PASS:
+			VipPassConsume(session);
 			break;
 		case req.type_enum.update_settings_request:
 			UpdateSettings(session, request);
@@ -41,6 +49,7 @@ public partial class GameServer
 			Ping(session, request);
 			break;
 		case req.type_enum.enter_game_queue_request:
+			QueueEventMatch(session, request.enter_game_queue_request_data);
 			EnterGameQueue(session, request.enter_game_queue_request_data);
 			break;
 		case req.type_enum.leave_game_request:
@@ -58,7 +67,7 @@ public partial class GameServer
 	// The version of the configuration file the client ships with.
 	private const int ConfigurationVersion = 1;
 
-	private static session_state SessionState(User user)
+	private session_state SessionState(User user)
 	{
 		var state = new session_state
 		{
@@ -87,6 +96,7 @@ public partial class GameServer
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
 		state.settings.AddRange(Settings(user));
 		AddCustomization(state, user);
+		AddSpecialEvents(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

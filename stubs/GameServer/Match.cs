@@ -92,6 +92,7 @@ public partial class GameServer
 		}
 		if (prize > 0)
 			SendCoins(session, prize);
+		EventMatchEnded(session, result);
 		Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED } });
 	}
 

@@ -25,12 +25,21 @@ public class User
 	public string SelectedSlots = "1,2,3";
 	public readonly Dictionary<int, string> EquippedItems = new Dictionary<int, string>();
 	public readonly Dictionary<int, string> BackWriting = new Dictionary<int, string>();
+	public string CountryCode;
+	public readonly Dictionary<int, EventRun> EventRuns = new Dictionary<int, EventRun>();
+	public bool EventMatchQueued;
 }
 
 public class Users
 {
 	private readonly Dictionary<string, User> byToken = new Dictionary<string, User>();
 	private int guests;
+
+	public List<User> All()
+	{
+		lock (byToken)
+			return byToken.Values.ToList();
+	}
 
 	public User FindById(string id)
 	{
@@ -56,7 +65,7 @@ public class Users
 				return user;
 			}
 			guests++;
-			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "guest_" + guests };
+			user = new User { Id = "guest" + guests, Token = Guid.NewGuid().ToString("N"), DisplayName = "guest_" + guests, CountryCode = GameServer.CountryOf(guests) };
 			GameServer.GiveStartingProducts(user);
 			byToken.Add(user.Token, user);
 			return user;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AssetBundle: a bundle holds the prefabs the views file lists for it, and blank placeholder assets (engine not available here).
+// Stand-in for Unity's AssetBundle: a bundle holds the prefabs and data assets the views file lists for it, and blank placeholder assets (engine not available here).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,10 +16,10 @@ namespace UnityEngine
             return bundle;
         }
 
-        // The prefabs the views file lists for this bundle.
+        // The prefabs and data assets the views file lists for this bundle.
         void AddListedAssets()
         {
-            foreach (GameObject asset in SceneLoader.BundleAssets(name))
+            foreach (Object asset in SceneLoader.BundleAssets(name))
                 assets[asset.name] = asset;
         }
 

@@ -42,17 +42,34 @@ namespace UnityEngine
             return created.ToArray();
         }
 
-        // The assets a bundle holds, as the views file lists them: each a prefab, inactive as an asset is.
-        internal static List<GameObject> BundleAssets(string bundleName)
+        // The assets a bundle holds, as the views file lists them: each a prefab, inactive as an asset is, or a data
+        // asset of the one ScriptableObject type listed for it.
+        internal static List<Object> BundleAssets(string bundleName)
         {
             LoadViews();
+            List<Object> assets = new List<Object>();
             List<GameObject> roots = new List<GameObject>();
             List<KeyValuePair<string, List<Type>>> paths;
             if (!bundlePaths.TryGetValue(bundleName, out paths))
-                return roots;
+                return assets;
             List<GameObject> nodes = new List<GameObject>();
             foreach (KeyValuePair<string, List<Type>> entry in paths)
             {
+                if (entry.Value.Count == 1 && typeof(ScriptableObject).IsAssignableFrom(entry.Value[0]))
+                {
+                    ScriptableObject data = ScriptableObject.CreateInstance(entry.Value[0]);
+                    data.name = entry.Key;
+                    Fill(data, null, 1, new List<Type> { entry.Value[0] }, 0);
+                    // "bundle NAME: asset.field = text" sets that text field of the data asset.
+                    foreach (FieldInfo f in Serialization.SerializedFields(data.GetType()))
+                    {
+                        string text;
+                        if (f.FieldType == typeof(string) && fieldObjects.TryGetValue("bundle " + bundleName + ": " + entry.Key + "." + f.Name, out text))
+                            f.SetValue(data, text);
+                    }
+                    assets.Add(data);
+                    continue;
+                }
                 string[] parts = entry.Key.Split('/');
                 GameObject current = roots.Find(r => r.name == parts[0]);
                 if (current == null)
@@ -73,7 +90,8 @@ namespace UnityEngine
             }
             foreach (GameObject node in nodes)
                 Prepare(node, 1, new List<Type>());
-            return roots;
+            assets.AddRange(roots);
+            return assets;
         }
 
         static GameObject CreateUnder(string path, Type[] components)
@@ -238,6 +256,11 @@ namespace UnityEngine
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 Type concrete = Concrete(type);
+                // A subclass of the field's type that the views name stands in for it.
+                if (extra != null && type != typeof(GameObject))
+                    foreach (Type t in extra)
+                        if (type.IsAssignableFrom(t))
+                            concrete = t;
                 if (concrete == null)
                     return null;
                 bool game = !Serialization.IsEngineType(concrete);
