@@ -37,6 +37,7 @@ public class UIMatchMakingPage : UIPage
         backButton.gameObject.SetActive(false);
         tfStatus.text = LocalizationManager.Instance.GetLocaleString("matchmaking_opponent_found");
         tfOpponentName.text = data.opponent_display_name;
+        Manager<OtherUserDataStorage>.Get().DownloadUserSprite();
         SoccerAnalyticsEvents.Instance.OnMatchMakingEnd("success", data.match_id);
         StartCoroutine(ConfirmGameStart());
     }

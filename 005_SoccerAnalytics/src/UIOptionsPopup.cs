@@ -20,6 +20,7 @@ public class UIOptionsPopup : MonoBehaviour
 	private void OnShow(UIPopup popup)
 	{
 		GameAudioManager.Instance.PlaySound("menu_panel");
+		SoccerAnalyticsEvents.Instance.OnUIOptionsPopupEnter();
 		UIManager.Instance.OnChangingPage += UIManager_OnChangingPage;
 		Refresh();
 	}

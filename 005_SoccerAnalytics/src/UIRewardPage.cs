@@ -20,6 +20,7 @@ public class UIRewardPage : MonoBehaviour {
 	/// </summary>
 	public void SetupElements(bool animate)
 	{
+		SoccerAnalyticsEvents.Instance.OnUIRewardEnter();
 		ServerConnection.EndGameResult result = ServerConnection.Instance.CurrentEndGameStatus;
 		tfResult.text = LocalizationManager.Instance.GetLocaleString(result.GetGameWon() ? "reward_won" : result.GetGameLost() ? "reward_lost" : "reward_draw");
 		tfScore.text = result.playerPoints.Value + " - " + result.opponentPoints.Value;

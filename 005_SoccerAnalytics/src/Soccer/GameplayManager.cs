@@ -632,6 +632,7 @@ namespace Soccer
             }
             else if (wasPlaying && ServerConnection.Instance.CurrentState == ClientState.Playing)
             {
+                SoccerAnalyticsEvents.Instance.OnMatchAborted();
                 req leave = new req();
                 leave.type = GameManager.BotEnabled ? req.type_enum.end_single_player_game_request : req.type_enum.leave_game_request;
                 ServerConnection.Instance.SendRequest(leave, false, false);
