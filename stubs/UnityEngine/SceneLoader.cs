@@ -1,5 +1,6 @@
 // Stand-in for Unity's scene and prefab loading: fills serialized fields with placeholders (engine not available here).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -126,15 +127,20 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in Serialization.SerializedFields(target.GetType()))
             {
-                if (f.GetValue(target) != null || f.FieldType.IsValueType)
+                if (f.FieldType.IsValueType)
                     continue;
                 string key = target.GetType().Name + "." + f.Name;
                 if (!fieldObjects.ContainsKey(key) && !fieldComponents.ContainsKey(key))
                     key = f.DeclaringType.Name + "." + f.Name;
+                // A collection the code starts empty takes the entries the views give it.
+                ICollection collection = f.GetValue(target) as ICollection;
+                bool listed = fieldObjects.ContainsKey(key) || fieldComponents.ContainsKey(key);
+                if (f.GetValue(target) != null && !(listed && collection != null && collection.Count == 0))
+                    continue;
                 string objectName;
                 object value;
-                if (owner != null && fieldObjects.TryGetValue(key, out objectName))
-                    value = Referenced(objectName, f.FieldType);
+                if (owner != null && fieldObjects.TryGetValue(key, out objectName) && !f.FieldType.IsArray && !Serialization.IsList(f.FieldType))
+                    value = Referenced(objectName, f.FieldType, owner);
                 else
                     value = Placeholder(f.FieldType, f.Name, key, owner, depth, chain, plainDepth);
                 if (value != null)
@@ -142,11 +148,12 @@ namespace UnityEngine
             }
         }
 
-        static object Referenced(string objectName, Type type)
+        // The object of that path under the owner, or of that name or path in the scene.
+        static object Referenced(string objectName, Type type, Component owner)
         {
-            Transform found = null;
+            Transform found = owner != null ? owner.transform.Find(objectName) : null;
             foreach (GameObject go in batch)
-                if (go.name == objectName || PathOf(go.transformComponent) == objectName)
+                if (found == null && (go.name == objectName || PathOf(go.transformComponent) == objectName))
                     found = go.transformComponent;
             if (found == null)
             {
@@ -169,10 +176,8 @@ namespace UnityEngine
         {
             if (type == typeof(string))
                 return "";
-            if (type.IsArray)
-                return Array.CreateInstance(type.GetElementType(), 0);
-            if (Serialization.IsList(type))
-                return Activator.CreateInstance(type);
+            if (type.IsArray || Serialization.IsList(type))
+                return Collection(type, key, owner, depth, chain, plainDepth);
             List<Type> extra;
             fieldComponents.TryGetValue(key, out extra);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
@@ -194,6 +199,10 @@ namespace UnityEngine
                     foreach (Type t in extra)
                         if (holder.GetComponent(t) == null)
                             Engine.AddComponent(holder, t, false);
+                // An image shows its art, a blank placeholder.
+                UI.Image image = holder.GetComponent(typeof(UI.Image)) as UI.Image;
+                if (image != null)
+                    image.sprite = Sprite.Create(null, new Rect(0f, 0f, 1f, 1f), Vector2.zero);
                 chain.Add(concrete);
                 Prepare(holder, game ? depth + 1 : depth, chain);
                 chain.RemoveAt(chain.Count - 1);
@@ -227,6 +236,39 @@ namespace UnityEngine
                 return instance;
             }
             return null;
+        }
+
+        // A list or array is empty, unless the views name its entries ("= a, b": scene objects for
+        // components, else blank assets of those names) or the types of its entries ("-> T, ...").
+        static object Collection(Type type, string key, Component owner, int depth, List<Type> chain, int plainDepth)
+        {
+            Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+            IList items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
+            string names;
+            List<Type> types;
+            bool scene = element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element);
+            if (fieldObjects.TryGetValue(key, out names) && (scene ? owner != null : Concrete(element) != null && typeof(Object).IsAssignableFrom(element)))
+                foreach (string name in names.Split(','))
+                {
+                    Object asset = scene ? (Object)Referenced(name.Trim(), element, owner) : (Object)Activator.CreateInstance(Concrete(element), true);
+                    if (!scene)
+                        asset.name = name.Trim();
+                    items.Add(asset);
+                }
+            else if (fieldComponents.TryGetValue(key, out types))
+                foreach (Type t in types)
+                {
+                    object item = Placeholder(t, t.Name, string.Empty, owner, depth, chain, plainDepth);
+                    if (item is Component && element == typeof(GameObject))
+                        item = ((Component)item).gameObject;
+                    if (item != null)
+                        items.Add(item);
+                }
+            if (!type.IsArray)
+                return items;
+            Array array = Array.CreateInstance(element, items.Count);
+            items.CopyTo(array, 0);
+            return array;
         }
 
         static Type Concrete(Type type)
@@ -313,7 +355,7 @@ namespace UnityEngine
                     types = e.Types;
                 }
                 foreach (Type t in types)
-                    if (t != null && typeof(Component).IsAssignableFrom(t) && (t.FullName == name || t.Name == name))
+                    if (t != null && (typeof(Component).IsAssignableFrom(t) || typeof(ScriptableObject).IsAssignableFrom(t) || (t.IsSerializable && t.IsClass && !t.IsGenericType)) && (t.FullName == name || t.Name == name))
                     {
                         if (found == null || t.FullName == name)
                             found = t;
