@@ -14,6 +14,27 @@ public partial class GameServer
 			else
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
 			break;
+		case req.type_enum.purchase_product_request:
+			PurchaseProduct(session, request.purchase_product_request_data);
+			break;
+		case req.type_enum.validate_transaction_request:
+			ValidateTransaction(session, request.validate_transaction_request_data);
+			break;
+		case req.type_enum.bag_request:
+			OpenBag(session, request.bag_request_data);
+			break;
+		case req.type_enum.START_TIMED_BAG_FOR_SLOT_REQ:
+			StartTimedBag(session, request.start_timed_bag_for_slot_request_field);
+			break;
+		case req.type_enum.OPEN_TIMED_BAG_FOR_SLOT_REQ:
+			OpenTimedBag(session, request.open_timed_bag_for_slot_request_field);
+			break;
+		case req.type_enum.OPEN_TIMED_BAG_FOR_PRODUCT_REQ:
+			OpenTimedBagNow(session, request.open_timed_bag_for_product_request_field);
+			break;
+		case req.type_enum.SHOP_DEALS:
+			Send(session, new req { type = req.type_enum.SHOP_DEALS, shop_deal_status_data = DailyDeals(session.User) });
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
 			Send(session, new req { type = request.type, pang_data = new pang() });
@@ -42,12 +63,14 @@ public partial class GameServer
 			best_ad = "",
 			best_shots = "",
 			server_props = "",
-			shop_card_data = new shop_cards(),
+			shop_card_data = new shop_cards { seconds_remaining = (int)(System.DateTime.UtcNow.Date.AddDays(1) - System.DateTime.UtcNow).TotalSeconds },
+			new_shop_deal_status = DailyDeals(user),
 			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
 			lucky_shot_status = new lucky_shot { secs_until_next_free_lucky_shot = (long)System.Math.Max(0, (user.NextFreeLuckyShot - System.DateTime.UtcNow).TotalSeconds) },
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
+		state.user_timed_bags.AddRange(SessionTimedBags(user));
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

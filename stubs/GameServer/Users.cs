@@ -1,4 +1,4 @@
-// Stand-in for the game's server: each user's state (guest id and token, currencies, products), kept in memory.
+// Stand-in for the game's server: each user's state (guest id and token, currencies, products, timed bags, deals), kept in memory.
 using System;
 using System.Collections.Generic;
 
@@ -15,6 +15,18 @@ public class User
 	public int TutorialIndex;
 	public readonly List<int> CompletedTutorialStates = new List<int>();
 	public DateTime NextFreeLuckyShot = DateTime.UtcNow;
+	// The timed bag slots (null until the first session fills them), the deals bought on DealsDay, the store orders credited.
+	public TimedBagSlot[] TimedBags;
+	public readonly Dictionary<string, int> DealsBought = new Dictionary<string, int>();
+	public DateTime DealsDay;
+	public readonly HashSet<string> StoreOrders = new HashSet<string>();
+}
+
+public class TimedBagSlot
+{
+	public int BagId;
+	public soccer.user_timed_bag.status_enum Status = soccer.user_timed_bag.status_enum.QUEUED;
+	public DateTime ReadyAt;
 }
 
 public class Users
