@@ -13,7 +13,7 @@ public static class BootScene
 	// The stadium's referee ball, which the connection finds by its tag.
 	const string RefereeBallTag = "BallReferee";
 
-	// Pages and popups under the UI root: the name the game goes to, and the components the object holds.
+	// Pages, popups and panels under the UI root: the name the game goes to, and the components the object holds.
 	static readonly (string name, Type[] components)[] Pages =
 	{
 		("LoginPage", new[] { typeof(UIPage), typeof(UILoginPage) }),
@@ -29,10 +29,25 @@ public static class BootScene
 		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
 		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
+		("timedBagsPanel", new[] { typeof(UITimedBagPanel) }),
+		("shopBagsDescriptionPanel", new[] { typeof(UIShopBagsDescriptionPanel) }),
+		("dailyDealsDescriptionPanel", new[] { typeof(UIDailyDealDescriptionPanel) }),
+		("acquisitionFeedback", new[] { typeof(UIAcquisitionFeedbackPopup) }),
+		("acquisitionPackFeedback", new[] { typeof(UIAcquisitionPackFeedback) }),
+		("popupPromoConfirm", new[] { typeof(UIPopupPromoConfirm) }),
+		("prizeAcquiredPanel", new[] { typeof(UIPrizeAcquiredPanel) }),
+		("promoBagProposePanel", new[] { typeof(UIPromoBagPropose) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
 	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript) };
+
+	// Components a singleton's object holds beside it: the menu backdrop is a canvas, the store's validator sits with the store.
+	static readonly Dictionary<Type, Type> With = new Dictionary<Type, Type>
+	{
+		{ typeof(UIBackgroundController), typeof(Canvas) },
+		{ typeof(SoccerInApps), typeof(Mit_InApps.Validation.Implementations.SoccerServerInappValidator) },
+	};
 
 	public static void Load(string server)
 	{
@@ -44,7 +59,7 @@ public static class BootScene
 		foreach (var page in Pages)
 			objects.Add(("UIRoot/" + page.name, new[] { typeof(RectTransform) }.Concat(page.components).ToArray()));
 		foreach (Type type in Singletons())
-			objects.Add((type.Name, new[] { type }));
+			objects.Add((type.Name, With.ContainsKey(type) ? new[] { With[type], type } : new[] { type }));
 		objects.Add((RefereeBallTag, new Type[0]));
 		GameObject[] loaded = EngineHost.LoadScene(objects.ToArray());
 		loaded[loaded.Length - 1].tag = RefereeBallTag;

@@ -367,7 +367,12 @@ public class ConfigurationManager : MonoBehaviour
 	public List<ShopSectionData> GetAllShopSections()
 	{
 		if (shopSections == null)
+		{
+			// A section names its purchases by product id; their data is the product's.
 			shopSections = Section<List<ShopSectionData>>("shopSections") ?? new List<ShopSectionData>();
+			foreach (ShopSectionData section in shopSections)
+				section.purchases = section.purchases.ConvertAll(purchase => GetProductInfo(purchase.id) ?? purchase);
+		}
 		return shopSections;
 	}
 
@@ -517,8 +522,12 @@ public class ConfigurationManager : MonoBehaviour
 		BallsBonuses.Get().categoryBonuses = Section<List<BallCategoryBonus>>("ballsBonuses") ?? new List<BallCategoryBonus>();
 	}
 
+	/// <summary>
+	/// How many of the equipment items that the promo pack gives the player already owns.
+	/// </summary>
 	public int GetNumberPromoEquipOwned(string itemId)
 	{
-		throw new NotImplementedException();
+		List<user_info_update> items = GetPromoPackItem(itemId) ?? new List<user_info_update>();
+		return items.FindAll(item => PlayerData.ProductIsCustomizationItem(item.product_id) && PlayerData.Instance.OwnProduct(item.product_id)).Count;
 	}
 }

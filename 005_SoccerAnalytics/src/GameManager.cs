@@ -247,19 +247,87 @@ public class GameManager : MonoBehaviour
 
     #region Shop
 
+    /// <summary>
+    /// Buys one bag of the category: the product of the configuration that sells its bag.
+    /// </summary>
     public void BuyBag(BagData.BagCategory category)
     {
-        throw new System.NotImplementedException();
+        BagData bag = ConfigurationManager.Instance.GetBagInfo(category);
+        ProductData product = bag != null ? ConfigurationManager.Instance.GetProductInfo(bag.id) : null;
+        if (product != null)
+            BuyProductByPurchaseId(product.id, 1);
     }
 
+    /// <summary>
+    /// Buys a product with the game's currencies: quantity 0 buys one, a price of 0 is the
+    /// product's own. Without the funds the shop shows the currency that is missing; otherwise
+    /// the server's answer comes to OnPurchaseProductResponse.
+    /// </summary>
     public void BuyProductByPurchaseId(string purchaseId, int quantity = 0, float price = 0f)
     {
-        throw new System.NotImplementedException();
+        CostData cost = ConfigurationManager.Instance.GetProductCost(purchaseId);
+        if (cost == null)
+            return;
+
+        quantity = Mathf.Max(1, quantity);
+        if (!PlayerData.Instance.CanAfford(cost.currencyType, price > 0f ? Mathf.CeilToInt(price) : cost.cost * quantity))
+        {
+            OnNotEnoughCurrency(cost.currencyType);
+            return;
+        }
+
+        UIRoot.Instance.ShowWaitingPanel(LocalizationManager.Instance.GetLocaleString("feedback_please_wait"), true, 0f);
+        ServerConnection.Instance.PurchaseProduct(purchaseId, quantity, false);
     }
 
+    /// <summary>
+    /// A bag bought is opened on the bag page; a refusal for funds shows the currency missing.
+    /// </summary>
     public void OnPurchaseProductResponse(purchase_product_result data, List<user_info_update> products)
     {
-        throw new System.NotImplementedException();
+        UIRoot.Instance.RemoveWaitingPanel();
+        CostData cost = ConfigurationManager.Instance.GetProductCost(data.purchase_id);
+        if (data.result == purchase_product_result.result_enum.INSUFFICIENT_FUNDS && cost != null)
+        {
+            OnNotEnoughCurrency(cost.currencyType);
+            return;
+        }
+        if (data.result != purchase_product_result.result_enum.OK)
+        {
+            UIRoot.Instance.ShowFeedbackNegativeMessage(LocalizationManager.Instance.GetLocaleString("purchase_negative"));
+            return;
+        }
+
+        UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
+        ProductData product = ConfigurationManager.Instance.GetProductInfo(data.purchase_id);
+        if (product == null || !PlayerData.ProductIsBag(product.productId))
+            return;
+
+        if (UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy)
+        {
+            UIRoot.Instance.ShopScrollerPage.OnBagBought();
+        }
+        else
+        {
+            UIManager.Instance.GoToPage("OpenBagPage");
+            OnChangingToPage("OpenBagPage");
+        }
+    }
+
+    // The shop scrolls to the currency that is missing, or opens on it.
+    private void OnNotEnoughCurrency(CostData.CurrencyType currencyType)
+    {
+        string section = currencyType == CostData.CurrencyType.HardCurrency ? "Cash" : "Coins";
+        UIRoot.Instance.RemoveShopBagsDescriptionPanel();
+        if (UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy)
+        {
+            UIRoot.Instance.ShopScrollerPage.shopScroller.AnimateTo(section, 0.3f);
+        }
+        else
+        {
+            UIShopScrollerPage.areaToBeShownAtStartup = section;
+            UIManager.Instance.PushPopup("ShopScrollerPage");
+        }
     }
 
     public void OnConsolationPrizeReceived(user_info_update consolationPrize)
@@ -267,9 +335,16 @@ public class GameManager : MonoBehaviour
         PlayerData.Instance.UpdateProduct(consolationPrize.product_id.ToString(), consolationPrize.type, consolationPrize.final_amount);
     }
 
+    /// <summary>
+    /// The gift of a first session is offered once, the first time the shop opens.
+    /// </summary>
     public void CheckFirstSessionGift()
     {
-        throw new System.NotImplementedException();
+        if (!FirstSessionGiftAvailable)
+            return;
+
+        FirstSessionGiftAvailable = false;
+        UIRoot.Instance.ShowFreeCashPopup(true);
     }
 
     public void UpdateUiForMcPromo()

@@ -435,6 +435,44 @@ public partial class ServerConnection : MonoBehaviour
 
     #endregion RTT
 
+    #region Bags
+
+    /// <summary>
+    /// Asks the server to open one of the player's bags of the category's kind.
+    /// </summary>
+    public void SendOpenBag(BagData.BagCategory category)
+    {
+        bag_request bag = new bag_request();
+        bag.type = category.ToString().StartsWith("vip") ? bag_request.bag_type.vip : category.ToString().StartsWith("premium") ? bag_request.bag_type.premium : bag_request.bag_type.common;
+        bag.page = bag_request.page_type.bags;
+
+        req request = new req();
+        request.type = req.type_enum.bag_request;
+        request.bag_request_data = bag;
+        SendRequest(request, false, true);
+    }
+
+    // The cards won go to the bag page; the products are what the player owns now, the opened bag
+    // included.
+    private void ReceivedBagResponse(bag_response data)
+    {
+        List<BagsProduct> items = new List<BagsProduct>();
+        List<item_won> itemsWon = new List<item_won>(data.items_won);
+        itemsWon.AddRange(data.vip_items_won);
+        foreach (item_won item in itemsWon)
+        {
+            BagsProduct product = new BagsProduct { id = item.items_id, quantity = item.quantity, duplicateId = item.duplicate_id };
+            product.setproductTypeById();
+            items.Add(product);
+        }
+        foreach (product_info product in data.products)
+            PlayerData.Instance.UpdateProduct(product.id.ToString(), user_info_update.type_enum.SET_PRODUCTS, product.quantity);
+
+        UIRoot.Instance.OpenBagMenu.ReceivedItems(items);
+    }
+
+    #endregion Bags
+
     #region Dispatch
 
     /// <summary>
@@ -520,6 +558,9 @@ public partial class ServerConnection : MonoBehaviour
                 break;
             case req.type_enum.validate_transaction_response:
                 FindObjectOfType<Mit_InApps.Validation.Implementations.SoccerServerInappValidator>().OnSoccerServerInappValidationResult(data.validate_transaction_response_data);
+                break;
+            case req.type_enum.bag_response:
+                ReceivedBagResponse(data.bag_response_data);
                 break;
             case req.type_enum.purchase_product_response:
                 PurchaseProductResponse(data.purchase_product_response_data);

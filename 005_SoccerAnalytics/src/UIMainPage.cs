@@ -69,6 +69,25 @@ public class UIMainPage : MonoBehaviour
 		luckyShotFreeGo.SetActive(Manager<LuckyShotManager>.Get().FreeShotAvailable);
 	}
 
+	public void Signal_OnShopRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.PushPopup("ShopScrollerPage");
+	}
+
+	public void Signal_OnTimedBagsRelease()
+	{
+		if (!UIRoot.IsInputValid || !TimedBagManager.AreTimedBagsEnabled)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UITimedBagButton.pressed = true;
+		UIRoot.Instance.ShowTimedBagsPanel();
+	}
+
 	public void PlayCareerClick()
 	{
 		throw new NotImplementedException();

@@ -433,6 +433,12 @@ public class UIRoot : MonoBehaviour
 		RemovePanel(timedBagDescriptionPanel);
 	}
 
+	public void ShowTimedBagsPanel()
+	{
+		ShowPanel(timedBagsPanel.gameObject);
+		timedBagsPanel.OnShow();
+	}
+
 	public void RemoveTimedBagsPanel()
 	{
 		RemovePanel(timedBagsPanel.gameObject);

@@ -23,4 +23,13 @@ public class UIShopPurchaseItem : MonoBehaviour
     public virtual void AssertNoAnimation()
     {
     }
+
+    // The item is named after the product it was set up with, so a tap can name it.
+    private void Start()
+    {
+        if (currentData != null)
+        {
+            name = currentData.id;
+        }
+    }
 }

@@ -43,6 +43,52 @@ public class UITimedBagItem : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// A bag waiting to be started starts its timer; any other is opened on the bag page, and the
+	/// server opens it once its time is over.
+	/// </summary>
+	public void Signal_OnRelease()
+	{
+		if (slot == null || !UIRoot.IsInputValid)
+		{
+			return;
+		}
+
+		GameAudioManager.Instance.PlaySound("click");
+		Manager<TimedBagManager>.Get().currentSelectedBag = slot;
+		if (slot.state == TimedBag.TimedBagState.collected)
+		{
+			UIRoot.Instance.timedBagsPanel.UnlockItem(slot);
+			ServerConnection.Instance.SendStartTimedBag(slot.slotId);
+		}
+		else
+		{
+			UIRoot.Instance.timedBagsPanel.GoToOpenBagPage(slot);
+		}
+	}
+
+	/// <summary>
+	/// Opens the bag without waiting, for hard currency; without enough the shop shows it.
+	/// </summary>
+	public void Signal_OnOpenNowRelease()
+	{
+		if (slot == null || slot.state == TimedBag.TimedBagState.ready || !UIRoot.IsInputValid)
+		{
+			return;
+		}
+
+		GameAudioManager.Instance.PlaySound("click");
+		TimedBagManager timedBagManager = Manager<TimedBagManager>.Get();
+		timedBagManager.currentSelectedBag = slot;
+		if (!PlayerData.Instance.CanAfford(CostData.CurrencyType.HardCurrency, timedBagManager.CurrentOpeningPrice()))
+		{
+			UIShopScrollerPage.areaToBeShownAtStartup = "Cash";
+			UIManager.Instance.PushPopup("ShopScrollerPage");
+			return;
+		}
+		ServerConnection.Instance.SendOpenWaitingTimedBag(slot.slotId);
+	}
+
 	public void UpdateTextOnOpening()
 	{
 		if (slot == null)
