@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using System.Linq;
+using Mit_InApps;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ShopTests : GameTest
+{
+	const string Sections = "UIRoot/ShopScrollerPage/shopScroller/content/";
+
+	static ulong Coins { get { return PlayerData.Instance.userData.softCurrency.Value; } }
+	static ulong Bucks { get { return PlayerData.Instance.userData.hardCurrency.Value; } }
+
+	static string[] Texts(Component root)
+	{
+		return root.GetComponentsInChildren<Text>(false).Select(text => text.text).Where(text => text.Length > 0).ToArray();
+	}
+
+	// The ball of the day's deal: the balls catalogue is the customization's (issue 14); without it the
+	// test gives the one ball the deal sells.
+	static void BallsCatalogue()
+	{
+		if (!Manager<BallsManager>.Get().IsInitialized())
+			Manager<BallsManager>.Get().initialize(new Dictionary<int, BallJsonData> { { 5000, new BallJsonData { id = 5000, QuantityId = 6000, BallName = "Classic", package = "balls", MaxLevel = 3, UpgradeQuantities = new[] { 2, 4 }, PowerLevels = new int[3], AccuracyLevels = new int[3], CurveLevels = new int[3] } } });
+	}
+
+	void OpenShop()
+	{
+		StartPlayer();
+		BallsCatalogue();
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		RunUntil(() => GameObject.Find(Sections + "Cash/childContainer/cash_pack_2") != null);
+	}
+
+	void BuyBag(string productId)
+	{
+		Tap(Sections + "Bags/childContainer/" + productId + " Signal_OnBagRelease");
+		Tap("UIRoot/shopBagsDescriptionPanel Signal_OnBuyRelease");
+	}
+
+	// Opens the bag on the page and turns its cards; the cards' texts.
+	static string[] OpenBagCards()
+	{
+		RunUntil(() => UIManager.Instance.ActivePageName == "OpenBagPage");
+		Tap("UIRoot/OpenBagPage OpenBag");
+		RunUntil(() => UIRoot.Instance.OpenBagMenu.isBagCardsReady() || UIRoot.Instance.OpenBagMenu.isBagCardOpen());
+		RunUntil(() => UIRoot.Instance.OpenBagMenu.EquipTokens.All(token => token.IsInPosition()));
+		Tap("UIRoot/OpenBagPage TapCards");
+		RunUntil(() => UIRoot.Instance.OpenBagMenu.isBagCardOpen());
+		return UIRoot.Instance.OpenBagMenu.EquipTokens.Select(token => token.uiCurrencyItem.tfQuantity.text).ToArray();
+	}
+
+	// The Player starts again: what the server kept comes with the session.
+	void Restart()
+	{
+		EngineHost.Reset();
+		StartPlayer();
+	}
+
+	[Fact]
+	public void TheShopShowsItsSectionsWithNamesAndPricesFromTheConfiguration()
+	{
+		OpenShop();
+		string[] texts = Texts(UIRoot.Instance.ShopScrollerPage);
+		Assert.Equal(new[] { "Common bag", "500", "Premium bag", "1,500", "VIP bag", "60", "Bags" }, texts.Take(7));
+		Assert.Contains("Pile of coins", texts);
+		Assert.Contains("Case of bucks", texts);
+		Assert.Contains("$0.99", texts);
+	}
+
+	[Fact]
+	public void ABagBoughtWithCoinsOpensWithItsCardsAndTheBalanceDropsByItsPrice()
+	{
+		OpenShop();
+		BuyBag("3000");
+		RunUntil(() => UIManager.Instance.ActivePageName == "OpenBagPage");
+		Assert.Equal(500ul, Coins);
+		Assert.Equal(1, PlayerData.Instance.GetBagsInfo(3000).quantity);
+
+		string[] cards = OpenBagCards();
+		Assert.Equal(3, cards.Length);
+		Assert.Equal(0, PlayerData.Instance.GetBagsInfo(3000).quantity);
+		ulong balance = 500ul + 20ul + (ulong)cards.Sum(int.Parse);
+		RunUntil(() => Coins + Bucks == balance);
+
+		Restart();
+		Assert.Equal(balance, Coins + Bucks);
+	}
+
+	[Fact]
+	public void ABagTheBalanceCantPayIsRefusedOnTheNotEnoughCurrencyPath()
+	{
+		OpenShop();
+		BuyBag("3001");
+		Frames(10, 0.1f);
+		Assert.False(UIRoot.Instance.shopBagsDescriptionPanel.gameObject.activeSelf);
+		Assert.True(UIRoot.Instance.ShopScrollerPage.shopScroller.content.anchoredPosition.y > 0f);
+		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
+		Assert.Equal(1000ul, Coins);
+	}
+
+	[Fact]
+	public void AStorePackEndsUnpaidAndOncePaidIsValidatedAndCredited()
+	{
+		OpenShop();
+		Tap(Sections + "Coins/childContainer/coins_pack_1 Signal_OnClick");
+		Frames(5, 0.1f);
+		Assert.False(UIRoot.Instance.waitingPanelGo.activeSelf);
+		Assert.Equal(1000ul, Coins);
+
+		InAppManager.PayNextPurchaseForTest();
+		Tap(Sections + "Coins/childContainer/coins_pack_1 Signal_OnClick");
+		RunUntil(() => Coins == 6000ul);
+		Assert.True(UIRoot.Instance.acquisitionFeedback.gameObject.activeSelf);
+
+		Restart();
+		Assert.Equal(6000ul, Coins);
+	}
+
+	[Fact]
+	public void ATimedBagStartsIsRefusedEarlyOpensEarlyForBucksAndOpensWhenItsTimeIsOver()
+	{
+		StartPlayer();
+		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
+		Tap("UIRoot/timedBagsPanel/slot0 Signal_OnRelease");
+		RunUntil(() => Manager<TimedBagManager>.Get().BagsSlots[0].state == TimedBag.TimedBagState.waiting);
+		System.Diagnostics.Stopwatch started = System.Diagnostics.Stopwatch.StartNew();
+
+		Tap("UIRoot/timedBagsPanel/slot0 Signal_OnRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "OpenBagPage");
+		Tap("UIRoot/OpenBagPage OpenBag");
+		RunUntil(() => UIRoot.Instance.OpenBagMenu.tfOpenBag.text == "This bag can't be opened yet.");
+		Assert.NotNull(Manager<TimedBagManager>.Get().BagsSlots[0]);
+		Tap("UIRoot/OpenBagPage Signal_OnBackRelease");
+
+		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
+		Tap("UIRoot/timedBagsPanel/slot1 Signal_OnOpenNowRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "OpenBagPage");
+		Assert.Equal(2ul, Bucks);
+		Assert.Equal(3, OpenBagCards().Length);
+		Assert.Null(Manager<TimedBagManager>.Get().BagsSlots[1]);
+
+		Tap("UIRoot/OpenBagPage Signal_OnBackRelease");
+		System.Threading.Thread.Sleep(System.Math.Max(0, 4200 - (int)started.ElapsedMilliseconds));
+		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
+		Tap("UIRoot/timedBagsPanel/slot0 Signal_OnRelease");
+		Assert.Equal(2, OpenBagCards().Length);
+		Assert.Null(Manager<TimedBagManager>.Get().BagsSlots[0]);
+	}
+}
