@@ -148,4 +148,55 @@ public class ShopTests : GameTest
 		Assert.Equal(2, OpenBagCards().Length);
 		Assert.Null(Manager<TimedBagManager>.Get().BagsSlots[0]);
 	}
+
+	[Fact]
+	public void TheDayDealIsShownAndBought()
+	{
+		OpenShop();
+		string deal = Sections + "DailyDeals/childContainer/ShopDealItemPrefab(Clone)";
+		RunUntil(() => GameObject.Find(deal) != null);
+		Assert.Equal(new[] { "Classic", "300" }, Texts(GameObject.Find(deal).transform).Take(2));
+
+		Tap(deal + " Signal_OnBuyRelease");
+		Assert.Equal(new[] { "Ball of the day", "Classic", "300", "2 purchases remaining" }, Texts(UIRoot.Instance.shopBallsDescriptionPanel.transform));
+		Tap("UIRoot/shopBallsDescriptionPanel Signal_OnBuyRelease");
+		RunUntil(() => FootballDailyDealsManager.GetInstance.GetCurrentOfferById("deal_daily").GetRemaining() == 1);
+		Assert.Equal(700ul, Coins);
+		Assert.Equal(450, FootballDailyDealsManager.GetInstance.GetCurrentOfferById("deal_daily").GetPrice());
+
+		Restart();
+		Assert.Equal(700ul, Coins);
+		Assert.Equal(1, FootballDailyDealsManager.GetInstance.GetCurrentOfferById("deal_daily").GetRemaining());
+	}
+
+	[Fact]
+	public void ABagAlreadyOwnedOpensWithoutAPurchase()
+	{
+		OpenShop();
+		BuyBag("3000");
+		RunUntil(() => UIManager.Instance.ActivePageName == "OpenBagPage");
+		Tap("UIRoot/OpenBagPage Signal_OnBackRelease");
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		RunUntil(() => GameObject.Find(Sections + "Bags/childContainer/3000") != null);
+		Assert.Equal(new[] { "Common bag", "Open", "1" }, Texts(GameObject.Find(Sections + "Bags/childContainer/3000").transform));
+
+		Tap(Sections + "Bags/childContainer/3000 Signal_OnBagRelease");
+		Assert.Equal(3, OpenBagCards().Length);
+		Assert.Equal(0, PlayerData.Instance.GetBagsInfo(3000).quantity);
+	}
+
+	[Fact]
+	public void APurchaseTheServerFindsUnpaidIsRefusedAndTheShopOpensOnTheCurrencyMissing()
+	{
+		StartPlayer();
+		PlayerData.Instance.AddSoftCurrency(1000);
+		GameManager.Instance.BuyBag(BagData.BagCategory.premium);
+		RunUntil(() => UIManager.Instance.FrontPopup != null);
+		Assert.Equal("ShopScrollerPage", UIManager.Instance.FrontPopup.name);
+		Assert.False(UIRoot.Instance.waitingPanelGo.activeSelf);
+		Assert.Null(PlayerData.Instance.GetBagsInfo(3001));
+
+		Restart();
+		Assert.Equal(1000ul, Coins);
+	}
 }
