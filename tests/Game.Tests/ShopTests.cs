@@ -73,15 +73,16 @@ public class ShopTests : GameTest
 	public void ABagBoughtWithCoinsOpensWithItsCardsAndTheBalanceDropsByItsPrice()
 	{
 		OpenShop();
+		ulong coins = Coins, bucks = Bucks;
 		BuyBag("3000");
 		RunUntil(() => UIManager.Instance.ActivePageName == "OpenBagPage");
-		Assert.Equal(500ul, Coins);
+		Assert.Equal(coins - 500, Coins);
 		Assert.Equal(1, PlayerData.Instance.GetBagsInfo(3000).quantity);
 
 		string[] cards = OpenBagCards();
 		Assert.Equal(3, cards.Length);
 		Assert.Equal(0, PlayerData.Instance.GetBagsInfo(3000).quantity);
-		ulong balance = 500ul + 20ul + (ulong)cards.Sum(int.Parse);
+		ulong balance = coins - 500 + bucks + (ulong)cards.Sum(int.Parse);
 		RunUntil(() => Coins + Bucks == balance);
 
 		Restart();
@@ -92,30 +93,32 @@ public class ShopTests : GameTest
 	public void ABagTheBalanceCantPayIsRefusedOnTheNotEnoughCurrencyPath()
 	{
 		OpenShop();
-		BuyBag("3001");
+		ulong bucks = Bucks;
+		BuyBag("3002");
 		Frames(10, 0.1f);
 		Assert.False(UIRoot.Instance.shopBagsDescriptionPanel.gameObject.activeSelf);
 		Assert.True(UIRoot.Instance.ShopScrollerPage.shopScroller.content.anchoredPosition.y > 0f);
 		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
-		Assert.Equal(1000ul, Coins);
+		Assert.Equal(bucks, Bucks);
 	}
 
 	[Fact]
 	public void AStorePackEndsUnpaidAndOncePaidIsValidatedAndCredited()
 	{
 		OpenShop();
+		ulong coins = Coins;
 		Tap(Sections + "Coins/childContainer/coins_pack_1 Signal_OnClick");
 		Frames(5, 0.1f);
 		Assert.False(UIRoot.Instance.waitingPanelGo.activeSelf);
-		Assert.Equal(1000ul, Coins);
+		Assert.Equal(coins, Coins);
 
 		InAppManager.PayNextPurchaseForTest();
 		Tap(Sections + "Coins/childContainer/coins_pack_1 Signal_OnClick");
-		RunUntil(() => Coins == 6000ul);
+		RunUntil(() => Coins == coins + 5000);
 		Assert.True(UIRoot.Instance.acquisitionFeedback.gameObject.activeSelf);
 
 		Restart();
-		Assert.Equal(6000ul, Coins);
+		Assert.Equal(coins + 5000, Coins);
 	}
 
 	[Fact]
@@ -134,10 +137,11 @@ public class ShopTests : GameTest
 		Assert.NotNull(Manager<TimedBagManager>.Get().BagsSlots[0]);
 		Tap("UIRoot/OpenBagPage Signal_OnBackRelease");
 
+		ulong bucks = Bucks;
 		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
 		Tap("UIRoot/timedBagsPanel/slot1 Signal_OnOpenNowRelease");
 		RunUntil(() => UIManager.Instance.ActivePageName == "OpenBagPage");
-		Assert.Equal(2ul, Bucks);
+		Assert.Equal(bucks - 18, Bucks);
 		Assert.Equal(3, OpenBagCards().Length);
 		Assert.Null(Manager<TimedBagManager>.Get().BagsSlots[1]);
 
@@ -153,6 +157,7 @@ public class ShopTests : GameTest
 	public void TheDayDealIsShownAndBought()
 	{
 		OpenShop();
+		ulong coins = Coins;
 		string deal = Sections + "DailyDeals/childContainer/ShopDealItemPrefab(Clone)";
 		RunUntil(() => GameObject.Find(deal) != null);
 		Assert.Equal(new[] { "Classic", "300" }, Texts(GameObject.Find(deal).transform).Take(2));
@@ -161,11 +166,11 @@ public class ShopTests : GameTest
 		Assert.Equal(new[] { "Ball of the day", "Classic", "300", "2 purchases remaining" }, Texts(UIRoot.Instance.shopBallsDescriptionPanel.transform));
 		Tap("UIRoot/shopBallsDescriptionPanel Signal_OnBuyRelease");
 		RunUntil(() => FootballDailyDealsManager.GetInstance.GetCurrentOfferById("deal_daily").GetRemaining() == 1);
-		Assert.Equal(700ul, Coins);
+		Assert.Equal(coins - 300, Coins);
 		Assert.Equal(450, FootballDailyDealsManager.GetInstance.GetCurrentOfferById("deal_daily").GetPrice());
 
 		Restart();
-		Assert.Equal(700ul, Coins);
+		Assert.Equal(coins - 300, Coins);
 		Assert.Equal(1, FootballDailyDealsManager.GetInstance.GetCurrentOfferById("deal_daily").GetRemaining());
 	}
 
@@ -189,14 +194,14 @@ public class ShopTests : GameTest
 	public void APurchaseTheServerFindsUnpaidIsRefusedAndTheShopOpensOnTheCurrencyMissing()
 	{
 		StartPlayer();
-		PlayerData.Instance.AddSoftCurrency(1000);
-		GameManager.Instance.BuyBag(BagData.BagCategory.premium);
-		RunUntil(() => UIManager.Instance.FrontPopup != null);
-		Assert.Equal("ShopScrollerPage", UIManager.Instance.FrontPopup.name);
+		ulong bucks = Bucks;
+		PlayerData.Instance.AddHardCurrency(100);
+		GameManager.Instance.BuyBag(BagData.BagCategory.vip);
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "ShopScrollerPage");
 		Assert.False(UIRoot.Instance.waitingPanelGo.activeSelf);
-		Assert.Null(PlayerData.Instance.GetBagsInfo(3001));
+		Assert.Null(PlayerData.Instance.GetBagsInfo(3002));
 
 		Restart();
-		Assert.Equal(1000ul, Coins);
+		Assert.Equal(bucks, Bucks);
 	}
 }
