@@ -13,7 +13,7 @@ public static class BootScene
 	// The stadium's referee ball, which the connection finds by its tag.
 	const string RefereeBallTag = "BallReferee";
 
-	// Pages and popups under the UI root: the name the game goes to, and the components the object holds.
+	// Pages, popups and panels under the UI root: the name the game goes to, and the components the object holds.
 	static readonly (string name, Type[] components)[] Pages =
 	{
 		("LoginPage", new[] { typeof(UIPage), typeof(UILoginPage) }),
@@ -29,6 +29,9 @@ public static class BootScene
 		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
 		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
+		("WhatsNewPopup", new[] { typeof(UIPopup), typeof(WhatsNewPopup) }),
+		("AdBreakPanel", new[] { typeof(UIAdBreakPanel) }),
+		("acquisitionFeedback", new[] { typeof(UIAcquisitionFeedbackPopup) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.

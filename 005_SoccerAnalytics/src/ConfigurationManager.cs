@@ -461,6 +461,14 @@ public class ConfigurationManager : MonoBehaviour
 		return null;
 	}
 
+	/// <summary>
+	/// "whatsNew": the what's new of this version, as WhatsNew.WhatsNewConfigRulesData; none without it.
+	/// </summary>
+	public WhatsNew.WhatsNewConfigRulesData GetWhatsNewRules()
+	{
+		return Section<WhatsNew.WhatsNewConfigRulesData>("whatsNew");
+	}
+
 	// Leagues: index 0 is the lowest league, position 1 the best place in it.
 	public int GetLeagueLevelRangeMin(int leagueIdx)
 	{

@@ -98,6 +98,20 @@ public class GameManager : MonoBehaviour
         SendMyOnlineStatusEnabled = PlayerPrefs.GetInt("SendMyOnlineStatus", 1) == 1;
     }
 
+    void Start()
+    {
+        Manager<WelcomeBonusManager>.Get().OnWelcomeBonusReceived += OnWelcomeBonusReceived;
+    }
+
+    // The session's balance holds the welcome bonus already; it is added back when collected.
+    private void OnWelcomeBonusReceived(int amount, string type)
+    {
+        if (type == "cash")
+            PlayerData.Instance.SpendHardCurrency(amount);
+        else
+            PlayerData.Instance.SpendSoftCurrency(amount);
+    }
+
     #region User info updates
 
     public static void DelayUserInfoUpdate(user_info_update update)

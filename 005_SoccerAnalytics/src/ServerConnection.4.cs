@@ -582,7 +582,10 @@ public partial class ServerConnection : MonoBehaviour
                 SoccerVideoAds.Instance.ShowRewardedVideo(data.video_ads_token_response_data.token);
                 break;
             case req.type_enum.video_ads_response:
-                SoccerVideoAds.Instance.OnServerCallback();
+                VideoAdsResponseReceived(data.video_ads_response_data);
+                break;
+            case req.type_enum.video_ads_reset_progressive_response:
+                VideoAdsResetProgressiveReceived(data.video_ads_reset_progressive_response_data);
                 break;
             case req.type_enum.video_ads_status:
                 SoccerVideoAds.Instance.OnDataFromSessionStateReceived(data.video_ads_status_data);

@@ -1006,13 +1006,59 @@ public partial class ServerConnection : MonoBehaviour
     {
         // The shop item credits the current bonus before the next one replaces it.
         UIShopFreeCoins freeCoinsItem = FindObjectOfType<UIShopFreeCoins>();
-        if (freeCoinsItem != null)
+        if (freeCoinsItem != null && result.result != null)
         {
             freeCoinsItem.OnFreeCoinsReceived();
         }
 
         freeCoinsBonusData = result.next_bonus;
         freeCoinsBonusDataReceiveTime = PluginsUtils.GetNativeRealtimeSinceStartup();
+    }
+
+    // The server's answer to a watched video, or to a token it refused: the progressive row as it
+    // stands now, and the reward for the free cash popup or, under it, the shop's free reward.
+    private void VideoAdsResponseReceived(video_ads_response response)
+    {
+        SoccerVideoAds.Instance.serverCallbackReceived = true;
+        UIRoot.Instance.RemoveWaitingPanel();
+
+        bool success = response.result == video_ads_response.video_result_id.OK;
+        SoccerAnalyticsEvents.Instance.OnVideoAdsWatched(SoccerVideoAds.progressiveRewardPlacement, success ? "rewarded" : "refused");
+
+        if (response.placement != video_ads_response.placement_id.PROGRESSIVE_REWARD)
+            return;
+
+        if (response.video_ads_data != null)
+            SoccerVideoAds.Instance.GetVideoAdsConfig().progressivePrizeConfig.OnDataReceived(response.video_ads_data.video_progressive_reward_data);
+
+        if (UIRoot.Instance.freeCashGo.activeSelf)
+        {
+            UIFreeCashPopup freeCashPopup = UIRoot.Instance.freeCashGo.GetComponent<UIFreeCashPopup>();
+            if (success)
+                freeCashPopup.OnProgressiveRewardReceived();
+            else
+                freeCashPopup.ProgressiveRewardFail();
+        }
+        else if (UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy)
+        {
+            foreach (UIScrollableArea area in UIRoot.Instance.ShopScrollerPage.shopScroller.GetScrollableAreas())
+            {
+                UIShopDailyOffersSection section = area as UIShopDailyOffersSection;
+                if (section != null)
+                {
+                    section.OnFreeRewardResponse(success);
+                    break;
+                }
+            }
+        }
+    }
+
+    // The progressive row after a reset: asked for once, until its wait runs out again.
+    private void VideoAdsResetProgressiveReceived(video_ads_reset_progressive_response response)
+    {
+        SoccerVideoAds.Instance.CanResetCooldownForProgressiveVideoAds = false;
+        if (response.video_ads_data != null)
+            SoccerVideoAds.Instance.GetVideoAdsConfig().progressivePrizeConfig.OnDataReceived(response.video_ads_data.video_progressive_reward_data);
     }
 
     #endregion User info

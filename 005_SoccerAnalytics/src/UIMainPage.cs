@@ -34,6 +34,10 @@ public class UIMainPage : MonoBehaviour
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
 
+	// Set on each show: the welcome bonus and what's new wait until nothing covers the page.
+	private bool checkPopups;
+	private const string WhatsNewShownKey = "whats_new_shown_version";
+
 	public bool IsPageEnterAnimDone()
 	{
 		AnimatorStateInfo stateInfo = anim.GetCurrentAnimatorStateInfo(0);
@@ -50,6 +54,33 @@ public class UIMainPage : MonoBehaviour
 		if (!isInitialized)
 			SetupElements();
 		RefreshButtons();
+		checkPopups = true;
+	}
+
+	// The welcome bonus when it is due, then what's new of this version once; one at a time,
+	// once no panel or popup covers the page.
+	private void Update()
+	{
+		if (!checkPopups || UIRoot.Instance.IsPanelActive() || UIManager.Instance.FrontPopup != null)
+			return;
+
+		WelcomeBonusManager welcomeBonus = Manager<WelcomeBonusManager>.Get();
+		WhatsNew.WhatsNewConfigRulesData whatsNew = ConfigurationManager.Instance.GetWhatsNewRules();
+		if (welcomeBonus.EligibleForWelcomeBonus && welcomeBonus.StillValuableForLevel(PlayerData.Instance.userData.level))
+		{
+			welcomeBonus.ShowWelcomeBonus();
+		}
+		else if (whatsNew != null && PlayerPrefs.GetString(WhatsNewShownKey, string.Empty) != whatsNew.updateVersion)
+		{
+			PlayerPrefs.SetString(WhatsNewShownKey, whatsNew.updateVersion);
+			PlayerPrefs.Save();
+			UIManager.Instance.GetPopup("WhatsNewPopup").GetComponent<WhatsNewPopup>().Setup(whatsNew);
+			UIManager.Instance.PushPopup("WhatsNewPopup");
+		}
+		else
+		{
+			checkPopups = false;
+		}
 	}
 
 	// The player's name and level, and the timed bags row.

@@ -63,7 +63,7 @@ public class VideoAdsConfiguration
 
 		public bool IsCompleted()
 		{
-			return Data != null && Data.prize_index >= Data.prize_list.Count;
+			return Data != null && Data.prize_index > Data.prize_list.Count;
 		}
 
 		public int GetResetTime()

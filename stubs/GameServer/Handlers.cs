@@ -18,6 +18,18 @@ public partial class GameServer
 		case req.type_enum.calibrate_ping:
 			Send(session, new req { type = request.type, pang_data = new pang() });
 			break;
+		case req.type_enum.video_ads_token_request:
+			VideoAdsToken(session, request.video_ads_token_request_data);
+			break;
+		case req.type_enum.video_ads_end_request:
+			VideoAdsEnd(session, request.video_ads_end_request_data);
+			break;
+		case req.type_enum.video_ads_reset_progressive_request:
+			VideoAdsResetProgressive(session);
+			break;
+		case req.type_enum.collect_coins_request:
+			CollectCoins(session);
+			break;
 		}
 	}
 
@@ -45,9 +57,10 @@ public partial class GameServer
 			shop_card_data = new shop_cards(),
 			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
 			lucky_shot_status = new lucky_shot { secs_until_next_free_lucky_shot = (long)System.Math.Max(0, (user.NextFreeLuckyShot - System.DateTime.UtcNow).TotalSeconds) },
-			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
+		AddAdsState(user, state);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

@@ -15,6 +15,12 @@ public class User
 	public int TutorialIndex;
 	public readonly List<int> CompletedTutorialStates = new List<int>();
 	public DateTime NextFreeLuckyShot = DateTime.UtcNow;
+	// Rewarded videos, free coins and the welcome bonus (unix seconds): the next prize of the progressive row, the tokens handed out and not yet spent.
+	public int ProgressiveIndex = 1;
+	public long ProgressiveLastView;
+	public readonly HashSet<string> VideoTokens = new HashSet<string>();
+	public long LastFreeCoins;
+	public long NextWelcomeBonus;
 }
 
 public class Users

@@ -95,8 +95,17 @@ namespace UnityEngine
                         AddChildPath(go, entry.Key, entry.Value, depth, chain);
             }
             foreach (Component c in go.components.ToArray())
+            {
+                // An image's art is a blank sprite, named as the art is: kind, name and size.
+                UI.Image image = c as UI.Image;
+                if (image != null && image.sprite == null)
+                {
+                    image.sprite = Sprite.Create(null, new Rect(0f, 0f, 1f, 1f), Vector2.zero);
+                    image.sprite.name = "blank_sprite_0";
+                }
                 if (!Serialization.IsEngineType(c.GetType()))
                     Fill(c, c, depth, chain, 0);
+            }
         }
 
         static void AddChildPath(GameObject go, string path, List<Type> components, int depth, List<Type> chain)
@@ -256,7 +265,7 @@ namespace UnityEngine
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
+                if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("Animator ", StringComparison.Ordinal))
                     continue;
                 int arrow = line.IndexOf("->", StringComparison.Ordinal);
                 if (arrow < 0)

@@ -1,4 +1,4 @@
-// Stands in for the maker's GDPR SDK: GDPRManager, the base of the game's SoccerGDPR; it treats the player as one whose consent is already settled.
+// Stands in for the maker's GDPR SDK: GDPRManager, the base of the game's SoccerGDPR; it asks a new player to accept the privacy policy, with or without ad consent, and keeps the answer.
 using System;
 using UnityEngine;
 
@@ -13,15 +13,18 @@ public abstract class GDPRManager : MonoBehaviour
 
     private bool isInitialized = false;
 
+    private const string PolicyAcceptedKey = "gdpr_policy_accepted";
+    private const string AdConsentKey = "gdpr_ad_consent";
+
     public static GDPRManager Instance
     {
         get { return instance; }
     }
 
-    // The privacy policy variation that asks for ad consent is an experiment the settled player is not part of.
+    // The privacy policy asks for ad consent along with it.
     public bool ShouldUseVariationPolicyWithAdConsent
     {
-        get { return false; }
+        get { return true; }
     }
 
     protected void Awake()
@@ -41,14 +44,33 @@ public abstract class GDPRManager : MonoBehaviour
         this.environmentGetter = environmentGetter;
     }
 
+    // The first time the SDK learns who the player is: a player who answered before has the kept answer handed to the game; any other is asked.
     public void Initialize(string userId, string countryCode, string palsToken)
     {
-        // Consent is settled, so the game is told targeted ads are allowed the first time the SDK learns who the player is.
-        if (!isInitialized && gameInteractions != null)
-        {
-            gameInteractions.UpdateTargetedAdsConsentChoice(true);
-        }
+        if (isInitialized)
+            return;
         isInitialized = true;
+
+        if (PlayerPrefs.GetInt(PolicyAcceptedKey, 0) == 1)
+        {
+            gameInteractions.UpdateTargetedAdsConsentChoice(PlayerPrefs.GetInt(AdConsentKey, 0) == 1);
+            return;
+        }
+
+        analytics.TrackUserSawPrivacyPolicyPopup();
+        userInterface.ShowPrivacyPolicyPopup();
+    }
+
+    // The player accepted the privacy policy, giving ad consent or not.
+    public void OnPrivacyPolicyAccepted(bool adConsentIsGiven)
+    {
+        PlayerPrefs.SetInt(PolicyAcceptedKey, 1);
+        PlayerPrefs.SetInt(AdConsentKey, adConsentIsGiven ? 1 : 0);
+        PlayerPrefs.Save();
+
+        userInterface.DismissPrivacyPolicyPopup();
+        analytics.TrackPrivacyPolicyAdPermission(adConsentIsGiven);
+        gameInteractions.UpdateTargetedAdsConsentChoice(adConsentIsGiven);
     }
 
     public void HandleVideoRequest(Action onRequestHandled)
