@@ -10,6 +10,11 @@ public class Achievement
 {
     public string id;
     public List<int> levelIds = new List<int>();
+    // The AchievementFunction it counts (its class name), the entry of the event's data it adds up
+    // (each event counts one without it), and the total each level needs, in the order of levelIds.
+    public string function;
+    public string property;
+    public List<int> targets = new List<int>();
 
     /// <summary>
     /// Collectable when any level waits to be collected; cheated achievements count only with

@@ -101,8 +101,34 @@ public class AchievementsManager : MonoBehaviour
         return count;
     }
 
+    /// <summary>
+    /// Adds the event to the progress of the achievements that count it, kept per user; each level
+    /// whose total is reached, and not completed yet, is asked to level up.
+    /// </summary>
     public void AchievementEvent<T>(Dictionary<string, object> data) where T : AchievementFunction
     {
-        throw new NotImplementedException();
+        foreach (Achievement achievement in achievements)
+        {
+            if (achievement.function != typeof(T).Name)
+            {
+                continue;
+            }
+
+            object value;
+            int amount = string.IsNullOrEmpty(achievement.property) ? 1 : data.TryGetValue(achievement.property, out value) ? Convert.ToInt32(value) : 0;
+            string key = PlayerData.Instance.userData.id + "_achievement_" + achievement.id;
+            int progress = PlayerPrefs.GetInt(key, 0) + amount;
+            PlayerPrefs.SetInt(key, progress);
+
+            for (int i = 0; i < achievement.levelIds.Count && i < achievement.targets.Count; i++)
+            {
+                bool completed = completedAchiesLevels != null && completedAchiesLevels.Contains(achievement.levelIds[i]);
+                if (!completed && progress >= achievement.targets[i] && OnAchievementLevelUpRequest != null)
+                {
+                    OnAchievementLevelUpRequest(this, new AchievementEventArgs(achievement.levelIds[i]));
+                }
+            }
+        }
+        PlayerPrefs.Save();
     }
 }

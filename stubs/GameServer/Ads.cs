@@ -8,17 +8,17 @@ public partial class GameServer
 {
 	private const string ProgressivePlacement = "progressiveReward";
 
-	private static JObject configuration;
+	private static JObject adsConfiguration;
 
 	// The section of the configuration file shipped beside the assemblies, or an empty one.
 	private static JObject Config(string section)
 	{
-		if (configuration == null)
+		if (adsConfiguration == null)
 		{
 			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "configuration.json");
-			configuration = File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject();
+			adsConfiguration = File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject();
 		}
-		return configuration[section] as JObject ?? new JObject();
+		return adsConfiguration[section] as JObject ?? new JObject();
 	}
 
 	private static long Now()

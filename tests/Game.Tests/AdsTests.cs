@@ -46,4 +46,22 @@ public class AdsTests : GameTest
 		Relaunch();
 		Assert.Equal(coins, PlayerData.Instance.userData.softCurrency.Value);
 	}
+
+	[Fact]
+	public void FreeCoinsAreCreditedOnceAnIntervalAndAClaimBeforeItsTimeCreditsNothing()
+	{
+		StartPlayer();
+		Relaunch();
+		ulong coins = PlayerData.Instance.userData.softCurrency.Value;
+		Assert.True(GameManager.Instance.IsFreeCoinsBonusReady(true));
+		ServerConnection.Instance.SendFreeCoinsRequest(false);
+		RunUntil(() => !GameManager.Instance.IsFreeCoinsBonusReady(true));
+		soccer.free_coins_bonus next = ServerConnection.Instance.freeCoinsBonusData;
+		ServerConnection.Instance.SendFreeCoinsRequest(false);
+		RunUntil(() => ServerConnection.Instance.freeCoinsBonusData != next);
+		Assert.True(GameManager.Instance.TimeToNextFreeCoinsBonus() > 14000f);
+
+		Relaunch();
+		Assert.Equal(coins + 100, PlayerData.Instance.userData.softCurrency.Value);
+	}
 }
