@@ -58,7 +58,8 @@ public class UIMainPage : MonoBehaviour
 	}
 
 	// The welcome bonus when it is due, then what's new of this version once; one at a time,
-	// once no panel or popup covers the page.
+	// once no panel or popup covers the page. A new player's first visit has no news: it only
+	// records that the device has seen none, and what's new shows from the next visit on.
 	private void Update()
 	{
 		if (!checkPopups || UIRoot.Instance.IsPanelActive() || UIManager.Instance.FrontPopup != null)
@@ -70,7 +71,13 @@ public class UIMainPage : MonoBehaviour
 		{
 			welcomeBonus.ShowWelcomeBonus();
 		}
-		else if (whatsNew != null && PlayerPrefs.GetString(WhatsNewShownKey, string.Empty) != whatsNew.updateVersion)
+		else if (PlayerPrefs.GetString(WhatsNewShownKey, null) == null)
+		{
+			PlayerPrefs.SetString(WhatsNewShownKey, string.Empty);
+			PlayerPrefs.Save();
+			checkPopups = false;
+		}
+		else if (whatsNew != null && PlayerPrefs.GetString(WhatsNewShownKey) != whatsNew.updateVersion)
 		{
 			PlayerPrefs.SetString(WhatsNewShownKey, whatsNew.updateVersion);
 			PlayerPrefs.Save();

@@ -26,7 +26,8 @@ public partial class GameServer
 		return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 	}
 
-	// The session state's part of this area: the video ads, the free coins, the welcome bonus (credited here when it is due).
+	// The session state's part of this area: the video ads, the free coins, the welcome bonus. The bonus welcomes a
+	// player back: it is due from the user's second session on, once a cooldown, and credited here when it is.
 	private static void AddAdsState(User user, session_state state)
 	{
 		state.server_props = "{\"unity_ads_new_flow\":true}";
@@ -34,9 +35,10 @@ public partial class GameServer
 		state.free_coins_bonus = FreeCoinsBonus(user);
 
 		JObject bonus = WelcomeBonusFor(user);
+		user.Sessions++;
 		if (bonus == null)
 			return;
-		long wait = Math.Max(0, user.NextWelcomeBonus - Now());
+		long wait = user.Sessions > 1 ? Math.Max(0, user.NextWelcomeBonus - Now()) : (long)bonus["cooldown"];
 		state.welcome_bonus_data = new welcome_bonus { seconds_to_next_bonus = wait, type = (int)bonus["id"] };
 		if (wait == 0)
 		{

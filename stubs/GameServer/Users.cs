@@ -20,12 +20,13 @@ public class User
 	public readonly Dictionary<string, int> DealsBought = new Dictionary<string, int>();
 	public DateTime DealsDay;
 	public readonly HashSet<string> StoreOrders = new HashSet<string>();
-	// Rewarded videos, free coins and the welcome bonus (unix seconds): the next prize of the progressive row, the tokens handed out and not yet spent.
+	// Rewarded videos, free coins and the welcome bonus (unix seconds): the next prize of the progressive row, the tokens handed out and not yet spent; the sessions had.
 	public int ProgressiveIndex = 1;
 	public long ProgressiveLastView;
 	public readonly HashSet<string> VideoTokens = new HashSet<string>();
 	public long LastFreeCoins;
 	public long NextWelcomeBonus;
+	public int Sessions;
 }
 
 public class TimedBagSlot
