@@ -1,9 +1,23 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class AdsTests : GameTest
 {
+	const string Offers = "UIRoot/ShopScrollerPage/shopScroller/content/DailyDeals/childContainer/";
+
 	static ulong Coins { get { return PlayerData.Instance.userData.softCurrency.Value; } }
+	static ulong Bucks { get { return PlayerData.Instance.userData.hardCurrency.Value; } }
+
+	// The shop, whose day's deal sells a ball of the customization's catalogue (issue 14); the test gives that one ball.
+	void OpenShop()
+	{
+		StartPlayer();
+		if (!Manager<BallsManager>.Get().IsInitialized())
+			Manager<BallsManager>.Get().initialize(new Dictionary<int, BallJsonData> { { 5000, new BallJsonData { id = 5000, QuantityId = 6000, BallName = "Classic", package = "balls", MaxLevel = 3, UpgradeQuantities = new[] { 2, 4 }, PowerLevels = new int[3], AccuracyLevels = new int[3], CurveLevels = new int[3] } } });
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		RunUntil(() => GameObject.Find(Offers + "FreeRewardItemPrefab(Clone)") != null);
+	}
 
 	// The Player started again on the same device: the user the server keeps, as its session state has it.
 	void Relaunch()
@@ -50,23 +64,6 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
-	public void FreeCoinsAreCreditedOnceAnIntervalAndAClaimBeforeItsTimeCreditsNothing()
-	{
-		StartPlayer();
-		ulong coins = Coins;
-		Assert.True(GameManager.Instance.IsFreeCoinsBonusReady(true));
-		ServerConnection.Instance.SendFreeCoinsRequest(false);
-		RunUntil(() => !GameManager.Instance.IsFreeCoinsBonusReady(true));
-		soccer.free_coins_bonus next = ServerConnection.Instance.freeCoinsBonusData;
-		ServerConnection.Instance.SendFreeCoinsRequest(false);
-		RunUntil(() => ServerConnection.Instance.freeCoinsBonusData != next);
-		Assert.True(GameManager.Instance.TimeToNextFreeCoinsBonus() > 14000f);
-
-		Relaunch();
-		Assert.Equal(coins + 100, Coins);
-	}
-
-	[Fact]
 	public void TheWelcomeBonusAndWhatsNewShowOnceToAPlayerComingBack()
 	{
 		StartPlayer();
@@ -90,5 +87,60 @@ public class AdsTests : GameTest
 		Assert.False(UIRoot.Instance.acquisitionFeedback.gameObject.activeSelf);
 		Assert.Null(UIManager.Instance.FrontPopup);
 		Assert.Equal(coins + 500, Coins);
+	}
+
+	[Fact]
+	public void ARewardedVideoInTheShopIsCreditedOnce()
+	{
+		OpenShop();
+		ulong coins = Coins;
+		Tap(Offers + "FreeRewardItemPrefab(Clone) Signal_OnGetRelease");
+		RunUntil(() => UIRoot.Instance.freeCashGo.activeSelf);
+		Assert.Equal(coins + 50, Coins);
+
+		Relaunch();
+		Assert.Equal(coins + 50, Coins);
+	}
+
+	[Fact]
+	public void FreeCoinsAreCollectedWhenReadyAndRefusedBeforeTheirTime()
+	{
+		OpenShop();
+		ulong coins = Coins;
+		Tap(Offers + "FreeCoinItemPrefab(Clone) Signal_OnGetRelease");
+		RunUntil(() => Coins == coins + 100);
+		soccer.free_coins_bonus next = ServerConnection.Instance.freeCoinsBonusData;
+		Tap(Offers + "FreeCoinItemPrefab(Clone) Signal_OnGetRelease");
+		RunUntil(() => ServerConnection.Instance.freeCoinsBonusData != next);
+		Assert.Equal(coins + 100, Coins);
+
+		Relaunch();
+		Assert.Equal(coins + 100, Coins);
+	}
+
+	[Fact]
+	public void TheFreeCashPopupStepsOnThroughTheRowAndAViewPastTheDayLimitIsRefused()
+	{
+		OpenShop();
+		ulong coins = Coins, bucks = Bucks;
+		Tap(Offers + "FreeRewardItemPrefab(Clone) Signal_OnGetRelease");
+		RunUntil(() => UIRoot.Instance.freeCashGo.activeSelf);
+		Tap("UIRoot/freeCashGo/contentsRoot/Prize2 Signal_OnCollectRelease");
+		RunUntil(() => Bucks == bucks + 2);
+		// The prize's collection, then the next slot's enabling, play through.
+		Frames(25, 0.1f);
+		Tap("UIRoot/freeCashGo/contentsRoot/Prize3 Signal_OnCollectRelease");
+		RunUntil(() => !UIRoot.Instance.freeCashGo.activeSelf);
+		Assert.Equal(coins + 150, Coins);
+
+		SoccerVideoAds.Instance.serverCallbackReceived = false;
+		Tap(Offers + "FreeRewardItemPrefab(Clone) Signal_OnGetRelease");
+		RunUntil(() => SoccerVideoAds.Instance.serverCallbackReceived);
+		Assert.Equal(coins + 150, Coins);
+		Assert.Contains("Collect in", System.Array.ConvertAll(GameObject.Find(Offers + "FreeRewardItemPrefab(Clone)").GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text));
+
+		Relaunch();
+		Assert.Equal(coins + 150, Coins);
+		Assert.Equal(bucks + 2, Bucks);
 	}
 }
