@@ -42,6 +42,8 @@ public static class BootScene
 		("popupPromoConfirm", new[] { typeof(UIPopupPromoConfirm) }),
 		("prizeAcquiredPanel", new[] { typeof(UIPrizeAcquiredPanel) }),
 		("promoBagProposePanel", new[] { typeof(UIPromoBagPropose) }),
+		("WhatsNewPopup", new[] { typeof(UIPopup), typeof(WhatsNewPopup) }),
+		("AdBreakPanel", new[] { typeof(UIAdBreakPanel) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.

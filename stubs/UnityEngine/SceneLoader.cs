@@ -259,10 +259,13 @@ namespace UnityEngine
                     foreach (Type t in extra)
                         if (holder.GetComponent(t) == null)
                             Engine.AddComponent(holder, t, false);
-                // An image shows its art, a blank placeholder.
+                // An image shows its art, a blank placeholder named as the art is: kind, name and size.
                 UI.Image image = holder.GetComponent(typeof(UI.Image)) as UI.Image;
                 if (image != null)
+                {
                     image.sprite = Sprite.Create(null, new Rect(0f, 0f, 1f, 1f), Vector2.zero);
+                    image.sprite.name = "blank_sprite_0";
+                }
                 chain.Add(concrete);
                 Prepare(holder, game ? depth + 1 : depth, chain);
                 chain.RemoveAt(chain.Count - 1);
@@ -373,7 +376,7 @@ namespace UnityEngine
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
+                if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("Animator ", StringComparison.Ordinal))
                     continue;
                 int arrow = line.IndexOf("->", StringComparison.Ordinal);
                 if (arrow < 0)
