@@ -44,6 +44,27 @@ public partial class GameServer
 		case req.type_enum.user_info_request:
 			HandleUserInfo(session, request);
 			break;
+		case req.type_enum.purchase_product_request:
+			PurchaseProduct(session, request.purchase_product_request_data);
+			break;
+		case req.type_enum.validate_transaction_request:
+			ValidateTransaction(session, request.validate_transaction_request_data);
+			break;
+		case req.type_enum.bag_request:
+			OpenBag(session, request.bag_request_data);
+			break;
+		case req.type_enum.START_TIMED_BAG_FOR_SLOT_REQ:
+			StartTimedBag(session, request.start_timed_bag_for_slot_request_field);
+			break;
+		case req.type_enum.OPEN_TIMED_BAG_FOR_SLOT_REQ:
+			OpenTimedBag(session, request.open_timed_bag_for_slot_request_field);
+			break;
+		case req.type_enum.OPEN_TIMED_BAG_FOR_PRODUCT_REQ:
+			OpenTimedBagNow(session, request.open_timed_bag_for_product_request_field);
+			break;
+		case req.type_enum.SHOP_DEALS:
+			Send(session, new req { type = req.type_enum.SHOP_DEALS, shop_deal_status_data = DailyDeals(session.User) });
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
 			Ping(session, request);
@@ -60,6 +81,18 @@ public partial class GameServer
 			break;
 		case req.type_enum.tutorial_shown:
 			TutorialShown(session, request.tutorial_shown_data);
+			break;
+		case req.type_enum.video_ads_token_request:
+			VideoAdsToken(session, request.video_ads_token_request_data);
+			break;
+		case req.type_enum.video_ads_end_request:
+			VideoAdsEnd(session, request.video_ads_end_request_data);
+			break;
+		case req.type_enum.video_ads_reset_progressive_request:
+			VideoAdsResetProgressive(session);
+			break;
+		case req.type_enum.collect_coins_request:
+			CollectCoins(session);
 			break;
 		}
 	}
@@ -88,14 +121,17 @@ public partial class GameServer
 			best_ad = "",
 			best_shots = "",
 			server_props = "",
-			shop_card_data = new shop_cards(),
+			shop_card_data = new shop_cards { seconds_remaining = (int)(System.DateTime.UtcNow.Date.AddDays(1) - System.DateTime.UtcNow).TotalSeconds },
+			new_shop_deal_status = DailyDeals(user),
 			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
 			lucky_shot_status = new lucky_shot { secs_until_next_free_lucky_shot = (long)System.Math.Max(0, (user.NextFreeLuckyShot - System.DateTime.UtcNow).TotalSeconds) },
-			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
 		state.settings.AddRange(Settings(user));
 		AddCustomization(state, user);
+		state.user_timed_bags.AddRange(SessionTimedBags(user));
+		AddAdsState(user, state);
 		AddSpecialEvents(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: each user's state (guest id and token, currencies, products), kept in memory.
+// Stand-in for the game's server: each user's state (guest id and token, currencies, products, timed bags, deals), kept in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,9 +25,29 @@ public class User
 	public string SelectedSlots = "1,2,3";
 	public readonly Dictionary<int, string> EquippedItems = new Dictionary<int, string>();
 	public readonly Dictionary<int, string> BackWriting = new Dictionary<int, string>();
+	// The timed bag slots (null until the first session fills them), the deals bought on DealsDay, the store orders credited.
+	public TimedBagSlot[] TimedBags;
+	public readonly Dictionary<string, int> DealsBought = new Dictionary<string, int>();
+	public DateTime DealsDay;
+	public readonly HashSet<string> StoreOrders = new HashSet<string>();
+	// Rewarded videos, free coins and the welcome bonus (unix seconds): the next prize of the progressive row, the tokens handed out and not yet spent; the sessions had.
+	public int ProgressiveIndex = 1;
+	public long ProgressiveLastView;
+	public readonly HashSet<string> VideoTokens = new HashSet<string>();
+	public long LastFreeCoins;
+	public long NextWelcomeBonus;
+	public int Sessions;
+	// The user's country, its runs in the special events, and whether the match it waits for is an event's.
 	public string CountryCode;
 	public readonly Dictionary<int, EventRun> EventRuns = new Dictionary<int, EventRun>();
 	public bool EventMatchQueued;
+}
+
+public class TimedBagSlot
+{
+	public int BagId;
+	public soccer.user_timed_bag.status_enum Status = soccer.user_timed_bag.status_enum.QUEUED;
+	public DateTime ReadyAt;
 }
 
 public class Users

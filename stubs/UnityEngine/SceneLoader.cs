@@ -218,6 +218,7 @@ namespace UnityEngine
             }
         }
 
+        // The object of that path under the owner, or of that name or path in the scene.
         static object Referenced(string objectName, Type type, Component owner)
         {
             Transform found = owner != null ? owner.transform.Find(objectName) : null;
@@ -281,6 +282,13 @@ namespace UnityEngine
                     foreach (Type t in extra)
                         if (holder.GetComponent(t) == null)
                             Engine.AddComponent(holder, t, false);
+                // An image shows its art, a blank placeholder named as the art is: kind, name and size.
+                UI.Image image = holder.GetComponent(typeof(UI.Image)) as UI.Image;
+                if (image != null)
+                {
+                    image.sprite = Sprite.Create(null, new Rect(0f, 0f, 1f, 1f), Vector2.zero);
+                    image.sprite.name = "blank_sprite_0";
+                }
                 chain.Add(concrete);
                 Prepare(holder, game ? depth + 1 : depth, chain);
                 chain.RemoveAt(chain.Count - 1);
@@ -316,7 +324,8 @@ namespace UnityEngine
             return null;
         }
 
-        // A list or array is empty, unless the views name blank assets for it ("= a, b") or the types of its entries ("-> T, ...").
+        // A list or array is empty, unless the views name its entries ("= a, b": scene objects for
+        // components, else blank assets of those names) or the types of its entries ("-> T, ...").
         static object Collection(Type type, string key, Component owner, int depth, List<Type> chain, int plainDepth)
         {
             Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
@@ -339,6 +348,8 @@ namespace UnityEngine
                 foreach (Type t in types)
                 {
                     object item = Placeholder(t, t.Name, string.Empty, owner, depth, chain, plainDepth);
+                    if (item is Component && element == typeof(GameObject))
+                        item = ((Component)item).gameObject;
                     if (item != null)
                         items.Add(item);
                 }
@@ -388,7 +399,7 @@ namespace UnityEngine
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
+                if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("Animator ", StringComparison.Ordinal))
                     continue;
                 int arrow = line.IndexOf("->", StringComparison.Ordinal);
                 if (arrow < 0)
@@ -453,7 +464,7 @@ namespace UnityEngine
                     types = e.Types;
                 }
                 foreach (Type t in types)
-                    if (t != null && (typeof(Component).IsAssignableFrom(t) || typeof(ScriptableObject).IsAssignableFrom(t)) && (t.FullName == name || t.Name == name))
+                    if (t != null && (typeof(Component).IsAssignableFrom(t) || typeof(ScriptableObject).IsAssignableFrom(t) || (t.IsSerializable && t.IsClass && !t.IsGenericType)) && (t.FullName == name || t.Name == name))
                     {
                         if (found == null || t.FullName == name)
                             found = t;
