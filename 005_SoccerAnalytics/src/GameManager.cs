@@ -418,6 +418,13 @@ public class GameManager : MonoBehaviour
 
         UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
         ProductData product = ConfigurationManager.Instance.GetProductInfo(data.purchase_id);
+        if (product != null && PlayerData.ProductIsSpecialEventTicket(product.productId) && UISpecialEventEnterPopup.ShouldShowProgressPage)
+        {
+            // The ticket bought on entering a special event is spent on the entry at once.
+            SoccerAnalyticsEvents.Instance.OnCupEventStart_VirtualPurchase(data.virtual_purchase_event_id);
+            ServerConnection.Instance.SpecialEventEntryRequest();
+            return;
+        }
         if (product == null || !PlayerData.ProductIsBag(product.productId))
             return;
 

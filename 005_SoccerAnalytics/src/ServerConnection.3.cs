@@ -929,19 +929,22 @@ public partial class ServerConnection : MonoBehaviour
             specialEventsManager.SetCupReward(GetPassedStagesRewards(activeEvent));
         }
 
-        if (UISpecialEventEnterPopup.ShouldShowProgressPage && activeEvent.IsPlaying())
+        // The answer to an entry opens the run's progress page; a refused one leaves the user where
+        // the enter popup did.
+        if (UISpecialEventEnterPopup.ShouldShowProgressPage)
         {
             UISpecialEventEnterPopup.ShouldShowProgressPage = false;
-            string pageName = Manager<CustomViewManager>.Get().GetSpecialEventProgressPageName(activeEvent.thisEvent.customEventTag);
-            uiMng.GoToPage(pageName);
-            GameManager.Instance.OnChangingToPage(pageName, false);
-        }
-        else if (UISpecialEventEnterPopup.ShouldShowProgressPage)
-        {
-            // The entry was refused: the user stays where the popup left.
-            UISpecialEventEnterPopup.ShouldShowProgressPage = false;
-            UIRoot.InputsEnabled = true;
-            UIRoot.Instance.ShowFeedbackNegativeMessage(LocalizationManager.Instance.GetLocaleString("special_event_entry_refused"));
+            if (activeEvent.IsPlaying())
+            {
+                string pageName = Manager<CustomViewManager>.Get().GetSpecialEventProgressPageName(activeEvent.thisEvent.customEventTag);
+                uiMng.GoToPage(pageName);
+                GameManager.Instance.OnChangingToPage(pageName, false);
+            }
+            else
+            {
+                UIRoot.InputsEnabled = true;
+                UIRoot.Instance.ShowFeedbackNegativeMessage(LocalizationManager.Instance.GetLocaleString("special_event_entry_refused"));
+            }
         }
     }
 

@@ -149,7 +149,8 @@ public class UISpecialEventBadgeBase : MonoBehaviour, ISpecialEventStateListener
             return;
         }
 
-        if (activeEvent == null || activeEvent.thisEvent == null)
+        // The event's pages need its art: until it is in RAM the badge does nothing.
+        if (activeEvent == null || activeEvent.thisEvent == null || !IsReadyToShow())
         {
             return;
         }

@@ -73,6 +73,8 @@ public class UISpecialEventCupRewardPage : MonoBehaviour
             EquipToken token = Instantiate(equipTokenPrefab, transform);
             token.name = "Card" + i;
             token.transform.position = cardContainers[i].position;
+            // The card keeps the product it stands for before it is set up as its kind.
+            token.InitEquip(null, products[i]);
             if (products[i].type == BagsProduct.BagsProductType.softCurr || products[i].type == BagsProduct.BagsProductType.hardCurr)
             {
                 PlayerData.CurrencyPrize prize = new PlayerData.CurrencyPrize();

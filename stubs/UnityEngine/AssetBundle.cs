@@ -46,10 +46,11 @@ namespace UnityEngine
 
         public AssetBundleRequest LoadAllAssetsAsync()
         {
-            // The host's Reset destroys every object: a bundle kept across it builds its assets again.
+            // The host's Reset destroys every object: a bundle kept across it builds its assets again. A data
+            // asset's objects may have gone with it: its bundle builds them anew at each load.
             foreach (Object asset in new List<Object>(assets.Values))
             {
-                if (asset.removed)
+                if (asset.removed || asset is ScriptableObject)
                 {
                     assets.Clear();
                     AddListedAssets();

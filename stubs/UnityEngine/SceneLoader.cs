@@ -272,7 +272,7 @@ namespace UnityEngine
                 bool prefab = named == null && (game || owner == null);
                 if (prefab && game && (depth >= MaxPrefabDepth || chain.Contains(concrete)))
                     return null;
-                bool rect = (owner != null && owner.transform is RectTransform) || concrete == typeof(RectTransform) || concrete.Namespace == "UnityEngine.UI";
+                bool rect = (owner != null && owner.transform is RectTransform) || concrete == typeof(RectTransform) || concrete.Namespace == "UnityEngine.UI" || (extra != null && extra.Contains(typeof(RectTransform)));
                 GameObject holder = prefab ? GameObject.Create(fieldName, rect ? typeof(RectTransform) : typeof(Transform)) : named != null ? named.gameObject : NewChild(owner.transform, fieldName, rect);
                 if (prefab)
                     holder.isAsset = true;
