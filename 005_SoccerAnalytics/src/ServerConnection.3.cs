@@ -887,7 +887,8 @@ public partial class ServerConnection : MonoBehaviour
     /// <summary>
     /// The event's status from the server: after an entry, a match of the event, an extra life or a
     /// change of its calendar. A status without an event ends the one shown. Only an event match's
-    /// result is kept to be shown as progress, with the prizes of the stages it passed.
+    /// result is kept to be shown as progress, on the reward page, with the prizes of the stages it
+    /// passed.
     /// </summary>
     private void SpecialEventStatusReceived(soccer.cup_event_status_data data)
     {
@@ -918,15 +919,19 @@ public partial class ServerConnection : MonoBehaviour
         SoccerAnalyticsEvents.Instance.OnCupEventServerUpdate();
 
         activeEvent = specialEventsManager.GetActiveEvent(true);
-        ActiveEventProgress startProgress;
-        ActiveEventProgress endProgress;
-        if (!GameManager.isInSpecialEventMode)
+        if (IsSpecialEventMatchResult(activeEvent))
         {
-            activeEvent.GetProgressToAnimate(out startProgress, out endProgress);
+            specialEventsManager.SetCupReward(GetPassedStagesRewards(activeEvent));
+            if (uiMng.ActivePageName == "RewardPage")
+            {
+                UIRoot.Instance.RewardPage.ShowSpecialEventProgress();
+            }
         }
         else
         {
-            specialEventsManager.SetCupReward(GetPassedStagesRewards(activeEvent));
+            ActiveEventProgress startProgress;
+            ActiveEventProgress endProgress;
+            activeEvent.GetProgressToAnimate(out startProgress, out endProgress);
         }
 
         // The answer to an entry opens the run's progress page; a refused one leaves the user where
@@ -946,6 +951,17 @@ public partial class ServerConnection : MonoBehaviour
                 UIRoot.Instance.ShowFeedbackNegativeMessage(LocalizationManager.Instance.GetLocaleString("special_event_entry_refused"));
             }
         }
+    }
+
+    /// <summary>
+    /// A run's stage won or life lost, which an event match's result brings; an entry, an extra
+    /// life or the run's end is no progress to show.
+    /// </summary>
+    private static bool IsSpecialEventMatchResult(ActiveEventState activeEvent)
+    {
+        SpecialEventStageDescription from = activeEvent.previousProgress != null ? activeEvent.thisEvent.GetStageById(activeEvent.previousProgress.currentStageId) : null;
+        SpecialEventStageDescription to = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId);
+        return from != null && to != null && (to.stagePosition > from.stagePosition || activeEvent.currentProgress.lifesRemaining < activeEvent.previousProgress.lifesRemaining);
     }
 
     /// <summary>

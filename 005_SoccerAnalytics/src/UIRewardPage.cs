@@ -32,22 +32,24 @@ public class UIRewardPage : MonoBehaviour {
 		TierData tierData;
 		int coinsWon = result.GetGameWon() && ConfigurationManager.Instance.tiersData.TryGetValue(GameManager.Instance.CurrentTierId, out tierData) ? tierData.prize : 0;
 		tfCoinsWon.text = LocalizationManager.Instance.GetLocaleString("reward_coins_won").Replace("$", coinsWon.ToString());
-		SetupSpecialEventProgress();
+		if (specialEventPanel != null)
+			Destroy(specialEventPanel.gameObject);
+		ShowSpecialEventProgress();
 	}
 
 	/// <summary>
-	/// After a match of an event's run its progress plays out here: the lives lost, and the stages
-	/// passed with the cups they give. The run's last life lost offers the extra life.
+	/// After a match of an event's run its progress plays out here, once the server's status brings
+	/// it: the lives lost, and the stages passed with the cups they give. The run's last life lost
+	/// offers the extra life.
 	/// </summary>
-	private void SetupSpecialEventProgress()
+	public void ShowSpecialEventProgress()
 	{
-		if (specialEventPanel != null)
-			Destroy(specialEventPanel.gameObject);
-
 		ActiveEventState activeEvent = Manager<SpecialEventsManager>.Get().GetActiveEvent();
 		if (activeEvent == null || !activeEvent.IsPlaying() || !activeEvent.ShouldShowProgress())
 			return;
 
+		if (specialEventPanel != null)
+			Destroy(specialEventPanel.gameObject);
 		specialEventPanel = Instantiate(Manager<SpecialEventsManager>.Get().GetProgressPanelPrefabForCurrentEvent(), specialEventPanelContainer);
 		specialEventPanel.Setup(true, false);
 		specialEventPanel.AnimateProgressToState(activeEvent.currentProgress, SPECIAL_EVENT_PROGRESS_DELAY);

@@ -16,6 +16,16 @@ public class EventsTests : GameTest
 		return string.Join("|", Array.ConvertAll(shown.GetComponentsInChildren<UnityEngine.UI.Text>(false), t => t.text));
 	}
 
+	// A few frames with real time between them, for the server's answer already sent to arrive.
+	static void Settle()
+	{
+		for (int i = 0; i < 20; i++)
+		{
+			EngineHost.Step(0.1f);
+			System.Threading.Thread.Sleep(5);
+		}
+	}
+
 	User ThisUser()
 	{
 		return server.Users.FindById(PlayerData.Instance.userData.id);
@@ -34,6 +44,7 @@ public class EventsTests : GameTest
 	void PlayEventMatch(bool win)
 	{
 		Tap("UIRoot/SpecialEventProgressPage Signal_OnPlayRelease true");
+		RunUntil(() => UIManager.Instance.ActivePageName == "MatchMakingPage");
 		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
 		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
 		if (win)
@@ -90,5 +101,33 @@ public class EventsTests : GameTest
 		Assert.Equal(12, ThisUser().EventRuns[1].StageId);
 		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
 		Assert.Contains("Bronze cup|300 coins", Shown("SpecialEventCupRewardPage"));
+	}
+
+	[Fact]
+	public void TheLastLifeLostOffersTheExtraLifeAndRefusingItEndsTheRun()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		PlayEventMatch(false);
+		RunUntil(() => ThisUser().EventRuns[1].Lives == 1);
+		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
+		// The main page's second visit shows what's new once.
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "WhatsNewPopup");
+		Tap("UIRoot/WhatsNewPopup Signal_OnCloseButtonRelease");
+		RunUntil(() => UIManager.Instance.FrontPopup == null);
+		Tap("UIRoot/MainPage/specialEventBadge Signal_OnEventTap false");
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		PlayEventMatch(false);
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "extraLifePopup");
+		Assert.Contains("Out of lives!", Shown("extraLifePopup"));
+
+		Tap("UIRoot/extraLifePopup Signal_OnCloseRelease");
+		RunUntil(() => !ThisUser().EventRuns[1].Playing && UIManager.Instance.FrontPopup == null);
+		Settle();
+		// Without a run the badge opens the event's enter popup again.
+		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
+		Tap("UIRoot/MainPage/specialEventBadge Signal_OnEventTap false");
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventEnterPopup");
 	}
 }
