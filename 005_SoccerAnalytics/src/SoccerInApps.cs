@@ -149,6 +149,10 @@ public class SoccerInApps : InAppManager
 
         UserIsPurchaser = true;
         SoccerPromotions.Instance.OnPurchaseFinished(headerlessProductId, true);
+        if (IsVipPass(headerlessProductId))
+        {
+            Manager<SpecialEventsManager>.Get().VipPassBought();
+        }
         uiHelper.RefreshShop();
         UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
     }
@@ -158,6 +162,22 @@ public class SoccerInApps : InAppManager
         SoccerPromotions.Instance.OnPurchaseFinished(RemoveProductIdHeader(productId), false);
         uiHelper.HideUiFeedback();
         uiHelper.ShowUiFeedback_Failed();
+    }
+
+    private static bool IsVipPass(string productId)
+    {
+        Dictionary<string, VipTournamentHandler.VipPassData> vipPasses = ConfigurationManager.Instance.GetVipPassData();
+        if (vipPasses != null)
+        {
+            foreach (VipTournamentHandler.VipPassData vipPassData in vipPasses.Values)
+            {
+                if (vipPassData.purchase_id == productId)
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
     }
 
     private List<string> GetStoreProductIds()

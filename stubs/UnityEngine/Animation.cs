@@ -159,6 +159,10 @@ namespace UnityEngine
         void FollowTransitions(int layerIndex)
         {
             LayerState state;
+            // A layer that played nothing yet is in the controller's default state, the one its Entry leads to.
+            Transition entry = Transitions().Find(t => t.from == "Entry");
+            if (entry != null && !layers.ContainsKey(layerIndex))
+                Play(entry.to, layerIndex, 0f);
             for (int step = 0; step < 8 && layers.TryGetValue(layerIndex, out state); step++)
             {
                 Transition next = Transitions().Find(t => t.from == state.name && (t.parameter == null ? NormalizedTime(state) >= 1f : GetBool(t.parameter) == t.value));

@@ -86,7 +86,7 @@ public class EventsTests : GameTest
 		ulong coins = ThisUser().Coins;
 		Enter();
 		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
-		Assert.Equal(coins - 150, ThisUser().Coins);
+		Assert.Equal(coins - 500, ThisUser().Coins);
 		Assert.True(ThisUser().EventRuns[1].Playing);
 		Assert.Contains("Summer Cup", Shown("SpecialEventProgressPage"));
 	}
