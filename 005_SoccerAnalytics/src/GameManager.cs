@@ -442,6 +442,9 @@ public class GameManager : MonoBehaviour
     // The shop scrolls to the currency that is missing, or opens on it.
     private void OnNotEnoughCurrency(CostData.CurrencyType currencyType)
     {
+        // A special event's entry waiting for its ticket is over: the input the enter popup held comes back.
+        UISpecialEventEnterPopup.ShouldShowProgressPage = false;
+        UIRoot.InputsEnabled = true;
         string section = currencyType == CostData.CurrencyType.HardCurrency ? "Cash" : "Coins";
         UIRoot.Instance.RemoveShopBagsDescriptionPanel();
         if (UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy)

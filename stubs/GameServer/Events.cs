@@ -86,12 +86,12 @@ public partial class GameServer
 		{
 			current_chapter_id = id,
 			current_stage_id = run.Playing ? run.StageId : 0,
-			secs_to_coming_soon = (long)Math.Ceiling((double)entry["comingSoon"] - now),
-			secs_to_start = (long)Math.Ceiling((double)entry["start"] - now),
-			secs_to_end = (long)Math.Ceiling((double)entry["uiEnd"] - now),
-			secs_to_ui_end = (long)Math.Ceiling((double)entry["uiEnd"] - now),
-			secs_to_end_session = (long)Math.Ceiling((double)entry["end"] - now),
-			secs_to_last_continue = (long)Math.Ceiling((double)entry["end"] - now),
+			secs_to_coming_soon = (long)Math.Floor((double)entry["comingSoon"] - now),
+			secs_to_start = (long)Math.Floor((double)entry["start"] - now),
+			secs_to_end = (long)Math.Floor((double)entry["uiEnd"] - now),
+			secs_to_ui_end = (long)Math.Floor((double)entry["uiEnd"] - now),
+			secs_to_end_session = (long)Math.Floor((double)entry["end"] - now),
+			secs_to_last_continue = (long)Math.Floor((double)entry["end"] - now),
 			free_ticket_available = false,
 			lives = run.Lives,
 			is_playing = run.Playing,
@@ -123,6 +123,8 @@ public partial class GameServer
 		if (current != null && IsSeason((int)current["id"]))
 			state.seasonal_leaderboard_registration_data = new seasonal_leaderboard_registration { seasonal_leaderboard_id = "season" + current["id"] };
 		state.seasonal_leaderboard_result_data = SeasonResult(user);
+		state.user_coins = user.Coins;
+		state.user_bucks = user.Bucks;
 	}
 
 	private JToken EndedEvent(User user)
@@ -167,6 +169,7 @@ public partial class GameServer
 		if (coinsCharged > 0)
 			SendCoins(session, -coinsCharged);
 		Send(session, reply);
+		SendSeasonalLeaderboard(session);
 		SendSeasonResult(session);
 	}
 

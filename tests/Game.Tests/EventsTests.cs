@@ -26,6 +26,12 @@ public class EventsTests : GameTest
 		}
 	}
 
+	void Relaunch()
+	{
+		EngineHost.Reset();
+		StartPlayer();
+	}
+
 	User ThisUser()
 	{
 		return server.Users.FindById(PlayerData.Instance.userData.id);
@@ -41,9 +47,9 @@ public class EventsTests : GameTest
 	}
 
 	// Plays a shooting race of the run to its results: won with the bot kept from shooting, or lost by quitting.
-	void PlayEventMatch(bool win)
+	void PlayEventMatch(bool win, string progressPage = "SpecialEventProgressPage")
 	{
-		Tap("UIRoot/SpecialEventProgressPage Signal_OnPlayRelease true");
+		Tap("UIRoot/" + progressPage + " Signal_OnPlayRelease true");
 		RunUntil(() => UIManager.Instance.ActivePageName == "MatchMakingPage");
 		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
 		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
@@ -129,5 +135,93 @@ public class EventsTests : GameTest
 		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
 		Tap("UIRoot/MainPage/specialEventBadge Signal_OnEventTap false");
 		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventEnterPopup");
+	}
+
+	[Fact]
+	public void EnteringWithoutTheTicketsPriceIsRefused()
+	{
+		StartPlayer();
+		// The coins went elsewhere (another device): the server refuses the ticket and the shop opens on the coins.
+		ThisUser().Coins = 400;
+		Enter();
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "ShopScrollerPage");
+		Settle();
+		Assert.Equal(400ul, ThisUser().Coins);
+		Assert.False(ThisUser().EventRuns[1].Playing);
+		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
+	}
+
+	[Fact]
+	public void TheVipPassPanelOpensAndItsPurchaseEndsUnpaid()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		Tap("UIRoot/SpecialEventProgressPage/progressPanelContainer/specialEventVipProgressPanelPrefab(Clone) Signal_OnVipRelease");
+		Assert.True(UIRoot.Instance.BecomeVipPanel.gameObject.activeSelf);
+		Tap("UIRoot/BecomeVipPanel Signal_OnBuyVipPassRelease");
+		RunUntil(() => UIRoot.Instance.feedbackMessageGo.activeSelf);
+		Assert.Contains("The purchase could not be completed.", Shown("feedbackMessageGo"));
+		Assert.False(ThisUser().Products.ContainsKey(7150));
+		Assert.False(ThisUser().EventRuns[1].VipPassConsumed);
+	}
+
+	[Fact]
+	public void TheWorldCupsStartPopupAndProgressPageShowThePointsAndTheCountryRanking()
+	{
+		server.EventClockOffset = 90000;
+		StartPlayer();
+		RunUntil(() => UIRoot.Instance.MainPage.wclBadge.IsReadyToShow());
+		Tap("UIRoot/MainPage/wclBadge Signal_OnEventTap false");
+		Assert.Equal("wcStartPopup", UIManager.Instance.FrontPopup.name);
+		Assert.Contains("World Cup|Score for your country", Shown("wcStartPopup"));
+
+		// The event starts; another country's player has scored in it.
+		server.EventClockOffset = 94000;
+		User other = server.Users.FindOrCreateGuest(null);
+		other.EventRuns[2] = new EventRun { Points = 7 };
+		Relaunch();
+		RunUntil(() => UIRoot.Instance.MainPage.wclBadge.IsReadyToShow());
+		Tap("UIRoot/MainPage/wclBadge Signal_OnEventTap false");
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventEnterPopup");
+		Tap("UIRoot/SpecialEventEnterPopup Signal_OnEnterRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "WCLProgressPage");
+		RunUntil(() => Shown("WCLProgressPage").Contains("Countries|#1 PT: 7 points\n#2 EN: 0 points (your country)"));
+
+		PlayEventMatch(true, "WCLProgressPage");
+		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
+		Tap("UIRoot/MainPage/wclBadge Signal_OnEventTap false");
+		long points = ThisUser().EventRuns[2].Points;
+		Assert.True(points > 7);
+		RunUntil(() => Shown("WCLProgressPage").Contains("#1 EN: " + points + " points (your country)\n#2 PT: 7 points"));
+		Assert.Equal(points.ToString(), UIRoot.Instance.transform.Find("WCLProgressPage/pointCount").GetComponent<AnimatedTextUpdater>().text.text);
+	}
+
+	[Fact]
+	public void TheSeasonsEndShowsItsReward()
+	{
+		server.EventClockOffset = 183500;
+		StartPlayer();
+		RunUntil(() => UIRoot.Instance.MainPage.wclBadge.IsReadyToShow());
+		Tap("UIRoot/MainPage/wclBadge Signal_OnEventTap false");
+		Tap("UIRoot/SpecialEventEnterPopup Signal_OnEnterRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "WCLProgressPage");
+		PlayEventMatch(true, "WCLProgressPage");
+		// The next session's welcome bonus is collected first.
+		Relaunch();
+		RunUntil(() => UIRoot.Instance.acquisitionFeedback.gameObject.activeSelf);
+		Tap("UIRoot/acquisitionFeedback Signal_OnContinueRelease");
+		Settle();
+
+		// After the season the award is in the server's balance; the client hands it out on the end page.
+		server.EventClockOffset = 183700;
+		Relaunch();
+		RunUntil(() => UIRoot.Instance.MainPage.wclBadge.IsReadyToShow());
+		ulong coins = PlayerData.Instance.userData.softCurrency.Value;
+		Tap("UIRoot/MainPage/wclBadge Signal_OnEventTap false");
+		Assert.Equal("wcEndedPage", UIManager.Instance.ActivePageName);
+		Assert.Contains("World Cup|EN finished #1|Your points: " + ThisUser().EventRuns[2].Points + "|Reward: 800 coins", Shown("wcEndedPage"));
+		Assert.Equal(coins + 800, PlayerData.Instance.userData.softCurrency.Value);
+		Assert.Equal(ThisUser().Coins, PlayerData.Instance.userData.softCurrency.Value);
 	}
 }
