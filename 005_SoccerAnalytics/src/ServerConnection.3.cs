@@ -848,7 +848,7 @@ public partial class ServerConnection : MonoBehaviour
     /// </summary>
     public void SpecialEventEntryRequest()
     {
-        SendSpecialEventStatus(true, false);
+        SendSpecialEventStatus(true);
     }
 
     /// <summary>
@@ -856,18 +856,10 @@ public partial class ServerConnection : MonoBehaviour
     /// </summary>
     public void SpecialEventLeaveRequest()
     {
-        SendSpecialEventStatus(false, false);
+        SendSpecialEventStatus(false);
     }
 
-    /// <summary>
-    /// The video for the extra life was watched: the run goes on with one life.
-    /// </summary>
-    public void SpecialEventExtraLifeRequest()
-    {
-        SendSpecialEventStatus(true, true);
-    }
-
-    private void SendSpecialEventStatus(bool isPlaying, bool refillLife)
+    private void SendSpecialEventStatus(bool isPlaying)
     {
         ActiveEventState activeEvent = Manager<SpecialEventsManager>.Get().GetActiveEvent(true);
         if (activeEvent == null)
@@ -880,7 +872,6 @@ public partial class ServerConnection : MonoBehaviour
         request.cup_event_status_update_data = new soccer.cup_event_status_data();
         request.cup_event_status_update_data.current_chapter_id = activeEvent.thisEventId;
         request.cup_event_status_update_data.is_playing = isPlaying;
-        request.cup_event_status_update_data.can_refill_life = refillLife;
         SendRequest(request, false, true);
     }
 

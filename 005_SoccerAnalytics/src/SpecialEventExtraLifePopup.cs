@@ -4,7 +4,7 @@ using Mit_VideoAds.Utils;
 
 /// <summary>
 /// Offered when an event match took the run's last life: a video gives one more life, refusing
-/// ends the run. The popup closes once the server's status brings the life, or the run is over.
+/// ends the run. The popup closes once the server's status brings the life.
 /// </summary>
 public class SpecialEventExtraLifePopup : MonoBehaviour
 {
@@ -43,13 +43,10 @@ public class SpecialEventExtraLifePopup : MonoBehaviour
 		SoccerVideoAds.Instance.RequestVideoAds(SoccerVideoAds.cupEventPlacement, OnVideoResult);
 	}
 
+	// A video watched to its end is reported by its token: the server's status brings the life.
 	private void OnVideoResult(VideoPlayResult result)
 	{
-		if (result == VideoPlayResult.COMPLETED)
-		{
-			ServerConnection.Instance.SpecialEventExtraLifeRequest();
-		}
-		else
+		if (result != VideoPlayResult.COMPLETED)
 		{
 			ExtraLifeFail();
 		}

@@ -587,9 +587,14 @@ public class UIRoot : MonoBehaviour
 		UIManager.Instance.PushPopup("VipPassBoughtPopup");
 	}
 
+	/// <summary>
+	/// The cup an event gave is shown on the cup reward page, with nothing left to hand out.
+	/// </summary>
 	public void ShowCupPresentation(SpecialEventCup cup, int eventId, SpecialEventDataSO so)
 	{
-		throw new NotImplementedException();
+		SpecialEventCupReward.SetData(null, cup, true, new List<SpecialEventReward>(), null);
+		UIManager.Instance.GoToPage("SpecialEventCupRewardPage");
+		GameManager.Instance.OnChangingToPage("SpecialEventCupRewardPage", false);
 	}
 
 	public SpecialEventExtraLifePopup GetExtraLifePopup()

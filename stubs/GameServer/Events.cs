@@ -138,8 +138,8 @@ public partial class GameServer
 		return Configuration.Root["seasonalLeaderboardPrizes"][eventId.ToString()] != null;
 	}
 
-	// A request with no status asks for the current one; with one, the user enters (playing), leaves the run
-	// (not playing), or takes the extra life a video earned (playing, refill).
+	// A request with no status asks for the current one; with one, the user enters (playing) or leaves the run
+	// (not playing).
 	private void EventStatusRequest(Session session, cup_event_status_data asked)
 	{
 		User user = session.User;
@@ -156,11 +156,6 @@ public partial class GameServer
 				EventRun run = Run(user, asked.current_chapter_id);
 				if (asked.is_playing && !run.Playing && user.Level >= description.minEntryLevel)
 					coinsCharged = EnterEvent(session, run, description);
-				else if (asked.is_playing && asked.can_refill_life && run.Playing && run.Lives == 0 && !run.RefillUsed)
-				{
-					run.Lives = 1;
-					run.RefillUsed = true;
-				}
 				else if (!asked.is_playing && run.Playing)
 					EndRun(run, description);
 			}
@@ -305,6 +300,56 @@ public partial class GameServer
 		lock (user)
 			Send(session, new req { type = req.type_enum.cup_event_status_update, cup_event_status_update_data = EventStatus(user, current) });
 		SendSeasonalLeaderboard(session);
+	}
+
+	// The video placement of the extra life ("<userId>_cupevent_<platform>").
+	private const string EventLifePlacement = "cupevent";
+
+	private EventRun RunOfferingExtraLife(User user)
+	{
+		JToken current = CurrentEvent();
+		EventRun run = current != null ? Run(user, (int)current["id"]) : null;
+		return run != null && run.Playing && run.Lives == 0 && !run.RefillUsed ? run : null;
+	}
+
+	// A token for the video of the extra life the run's last lost match offers; false for another placement's.
+	private bool EventLifeVideoToken(Session session, video_ads_token_request request)
+	{
+		User user = session.User;
+		if (!request.sid.StartsWith(user.Id + "_" + EventLifePlacement + "_"))
+			return false;
+		var reply = new req { type = req.type_enum.video_ads_token_response, video_ads_token_response_data = new video_ads_token_response { token = Guid.NewGuid().ToString("N") } };
+		lock (user)
+		{
+			if (RunOfferingExtraLife(user) != null)
+				user.EventVideoTokens.Add(reply.video_ads_token_response_data.token);
+			else
+				reply = new req { type = req.type_enum.video_ads_response, video_ads_response_data = new video_ads_response { result = video_ads_response.video_result_id.StatusError, placement = video_ads_response.placement_id.CUP_EVENTS } };
+		}
+		Send(session, reply);
+		return true;
+	}
+
+	// The extra life's video was watched: the run goes on with one life. False for another placement's token.
+	private bool EventLifeVideoEnded(Session session, video_ads_end_request request)
+	{
+		User user = session.User;
+		JToken current = CurrentEvent();
+		lock (user)
+		{
+			if (!user.EventVideoTokens.Remove(request.token))
+				return false;
+			EventRun run = RunOfferingExtraLife(user);
+			if (run != null)
+			{
+				run.Lives = 1;
+				run.RefillUsed = true;
+			}
+		}
+		Send(session, new req { type = req.type_enum.video_ads_response, video_ads_response_data = new video_ads_response { result = video_ads_response.video_result_id.OK, placement = video_ads_response.placement_id.CUP_EVENTS } });
+		lock (user)
+			Send(session, new req { type = req.type_enum.cup_event_status_update, cup_event_status_update_data = EventStatus(user, current) });
+		return true;
 	}
 
 	// Coins and cash are added to the balance, an item to the products; the update tells the client the new amount.

@@ -83,10 +83,12 @@ public partial class GameServer
 			TutorialShown(session, request.tutorial_shown_data);
 			break;
 		case req.type_enum.video_ads_token_request:
-			VideoAdsToken(session, request.video_ads_token_request_data);
+			if (!EventLifeVideoToken(session, request.video_ads_token_request_data))
+				VideoAdsToken(session, request.video_ads_token_request_data);
 			break;
 		case req.type_enum.video_ads_end_request:
-			VideoAdsEnd(session, request.video_ads_end_request_data);
+			if (!EventLifeVideoEnded(session, request.video_ads_end_request_data))
+				VideoAdsEnd(session, request.video_ads_end_request_data);
 			break;
 		case req.type_enum.video_ads_reset_progressive_request:
 			VideoAdsResetProgressive(session);

@@ -37,10 +37,12 @@ public class User
 	public long LastFreeCoins;
 	public long NextWelcomeBonus;
 	public int Sessions;
-	// The user's country, its runs in the special events, and whether the match it waits for is an event's.
+	// The user's country, its runs in the special events, whether the match it waits for is an event's, and the
+	// tokens of the videos for an extra life.
 	public string CountryCode;
 	public readonly Dictionary<int, EventRun> EventRuns = new Dictionary<int, EventRun>();
 	public bool EventMatchQueued;
+	public readonly HashSet<string> EventVideoTokens = new HashSet<string>();
 }
 
 public class TimedBagSlot

@@ -224,4 +224,40 @@ public class EventsTests : GameTest
 		Assert.Equal(coins + 800, PlayerData.Instance.userData.softCurrency.Value);
 		Assert.Equal(ThisUser().Coins, PlayerData.Instance.userData.softCurrency.Value);
 	}
+
+	[Fact]
+	public void AVipPassThatThePaidStoreSoldIsConsumedOnceAndKeepsTheRunsLives()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		Tap("UIRoot/SpecialEventProgressPage/progressPanelContainer/specialEventVipProgressPanelPrefab(Clone) Signal_OnVipRelease");
+		Mit_InApps.InAppManager.PayNextPurchaseForTest();
+		Tap("UIRoot/BecomeVipPanel Signal_OnBuyVipPassRelease");
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "VipPassBoughtPopup");
+		Assert.True(ThisUser().EventRuns[1].VipPassConsumed);
+
+		// With the pass a lost match takes no life.
+		Tap("UIRoot/VipPassBoughtPopup Signal_OnCollectVipPassRelease");
+		RunUntil(() => UIManager.Instance.FrontPopup == null);
+		PlayEventMatch(false);
+		Settle();
+		Assert.Equal(2u, ThisUser().EventRuns[1].Lives);
+	}
+
+	[Fact]
+	public void TheExtraLifesVideoGivesTheRunOneMoreLife()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		ThisUser().EventRuns[1].Lives = 1;
+		PlayEventMatch(false);
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "extraLifePopup");
+		Tap("UIRoot/extraLifePopup Signal_OnVideoRelease");
+		RunUntil(() => UIManager.Instance.FrontPopup == null);
+		Assert.Equal(1u, ThisUser().EventRuns[1].Lives);
+		Assert.True(ThisUser().EventRuns[1].Playing);
+		Assert.False(UIRoot.Instance.waitingPanelGo.activeSelf);
+	}
 }
