@@ -1783,6 +1783,18 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.friend_challenge), instance.GetType());
         }
+        if (instance.opponent_id != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            ProtoWriter.WriteString(instance.opponent_id, writer);
+        }
+        if (instance.opponent_name != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(instance.opponent_name, writer);
+        }
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.tier_id, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -1798,6 +1810,21 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                {
+                    instance.opponent_id = reader.ReadString();
+                    break;
+                }
+                case 2:
+                {
+                    instance.opponent_name = reader.ReadString();
+                    break;
+                }
+                case 3:
+                {
+                    instance.tier_id = reader.ReadInt32();
+                    break;
+                }
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -2043,6 +2070,13 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.gift_action), instance.GetType());
         }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32((int)instance.action, writer);
+        foreach (string item in instance.user_ids)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(item, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -2058,6 +2092,16 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                {
+                    instance.action = (soccer.gift_action.action_enum)reader.ReadInt32();
+                    break;
+                }
+                case 2:
+                {
+                    instance.user_ids.Add(reader.ReadString());
+                    break;
+                }
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -2077,6 +2121,17 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.gift_action_result), instance.GetType());
         }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32((int)instance.result, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32((int)instance.action, writer);
+        foreach (string item in instance.user_ids)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(item, writer);
+        }
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.amount, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -2092,6 +2147,26 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                {
+                    instance.result = (soccer.gift_action_result.result_enum)reader.ReadInt32();
+                    break;
+                }
+                case 2:
+                {
+                    instance.action = (soccer.gift_action.action_enum)reader.ReadInt32();
+                    break;
+                }
+                case 3:
+                {
+                    instance.user_ids.Add(reader.ReadString());
+                    break;
+                }
+                case 4:
+                {
+                    instance.amount = reader.ReadInt32();
+                    break;
+                }
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -2111,6 +2186,15 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.gifting_exchange), instance.GetType());
         }
+        if (instance.other_party != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(instance.other_party, writer);
+            Write(instance.other_party, writer);
+            ProtoWriter.EndSubItem(token, writer);
+        }
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.timestamp, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -2126,6 +2210,18 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                {
+                    SubItemToken token = ProtoReader.StartSubItem(reader);
+                    instance.other_party = Read(instance.other_party, reader);
+                    ProtoReader.EndSubItem(token, reader);
+                    break;
+                }
+                case 2:
+                {
+                    instance.timestamp = reader.ReadUInt64();
+                    break;
+                }
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -2145,6 +2241,16 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.gifting_exchange_party), instance.GetType());
         }
+        if (instance.user_id != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            ProtoWriter.WriteString(instance.user_id, writer);
+        }
+        if (instance.display_name != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(instance.display_name, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -2160,6 +2266,16 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                {
+                    instance.user_id = reader.ReadString();
+                    break;
+                }
+                case 2:
+                {
+                    instance.display_name = reader.ReadString();
+                    break;
+                }
                 default:
                     reader.AppendExtensionData(instance);
                     break;

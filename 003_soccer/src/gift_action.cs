@@ -6,6 +6,18 @@ namespace soccer
     public partial class gift_action : global::ProtoBuf.IExtensible, global::System.Runtime.Serialization.ISerializable
     {
 
+        [global::ProtoBuf.ProtoContract(Name = @"action_enum")]
+        public enum action_enum
+        {
+
+            [global::ProtoBuf.ProtoEnum(Name = @"SEND", Value = 1)]
+            SEND = 1,
+            [global::ProtoBuf.ProtoEnum(Name = @"ACCEPT", Value = 2)]
+            ACCEPT = 2,
+        }
+
+        private soccer.gift_action.action_enum _action = soccer.gift_action.action_enum.SEND;
+
         private global::ProtoBuf.IExtension extensionObject;
 
         public gift_action() { }
@@ -17,6 +29,20 @@ namespace soccer
         void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
         {
             global::ProtoBuf.Serializer.Serialize<gift_action>(info, this);
+        }
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"action", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public soccer.gift_action.action_enum action
+        {
+            get { return _action; }
+            set { _action = value; }
+        }
+
+        private readonly global::System.Collections.Generic.List<string> _user_ids = new global::System.Collections.Generic.List<string>();
+        [global::ProtoBuf.ProtoMember(2, Name = @"user_ids", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<string> user_ids
+        {
+            get { return _user_ids; }
         }
         #region IExtensible
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -6,6 +6,9 @@ namespace soccer
     public partial class gifting_exchange_party : global::ProtoBuf.IExtensible, global::System.Runtime.Serialization.ISerializable
     {
 
+        private string _user_id;
+        private string _display_name;
+
         private global::ProtoBuf.IExtension extensionObject;
 
         public gifting_exchange_party() { }
@@ -17,6 +20,20 @@ namespace soccer
         void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
         {
             global::ProtoBuf.Serializer.Serialize<gifting_exchange_party>(info, this);
+        }
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"user_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string user_id
+        {
+            get { return _user_id; }
+            set { _user_id = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"display_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string display_name
+        {
+            get { return _display_name; }
+            set { _display_name = value; }
         }
         #region IExtensible
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
