@@ -20,6 +20,7 @@ public static class BootScene
 		("MainPage", new[] { typeof(UIPage), typeof(UIMainPage) }),
 		("HubPage", new[] { typeof(UIPage), typeof(UIHubPage) }),
 		("TiersPage", new[] { typeof(UIPage), typeof(UITiersPage) }),
+		("ChallengeTiersPage", new[] { typeof(UIPage), typeof(UIChallengeTiersPage) }),
 		("MatchMakingPage", new[] { typeof(UIPage), typeof(UIMatchMakingPage) }),
 		("IngamePage", new[] { typeof(UIPage), typeof(UIIngamePage) }),
 		("TutorialInGamePage", new[] { typeof(UITutorialIngamePage) }),
@@ -39,6 +40,9 @@ public static class BootScene
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
 	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript) };
 
+	// Components a singleton's object holds beside it (the background is drawn on a canvas).
+	static readonly Dictionary<Type, Type> Beside = new Dictionary<Type, Type> { { typeof(UIBackgroundController), typeof(Canvas) } };
+
 	// The avatar pictures' address: GAME_AVATARS, else the server's host on the port after its own.
 	public static void Load(string server, string avatars = null)
 	{
@@ -52,7 +56,7 @@ public static class BootScene
 		foreach (var page in Pages)
 			objects.Add(("UIRoot/" + page.name, new[] { typeof(RectTransform) }.Concat(page.components).ToArray()));
 		foreach (Type type in Singletons())
-			objects.Add((type.Name, new[] { type }));
+			objects.Add((type.Name, Beside.ContainsKey(type) ? new[] { type, Beside[type] } : new[] { type }));
 		objects.Add((RefereeBallTag, new Type[0]));
 		GameObject[] loaded = EngineHost.LoadScene(objects.ToArray());
 		loaded[loaded.Length - 1].tag = RefereeBallTag;

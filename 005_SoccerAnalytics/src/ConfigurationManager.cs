@@ -300,6 +300,15 @@ public class ConfigurationManager : MonoBehaviour
 		return Parameter(general, "bagsPriorityOrder", default(OpenBagSetupData.OpeningPriorityCriteria));
 	}
 
+	/// <summary>
+	/// The messages the bot may send, by list ("wonEmoticons", "losePhrasesFK", ...) in "botChatMessages".
+	/// </summary>
+	public int[] GetBotChatMessages(string name)
+	{
+		JObject messages = Section<JObject>("botChatMessages");
+		return messages != null && messages[name] != null ? messages[name].ToObject<int[]>() : new int[0];
+	}
+
 	public int[] GetFacebookInviteSpamRepeatIntervals()
 	{
 		return Section<int[]>("facebookInviteSpamRepeatIntervals") ?? new int[0];

@@ -220,6 +220,7 @@ public class GameManager : MonoBehaviour
         enter_game_queue_request queueRequest = new enter_game_queue_request();
         queueRequest.tier_id = nextTierId;
         queueRequest.last_career_stage = isInCareerMode && CurrentCareerStageData != null ? CurrentCareerStageData.ID : 0;
+        PlayWithFriendsManager.Instance.SetupChallengeRequest(queueRequest);
         req request = new req();
         request.type = req.type_enum.enter_game_queue_request;
         request.enter_game_queue_request_data = queueRequest;

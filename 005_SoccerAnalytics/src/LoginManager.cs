@@ -28,6 +28,8 @@ public class LoginManager : MonoBehaviour
 
     void Start()
     {
+        // The Facebook session of an earlier run comes back before the login chooses its realm.
+        SoccerFacebook.Instance.Initialize();
         PreloaderLogin("preloader");
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Mit_Facebook.Utils;
 using soccer;
+using SoccerNotification;
 using UnityEngine;
 
 /// <summary>
@@ -38,8 +39,11 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 	public bool ChallengeActive { get; private set; }
 
 	private string currentOpponentId = string.Empty;
+	// The friend picked to challenge, until a tier is chosen.
+	private friend_info challengedFriend;
 	private List<friend_info> friendsList = new List<friend_info>();
 	private List<string> fbIdsSpamInviteSent = new List<string>();
+	private match_request acceptedChallenge;
 	private Dictionary<string, double> recentlyOnlineTimeByUserId = new Dictionary<string, double>();
 	private double lastRecentlyOnlineCheck;
 
@@ -63,7 +67,9 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		{
 			return new List<FacebookUser>();
 		}
-		return new List<FacebookUser>(SoccerFacebook.Instance.InvitableFriendsById.Values);
+		List<FacebookUser> invitables = new List<FacebookUser>(SoccerFacebook.Instance.InvitableFriendsById.Values);
+		invitables.RemoveAll(user => friendsList.Exists(friend => friend.facebook_id == user.Id));
+		return invitables;
 	}
 
 	public List<string> GetFbIdsSpamInviteSent()
@@ -93,16 +99,26 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		return 0;
 	}
 
+	/// <summary>
+	/// A friend not in the list yet has just joined: the friend is listed at once, and the list is asked for again.
+	/// </summary>
 	public void FriendOnline(friend_online data, bool fromNotification)
 	{
 		recentlyOnlineTimeByUserId[data.user_id] = PlayerData.Instance.currentServerUnixTimestamp;
+		if (!friendsList.Exists(friend => friend.user_id == data.user_id))
+		{
+			friendsList.Add(new friend_info { user_id = data.user_id, display_name = data.display_name });
+			SendFriendsRequest();
+		}
 		for (int i = 0; i < friendsList.Count; i++)
 		{
 			if (friendsList[i].user_id == data.user_id)
 			{
 				friendsList[i].is_online = true;
+				friendsList[i].challengeable = true;
 			}
 		}
+		UpdatePageStatus();
 		if (fromNotification && SoccerAnalyticsEvents.Instance != null)
 		{
 			SoccerAnalyticsEvents.Instance.OnFacebookFriendStatusFromNotification();
@@ -156,6 +172,8 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 	public void ResetPlayWithFriendsData()
 	{
 		OnMatchAcceptedOrDeclined();
+		challengedFriend = null;
+		acceptedChallenge = null;
 		fbIdsSpamInviteSent.Clear();
 		recentlyOnlineTimeByUserId.Clear();
 		IsFriendsRequesting = false;
@@ -164,31 +182,218 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 
 	public void SendFriendsRequest()
 	{
-		throw new NotImplementedException();
-	}
-
-	public void InviteFriendsByNativeSelector()
-	{
-		throw new NotImplementedException();
-	}
-
-	public void PlayWithFriendReceived(match_request data)
-	{
-		throw new NotImplementedException();
-	}
-
-	public void PlayWithFriendReceived(friend_challenge data)
-	{
-		throw new NotImplementedException();
-	}
-
-	public void DeclineInviteReceived(match_request_declined data)
-	{
-		throw new NotImplementedException();
+		IsFriendsRequesting = true;
+		req request = new req();
+		request.type = req.type_enum.get_friend_request;
+		ServerConnection.Instance.SendRequest(request, false, true);
 	}
 
 	/// <summary>
-	/// Friends seen online since the last check are announced with a toast.
+	/// The friends who play, from the server; the page shows their new state.
+	/// </summary>
+	public void FriendsReceived(List<friend_info> friends)
+	{
+		friendsList = new List<friend_info>(friends);
+		IsFriendsRequesting = false;
+		if (SoccerAnalyticsEvents.Instance != null)
+			SoccerAnalyticsEvents.Instance.OnFacebookFriendsUpdate(friendsList.Count);
+		UpdatePageStatus();
+	}
+
+	/// <summary>
+	/// The friends online now: a friend who was not becomes recently online, the others go offline.
+	/// </summary>
+	public void FriendsOnlineReceived(List<friend_online> onlineFriends)
+	{
+		for (int i = 0; i < friendsList.Count; i++)
+		{
+			bool isOnline = onlineFriends.Exists(f => f.user_id == friendsList[i].user_id);
+			if (isOnline && !friendsList[i].is_online)
+			{
+				recentlyOnlineTimeByUserId[friendsList[i].user_id] = PlayerData.Instance.currentServerUnixTimestamp;
+			}
+			friendsList[i].is_online = isOnline;
+			friendsList[i].challengeable = isOnline;
+		}
+		UpdatePageStatus();
+	}
+
+	private void UpdatePageStatus()
+	{
+		if (UIRoot.Instance.PlayWithFriendsPage.gameObject.activeInHierarchy)
+		{
+			friendsList.ForEach(UIRoot.Instance.PlayWithFriendsPage.UpdateFriendStatus);
+		}
+	}
+
+	/// <summary>
+	/// The native selector invites every invitable friend not invited yet; the server is told, so that each one who
+	/// joins rewards the player.
+	/// </summary>
+	public void InviteFriendsByNativeSelector()
+	{
+		List<string> ids = GetInvitableList().ConvertAll(user => user.Id).FindAll(id => !fbIdsSpamInviteSent.Contains(id));
+		if (ids.Count == 0)
+		{
+			return;
+		}
+		fbIdsSpamInviteSent.AddRange(ids);
+		req request = new req();
+		request.type = req.type_enum.reward_facebook_referrals;
+		request.reward_facebook_referrals_data.AddRange(ids);
+		ServerConnection.Instance.SendRequest(request, false, true);
+		UIRoot.Instance.PlayWithFriendsPage.SpamInviteRequestSent(true, ids);
+		UIRoot.Instance.toast.ShowToast("friends_invite_sent");
+	}
+
+	/// <summary>
+	/// The friends who joined from the player's invites: their rewards, taken off the shown balance when the session
+	/// state brought them, are shown and given back.
+	/// </summary>
+	public void ShowInviteRewards()
+	{
+		List<referral_reward_info> rewards = GameManager.FacebookInviteRewardList;
+		GameManager.FacebookInviteRewardList = null;
+		if (rewards == null || rewards.Count == 0)
+		{
+			return;
+		}
+		int coins = 0;
+		List<string> names = new List<string>();
+		foreach (referral_reward_info reward in rewards)
+		{
+			coins += reward.coins;
+			names.Add(reward.referred_display_name);
+		}
+		PlayerData.Instance.AddSoftCurrency(coins);
+		SoccerAnalyticsEvents.Instance.OnFacebookInviteAccepted(rewards.Count, coins, "coins");
+		UIRoot.Instance.ShowFeedbackMessage(LocalizationManager.Instance.GetLocaleString("friends_invite_reward_title"),
+			LocalizationManager.Instance.GetLocaleString("friends_invite_reward_message").Replace("$", string.Join(", ", names.ToArray())).Replace("%", coins.ToString()), 0.58f, null);
+	}
+
+	/// <summary>
+	/// The friend to challenge: the tiers page opens to choose the match.
+	/// </summary>
+	public void ChallengeFriend(friend_info friend)
+	{
+		challengedFriend = friend;
+		SoccerAnalyticsEvents.Instance.OnUIFacebookChallengeClick("friends_list");
+		UIManager.Instance.GoToPage("ChallengeTiersPage");
+		GameManager.Instance.OnChangingToPage("ChallengeTiersPage", false);
+	}
+
+	public void CancelChallengeFriend()
+	{
+		challengedFriend = null;
+	}
+
+	/// <summary>
+	/// A queue entry goes against the friend picked or accepted; any other ends the challenge.
+	/// </summary>
+	public void SetupChallengeRequest(enter_game_queue_request queueRequest)
+	{
+		ChallengeActive = challengedFriend != null || acceptedChallenge != null;
+		if (!ChallengeActive)
+		{
+			currentOpponentId = string.Empty;
+			return;
+		}
+		queueRequest.is_challenge = true;
+		if (acceptedChallenge != null)
+		{
+			currentOpponentId = acceptedChallenge.opponent_id;
+		}
+		else
+		{
+			currentOpponentId = challengedFriend.user_id;
+			NotificationsManager.Instance.EnqueueNotification(new ChallangeSentNotifData(challengedFriend));
+			SoccerAnalyticsEvents.Instance.OnFacebookChallengeSend(GameManager.Instance.CurrentGameplay == GameManager.GameplayTypes.Penaltykick, queueRequest.tier_id);
+		}
+		queueRequest.opponent_id = currentOpponentId;
+		challengedFriend = null;
+		acceptedChallenge = null;
+	}
+
+	/// <summary>
+	/// A friend's challenge waits for the player's answer, shown as a notice; in a match it is turned down at once.
+	/// </summary>
+	public void PlayWithFriendReceived(match_request data)
+	{
+		PlayWithFriendReceived(data, false);
+	}
+
+	/// <summary>
+	/// A challenge that waited for the player's session.
+	/// </summary>
+	public void PlayWithFriendReceived(friend_challenge data)
+	{
+		match_request request = new match_request();
+		request.opponent_id = data.opponent_id;
+		request.opponent_name = data.opponent_name;
+		request.tier_id = data.tier_id;
+		PlayWithFriendReceived(request, true);
+	}
+
+	private void PlayWithFriendReceived(match_request data, bool isPostponed)
+	{
+		bool isOffgame = GameManager.Instance.IsOffgame && UIManager.Instance.ActivePageName != "MatchMakingPage";
+		SoccerAnalyticsEvents.Instance.OnFacebookChallengeReceived(IsPenaltyTier(data.tier_id), data.tier_id, isOffgame, isPostponed, isOffgame ? "none" : "decline");
+		if (!isOffgame || UIRoot.AvoidChallenges)
+		{
+			DeclineChallenge(data.opponent_id);
+			return;
+		}
+
+		FriendsChallengesRequestData challenge = new FriendsChallengesRequestData();
+		challenge.matchRequestData = data;
+		challenge.receivedTime = PlayerData.Instance.currentServerUnixTimestamp;
+		challenge.AcceptCallback = AcceptChallenge;
+		Manager<PendingChallengesManager>.Get().OnChallengeReceived(challenge);
+
+		friend_info friend = new friend_info();
+		friend.user_id = data.opponent_id;
+		friend.display_name = data.opponent_name;
+		NotificationsManager.Instance.EnqueueNotification(new ChallangeSentNotifData(friend) { type = NotificationType.FriendChallange });
+	}
+
+	private static bool IsPenaltyTier(int tierId)
+	{
+		TierData tierData;
+		return ConfigurationManager.Instance.tiersData.TryGetValue(tierId, out tierData) && tierData.gameplayType == GameManager.GameplayTypes.Penaltykick;
+	}
+
+	/// <summary>
+	/// The player takes the challenge: the match is looked for against the friend, in the friend's tier.
+	/// </summary>
+	private void AcceptChallenge(match_request data)
+	{
+		Manager<PendingChallengesManager>.Get().OnChallengeAccepted(data.opponent_id);
+		TierData tierData = ConfigurationManager.Instance.tiersData[data.tier_id];
+		acceptedChallenge = data;
+		UIMatchMakingPage.StageToLoad = tierData.stageName;
+		GameManager.Instance.StartGameplay(tierData, tierData.id);
+	}
+
+	public void DeclineChallenge(string opponentId)
+	{
+		Manager<PendingChallengesManager>.Get().OnChallengeAccepted(opponentId);
+		req request = new req();
+		request.type = req.type_enum.decline_match_request;
+		request.decline_match_request_data = new decline_match_request();
+		request.decline_match_request_data.opponent_id = opponentId;
+		ServerConnection.Instance.SendRequest(request, false, true);
+	}
+
+	/// <summary>
+	/// The friend turned the player's challenge down.
+	/// </summary>
+	public void DeclineInviteReceived(match_request_declined data)
+	{
+		UIRoot.Instance.toast.ShowToast("challenge_declined", LocalizationManager.Instance.GetLocaleString("challenge_declined").Replace("$", data.opponent_display_name));
+	}
+
+	/// <summary>
+	/// Friends seen online since the last check are announced with a notice.
 	/// </summary>
 	public void CheckForFriendRecentlyOnlineNotif()
 	{
@@ -197,7 +402,7 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 			double lastOnlineTime;
 			if (recentlyOnlineTimeByUserId.TryGetValue(friendsList[i].user_id, out lastOnlineTime) && lastOnlineTime > lastRecentlyOnlineCheck)
 			{
-				UIRoot.Instance.toast.ShowToast("friend_online_" + friendsList[i].user_id, friendsList[i].display_name);
+				NotificationsManager.Instance.EnqueueNotification(new ChallangeSentNotifData(friendsList[i]) { type = NotificationType.FriendOnline });
 			}
 		}
 		lastRecentlyOnlineCheck = PlayerData.Instance.currentServerUnixTimestamp;

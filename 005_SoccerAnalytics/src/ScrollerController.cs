@@ -23,14 +23,15 @@ public class ScrollerController : MonoBehaviour
 	private float maxDragIdx;
 	private int actualItemIdx = -1;
 
+	// The rows are the content's children, those added since included; a row the owner parked out of the content
+	// stays in the pool.
 	public List<GameObject> ItemsPool()
 	{
 		if (itemsPool == null)
-		{
 			itemsPool = new List<GameObject>();
-			for (int i = 0; i < scrollerContent.transform.childCount; i++)
+		for (int i = 0; i < scrollerContent.transform.childCount; i++)
+			if (!itemsPool.Contains(scrollerContent.transform.GetChild(i).gameObject))
 				itemsPool.Add(scrollerContent.transform.GetChild(i).gameObject);
-		}
 		return itemsPool;
 	}
 
@@ -48,23 +49,21 @@ public class ScrollerController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Takes a row out of the list: it leaves the content and the pool.
+	/// A row with no entry to show is switched off; it stays in the pool for the next fill.
 	/// </summary>
 	public void DeattachChild(int idx)
 	{
-		GameObject item = ItemsPool()[idx];
-		itemsPool.RemoveAt(idx);
-		item.transform.SetParent(transform.parent, false);
-		item.SetActive(false);
+		ItemsPool()[idx].SetActive(false);
 	}
 
+	// The next scroll position set tells the owner its index, whatever it is.
 	public void Init(int itemsCount, int startIdx)
 	{
 		this.itemsCount = itemsCount;
 		minDragIdx = 0f;
 		maxDragIdx = Mathf.Max(0, itemsCount - 1);
 		actualItemIdx = -1;
-		SetScrollActualItemIdx(startIdx);
+		scrollIdx = Mathf.Clamp(startIdx, 0, Mathf.Max(0, itemsCount - 1));
 	}
 
 	/// <summary>

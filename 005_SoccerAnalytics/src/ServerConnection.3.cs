@@ -386,6 +386,7 @@ public partial class ServerConnection : MonoBehaviour
             soccer.friend_challenge friendChallenge = data.friend_challenge_activity_data[i];
             Manager<PlayWithFriendsManager>.Get().PlayWithFriendReceived(data.friend_challenge_activity_data[i]);
         }
+        PlayWithFriendsManager.Instance.FriendsOnlineReceived(data.friend_online_activity_data);
 
         PlayWithFriendsManager.Instance.CheckForFriendRecentlyOnlineNotif();
         PlayWithFriendsManager.Instance.SaveFriendsRecentlyOnlineByPlayerPrefs();

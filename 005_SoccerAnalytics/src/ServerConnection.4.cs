@@ -554,6 +554,15 @@ public partial class ServerConnection : MonoBehaviour
             case req.type_enum.friends_activity:
                 FriendsActivityReceived(data.friends_activity_data);
                 break;
+            case req.type_enum.get_friend_response:
+                PlayWithFriendsManager.Instance.FriendsReceived(data.get_friend_response_data);
+                break;
+            case req.type_enum.gift_action_response:
+                SoccerGifts.Instance.OnGiftActionResult(data.gift_action_response_data);
+                break;
+            case req.type_enum.emoticon_event:
+                Manager<ChatManager>.Get().OnChatMessageReceived(data.chat_message_notification_data);
+                break;
             case req.type_enum.start_timed_bag_for_slot_response:
                 ReceivedStartTimedBagResponse(data.start_timed_bag_for_slot_response_field);
                 break;

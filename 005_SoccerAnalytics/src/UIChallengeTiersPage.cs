@@ -9,6 +9,7 @@ public class UIChallengeTiersPage : UITiersPage
             return;
 
         GameAudioManager.Instance.PlaySound("click");
+        PlayWithFriendsManager.Instance.CancelChallengeFriend();
         Manager<UIManager>.Get().GoToPage("PlayWithFriendsPage");
         GameManager.Instance.OnChangingToPage("PlayWithFriendsPage", false);
     }

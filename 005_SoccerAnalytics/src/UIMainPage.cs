@@ -52,6 +52,7 @@ public class UIMainPage : MonoBehaviour
 		if (!isInitialized)
 			SetupElements();
 		RefreshButtons();
+		PlayWithFriendsManager.Instance.ShowInviteRewards();
 	}
 
 	// The player's name and level, and the timed bags row.

@@ -11,8 +11,15 @@ public class UIPlayWithFriendsInboxSection : MonoBehaviour
 	public UIPlayWithFriendsPage playWithFriendsPage;
 	public ScrollRect scrollRect;
 	public GameObject noGiftsGo;
+	public UIGiftItem giftItemPrefab;
 
 	private List<UIGiftData> scrollerEntries = new List<UIGiftData>();
+	private List<UIGiftItem> items = new List<UIGiftItem>();
+
+	void OnEnable()
+	{
+		RefillScroller();
+	}
 
 	/// <summary>
 	/// A received gift from a friend who can be sent one back is offered to accept and return.
@@ -32,6 +39,27 @@ public class UIPlayWithFriendsInboxSection : MonoBehaviour
 		foreach (GiftsManager.Gift gift in SoccerGifts.Instance.GetAllFulfillableGiftSuggestedRequests())
 		{
 			AddEntry(gift, UIGiftData.GiftType.GIFT_TO_SEND);
+		}
+		ShowEntries();
+	}
+
+	/// <summary>
+	/// A row for each entry, named gift1, gift2, ... in the order of the entries.
+	/// </summary>
+	private void ShowEntries()
+	{
+		for (int i = 0; i < Mathf.Max(items.Count, scrollerEntries.Count); i++)
+		{
+			if (i == items.Count)
+			{
+				items.Add(Instantiate(giftItemPrefab, scrollRect.transform));
+				items[i].name = "gift" + (i + 1);
+			}
+			items[i].gameObject.SetActive(i < scrollerEntries.Count);
+			if (i < scrollerEntries.Count)
+			{
+				items[i].Setup(scrollerEntries[i]);
+			}
 		}
 		noGiftsGo.SetActive(scrollerEntries.Count == 0);
 	}
@@ -70,7 +98,7 @@ public class UIPlayWithFriendsInboxSection : MonoBehaviour
 	public void OnGiftFlowBegin(GiftsManager.Flow flow, List<string> userIds)
 	{
 		scrollerEntries.RemoveAll(entry => userIds.Contains(entry.giftData.CoreDetails.Id));
-		noGiftsGo.SetActive(scrollerEntries.Count == 0);
+		ShowEntries();
 	}
 
 	public void OnGiftFlowEnd(GiftsManager.Flow flow, List<string> userIds)
@@ -79,5 +107,14 @@ public class UIPlayWithFriendsInboxSection : MonoBehaviour
 		UnlockScroller();
 		Manager<CurrencyBarManager>.Get().SetUpdateInterfaceEnabled(true);
 		playWithFriendsPage.DeactivateBlock();
+	}
+
+	public void Signal_OnAcceptAllRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		playWithFriendsPage.OnAcceptAll();
 	}
 }

@@ -553,6 +553,11 @@ public class UIRoot : MonoBehaviour
 		RemovePanel(PlayWithFriendsPage.gameObject);
 	}
 
+	public void ShowSendGiftsPanel()
+	{
+		ShowPanel(sendGiftsPanel);
+	}
+
 	public void RemoveSendGiftsPanel()
 	{
 		RemovePanel(sendGiftsPanel);
@@ -561,6 +566,11 @@ public class UIRoot : MonoBehaviour
 	public void ShowFacebookInviteLoginPanel()
 	{
 		ShowPanel(facebookInviteLoginPanel);
+	}
+
+	public void RemoveFacebookInviteLoginPanel()
+	{
+		RemovePanel(facebookInviteLoginPanel);
 	}
 
 	// Special event panels

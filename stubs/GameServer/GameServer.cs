@@ -87,6 +87,7 @@ public partial class GameServer
 		}
 		finally
 		{
+			SessionEnded(session);
 			lock (clients)
 				clients.Remove(client);
 			client.Close();

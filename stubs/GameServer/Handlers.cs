@@ -9,7 +9,7 @@ public partial class GameServer
 		{
 		case req.type_enum.create_session:
 			string token = request.create_session_data != null ? request.create_session_data.authentication_token : null;
-			session.User = users.FindOrCreateGuest(token);
+			session.User = FacebookLogin(request.create_session_data) ?? users.FindOrCreateGuest(token);
 			if (string.IsNullOrEmpty(token))
 			{
 				session.User.TutorialIndex = TutorialStatesDoneForNewGuests;
@@ -19,7 +19,10 @@ public partial class GameServer
 			if (session.User == null)
 				Send(session, new req { type = req.type_enum.disconnect, disconnect_data = new disconnect { reason = disconnect.reason_enum.TOKEN_INVALID } });
 			else
+			{
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
+				SessionStarted(session);
+			}
 			break;
 		case req.type_enum.update_settings_request:
 			UpdateSettings(session, request);
@@ -41,9 +44,11 @@ public partial class GameServer
 			Ping(session, request);
 			break;
 		case req.type_enum.enter_game_queue_request:
-			EnterGameQueue(session, request.enter_game_queue_request_data);
+			if (!EnterChallengeQueue(session, request.enter_game_queue_request_data))
+				EnterGameQueue(session, request.enter_game_queue_request_data);
 			break;
 		case req.type_enum.leave_game_request:
+			LeaveChallengeQueue(session);
 			LeaveGameQueue(session);
 			break;
 		case req.type_enum.bot_match_end:
@@ -51,6 +56,21 @@ public partial class GameServer
 			break;
 		case req.type_enum.tutorial_shown:
 			TutorialShown(session, request.tutorial_shown_data);
+			break;
+		case req.type_enum.upgrade_guest_request:
+			UpgradeGuest(session, request.upgrade_guest_request_data);
+			break;
+		case req.type_enum.get_friend_request:
+			GetFriends(session);
+			break;
+		case req.type_enum.decline_match_request:
+			DeclineChallenge(session, request.decline_match_request_data);
+			break;
+		case req.type_enum.gift_action_request:
+			GiftAction(session, request.gift_action_request_data);
+			break;
+		case req.type_enum.reward_facebook_referrals:
+			RewardFacebookReferrals(session, request.reward_facebook_referrals_data);
 			break;
 		}
 	}
@@ -87,6 +107,7 @@ public partial class GameServer
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
 		state.settings.AddRange(Settings(user));
 		AddCustomization(state, user);
+		AddSocial(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

@@ -25,6 +25,15 @@ public class User
 	public string SelectedSlots = "1,2,3";
 	public readonly Dictionary<int, string> EquippedItems = new Dictionary<int, string>();
 	public readonly Dictionary<int, string> BackWriting = new Dictionary<int, string>();
+	// The linked Facebook user and friends; the login prize and referral rewards are told once, in the next session state.
+	public string FacebookId;
+	public readonly List<string> FacebookFriends = new List<string>();
+	public int FacebookPrizeDue;
+	public readonly List<string> InvitedFacebookIds = new List<string>();
+	public readonly List<soccer.referral_reward_info> ReferralRewardsDue = new List<soccer.referral_reward_info>();
+	// Gifts waiting to be accepted, by sender, and when a gift was last sent to each friend.
+	public readonly List<soccer.gifting_exchange> ReceivedGifts = new List<soccer.gifting_exchange>();
+	public readonly Dictionary<string, DateTime> SentGifts = new Dictionary<string, DateTime>();
 }
 
 public class Users
@@ -41,6 +50,18 @@ public class Users
 					return user;
 			return null;
 		}
+	}
+
+	public User FindByFacebookId(string facebookId)
+	{
+		lock (byToken)
+			return byToken.Values.FirstOrDefault(user => user.FacebookId == facebookId);
+	}
+
+	public List<User> FindAll(Func<User, bool> match)
+	{
+		lock (byToken)
+			return byToken.Values.Where(match).ToList();
 	}
 
 	// The user the token names; a new guest for an empty token; null for a token nobody holds.

@@ -4,6 +4,7 @@ namespace SoccerNotification
     {
         FriendChallange,
         ChallengeSent,
-        SpecialEvent
+        SpecialEvent,
+        FriendOnline
     }
 }

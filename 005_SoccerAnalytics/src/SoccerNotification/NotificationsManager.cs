@@ -4,14 +4,16 @@ using UnityEngine;
 namespace SoccerNotification
 {
     /// <summary>
-    /// Shows the queued notifications one at a time, each from the prefab of its type.
+    /// Shows the queued notifications one at a time over the page, each from the prefab of its type.
     /// </summary>
     public class NotificationsManager : MonoBehaviour
     {
         public static NotificationsManager Instance = null;
 
-        public Notification challengeSentNoticePrefab;
-        public Notification specialEventNoticePrefab;
+        public UIChallengeSentNotice challengeSentNoticePrefab;
+        public UIFriendChallengeNotice friendChallengeNoticePrefab;
+        public UIFriendOnlineNotice friendOnlineNoticePrefab;
+        public UISpecialEventNotice specialEventNoticePrefab;
 
         private List<NotificationData> pendingNotifications = new List<NotificationData>();
         private Notification currentNotification;
@@ -46,6 +48,10 @@ namespace SoccerNotification
             {
                 case NotificationType.SpecialEvent:
                     return specialEventNoticePrefab;
+                case NotificationType.FriendChallange:
+                    return friendChallengeNoticePrefab;
+                case NotificationType.FriendOnline:
+                    return friendOnlineNoticePrefab;
                 default:
                     return challengeSentNoticePrefab;
             }
@@ -59,7 +65,8 @@ namespace SoccerNotification
             NotificationData notifData = pendingNotifications[0];
             pendingNotifications.RemoveAt(0);
 
-            currentNotification = Instantiate(GetPrefab(notifData.type), transform);
+            currentNotification = Instantiate(GetPrefab(notifData.type), UIRoot.Instance.transform);
+            currentNotification.name = notifData.type + "Notice";
             currentNotification.gameObject.SetActive(true);
             currentNotification.OnShow(notifData);
         }

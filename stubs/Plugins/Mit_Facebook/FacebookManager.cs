@@ -36,10 +36,10 @@ namespace Mit_Facebook
             get { return isLoggedIn; }
         }
 
-        // The local user's access token: the server reads the user's id from it.
+        // The local user's access token: the server learns from it what Facebook would tell it, "id|name|friend id,friend id".
         public string Token
         {
-            get { return isLoggedIn ? user.Id : string.Empty; }
+            get { return isLoggedIn ? user.Id + "|" + user.Name + "|" + string.Join(",", invitableFriendsById.Keys) : string.Empty; }
         }
 
         public Dictionary<string, FacebookUser> InvitableFriendsById
@@ -71,8 +71,8 @@ namespace Mit_Facebook
             if (PlayerPrefs.GetInt(PREFS_KEY_LOGGED_IN, 0) == 1)
             {
                 OpenSession(string.Empty);
-                Game_OnInitializationWithSuccessfulLoginCompleted();
                 ParseInvitableFriends();
+                Game_OnInitializationWithSuccessfulLoginCompleted();
             }
             else
             {
@@ -105,8 +105,8 @@ namespace Mit_Facebook
             PlayerPrefs.SetInt(PREFS_KEY_LOGGED_IN, 1);
             PlayerPrefs.Save();
 
-            Game_OnLogInSuccess();
             ParseInvitableFriends();
+            Game_OnLogInSuccess();
         }
 
         public void LogOut()
