@@ -189,7 +189,8 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 	}
 
 	/// <summary>
-	/// The friends who play, from the server; the page shows their new state.
+	/// The friends who play, from the server, once the session state is through: the page shows their new state, and
+	/// the friends who joined from the player's invites are announced.
 	/// </summary>
 	public void FriendsReceived(List<friend_info> friends)
 	{
@@ -198,6 +199,7 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		if (SoccerAnalyticsEvents.Instance != null)
 			SoccerAnalyticsEvents.Instance.OnFacebookFriendsUpdate(friendsList.Count);
 		UpdatePageStatus();
+		ShowInviteRewards();
 	}
 
 	/// <summary>
@@ -242,7 +244,10 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		request.type = req.type_enum.reward_facebook_referrals;
 		request.reward_facebook_referrals_data.AddRange(ids);
 		ServerConnection.Instance.SendRequest(request, false, true);
-		UIRoot.Instance.PlayWithFriendsPage.SpamInviteRequestSent(true, ids);
+		if (UIRoot.Instance.PlayWithFriendsPage.gameObject.activeInHierarchy)
+		{
+			UIRoot.Instance.PlayWithFriendsPage.SpamInviteRequestSent(true, ids);
+		}
 		UIRoot.Instance.toast.ShowToast("friends_invite_sent");
 	}
 
@@ -250,7 +255,7 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 	/// The friends who joined from the player's invites: their rewards, taken off the shown balance when the session
 	/// state brought them, are shown and given back.
 	/// </summary>
-	public void ShowInviteRewards()
+	private void ShowInviteRewards()
 	{
 		List<referral_reward_info> rewards = GameManager.FacebookInviteRewardList;
 		GameManager.FacebookInviteRewardList = null;
@@ -306,8 +311,11 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		else
 		{
 			currentOpponentId = challengedFriend.user_id;
-			NotificationsManager.Instance.EnqueueNotification(new ChallangeSentNotifData(challengedFriend));
-			SoccerAnalyticsEvents.Instance.OnFacebookChallengeSend(GameManager.Instance.CurrentGameplay == GameManager.GameplayTypes.Penaltykick, queueRequest.tier_id);
+			if (PlayerData.Instance.CanAfford(CostData.CurrencyType.SoftCurrency, ConfigurationManager.Instance.tiersData[queueRequest.tier_id].entryCost))
+			{
+				NotificationsManager.Instance.EnqueueNotification(new ChallangeSentNotifData(challengedFriend));
+			}
+			SoccerAnalyticsEvents.Instance.OnFacebookChallengeSend(IsPenaltyTier(queueRequest.tier_id), queueRequest.tier_id);
 		}
 		queueRequest.opponent_id = currentOpponentId;
 		challengedFriend = null;

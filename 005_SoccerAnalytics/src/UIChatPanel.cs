@@ -22,9 +22,9 @@ public class UIChatPanel : MonoBehaviour
     {
         string text = LocalizationManager.Instance.GetLocaleString(((Chat.ChatIDs)messageType).ToString());
         if (fromPlayer)
-            tfPlayerMessage.text = text;
+            tfPlayerMessage.text = PlayerData.Instance.userData.user_name + ": " + text;
         else
-            tfOpponentMessage.text = text;
+            tfOpponentMessage.text = TurnManager.Instance.OpponentName + ": " + text;
     }
 
     public void Signal_OnSmileRelease()

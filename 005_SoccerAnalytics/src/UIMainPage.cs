@@ -52,7 +52,6 @@ public class UIMainPage : MonoBehaviour
 		if (!isInitialized)
 			SetupElements();
 		RefreshButtons();
-		PlayWithFriendsManager.Instance.ShowInviteRewards();
 	}
 
 	// The player's name and level, and the timed bags row.

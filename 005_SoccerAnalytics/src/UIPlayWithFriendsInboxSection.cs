@@ -105,7 +105,7 @@ public class UIPlayWithFriendsInboxSection : MonoBehaviour
 	{
 		RefillScroller();
 		UnlockScroller();
-		Manager<CurrencyBarManager>.Get().SetUpdateInterfaceEnabled(true);
+		Manager<CurrencyBarManager>.Get().SetUpdateInterfaceEnabled(true).CurrencyBar.UpdateInterface();
 		playWithFriendsPage.DeactivateBlock();
 	}
 
