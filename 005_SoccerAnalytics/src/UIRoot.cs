@@ -548,9 +548,16 @@ public class UIRoot : MonoBehaviour
 		UIManager.Instance.RemovePopupFromStack(AchievementsPanel.name);
 	}
 
+	// The friends page, when it is the page shown, is left for the main page.
 	public void RemovePlayWithFriendsPanel()
 	{
-		RemovePanel(PlayWithFriendsPage.gameObject);
+		if (UIManager.Instance.ActivePageName != "PlayWithFriendsPage")
+		{
+			RemovePanel(PlayWithFriendsPage.gameObject);
+			return;
+		}
+		GameManager.Instance.OnChangingToPage("MainPage", false);
+		UIManager.Instance.GoToPage("MainPage");
 	}
 
 	public void ShowSendGiftsPanel()

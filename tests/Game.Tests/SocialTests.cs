@@ -205,6 +205,8 @@ public class SocialTests : GameTest
 			Assert.True(ann.is_online);
 		}
 		RunUntil(() => Shown(FriendRow("Bob")).Contains("Offline"));
+		Tap("UIRoot/PlayWithFriendsPage Signal_OnBackRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "MainPage");
 	}
 
 	[Fact]
