@@ -121,6 +121,8 @@ public abstract class GiftsManager : MonoBehaviour
 	/// </summary>
 	public void OnSessionStateReceived(session_state data, bool userChanged)
 	{
+		// The answers of a flow cut by the lost session will not come.
+		pendingResults = 0;
 		if (userChanged)
 		{
 			lastGiftSentTimeByUserId.Clear();

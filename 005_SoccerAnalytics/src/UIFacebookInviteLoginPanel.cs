@@ -34,7 +34,12 @@ public class UIFacebookInviteLoginPanel : MonoBehaviour
 			return;
 
 		GameAudioManager.Instance.PlaySound("click");
-		LoginManager.Instance.LoginWithFacebook(LoginManager.ConnectionSituation.FacebookPrize);
+		// The main page shows the Facebook name once the session state brings it.
+		LoginManager.Instance.LoginWithFacebook(LoginManager.ConnectionSituation.FacebookPrize, success =>
+		{
+			if (success)
+				UIRoot.Instance.MainPage.ResetIsInitialized();
+		});
 	}
 
 	public void Signal_OnCloseRelease()

@@ -166,6 +166,9 @@ public class SocialTests : GameTest
 		Assert.Equal(30ul, user.Bucks);
 		Assert.Equal(30ul, PlayerData.Instance.userData.hardCurrency.Value);
 		Assert.Equal(new[] { 0, 1, 2 }, user.CompletedTutorialStates);
+		Tap("UIRoot/HubPage Signal_OnHomeRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "MainPage");
+		Assert.Equal("Ann", UIRoot.Instance.MainPage.tfPlayerName.text);
 
 		// The next start logs in with Facebook as the same user; the prize is not paid again.
 		Restart();
