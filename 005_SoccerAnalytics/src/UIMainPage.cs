@@ -31,6 +31,7 @@ public class UIMainPage : MonoBehaviour
 	public GameObject careerLockedGo;
 	public GameObject luckyShotFreeGo;
 	public UIPromoBadgeController promoBadge;
+	public RectTransform currencyBarPlaceholder;
 
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
@@ -53,6 +54,7 @@ public class UIMainPage : MonoBehaviour
 	private void OnShow(UIPage page)
 	{
 		SoccerAnalyticsEvents.Instance.OnUIMainPageEnter();
+		Manager<CurrencyBarManager>.Get().ShowCurrencyBar(currencyBarPlaceholder);
 		if (!isInitialized)
 			SetupElements();
 		RefreshButtons();

@@ -85,6 +85,7 @@ public class MatchTests : GameTest
 
 		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
 		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
+		Assert.Equal(DALTETEC.Core.StringUtils.FormatGroupSeparator((int)user.Coins), Manager<CurrencyBarManager>.Get().CurrencyBar.tfSoftCurrency.text);
 	}
 
 	[Fact]
