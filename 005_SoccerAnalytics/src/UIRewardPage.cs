@@ -47,6 +47,12 @@ public class UIRewardPage : MonoBehaviour {
 			return;
 
 		GameAudioManager.Instance.PlaySound("click");
+		// An interstitial plays on the way back when its pacing allows one.
+		if (SoccerVideoAds.Instance.ShouldShowInterstitial)
+		{
+			InterstitialsUtils.ShowAdBreak("MainPage");
+			return;
+		}
 		GameManager.Instance.OnChangingToPage("MainPage", true);
 		UIManager.Instance.GoToPage("MainPage");
 	}

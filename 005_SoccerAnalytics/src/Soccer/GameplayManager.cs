@@ -656,6 +656,7 @@ namespace Soccer
         public void ShowResults()
         {
             StopPlay();
+            SoccerVideoAds.Instance.OnMatchPlayed();
             Manager<OtherUserDataStorage>.Get().MatchEnded();
             GameManager.Instance.OnChangingToPage("RewardPage", true);
             UIManager.Instance.GoToPage("RewardPage");
