@@ -644,6 +644,43 @@ public partial class ServerConnection : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Asks the last match's opponent for a rematch, or takes the one the opponent asked for: the
+    /// server starts it once both sides asked.
+    /// </summary>
+    public void SendRematchRequest()
+    {
+        rematchNegotiationRequested = true;
+        CurrentState = ClientState.Rematching;
+        SoccerAnalyticsEvents.Instance.OnMatchMakingRematch();
+
+        match_request rematch = new match_request();
+        rematch.opponent_id = Manager<OtherUserDataStorage>.Get().GetRealOpponentId();
+        rematch.opponent_name = Manager<OtherUserDataStorage>.Get().GetOpponentDisplayName();
+        rematch.tier_id = GameManager.Instance.CurrentTierId;
+        rematch.is_rematch = true;
+
+        req request = new req();
+        request.type = req.type_enum.match_request;
+        request.match_request_data = rematch;
+        SendRequest(request, false, true);
+    }
+
+    public void SendRematchDeclined()
+    {
+        rematchNegotiationRequested = rematchNegotiationReceived = false;
+        CurrentState = ClientState.Offgame;
+
+        decline_match_request decline = new decline_match_request();
+        decline.opponent_id = Manager<OtherUserDataStorage>.Get().GetRealOpponentId();
+        decline.is_rematch = true;
+
+        req request = new req();
+        request.type = req.type_enum.decline_match_request;
+        request.decline_match_request_data = decline;
+        SendRequest(request, false, true);
+    }
+
     private void RematchDeclinedReceived(match_request_declined data)
     {
         if (uiMng == null)

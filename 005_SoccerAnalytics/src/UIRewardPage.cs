@@ -14,38 +14,102 @@ public class UIRewardPage : MonoBehaviour {
 	public Text tfScore;
 	public Text tfOpponentName;
 	public Text tfCoinsWon;
+	// The rematch: its state, the offer to the opponent, and the answer to the opponent's offer.
+	public Text tfRematch;
+	public GameObject rematchButton;
+	public GameObject acceptRematchButton;
+	public GameObject refuseRematchButton;
 
 	/// <summary>
-	/// The last match's result, its score and the coins it won: the tier's prize for a win.
+	/// The last match's result, its score and the coins it won: the tier's prize for a win. A match
+	/// against another player that was played to its end may be played again.
 	/// </summary>
 	public void SetupElements(bool animate)
 	{
 		ServerConnection.EndGameResult result = ServerConnection.Instance.CurrentEndGameStatus;
+		MatchOutcome outcome = Manager<OtherUserDataStorage>.Get().GetLastMatchOutcome();
 		tfResult.text = LocalizationManager.Instance.GetLocaleString(result.GetGameWon() ? "reward_won" : result.GetGameLost() ? "reward_lost" : "reward_draw");
-		tfScore.text = result.playerPoints.Value + " - " + result.opponentPoints.Value;
+		tfScore.text = outcome.playerScore + " - " + outcome.opponentScore;
 		tfOpponentName.text = Manager<OtherUserDataStorage>.Get().GetOpponentDisplayName();
 
 		TierData tierData;
-		int coinsWon = result.GetGameWon() && ConfigurationManager.Instance.tiersData.TryGetValue(GameManager.Instance.CurrentTierId, out tierData) ? tierData.prize : 0;
+		int coinsWon = outcome.playerWon && ConfigurationManager.Instance.tiersData.TryGetValue(outcome.tierId, out tierData) ? tierData.prize : 0;
 		tfCoinsWon.text = LocalizationManager.Instance.GetLocaleString("reward_coins_won").Replace("$", coinsWon.ToString());
+
+		OtherUserRepresentation opponent = Manager<OtherUserDataStorage>.Get().GetCurrentOpponent();
+		rematchButton.SetActive(opponent != null && !opponent.isBot && !Manager<Soccer.GameplayManager>.Get().ToTheBitterEndOngoing);
+		ShowRematchAnswer(false);
+		tfRematch.text = string.Empty;
 	}
 
 	public void OnRematchOpponentRequested()
 	{
-		throw new System.NotImplementedException();
+		rematchButton.SetActive(false);
+		ShowRematchAnswer(true);
+		ShowRematchState("reward_rematch_requested");
 	}
 
 	public void OnRematchOpponentRefused()
 	{
-		throw new System.NotImplementedException();
+		rematchButton.SetActive(false);
+		ShowRematchAnswer(false);
+		ShowRematchState("reward_rematch_refused");
 	}
 
+	public void Signal_OnRematchRelease()
+	{
+		if (!UIRoot.IsInputValid || !rematchButton.activeSelf)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		rematchButton.SetActive(false);
+		ShowRematchState("reward_rematch_waiting");
+		ServerConnection.Instance.SendRematchRequest();
+	}
+
+	public void Signal_OnAcceptRematchRelease()
+	{
+		if (!UIRoot.IsInputValid || !acceptRematchButton.activeSelf)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		ShowRematchAnswer(false);
+		ShowRematchState("reward_rematch_waiting");
+		ServerConnection.Instance.SendRematchRequest();
+	}
+
+	public void Signal_OnRefuseRematchRelease()
+	{
+		if (!UIRoot.IsInputValid || !refuseRematchButton.activeSelf)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		ShowRematchAnswer(false);
+		tfRematch.text = string.Empty;
+		ServerConnection.Instance.SendRematchDeclined();
+	}
+
+	private void ShowRematchAnswer(bool show)
+	{
+		acceptRematchButton.SetActive(show);
+		refuseRematchButton.SetActive(show);
+	}
+
+	private void ShowRematchState(string localizationId)
+	{
+		tfRematch.text = LocalizationManager.Instance.GetLocaleString(localizationId).Replace("$", Manager<OtherUserDataStorage>.Get().GetOpponentDisplayName());
+	}
+
+	// Leaving the page turns down a rematch with the player just met.
 	public void Signal_OnBackReleaseNew()
 	{
 		if (!UIRoot.IsInputValid)
 			return;
 
 		GameAudioManager.Instance.PlaySound("click");
+		OtherUserRepresentation opponent = Manager<OtherUserDataStorage>.Get().GetCurrentOpponent();
+		if (opponent != null && !opponent.isBot)
+			ServerConnection.Instance.SendRematchDeclined();
 		GameManager.Instance.OnChangingToPage("MainPage", true);
 		UIManager.Instance.GoToPage("MainPage");
 	}

@@ -87,6 +87,7 @@ public partial class GameServer
 		}
 		finally
 		{
+			Dropped(session);
 			lock (clients)
 				clients.Remove(client);
 			client.Close();
@@ -111,6 +112,13 @@ public partial class GameServer
 		public int QueueTicket;
 		public int CareerStage;
 		public int BotMatchTier;
+		// The match played against another user, the seat taken in it, the last match for a rematch, the rematch asked of
+		// that match's opponent, and the round trip the client last reported (ms).
+		public Match Match;
+		public int Seat;
+		public Match LastMatch;
+		public bool RematchAsked;
+		public double Rtt;
 
 		public Session(Stream stream)
 		{

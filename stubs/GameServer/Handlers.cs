@@ -46,6 +46,35 @@ public partial class GameServer
 		case req.type_enum.leave_game_request:
 			LeaveGameQueue(session);
 			break;
+		case req.type_enum.confirm_game_start_request:
+			ConfirmGameStart(session);
+			break;
+		case req.type_enum.shot_taken:
+		case req.type_enum.emoticon_event:
+		case req.type_enum.minimize_game:
+		case req.type_enum.referee_request:
+		case req.type_enum.referee_request_goalkeeper:
+		case req.type_enum.REFEREE_RESPONSE:
+			Relay(session, request);
+			break;
+		case req.type_enum.opponent_plunge_event:
+			Plunge(session, request);
+			break;
+		case req.type_enum.report_shot_outcome_request:
+			ShotReported(session, request.shot_outcome_data);
+			break;
+		case req.type_enum.END_TURN:
+			TurnEnded(session, request);
+			break;
+		case req.type_enum.desync:
+			Desync(session);
+			break;
+		case req.type_enum.match_request:
+			RequestRematch(session, request.match_request_data);
+			break;
+		case req.type_enum.decline_match_request:
+			DeclineRematch(session);
+			break;
 		case req.type_enum.bot_match_end:
 			BotMatchEnded(session, request.bot_match_end_data);
 			break;

@@ -31,7 +31,7 @@ public partial class GameServer
 			Send(session, new req { type = req.type_enum.disconnect, disconnect_data = new disconnect { reason = disconnect.reason_enum.EXPIRE } });
 		}
 		else
-			Send(session, new req { type = request.type, pang_data = new pang() });
+			Send(session, new req { type = request.type, pang_data = new pang { opponent_rtt = OpponentRtt(session) } });
 	}
 
 	// Settings are kept as the client sends them (true turns an online status off) and come back in the session state.

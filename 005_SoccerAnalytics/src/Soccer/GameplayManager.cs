@@ -655,6 +655,9 @@ namespace Soccer
         public void ShowResults()
         {
             StopPlay();
+            // A turn the server had started setting up is not played.
+            ServerConnection.Instance.StopStartTurnReceivedDelayedCoroutine();
+            UIRoot.Instance.RemoveWaitingMiniPanel();
             Manager<OtherUserDataStorage>.Get().MatchEnded();
             GameManager.Instance.OnChangingToPage("RewardPage", true);
             UIManager.Instance.GoToPage("RewardPage");
