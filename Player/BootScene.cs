@@ -13,7 +13,7 @@ public static class BootScene
 	// The stadium's referee ball, which the connection finds by its tag.
 	const string RefereeBallTag = "BallReferee";
 
-	// Pages and popups under the UI root: the name the game goes to, and the components the object holds.
+	// Pages, popups and panels under the UI root: the name the game goes to, and the components the object holds.
 	static readonly (string name, Type[] components)[] Pages =
 	{
 		("LoginPage", new[] { typeof(UIPage), typeof(UILoginPage) }),
@@ -35,13 +35,27 @@ public static class BootScene
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
 		("OptionsPopup", new[] { typeof(UIPopup), typeof(UIOptionsPopup) }),
 		("PomRewardPage", new[] { typeof(UIPage), typeof(UIRewardPickerPage) }),
+		("timedBagsPanel", new[] { typeof(UITimedBagPanel) }),
+		("shopBagsDescriptionPanel", new[] { typeof(UIShopBagsDescriptionPanel) }),
+		("dailyDealsDescriptionPanel", new[] { typeof(UIDailyDealDescriptionPanel) }),
+		("acquisitionFeedback", new[] { typeof(UIAcquisitionFeedbackPopup) }),
+		("acquisitionPackFeedback", new[] { typeof(UIAcquisitionPackFeedback) }),
+		("popupPromoConfirm", new[] { typeof(UIPopupPromoConfirm) }),
+		("prizeAcquiredPanel", new[] { typeof(UIPrizeAcquiredPanel) }),
+		("promoBagProposePanel", new[] { typeof(UIPromoBagPropose) }),
+		("WhatsNewPopup", new[] { typeof(UIPopup), typeof(WhatsNewPopup) }),
+		("AdBreakPanel", new[] { typeof(UIAdBreakPanel) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
 	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript) };
 
-	// Components a singleton's object holds beside it (the background is drawn on a canvas).
-	static readonly Dictionary<Type, Type> Beside = new Dictionary<Type, Type> { { typeof(UIBackgroundController), typeof(Canvas) } };
+	// Components a singleton's object holds beside it: the menu backdrop is a canvas, the store's validator sits with the store.
+	static readonly Dictionary<Type, Type> With = new Dictionary<Type, Type>
+	{
+		{ typeof(UIBackgroundController), typeof(Canvas) },
+		{ typeof(SoccerInApps), typeof(Mit_InApps.Validation.Implementations.SoccerServerInappValidator) },
+	};
 
 	// The avatar pictures' address: GAME_AVATARS, else the server's host on the port after its own.
 	public static void Load(string server, string avatars = null)
@@ -56,7 +70,7 @@ public static class BootScene
 		foreach (var page in Pages)
 			objects.Add(("UIRoot/" + page.name, new[] { typeof(RectTransform) }.Concat(page.components).ToArray()));
 		foreach (Type type in Singletons())
-			objects.Add((type.Name, Beside.ContainsKey(type) ? new[] { type, Beside[type] } : new[] { type }));
+			objects.Add((type.Name, With.ContainsKey(type) ? new[] { With[type], type } : new[] { type }));
 		objects.Add((RefereeBallTag, new Type[0]));
 		GameObject[] loaded = EngineHost.LoadScene(objects.ToArray());
 		loaded[loaded.Length - 1].tag = RefereeBallTag;

@@ -31,9 +31,14 @@ public class UIMainPage : MonoBehaviour
 	public GameObject careerLockedGo;
 	public GameObject luckyShotFreeGo;
 	public UIPromoBadgeController promoBadge;
+	public RectTransform currencyBarPlaceholder;
 
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
+
+	// Set on each show: the welcome bonus and what's new wait until nothing covers the page.
+	private bool checkPopups;
+	private const string WhatsNewShownKey = "whats_new_shown_version";
 
 	public bool IsPageEnterAnimDone()
 	{
@@ -49,9 +54,44 @@ public class UIMainPage : MonoBehaviour
 	private void OnShow(UIPage page)
 	{
 		SoccerAnalyticsEvents.Instance.OnUIMainPageEnter();
+		Manager<CurrencyBarManager>.Get().ShowCurrencyBar(currencyBarPlaceholder);
 		if (!isInitialized)
 			SetupElements();
 		RefreshButtons();
+		checkPopups = true;
+	}
+
+	// The welcome bonus when it is due, then what's new of this version once; one at a time,
+	// once no panel or popup covers the page. A new player's first visit has no news: it only
+	// records that the device has seen none, and what's new shows from the next visit on.
+	private void Update()
+	{
+		if (!checkPopups || UIRoot.Instance.IsPanelActive() || UIManager.Instance.FrontPopup != null)
+			return;
+
+		WelcomeBonusManager welcomeBonus = Manager<WelcomeBonusManager>.Get();
+		WhatsNew.WhatsNewConfigRulesData whatsNew = ConfigurationManager.Instance.GetWhatsNewRules();
+		if (welcomeBonus.EligibleForWelcomeBonus && welcomeBonus.StillValuableForLevel(PlayerData.Instance.userData.level))
+		{
+			welcomeBonus.ShowWelcomeBonus();
+		}
+		else if (PlayerPrefs.GetString(WhatsNewShownKey, null) == null)
+		{
+			PlayerPrefs.SetString(WhatsNewShownKey, string.Empty);
+			PlayerPrefs.Save();
+			checkPopups = false;
+		}
+		else if (whatsNew != null && PlayerPrefs.GetString(WhatsNewShownKey) != whatsNew.updateVersion)
+		{
+			PlayerPrefs.SetString(WhatsNewShownKey, whatsNew.updateVersion);
+			PlayerPrefs.Save();
+			UIManager.Instance.GetPopup("WhatsNewPopup").GetComponent<WhatsNewPopup>().Setup(whatsNew);
+			UIManager.Instance.PushPopup("WhatsNewPopup");
+		}
+		else
+		{
+			checkPopups = false;
+		}
 	}
 
 	// The player's name and level, and the timed bags row.
@@ -79,6 +119,25 @@ public class UIMainPage : MonoBehaviour
 		GameAudioManager.Instance.PlaySound("click");
 		UIManager.Instance.GoToPage("TiersPage");
 		GameManager.Instance.OnChangingToPage("TiersPage", false);
+	}
+
+	public void Signal_OnShopRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.PushPopup("ShopScrollerPage");
+	}
+
+	public void Signal_OnTimedBagsRelease()
+	{
+		if (!UIRoot.IsInputValid || !TimedBagManager.AreTimedBagsEnabled)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UITimedBagButton.pressed = true;
+		UIRoot.Instance.ShowTimedBagsPanel();
 	}
 
 	public void PlayCareerClick()

@@ -39,6 +39,27 @@ public partial class GameServer
 		case req.type_enum.user_info_request:
 			HandleUserInfo(session, request);
 			break;
+		case req.type_enum.purchase_product_request:
+			PurchaseProduct(session, request.purchase_product_request_data);
+			break;
+		case req.type_enum.validate_transaction_request:
+			ValidateTransaction(session, request.validate_transaction_request_data);
+			break;
+		case req.type_enum.bag_request:
+			OpenBag(session, request.bag_request_data);
+			break;
+		case req.type_enum.START_TIMED_BAG_FOR_SLOT_REQ:
+			StartTimedBag(session, request.start_timed_bag_for_slot_request_field);
+			break;
+		case req.type_enum.OPEN_TIMED_BAG_FOR_SLOT_REQ:
+			OpenTimedBag(session, request.open_timed_bag_for_slot_request_field);
+			break;
+		case req.type_enum.OPEN_TIMED_BAG_FOR_PRODUCT_REQ:
+			OpenTimedBagNow(session, request.open_timed_bag_for_product_request_field);
+			break;
+		case req.type_enum.SHOP_DEALS:
+			Send(session, new req { type = req.type_enum.SHOP_DEALS, shop_deal_status_data = DailyDeals(session.User) });
+			break;
 		case req.type_enum.ping:
 		case req.type_enum.calibrate_ping:
 			Ping(session, request);
@@ -51,20 +72,61 @@ public partial class GameServer
 			LeaveChallengeQueue(session);
 			LeaveGameQueue(session);
 			break;
+		case req.type_enum.confirm_game_start_request:
+			ConfirmGameStart(session);
+			break;
+		case req.type_enum.shot_taken:
+		case req.type_enum.emoticon_event:
+		case req.type_enum.minimize_game:
+		case req.type_enum.referee_request:
+		case req.type_enum.referee_request_goalkeeper:
+		case req.type_enum.REFEREE_RESPONSE:
+			Relay(session, request);
+			break;
+		case req.type_enum.opponent_plunge_event:
+			Plunge(session, request);
+			break;
+		case req.type_enum.report_shot_outcome_request:
+			ShotReported(session, request.shot_outcome_data);
+			break;
+		case req.type_enum.END_TURN:
+			TurnEnded(session, request);
+			break;
+		case req.type_enum.desync:
+			Desync(session);
+			break;
+		case req.type_enum.match_request:
+			RequestRematch(session, request.match_request_data);
+			break;
+		case req.type_enum.decline_match_request:
+			if (request.decline_match_request_data.is_rematch)
+				DeclineRematch(session);
+			else
+				DeclineChallenge(session, request.decline_match_request_data);
+			break;
 		case req.type_enum.bot_match_end:
 			BotMatchEnded(session, request.bot_match_end_data);
 			break;
 		case req.type_enum.tutorial_shown:
 			TutorialShown(session, request.tutorial_shown_data);
 			break;
+		case req.type_enum.video_ads_token_request:
+			VideoAdsToken(session, request.video_ads_token_request_data);
+			break;
+		case req.type_enum.video_ads_end_request:
+			VideoAdsEnd(session, request.video_ads_end_request_data);
+			break;
+		case req.type_enum.video_ads_reset_progressive_request:
+			VideoAdsResetProgressive(session);
+			break;
+		case req.type_enum.collect_coins_request:
+			CollectCoins(session);
+			break;
 		case req.type_enum.upgrade_guest_request:
 			UpgradeGuest(session, request.upgrade_guest_request_data);
 			break;
 		case req.type_enum.get_friend_request:
 			GetFriends(session);
-			break;
-		case req.type_enum.decline_match_request:
-			DeclineChallenge(session, request.decline_match_request_data);
 			break;
 		case req.type_enum.gift_action_request:
 			GiftAction(session, request.gift_action_request_data);
@@ -99,14 +161,17 @@ public partial class GameServer
 			best_ad = "",
 			best_shots = "",
 			server_props = "",
-			shop_card_data = new shop_cards(),
+			shop_card_data = new shop_cards { seconds_remaining = (int)(System.DateTime.UtcNow.Date.AddDays(1) - System.DateTime.UtcNow).TotalSeconds },
+			new_shop_deal_status = DailyDeals(user),
 			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
 			lucky_shot_status = new lucky_shot { secs_until_next_free_lucky_shot = (long)System.Math.Max(0, (user.NextFreeLuckyShot - System.DateTime.UtcNow).TotalSeconds) },
-			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
 		state.settings.AddRange(Settings(user));
 		AddCustomization(state, user);
+		state.user_timed_bags.AddRange(SessionTimedBags(user));
+		AddAdsState(user, state);
 		AddSocial(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });

@@ -231,13 +231,14 @@ public class SocialTests : GameTest
 
 			bob.Challenge(annId, 1);
 			RunUntil(() => Notice("FriendChallangeNotice") != null);
+			ulong coins = server.Users.FindById(annId).Coins;
 			Tap("UIRoot/FriendChallangeNotice Signal_OnAcceptRelease");
 			RunUntil(() => UIManager.Instance.ActivePageName == "MatchMakingPage");
 			Assert.True(PlayWithFriendsManager.Instance.IsCurrentOpponent(bob.Id));
 			// The two wait for each other: no bot takes the seat, and the friend is not challenged back.
 			Frames(20, 0.1f);
 			Assert.Equal("MatchMakingPage", UIManager.Instance.ActivePageName);
-			Assert.Equal(1000ul, server.Users.FindById(annId).Coins);
+			Assert.Equal(coins, server.Users.FindById(annId).Coins);
 		}
 	}
 
@@ -331,11 +332,11 @@ public class SocialTests : GameTest
 	{
 		StartPlayer();
 		LogInWithFacebook();
-		ulong coins = PlayerData.Instance.userData.softCurrency.Value;
 		OpenFriends();
 		Tap("UIRoot/PlayWithFriendsPage Signal_OnSendSectionRelease");
 		Tap("UIRoot/PlayWithFriendsPage/sendSection Signal_OnInviteFriendsRelease");
 		User ann = server.Users.FindById(PlayerData.Instance.userData.id);
+		ulong coins = ann.Coins;
 		RunUntil(() => ann.InvitedFacebookIds.Count == 2);
 		using (new OtherClient(server.Port, "1003|Cid|1001"))
 		{
@@ -345,7 +346,8 @@ public class SocialTests : GameTest
 		Restart();
 		RunUntil(() => UIRoot.Instance.feedbackMessageGo.activeSelf);
 		Assert.Equal("Cid joined: you win 200 coins", UIRoot.Instance.feedbackMessageGo.GetComponent<UIFeedbackMessage>().tfMessage.text);
-		Assert.Equal(coins + 200, PlayerData.Instance.userData.softCurrency.Value);
+		Assert.Equal(coins + 200, ann.Coins);
+		Assert.Equal(ann.Coins, PlayerData.Instance.userData.softCurrency.Value);
 	}
 
 	[Fact]
