@@ -75,8 +75,10 @@ public partial class GameServer
 		case req.type_enum.confirm_game_start_request:
 			ConfirmGameStart(session);
 			break;
-		case req.type_enum.shot_taken:
 		case req.type_enum.emoticon_event:
+			RelayEmoticon(session, request.chat_message_data);
+			break;
+		case req.type_enum.shot_taken:
 		case req.type_enum.minimize_game:
 		case req.type_enum.referee_request:
 		case req.type_enum.referee_request_goalkeeper:

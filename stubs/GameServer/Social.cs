@@ -286,6 +286,13 @@ public partial class GameServer
 		}
 	}
 
+	// An emoticon goes to the opponent of the match as from its sender.
+	private void RelayEmoticon(Session session, chat_message message)
+	{
+		if (message != null && session.User != null)
+			Relay(session, new req { type = req.type_enum.emoticon_event, chat_message_notification_data = new chat_message_notification { user_id_from = session.User.Id, message_type = message.message_type, message_category = message.message_category } });
+	}
+
 	// The Facebook friends the user invited: each pays the user a reward when joining.
 	private void RewardFacebookReferrals(Session session, List<string> facebookIds)
 	{

@@ -351,6 +351,30 @@ public class SocialTests : GameTest
 	}
 
 	[Fact]
+	public void AnEmoticonSentInAMatchIsShownToTheOtherPlayer()
+	{
+		server.BotTimerMs = 60000;
+		using (var bob = new OtherClient(server.Port, Bob))
+		{
+			StartPlayer();
+			Tap("UIRoot/MainPage Signal_OnPlayRelease");
+			Tap("UIRoot/TiersPage/Tier1 Signal_OnPressed");
+			bob.Send(new req { type = req.type_enum.enter_game_queue_request, enter_game_queue_request_data = new enter_game_queue_request { tier_id = 1 } });
+			bob.Next(req.type_enum.game_starting);
+			bob.Send(new req { type = req.type_enum.confirm_game_start_request });
+			RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
+
+			UIChatPanel chat = UIRoot.Instance.IngamePage.GetComponentInChildren<UIChatPanel>();
+			bob.Send(new req { type = req.type_enum.emoticon_event, chat_message_data = new chat_message { user_id_to = PlayerData.Instance.userData.id, message_type = (int)Chat.ChatIDs.emoticon_smile } });
+			RunUntil(() => chat.tfOpponentMessage.text == "Bob: :-)");
+			Tap("UIRoot/IngamePage/chatPanel Signal_OnCryRelease");
+			chat_message_notification got = bob.Next(req.type_enum.emoticon_event).chat_message_notification_data;
+			Assert.Equal(PlayerData.Instance.userData.id, got.user_id_from);
+			Assert.Equal((int)Chat.ChatIDs.emoticon_cry, got.message_type);
+		}
+	}
+
+	[Fact]
 	public void AnEmoticonSentInAMatchShowsAndTheBotAnswers()
 	{
 		StartPlayer();
