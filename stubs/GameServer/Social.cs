@@ -206,17 +206,50 @@ public partial class GameServer
 
 		// A bot timer still running from an earlier wait no longer counts.
 		Interlocked.Increment(ref session.QueueTicket);
-		bool accepting;
+		Challenge accepted;
 		lock (challenges)
 		{
-			Challenge waiting;
-			accepting = challenges.TryGetValue(friend.Id, out waiting) && waiting.FriendId == user.Id && waiting.TierId == request.tier_id;
+			if (!challenges.TryGetValue(friend.Id, out accepted) || accepted.FriendId != user.Id || accepted.TierId != request.tier_id)
+				accepted = null;
 			challenges[user.Id] = new Challenge { Session = session, FriendId = friend.Id, TierId = request.tier_id };
 		}
 		Session friendSession = OnlineSession(friend);
-		if (!accepting && friendSession != null)
+		if (accepted != null)
+			StartChallenge(accepted.Session, session, request.tier_id);
+		else if (friendSession != null)
 			Send(friendSession, new req { type = req.type_enum.match_request, match_request_data = new match_request { opponent_id = user.Id, opponent_name = user.DisplayName, tier_id = request.tier_id } });
 		return true;
+	}
+
+	// The friend took the challenge: both pay the tier's entry and play each other; when the challenger can't pay any
+	// more, the challenge is off for both.
+	private void StartChallenge(Session challenger, Session friend, int tierId)
+	{
+		lock (challenges)
+		{
+			challenges.Remove(challenger.User.Id);
+			challenges.Remove(friend.User.Id);
+		}
+		ulong entryCost = (ulong)(int)Configuration.Entry("tiers", tierId)["entryCost"];
+		lock (waiting)
+		{
+			challenger.QueuedTier = tierId;
+			friend.QueuedTier = tierId;
+			if (TakeFromQueue(challenger, tierId, entryCost))
+			{
+				if (TakeFromQueue(friend, tierId, entryCost))
+				{
+					StartMatch(challenger, friend, tierId);
+					return;
+				}
+				lock (challenger.User)
+					challenger.User.Coins += entryCost;
+			}
+			challenger.QueuedTier = 0;
+			friend.QueuedTier = 0;
+		}
+		Send(challenger, new req { type = req.type_enum.match_request_declined, match_request_declined_data = new match_request_declined { opponent_id = friend.User.Id, opponent_display_name = friend.User.DisplayName } });
+		Send(friend, new req { type = req.type_enum.match_request_declined, match_request_declined_data = new match_request_declined { opponent_id = challenger.User.Id, opponent_display_name = challenger.User.DisplayName } });
 	}
 
 	// The challenge ends for its sender.

@@ -235,10 +235,11 @@ public class SocialTests : GameTest
 			Tap("UIRoot/FriendChallangeNotice Signal_OnAcceptRelease");
 			RunUntil(() => UIManager.Instance.ActivePageName == "MatchMakingPage");
 			Assert.True(PlayWithFriendsManager.Instance.IsCurrentOpponent(bob.Id));
-			// The two wait for each other: no bot takes the seat, and the friend is not challenged back.
-			Frames(20, 0.1f);
-			Assert.Equal("MatchMakingPage", UIManager.Instance.ActivePageName);
-			Assert.Equal(coins, server.Users.FindById(annId).Coins);
+			// The two play each other, each paying the tier's entry; no bot takes the seat.
+			Assert.Equal(annId, bob.Next(req.type_enum.game_starting).game_starting_data.opponent_id);
+			RunUntil(() => UIMatchMakingPage.matchedOpponent);
+			Assert.Equal("Bob", UIManager.Instance.GetPage("MatchMakingPage").GetComponent<UIMatchMakingPage>().tfOpponentName.text);
+			Assert.Equal(coins - 100, server.Users.FindById(annId).Coins);
 		}
 	}
 
