@@ -1,6 +1,5 @@
 // Stand-in for the game's server: rewarded videos (token, day's views, reward), free coins and the welcome bonus, from configuration.json.
 using System;
-using System.IO;
 using Newtonsoft.Json.Linq;
 using soccer;
 
@@ -8,17 +7,10 @@ public partial class GameServer
 {
 	private const string ProgressivePlacement = "progressiveReward";
 
-	private static JObject adsConfiguration;
-
-	// The section of the configuration file shipped beside the assemblies, or an empty one.
+	// The section of the configuration file, or an empty one.
 	private static JObject Config(string section)
 	{
-		if (adsConfiguration == null)
-		{
-			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "configuration.json");
-			adsConfiguration = File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject();
-		}
-		return adsConfiguration[section] as JObject ?? new JObject();
+		return Configuration.Root[section] as JObject ?? new JObject();
 	}
 
 	private static long Now()

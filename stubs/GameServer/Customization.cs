@@ -1,7 +1,6 @@
 // Stand-in for the game's server: the player's outfit and ball (equipped_items), ball and skill upgrades (purchase_other_request) and user info, from the user's state and the game's configuration.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using DALTETEC.Core;
@@ -12,12 +11,9 @@ public partial class GameServer
 	// The slots a player dresses: the ball, then the striker and goalkeeper of each gender.
 	private static readonly int[] CustomizationSlots = { 1, 2, 3, 4, 5 };
 
-	// The configuration file the client ships with, beside the assemblies.
-	private static readonly JObject configuration = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "configuration.json")));
-
-	private static readonly Dictionary<int, BallJsonData> balls = configuration["balls"].ToObject<Dictionary<int, BallJsonData>>();
-	private static readonly List<Soccer.SkillData> skills = configuration["skills"].ToObject<List<Soccer.SkillData>>();
-	private static readonly List<CharacterCustomizationJsonData> items = configuration["customizationItems"].ToObject<List<CharacterCustomizationJsonData>>();
+	private static readonly Dictionary<int, BallJsonData> balls = Configuration.Root["balls"].ToObject<Dictionary<int, BallJsonData>>();
+	private static readonly List<Soccer.SkillData> skills = Configuration.Root["skills"].ToObject<List<Soccer.SkillData>>();
+	private static readonly List<CharacterCustomizationJsonData> items = Configuration.Root["customizationItems"].ToObject<List<CharacterCustomizationJsonData>>();
 
 	// A new player owns its skills at level 1, and the first ball, which it starts with, at level 1 with its one card.
 	public static void GiveStartingProducts(User user)
