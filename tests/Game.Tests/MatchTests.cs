@@ -11,19 +11,6 @@ public class MatchTests : GameTest
 		server.BotTimerMs = 100;
 	}
 
-	// A finger's swipe from the ball to the screen point.
-	static void Swipe(int x, int y)
-	{
-		Tap("touch Began 360 200");
-		Tap("touch Moved " + x + " " + y);
-		Tap("touch Ended " + x + " " + y);
-	}
-
-	static string Shown(string page)
-	{
-		return string.Join("|", Array.ConvertAll(UIManager.Instance.GetPage(page).GetComponentsInChildren<UnityEngine.UI.Text>(false), t => t.text));
-	}
-
 	// Plays the tier against the bot from the main page: shots at the keeper's far corner, saves in
 	// the middle, until the results show.
 	void PlayTier(int tier)

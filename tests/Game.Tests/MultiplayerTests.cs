@@ -131,18 +131,6 @@ public class MultiplayerTests : GameTest
 		base.Dispose();
 	}
 
-	static void Swipe(int x, int y)
-	{
-		Tap("touch Began 360 200");
-		Tap("touch Moved " + x + " " + y);
-		Tap("touch Ended " + x + " " + y);
-	}
-
-	static string Shown(string page)
-	{
-		return string.Join("|", Array.ConvertAll(UIManager.Instance.GetPage(page).GetComponentsInChildren<UnityEngine.UI.Text>(false), t => t.text));
-	}
-
 	// The Player and the second user queue in the first tier and are paired.
 	void Pair()
 	{
