@@ -20,6 +20,7 @@ public static class BootScene
 		("MainPage", new[] { typeof(UIPage), typeof(UIMainPage) }),
 		("HubPage", new[] { typeof(UIPage), typeof(UIHubPage) }),
 		("TiersPage", new[] { typeof(UIPage), typeof(UITiersPage) }),
+		("ChallengeTiersPage", new[] { typeof(UIPage), typeof(UIChallengeTiersPage) }),
 		("MatchMakingPage", new[] { typeof(UIPage), typeof(UIMatchMakingPage) }),
 		("IngamePage", new[] { typeof(UIPage), typeof(UIIngamePage) }),
 		("TutorialInGamePage", new[] { typeof(UITutorialIngamePage) }),

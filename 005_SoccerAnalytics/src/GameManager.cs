@@ -236,6 +236,7 @@ public class GameManager : MonoBehaviour
         queueRequest.last_career_stage = isInCareerMode && CurrentCareerStageData != null ? CurrentCareerStageData.ID : 0;
         if (isInSpecialEventMode)
             queueRequest.game_type = enter_game_queue_request.game_type_enum.TOURNAMENT;
+        PlayWithFriendsManager.Instance.SetupChallengeRequest(queueRequest);
         req request = new req();
         request.type = req.type_enum.enter_game_queue_request;
         request.enter_game_queue_request_data = queueRequest;

@@ -33,6 +33,7 @@ public class UIMainPage : MonoBehaviour
 	public UIPromoBadgeController promoBadge;
 	public UISpecialEventBadgeBase specialEventBadge;
 	public UIWclBadge wclBadge;
+	public RectTransform currencyBarPlaceholder;
 
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
@@ -55,6 +56,7 @@ public class UIMainPage : MonoBehaviour
 	private void OnShow(UIPage page)
 	{
 		SoccerAnalyticsEvents.Instance.OnUIMainPageEnter();
+		Manager<CurrencyBarManager>.Get().ShowCurrencyBar(currencyBarPlaceholder);
 		if (!isInitialized)
 			SetupElements();
 		RefreshButtons();
