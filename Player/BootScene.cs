@@ -12,6 +12,7 @@ public static class BootScene
 
 	// The stadium's referee ball, which the connection finds by its tag.
 	const string RefereeBallTag = "BallReferee";
+	const string LuckyShotPlaceholderTag = "LuckyShotPlaceholder";
 
 	// Pages and popups under the UI root: the name the game goes to, and the components the object holds.
 	static readonly (string name, Type[] components)[] Pages =
@@ -30,10 +31,12 @@ public static class BootScene
 		("PlayWithFriendsPage", new[] { typeof(UIPage), typeof(UIPlayWithFriendsPage) }),
 		("Career3DPage", new[] { typeof(UIPage), typeof(UICareer3DPage) }),
 		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
-		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
+		("AchievementsPage", new[] { typeof(UIPopup), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
 		("OptionsPopup", new[] { typeof(UIPopup), typeof(UIOptionsPopup) }),
 		("PomRewardPage", new[] { typeof(UIPage), typeof(UIRewardPickerPage) }),
+		("LuckyShotIngame", new[] { typeof(UIPage), typeof(UILuckyShotIngame) }),
+		("LuckyShotEnterPopup", new[] { typeof(UIPopup), typeof(UILuckyShotEnterPopup) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
@@ -56,6 +59,8 @@ public static class BootScene
 		objects.Add((RefereeBallTag, new Type[0]));
 		GameObject[] loaded = EngineHost.LoadScene(objects.ToArray());
 		loaded[loaded.Length - 1].tag = RefereeBallTag;
+		// Where the lucky shot's target stands: the middle of the goal line.
+		EngineHost.LoadScene(new[] { (LuckyShotPlaceholderTag, new Type[0]) })[0].tag = LuckyShotPlaceholderTag;
 
 		// The server list, as the scene holds it in ServerConnection's inspector.
 		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };

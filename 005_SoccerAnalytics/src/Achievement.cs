@@ -10,6 +10,13 @@ public class Achievement
 {
     public string id;
     public List<int> levelIds = new List<int>();
+    // The AchievementFunction it counts (its class name), the entry of the event's data it adds up
+    // (each event counts one without it), and the total each level needs, in the order of levelIds.
+    public string function;
+    public string property;
+    public List<int> targets = new List<int>();
+    // The reward of each level, in the order of levelIds.
+    public List<CostData> rewards = new List<CostData>();
 
     /// <summary>
     /// Collectable when any level waits to be collected; cheated achievements count only with

@@ -522,6 +522,14 @@ public class ConfigurationManager : MonoBehaviour
 		return null;
 	}
 
+	/// <summary>
+	/// "achievements": list of Achievement (id, levelIds, function, property, targets, rewards).
+	/// </summary>
+	public List<Achievement> GetAchievements()
+	{
+		return Section<List<Achievement>>("achievements") ?? new List<Achievement>();
+	}
+
 	// Leagues: index 0 is the lowest league, position 1 the best place in it.
 	public int GetLeagueLevelRangeMin(int leagueIdx)
 	{

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class LuckyShotTarget : MonoBehaviour {
 
-	[SerializeField] private Color[] ringColors;
+	[SerializeField] private Color[] ringColors = { Color.yellow, Color.red, Color.white };
 	[SerializeField] private GameObject[] rings;
 	[SerializeField] private Transform hole;
 	[SerializeField] private ParticleSystem hitEffect;

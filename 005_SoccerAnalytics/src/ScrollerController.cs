@@ -58,13 +58,18 @@ public class ScrollerController : MonoBehaviour
 		item.SetActive(false);
 	}
 
+	/// <summary>
+	/// The list's entries change: the rows are the content's children again, and the next scroll
+	/// position set tells the owner its index again.
+	/// </summary>
 	public void Init(int itemsCount, int startIdx)
 	{
+		itemsPool = null;
 		this.itemsCount = itemsCount;
 		minDragIdx = 0f;
 		maxDragIdx = Mathf.Max(0, itemsCount - 1);
 		actualItemIdx = -1;
-		SetScrollActualItemIdx(startIdx);
+		scrollIdx = startIdx;
 	}
 
 	/// <summary>

@@ -542,6 +542,12 @@ public partial class ServerConnection : MonoBehaviour
             case req.type_enum.career_status_update:
                 CareerManager.Instance.SetupCareerStatus(data.career_status_update_data);
                 break;
+            case req.type_enum.new_achievement_response:
+                AchievementsManager.Instance.OnAchievementLevelUpResponse(data.new_achievement_response_data);
+                break;
+            case req.type_enum.achievement_reward_response:
+                AchievementsManager.Instance.OnAchievementRewardResponse(data.achievement_reward_response_data);
+                break;
             case req.type_enum.referee_request:
                 RefereeRequestReceived(data.referee_request_data);
                 break;

@@ -47,6 +47,31 @@ public class UIUserProfilePanel : MonoBehaviour
         UIRoot.Instance.RemoveUserInfoPanel(true);
     }
 
+    /// <summary>
+    /// Opens the achievements of the user shown: the panel's children hide under the menu and
+    /// its buttons wait until the menu closes.
+    /// </summary>
+    public void Signal_OnAchievementsRelease()
+    {
+        if (!UIRoot.IsInputValid)
+            return;
+
+        GameAudioManager.Instance.PlaySound("click");
+        soccer.user_data otherUser = Manager<OtherUserDataStorage>.Get().GetUserData();
+        bool mine = shownUserId == PlayerData.Instance.userData.id || otherUser == null || otherUser.user_id != shownUserId;
+        UIRoot.Instance.AchievementsPanel.Configure(false, mine ? null : otherUser);
+        foreach (Button button in buttons)
+        {
+            button.interactable = false;
+        }
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            transform.GetChild(i).gameObject.SetActive(false);
+        }
+        panelStillOpened = true;
+        UIManager.Instance.PushPopup(UIRoot.Instance.AchievementsPanel.name);
+    }
+
     public void ActivateChildren()
     {
         for (int i = 0; i < transform.childCount; i++)

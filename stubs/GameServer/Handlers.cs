@@ -52,6 +52,24 @@ public partial class GameServer
 		case req.type_enum.tutorial_shown:
 			TutorialShown(session, request.tutorial_shown_data);
 			break;
+		case req.type_enum.MINIGAME:
+			LuckyShotStarted(session);
+			break;
+		case req.type_enum.MINIGAME_RESULT:
+			LuckyShotResult(session, request.minigame_result_data);
+			break;
+		case req.type_enum.MINIGAME_UPDATE:
+			LuckyShotUpdate(session);
+			break;
+		case req.type_enum.LUCKYSHOT_CONSOLATION:
+			LuckyShotConsolation(session);
+			break;
+		case req.type_enum.set_last_achievements:
+			AchievementLevelUp(session, request.achievement_id);
+			break;
+		case req.type_enum.achievement_reward_request:
+			AchievementReward(session, request.achievement_id);
+			break;
 		}
 	}
 
@@ -81,10 +99,12 @@ public partial class GameServer
 			server_props = "",
 			shop_card_data = new shop_cards(),
 			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
-			lucky_shot_status = new lucky_shot { secs_until_next_free_lucky_shot = (long)System.Math.Max(0, (user.NextFreeLuckyShot - System.DateTime.UtcNow).TotalSeconds) },
+			lucky_shot_status = LuckyShotStatus(user),
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
+		state.achievements.AddRange(user.AchievementLevels);
+		state.achievements_to_collect.AddRange(user.AchievementLevelsToCollect);
 		state.settings.AddRange(Settings(user));
 		AddCustomization(state, user);
 		foreach (var product in user.Products)

@@ -25,6 +25,16 @@ public class User
 	public string SelectedSlots = "1,2,3";
 	public readonly Dictionary<int, string> EquippedItems = new Dictionary<int, string>();
 	public readonly Dictionary<int, string> BackWriting = new Dictionary<int, string>();
+	// The lucky shot: the setup played, its rings won, the shot under way ("free", "premium" or none), the shots taken.
+	public int LuckyShotSetup;
+	public readonly List<int> LuckyShotRingsWon = new List<int>();
+	public string LuckyShotAttempt;
+	public bool LuckyShotConsolationDue;
+	public int LuckyShotsTaken;
+	public int FreeLuckyShotsTaken;
+	// The achievement levels completed, and those whose reward waits to be collected.
+	public readonly List<int> AchievementLevels = new List<int>();
+	public readonly List<int> AchievementLevelsToCollect = new List<int>();
 }
 
 public class Users

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator and legacy Animation, with no controller or clip assets (engine not available here).
+// Stand-in for Unity's Animator and legacy Animation, with no controller or clip assets (engine not available here); the views file may list a controller's transitions.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -17,6 +17,19 @@ namespace UnityEngine
             public float startTime;
             public float startNormalized;
         }
+
+        // A controller transition from the views file: "Animator From -> To" at the end of From, "... if param" or "... if !param"
+        // as soon as the bool parameter holds that value.
+        class Transition
+        {
+            public string from;
+            public string to;
+            public string parameter;
+            public bool value;
+        }
+
+        static List<Transition> transitions;
+        static string transitionsLoadedFrom;
 
         [NonSerialized] readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
         [NonSerialized] readonly Dictionary<int, LayerState> layers = new Dictionary<int, LayerState>();
@@ -116,8 +129,53 @@ namespace UnityEngine
                 state.startNormalized += deltaTime * speedField / StateLength;
         }
 
+        static List<Transition> Transitions()
+        {
+            string path = EngineHost.ViewsFile;
+            if (transitions != null && path == transitionsLoadedFrom)
+                return transitions;
+            transitionsLoadedFrom = path;
+            transitions = new List<Transition>();
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path))
+                return transitions;
+            foreach (string raw in System.IO.File.ReadAllLines(path))
+            {
+                string line = raw.Trim();
+                if (!line.StartsWith("Animator ", StringComparison.Ordinal))
+                    continue;
+                string[] words = line.Substring(9).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                Transition t = new Transition { from = words[0], to = words[2] };
+                if (words.Length > 4)
+                {
+                    t.value = !words[4].StartsWith("!", StringComparison.Ordinal);
+                    t.parameter = words[4].TrimStart('!');
+                }
+                transitions.Add(t);
+            }
+            return transitions;
+        }
+
+        // Moves the layer along the transitions whose condition holds, as the controller would have by now.
+        void FollowTransitions(int layerIndex)
+        {
+            // An animator that played nothing yet is in its controller's entry state, if the views name one.
+            if (!layers.ContainsKey(layerIndex) && Transitions().Exists(t => t.from == "Entry"))
+                Play("Entry", layerIndex, 0f);
+            LayerState state;
+            for (int step = 0; step < 8 && layers.TryGetValue(layerIndex, out state); step++)
+            {
+                Transition next = Transitions().Find(t => t.from == state.name && (t.parameter == null ? NormalizedTime(state) >= 1f : GetBool(t.parameter) == t.value));
+                if (next == null)
+                    return;
+                float start = next.parameter == null ? state.startTime + (1f - state.startNormalized) * StateLength / speedField : Time.time;
+                Play(next.to, layerIndex, 0f);
+                layers[layerIndex].startTime = start;
+            }
+        }
+
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
+            FollowTransitions(layerIndex);
             LayerState state;
             if (!layers.TryGetValue(layerIndex, out state))
                 return new AnimatorStateInfo(0, 0, 0f, StateLength);
@@ -126,6 +184,7 @@ namespace UnityEngine
 
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
         {
+            FollowTransitions(layerIndex);
             LayerState state;
             if (!layers.TryGetValue(layerIndex, out state) || state.name == null)
                 return new AnimatorClipInfo[0];

@@ -258,6 +258,10 @@ namespace UnityEngine
                     foreach (Type t in extra)
                         if (holder.GetComponent(t) == null)
                             Engine.AddComponent(holder, t, false);
+                // An image shows its art, a blank placeholder.
+                UI.Image image = holder.GetComponent(typeof(UI.Image)) as UI.Image;
+                if (image != null)
+                    image.sprite = Sprite.Create(null, new Rect(0f, 0f, 1f, 1f), Vector2.zero);
                 chain.Add(concrete);
                 Prepare(holder, game ? depth + 1 : depth, chain);
                 chain.RemoveAt(chain.Count - 1);
@@ -316,6 +320,8 @@ namespace UnityEngine
                 foreach (Type t in types)
                 {
                     object item = Placeholder(t, t.Name, string.Empty, owner, depth, chain, plainDepth);
+                    if (item is Component && element == typeof(GameObject))
+                        item = ((Component)item).gameObject;
                     if (item != null)
                         items.Add(item);
                 }
@@ -365,7 +371,7 @@ namespace UnityEngine
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
+                if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("Animator ", StringComparison.Ordinal))
                     continue;
                 int arrow = line.IndexOf("->", StringComparison.Ordinal);
                 if (arrow < 0)

@@ -168,6 +168,8 @@ namespace Soccer
         {
             ingamePage = page;
             playing = true;
+            // A mini game's shot is taken as soon as its inputs are on.
+            turnOpen = stateData.gameType == GameType.MiniGame;
             ToTheBitterEndOngoing = false;
             stateData.aiEnabled = GameManager.BotEnabled;
             stateData.ballBonus.ResetParams();
@@ -296,6 +298,12 @@ namespace Soccer
 
         private void Shoot(PlayerShots.ShotData shot)
         {
+            if (stateData.gameType == GameType.MiniGame)
+            {
+                StartCoroutine(LuckyShotFlight(shot));
+                return;
+            }
+
             playerShot = shot;
             lastShots[TurnManager.Instance.PlayerId] = shot;
             stateData.playerShots.RealSpeed = 60f + 70f * shot.strength;
@@ -662,5 +670,41 @@ namespace Soccer
         }
 
         #endregion Match
+
+        #region MiniGame
+
+        /// <summary>
+        /// The lucky shot's ball flies from the spot, the shooter's distance in front of the goal,
+        /// to the point the swipe aimed at, carried sideways by the wind as long as it flies, and on
+        /// through the target's plane; the lucky shot judges where it crossed.
+        /// </summary>
+        private IEnumerator LuckyShotFlight(PlayerShots.ShotData shot)
+        {
+            LuckyShotManager luckyShot = Manager<LuckyShotManager>.Get();
+            BallPhysics ball = stateData.ballPhysics;
+            ball.shotDuration = Mathf.Lerp(SoftestFlight, StrongestFlight, shot.strength);
+            Vector3 start = new Vector3(0f, 0f, playerDistance);
+            Vector3 end = shot.finalTarget + luckyShot.WindDir * (luckyShot.WindAcceleration * 0.5f * ball.shotDuration * ball.shotDuration);
+            luckyShot.ShotWithOffset = new PlayerShots.ShotData { finalTarget = end, strength = shot.strength, lateralForce = shot.lateralForce, directShot = shot.directShot };
+            stateData.playerShots.RealSpeed = 60f + 70f * shot.strength;
+            luckyShot.LuckyShotIngamePageRef.SetTouchSpeed(stateData.playerShots);
+            ball.transform.position = start;
+            luckyShot.OnShotStart(start);
+
+            ball.physicsEnabled = true;
+            ball.shotTime = 0f;
+            while (ball.shotTime < ball.shotDuration * 1.1f)
+            {
+                yield return null;
+                ball.shotTime += TimeManager.deltaTime;
+                ball.transform.position = start + (end - start) * (ball.shotTime / ball.shotDuration);
+                luckyShot.OnBallMoved(ball);
+            }
+            ball.physicsEnabled = false;
+            luckyShot.ShotOnGoing = false;
+            luckyShot.OnShotEnded();
+        }
+
+        #endregion MiniGame
     }
 }

@@ -1,0 +1,227 @@
+// Stand-in for the game's server: the lucky shot, the career, the leagues and the achievements, from the user's state and the game's configuration.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using soccer;
+
+public partial class GameServer
+{
+	private static int General(string name, int defaultValue)
+	{
+		JToken value = Configuration.Root["general"][name];
+		return value != null ? (int)value : defaultValue;
+	}
+
+	#region Lucky shot
+
+	// The setups in the order they are played; each setup's prizes are the prize set of the same id.
+	private static List<string> LuckyShotSetups
+	{
+		get { return ((JObject)Configuration.Root["luckyShots"]).Properties().Select(p => p.Name).ToList(); }
+	}
+
+	// The product of the shots bought in the store.
+	private static int PremiumLuckyShotId
+	{
+		get { return (int)Configuration.Entry("products", "golden_shot_0")["productId"]; }
+	}
+
+	private static lucky_shot LuckyShotStatus(User user)
+	{
+		string setup = LuckyShotSetups[user.LuckyShotSetup];
+		var status = new lucky_shot { setupId = int.Parse(setup), prizeId = int.Parse(setup), secs_until_next_free_lucky_shot = (long)Math.Ceiling((user.NextFreeLuckyShot - DateTime.UtcNow).TotalSeconds) };
+		for (int i = 0; i < Configuration.Entry("luckyShots", setup)["radiuses"].Count(); i++)
+			status.already_won.Add(user.LuckyShotRingsWon.Contains(i) ? 1 : 0);
+		return status;
+	}
+
+	// A shot starts: the free one when its time has come, else one of those bought; without either the shot counts for nothing.
+	private void LuckyShotStarted(Session session)
+	{
+		User user = session.User;
+		lock (user)
+		{
+			user.LuckyShotAttempt = null;
+			if (DateTime.UtcNow >= user.NextFreeLuckyShot)
+			{
+				user.LuckyShotAttempt = "free";
+				user.NextFreeLuckyShot = DateTime.UtcNow.AddSeconds(General("luckyShotFreeSeconds", 3600));
+			}
+			else if (ProductQuantity(user, PremiumLuckyShotId) > 0)
+			{
+				user.LuckyShotAttempt = "premium";
+				user.Products[PremiumLuckyShotId]--;
+			}
+		}
+	}
+
+	// The shot's result: the ring the client names must be the one the hit point lies in, in the target's
+	// space, and not won yet; its prize is credited, and the client adds it to its wallet as it shows it.
+	// A miss makes the user due a consolation prize.
+	private void LuckyShotResult(Session session, minigame_result result)
+	{
+		User user = session.User;
+		var response = new minigame_response { result = minigame_response.result_enum.FAILED_INTERNAL };
+		lock (user)
+		{
+			string setup = LuckyShotSetups[user.LuckyShotSetup];
+			if (user.LuckyShotAttempt == null)
+				response.result = minigame_response.result_enum.NO_LIFE_QUOTA;
+			else if (result.result >= 0 && result.result == RingHit(Configuration.Entry("luckyShots", setup), user.LuckyShotRingsWon, result.light_value, result.secondary_id))
+			{
+				JToken won = Configuration.Entry("luckyShotPrizes", setup)["prizes"][result.result];
+				bool hard = (string)won["prizeType"] == "gold";
+				int amount = (int)won["prizeAmount"];
+				if (hard)
+					user.Bucks += (ulong)amount;
+				else
+					user.Coins += (ulong)amount;
+				user.LuckyShotRingsWon.Add(result.result);
+				response.result = minigame_response.result_enum.SUCCESS;
+				response.prize = new user_info_update { type = hard ? user_info_update.type_enum.BALLS : user_info_update.type_enum.COINS, delta_amount = amount, final_amount = (int)(hard ? user.Bucks : user.Coins) };
+				// A target whose rings are all won gives way to the next setup.
+				if (user.LuckyShotRingsWon.Count == Configuration.Entry("luckyShots", setup)["radiuses"].Count())
+				{
+					user.LuckyShotRingsWon.Clear();
+					user.LuckyShotSetup = (user.LuckyShotSetup + 1) % LuckyShotSetups.Count;
+				}
+			}
+			if (user.LuckyShotAttempt != null)
+			{
+				user.LuckyShotsTaken++;
+				if (user.LuckyShotAttempt == "free")
+					user.FreeLuckyShotsTaken++;
+				user.LuckyShotConsolationDue = response.result != minigame_response.result_enum.SUCCESS;
+			}
+			user.LuckyShotAttempt = null;
+			response.attempts_left = (uint)ProductQuantity(user, PremiumLuckyShotId);
+		}
+		Send(session, new req { type = req.type_enum.minigame_response, minigame_response_data = response });
+	}
+
+	// The first ring not won whose radius, halved, reaches the hit; the outermost ring not won reaches a little further.
+	private static int RingHit(JToken setup, List<int> won, double x, double y)
+	{
+		List<float> radiuses = setup["radiuses"].ToObject<List<float>>();
+		double dist = Math.Max(0, Math.Sqrt(Math.Pow(x - (float)setup["targetPosX"], 2) + Math.Pow(y - (float)setup["targetPosY"], 2)) - 126e-4);
+		int last = Enumerable.Range(0, radiuses.Count).LastOrDefault(i => !won.Contains(i));
+		for (int i = 0; i < radiuses.Count; i++)
+			if (!won.Contains(i) && dist <= radiuses[i] / 2 + (i == last ? 1197e-4 : 0))
+				return i;
+		return -1;
+	}
+
+	private void LuckyShotUpdate(Session session)
+	{
+		lucky_shot status;
+		lock (session.User)
+			status = LuckyShotStatus(session.User);
+		Send(session, new req { type = req.type_enum.lucky_shot_update_response, lucky_shot_update_response_data = status });
+	}
+
+	// A session of shots that won nothing gets the consolation prize, once.
+	private void LuckyShotConsolation(Session session)
+	{
+		User user = session.User;
+		var consolation = new lucky_shot_consolation { result = lucky_shot_consolation.result_enum.not_eligible };
+		lock (user)
+		{
+			if (user.LuckyShotConsolationDue)
+			{
+				user.LuckyShotConsolationDue = false;
+				user.Coins += (ulong)General("luckyShotConsolation", 0);
+				consolation.result = lucky_shot_consolation.result_enum.OK;
+				consolation.consolation_prize = new user_info_update { type = user_info_update.type_enum.SOFT_CURRENCY, product_id = 1, delta_amount = General("luckyShotConsolation", 0), final_amount = (int)user.Coins };
+			}
+		}
+		Send(session, new req { type = req.type_enum.LUCKYSHOT_CONSOLATION, lucky_shot_consolation_data = consolation });
+	}
+
+	#endregion
+
+	#region Achievements
+
+	// The user's count of what the achievement's function and property add up, as the server saw it.
+	private static int AchievementProgress(User user, JToken achievement)
+	{
+		switch ((string)achievement["function"] + "." + (string)achievement["property"])
+		{
+		case "lucky_shot_event.":
+			return user.LuckyShotsTaken;
+		case "lucky_shot_event.freeShot":
+			return user.FreeLuckyShotsTaken;
+		}
+		return 0;
+	}
+
+	// The achievement that holds the level, and the level's place in it.
+	private static JToken AchievementOfLevel(int levelId, out int levelIdx)
+	{
+		foreach (JToken achievement in Configuration.Root["achievements"] ?? new JArray())
+		{
+			levelIdx = achievement["levelIds"].Values<int>().ToList().IndexOf(levelId);
+			if (levelIdx >= 0)
+				return achievement;
+		}
+		levelIdx = -1;
+		return null;
+	}
+
+	// A level the client says is reached counts as completed once the user's progress reaches its target.
+	private void AchievementLevelUp(Session session, int levelId)
+	{
+		User user = session.User;
+		var response = new new_achievement_response { id = levelId, status = new_achievement_response.status_type.INVALID_ID };
+		int levelIdx;
+		JToken achievement = AchievementOfLevel(levelId, out levelIdx);
+		lock (user)
+		{
+			if (achievement == null)
+				response.status = new_achievement_response.status_type.INVALID_ID;
+			else if (user.AchievementLevels.Contains(levelId))
+				response.status = new_achievement_response.status_type.ALREADY_OWN;
+			else if (AchievementProgress(user, achievement) < (int)achievement["targets"][levelIdx])
+				response.status = new_achievement_response.status_type.ERROR;
+			else
+			{
+				user.AchievementLevels.Add(levelId);
+				user.AchievementLevelsToCollect.Add(levelId);
+				response.status = new_achievement_response.status_type.OK;
+			}
+		}
+		Send(session, new req { type = req.type_enum.new_achievement_response, new_achievement_response_data = response });
+	}
+
+	// A completed level's reward is granted once.
+	private void AchievementReward(Session session, int levelId)
+	{
+		User user = session.User;
+		var response = new achievement_reward_response { id = levelId };
+		int levelIdx;
+		JToken achievement = AchievementOfLevel(levelId, out levelIdx);
+		lock (user)
+		{
+			if (achievement == null)
+				response.status = achievement_reward_response.status_type.INVALID_ID;
+			else if (!user.AchievementLevels.Contains(levelId))
+				response.status = achievement_reward_response.status_type.NOT_YET_COMPLETED;
+			else if (!user.AchievementLevelsToCollect.Remove(levelId))
+				response.status = achievement_reward_response.status_type.ALREADY_OWN;
+			else
+			{
+				JToken reward = achievement["rewards"][levelIdx];
+				bool hard = (string)reward["currency"] == "cash";
+				if (hard)
+					user.Bucks += (ulong)(int)reward["cost"];
+				else
+					user.Coins += (ulong)(int)reward["cost"];
+				response.status = achievement_reward_response.status_type.OK;
+				response.reward = new user_info_update { type = hard ? user_info_update.type_enum.HARD_CURRENCY : user_info_update.type_enum.SOFT_CURRENCY, product_id = hard ? 2 : 1, delta_amount = (int)reward["cost"], final_amount = (int)(hard ? user.Bucks : user.Coins) };
+			}
+		}
+		Send(session, new req { type = req.type_enum.achievement_reward_response, achievement_reward_response_data = response });
+	}
+
+	#endregion
+}
