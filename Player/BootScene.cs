@@ -51,7 +51,7 @@ public static class BootScene
 		LoadCharacters("PlayerCharacters");
 		LoadCharacters("OpponentCharacters");
 		var objects = new List<(string name, Type[] components)>();
-		objects.Add(("UIRoot", new[] { typeof(RectTransform), typeof(UIRoot), typeof(UIManager) }));
+		objects.Add(("UIRoot", new[] { typeof(RectTransform), typeof(Canvas), typeof(UIRoot), typeof(UIManager) }));
 		foreach (var page in Pages)
 			objects.Add(("UIRoot/" + page.name, new[] { typeof(RectTransform) }.Concat(page.components).ToArray()));
 		foreach (Type type in Singletons())

@@ -1228,6 +1228,10 @@ public sealed partial class GameDTO : TypeModel
         {
             ThrowUnexpectedSubtype(typeof(soccer.career_stage), instance.GetType());
         }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.id, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.stars, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -1243,6 +1247,12 @@ public sealed partial class GameDTO : TypeModel
             }
             switch (field)
             {
+                case 1:
+                    instance.id = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.stars = reader.ReadInt32();
+                    break;
                 default:
                     reader.AppendExtensionData(instance);
                     break;

@@ -530,6 +530,18 @@ public class ConfigurationManager : MonoBehaviour
 		return Section<List<Achievement>>("achievements") ?? new List<Achievement>();
 	}
 
+	/// <summary>
+	/// "careerChapters": list of CareerChapterData (ID, requiredStars, stages as CareerStageData:
+	/// ID, stageType, tierId, prize), in the order they are played.
+	/// </summary>
+	public List<CareerChapterData> GetCareerChapters()
+	{
+		List<CareerChapterData> chapters = Section<List<CareerChapterData>>("careerChapters") ?? new List<CareerChapterData>();
+		foreach (CareerChapterData chapter in chapters)
+			chapter.Init();
+		return chapters;
+	}
+
 	// Leagues: index 0 is the lowest league, position 1 the best place in it.
 	public int GetLeagueLevelRangeMin(int leagueIdx)
 	{

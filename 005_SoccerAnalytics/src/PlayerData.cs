@@ -264,9 +264,18 @@ public class PlayerData : MonoBehaviour
         return false;
     }
 
+    /// <summary>
+    /// The career page handed over a stage's prize, which the client adds to the wallet itself;
+    /// the server is told, and credits the prize it kept for the user.
+    /// </summary>
     public void OnCareerClientRewardCollected(bool isHardCurrency, int amount)
     {
-        throw new System.NotImplementedException();
+        career_reward reward = new career_reward();
+        reward.prize.Add(new user_info_update { type = isHardCurrency ? user_info_update.type_enum.HARD_CURRENCY : user_info_update.type_enum.SOFT_CURRENCY, product_id = isHardCurrency ? 2 : 1, delta_amount = amount });
+        req request = new req();
+        request.type = req.type_enum.career_reward;
+        request.career_reward_data = reward;
+        ServerConnection.Instance.SendRequest(request, false, true);
     }
 
     public void SaveCompetitionResult(uint competitionId, leaderboard_result_info_list result)

@@ -542,6 +542,9 @@ public partial class ServerConnection : MonoBehaviour
             case req.type_enum.career_status_update:
                 CareerManager.Instance.SetupCareerStatus(data.career_status_update_data);
                 break;
+            case req.type_enum.career_reward:
+                CareerManager.Instance.OnCareerRewardReceived(data.career_reward_data);
+                break;
             case req.type_enum.new_achievement_response:
                 AchievementsManager.Instance.OnAchievementLevelUpResponse(data.new_achievement_response_data);
                 break;

@@ -81,9 +81,15 @@ public class UIMainPage : MonoBehaviour
 		GameManager.Instance.OnChangingToPage("TiersPage", false);
 	}
 
+	// The career opens once the server has unlocked it.
 	public void PlayCareerClick()
 	{
-		throw new NotImplementedException();
+		if (!UIRoot.IsInputValid || !CareerManager.Instance.IsUnlocked())
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.GoToPage("Career3DPage");
+		GameManager.Instance.OnChangingToPage("Career3DPage", false);
 	}
 
 	public void Signal_OnOptionsRelease()

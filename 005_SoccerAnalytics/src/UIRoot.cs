@@ -465,6 +465,24 @@ public class UIRoot : MonoBehaviour
 	}
 
 	// Career panels
+	public void ShowCareerTierPanel(CareerStageData stageData)
+	{
+		ShowPanel(careerTierPanel.gameObject);
+		careerTierPanel.OnShow(stageData);
+	}
+
+	public void ShowCareerRefillPanel()
+	{
+		ShowPanel(careerRefillPanel.gameObject);
+		careerRefillPanel.OnShow();
+	}
+
+	public void ShowPrizeAcquiredPanel()
+	{
+		ShowPanel(prizeAcquiredPanel.gameObject);
+		prizeAcquiredPanel.OnShow();
+	}
+
 	public void RemoveCareerTierPanel()
 	{
 		RemovePanel(careerTierPanel.gameObject);

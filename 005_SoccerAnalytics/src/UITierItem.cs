@@ -36,10 +36,12 @@ public class UITierItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Star i is lit when the stage holds more than i stars.
+    /// The card of a career stage: its tier, with star i lit when the stage holds more than i
+    /// stars.
     /// </summary>
     public void SetupForCareer(CareerStageData stageData)
     {
+        Setup(ConfigurationManager.Instance.tiersData[stageData.tierId]);
         for (int i = 0; i < stars.Length; i++)
         {
             stars[i].SetActive(i < stageData.stars);
@@ -70,6 +72,12 @@ public class UITierItem : MonoBehaviour
             return;
 
         GameAudioManager.Instance.PlaySound("click");
+        // A career stage's card plays from the stage's panel, which closes as the match is looked for.
+        if (GameManager.isInCareerMode)
+        {
+            UIRoot.Instance.RemoveCareerTierPanel();
+            UICareer3DPage.canTap = true;
+        }
         UIMatchMakingPage.StageToLoad = tierData.stageName;
         GameManager.Instance.StartGameplay(tierData, tierData.id);
     }

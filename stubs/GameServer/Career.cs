@@ -7,10 +7,10 @@ using soccer;
 
 public partial class GameServer
 {
-	private static int General(string name, int defaultValue)
+	private static T General<T>(string name, T defaultValue)
 	{
 		JToken value = Configuration.Root["general"][name];
-		return value != null ? (int)value : defaultValue;
+		return value != null ? value.ToObject<T>() : defaultValue;
 	}
 
 	#region Lucky shot
@@ -221,6 +221,121 @@ public partial class GameServer
 			}
 		}
 		Send(session, new req { type = req.type_enum.achievement_reward_response, achievement_reward_response_data = response });
+	}
+
+	#endregion
+
+	#region Career
+
+	private static JToken CareerStage(int stageId)
+	{
+		foreach (JToken chapter in Configuration.Root["careerChapters"] ?? new JArray())
+			foreach (JToken stage in chapter["stages"])
+				if ((int)stage["ID"] == stageId)
+					return stage;
+		return null;
+	}
+
+	// A life lost comes back after the configured time, one at a time, up to the most a user holds.
+	private static void RegainCareerLives(User user)
+	{
+		int max = General("careerMaxLives", 3);
+		if (user.CareerLives < 0 || user.CareerLives >= max)
+		{
+			user.CareerLives = max;
+			return;
+		}
+		while (user.CareerLives < max && DateTime.UtcNow >= user.NextCareerLife)
+		{
+			user.CareerLives++;
+			user.NextCareerLife = user.NextCareerLife.AddSeconds(General("careerLifeSeconds", 1800));
+		}
+	}
+
+	private static career_status_data CareerStatus(User user)
+	{
+		RegainCareerLives(user);
+		var status = new career_status_data { lives = (uint)user.CareerLives, max_lives = (uint)General("careerMaxLives", 3) };
+		if (user.CareerLives < status.max_lives)
+			status.secs_to_next_free_life = (int)Math.Ceiling((user.NextCareerLife - DateTime.UtcNow).TotalSeconds);
+		foreach (KeyValuePair<int, int> stage in user.CareerStars)
+			status.stages.Add(new career_stage { id = stage.Key, stars = stage.Value });
+		return status;
+	}
+
+	// A career stage's match ends: it takes one of the user's lives; a win keeps the most stars the
+	// stage got, and the first win of a stage gives its prize, kept until the client collects it.
+	private void CareerStageEnded(Session session, bot_match_end result)
+	{
+		User user = session.User;
+		JToken stage = CareerStage(result.career_stage);
+		if (stage == null)
+			return;
+		career_status_data status;
+		career_reward reward = null;
+		lock (user)
+		{
+			RegainCareerLives(user);
+			if (user.CareerLives == General("careerMaxLives", 3))
+				user.NextCareerLife = DateTime.UtcNow.AddSeconds(General("careerLifeSeconds", 1800));
+			user.CareerLives = Math.Max(0, user.CareerLives - 1);
+			int stars;
+			user.CareerStars.TryGetValue(result.career_stage, out stars);
+			if (result.player_wins > 0 && !result.quit_requested)
+			{
+				user.CareerStars[result.career_stage] = Math.Max(stars, Math.Min(3, result.player_wins));
+				if (stars == 0)
+				{
+					bool hard = (string)stage["prize"]["currency"] == "cash";
+					reward = new career_reward();
+					reward.prize.Add(new user_info_update { type = hard ? user_info_update.type_enum.HARD_CURRENCY : user_info_update.type_enum.SOFT_CURRENCY, product_id = hard ? 2 : 1, delta_amount = (int)stage["prize"]["cost"] });
+					user.CareerPrizes.AddRange(reward.prize);
+				}
+			}
+			status = CareerStatus(user);
+		}
+		if (reward != null)
+			Send(session, new req { type = req.type_enum.career_reward, career_reward_data = reward });
+		Send(session, new req { type = req.type_enum.career_status_update, career_status_update_data = status });
+	}
+
+	// The client asks for the career status after buying a refill: one refill the user owns fills its lives.
+	private void CareerStatusRequested(Session session)
+	{
+		User user = session.User;
+		career_status_data status;
+		lock (user)
+		{
+			int refillId = (int)Configuration.Entry("products", General("careerRefillProductId", "career_refill"))["productId"];
+			RegainCareerLives(user);
+			if (ProductQuantity(user, refillId) > 0)
+			{
+				user.Products[refillId]--;
+				user.CareerLives = General("careerMaxLives", 3);
+			}
+			status = CareerStatus(user);
+		}
+		Send(session, new req { type = req.type_enum.career_status_update, career_status_update_data = status });
+	}
+
+	// The client collected a stage's prize: each prize the server keeps for the user is credited once.
+	private void CareerRewardCollected(Session session, career_reward collected)
+	{
+		User user = session.User;
+		lock (user)
+		{
+			foreach (user_info_update prize in collected.prize)
+			{
+				user_info_update kept = user.CareerPrizes.Find(p => p.type == prize.type && p.delta_amount == prize.delta_amount);
+				if (kept == null)
+					continue;
+				user.CareerPrizes.Remove(kept);
+				if (kept.type == user_info_update.type_enum.HARD_CURRENCY)
+					user.Bucks += (ulong)kept.delta_amount;
+				else
+					user.Coins += (ulong)kept.delta_amount;
+			}
+		}
 	}
 
 	#endregion

@@ -70,6 +70,12 @@ public partial class GameServer
 		case req.type_enum.achievement_reward_request:
 			AchievementReward(session, request.achievement_id);
 			break;
+		case req.type_enum.career_status_update:
+			CareerStatusRequested(session);
+			break;
+		case req.type_enum.career_reward:
+			CareerRewardCollected(session, request.career_reward_data);
+			break;
 		}
 	}
 
@@ -100,6 +106,7 @@ public partial class GameServer
 			shop_card_data = new shop_cards(),
 			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
 			lucky_shot_status = LuckyShotStatus(user),
+			career_status = CareerStatus(user),
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);

@@ -93,6 +93,7 @@ public partial class GameServer
 		if (prize > 0)
 			SendCoins(session, prize);
 		Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED } });
+		CareerStageEnded(session, result);
 	}
 
 	// Tells the client its new coin balance.

@@ -35,6 +35,12 @@ public class User
 	// The achievement levels completed, and those whose reward waits to be collected.
 	public readonly List<int> AchievementLevels = new List<int>();
 	public readonly List<int> AchievementLevelsToCollect = new List<int>();
+	// The career: the lives left (-1 before the first count) and when the next one comes back, the stars of each
+	// stage, and the stage prizes kept until the client collects them.
+	public int CareerLives = -1;
+	public DateTime NextCareerLife;
+	public readonly Dictionary<int, int> CareerStars = new Dictionary<int, int>();
+	public readonly List<soccer.user_info_update> CareerPrizes = new List<soccer.user_info_update>();
 }
 
 public class Users
