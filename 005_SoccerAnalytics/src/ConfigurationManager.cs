@@ -428,7 +428,12 @@ public class ConfigurationManager : MonoBehaviour
 	public List<ShopSectionData> GetAllShopSections()
 	{
 		if (shopSections == null)
+		{
+			// A section names its purchases by product id; their data is the product's.
 			shopSections = Section<List<ShopSectionData>>("shopSections") ?? new List<ShopSectionData>();
+			foreach (ShopSectionData section in shopSections)
+				section.purchases = section.purchases.ConvertAll(purchase => GetProductInfo(purchase.id) ?? purchase);
+		}
 		return shopSections;
 	}
 
@@ -523,6 +528,14 @@ public class ConfigurationManager : MonoBehaviour
 	}
 
 	/// <summary>
+	/// "whatsNew": the what's new of this version, as WhatsNew.WhatsNewConfigRulesData; none without it.
+	/// </summary>
+	public WhatsNew.WhatsNewConfigRulesData GetWhatsNewRules()
+	{
+		return Section<WhatsNew.WhatsNewConfigRulesData>("whatsNew");
+	}
+
+	/// <summary>
 	/// "achievements": list of Achievement (id, levelIds, function, property, targets, rewards).
 	/// </summary>
 	public List<Achievement> GetAchievements()
@@ -612,8 +625,12 @@ public class ConfigurationManager : MonoBehaviour
 		BallsBonuses.Get().categoryBonuses = Section<List<BallCategoryBonus>>("ballsBonuses") ?? new List<BallCategoryBonus>();
 	}
 
+	/// <summary>
+	/// How many of the equipment items that the promo pack gives the player already owns.
+	/// </summary>
 	public int GetNumberPromoEquipOwned(string itemId)
 	{
-		throw new NotImplementedException();
+		List<user_info_update> items = GetPromoPackItem(itemId) ?? new List<user_info_update>();
+		return items.FindAll(item => PlayerData.ProductIsCustomizationItem(item.product_id) && PlayerData.Instance.OwnProduct(item.product_id)).Count;
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: each user's state (guest id and token, currencies, products), kept in memory.
+// Stand-in for the game's server: each user's state (guest id and token, currencies, products, timed bags, deals), kept in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +25,18 @@ public class User
 	public string SelectedSlots = "1,2,3";
 	public readonly Dictionary<int, string> EquippedItems = new Dictionary<int, string>();
 	public readonly Dictionary<int, string> BackWriting = new Dictionary<int, string>();
+	// The timed bag slots (null until the first session fills them), the deals bought on DealsDay, the store orders credited.
+	public TimedBagSlot[] TimedBags;
+	public readonly Dictionary<string, int> DealsBought = new Dictionary<string, int>();
+	public DateTime DealsDay;
+	public readonly HashSet<string> StoreOrders = new HashSet<string>();
+	// Rewarded videos, free coins and the welcome bonus (unix seconds): the next prize of the progressive row, the tokens handed out and not yet spent; the sessions had.
+	public int ProgressiveIndex = 1;
+	public long ProgressiveLastView;
+	public readonly HashSet<string> VideoTokens = new HashSet<string>();
+	public long LastFreeCoins;
+	public long NextWelcomeBonus;
+	public int Sessions;
 	// The lucky shot: the setup played, its rings won, the shot under way ("free", "premium" or none), the shots taken.
 	public int LuckyShotSetup;
 	public readonly List<int> LuckyShotRingsWon = new List<int>();
@@ -41,6 +53,13 @@ public class User
 	public DateTime NextCareerLife;
 	public readonly Dictionary<int, int> CareerStars = new Dictionary<int, int>();
 	public readonly List<soccer.user_info_update> CareerPrizes = new List<soccer.user_info_update>();
+}
+
+public class TimedBagSlot
+{
+	public int BagId;
+	public soccer.user_timed_bag.status_enum Status = soccer.user_timed_bag.status_enum.QUEUED;
+	public DateTime ReadyAt;
 }
 
 public class Users

@@ -640,6 +640,7 @@ namespace Soccer
             }
             else if (wasPlaying && ServerConnection.Instance.CurrentState == ClientState.Playing)
             {
+                SoccerAnalyticsEvents.Instance.OnMatchAborted();
                 req leave = new req();
                 leave.type = GameManager.BotEnabled ? req.type_enum.end_single_player_game_request : req.type_enum.leave_game_request;
                 ServerConnection.Instance.SendRequest(leave, false, false);
@@ -663,6 +664,7 @@ namespace Soccer
         public void ShowResults()
         {
             StopPlay();
+            SoccerVideoAds.Instance.OnMatchPlayed();
             Manager<OtherUserDataStorage>.Get().MatchEnded();
             GameManager.Instance.OnChangingToPage("RewardPage", true);
             UIManager.Instance.GoToPage("RewardPage");
