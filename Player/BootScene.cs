@@ -49,6 +49,9 @@ public static class BootScene
 		("careerRefillPanel", new[] { typeof(UICareerRefillPanel) }),
 		("LuckyShotIngame", new[] { typeof(UIPage), typeof(UILuckyShotIngame) }),
 		("LuckyShotEnterPopup", new[] { typeof(UIPopup), typeof(UILuckyShotEnterPopup) }),
+		("LeaderboardPopup", new[] { typeof(UIPopup), typeof(UILeaderboardPopup) }),
+		("leaderboardInfoPanel", new[] { typeof(UILeaderboardInfoPanel) }),
+		("leaderboardInfoLeaguePanel", new[] { typeof(UILeaderboardInfoLeaguePanel) }),
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.

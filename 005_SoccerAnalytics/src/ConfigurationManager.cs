@@ -566,6 +566,11 @@ public class ConfigurationManager : MonoBehaviour
 		return leagues[leagueIdx].levelMax;
 	}
 
+	public int GetLeaderboardLeaguePrizesCount(int leagueIdx)
+	{
+		return leagueIdx < leagues.Count ? leagues[leagueIdx].prizes.Count : 0;
+	}
+
 	public int GetLeaderboardLeaguePrizeAmount(int leagueIdx, int position)
 	{
 		return leagues[leagueIdx].prizes[position - 1].cost;

@@ -167,9 +167,22 @@ public class GameManager : MonoBehaviour
 
     #endregion User info updates
 
+    /// <summary>
+    /// The award of a place in the league the player played the competition in (the league the
+    /// client last stored): its prize for places one to four; none for the friends and world
+    /// results, or for a place the league gives nothing for.
+    /// </summary>
     public static leaderboard_award GetLeaderboardAward(leaderboard_result leaderboard)
     {
-        throw new System.NotImplementedException();
+        int position = (int)leaderboard.type;
+        int leagueIdx = Mathf.Max(0, PlayerPrefs.GetInt(PlayerData.Instance.userData.id + "_current_league", 1) - 1);
+        if (leaderboard.type > leaderboard_result.result_type.four || position > ConfigurationManager.Instance.GetLeaderboardLeaguePrizesCount(leagueIdx))
+            return null;
+
+        leaderboard_award award = new leaderboard_award();
+        award.amount = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeAmount(leagueIdx, position);
+        award.type = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeType(leagueIdx, position) == CostData.CurrencyType.HardCurrency ? leaderboard_award.result_type.HARD_CURRENCY : leaderboard_award.result_type.SOFT_CURRENCY;
+        return award;
     }
 
     #region Pages and gameplay
@@ -395,6 +408,9 @@ public class GameManager : MonoBehaviour
         }
 
         UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
+        // The career's matches refill, bought from its panel, is spent on the server next.
+        if (data.purchase_id == CareerManager.RefillProductId)
+            UIRoot.Instance.careerRefillPanel.OnRefillProductPurchased();
         ProductData product = ConfigurationManager.Instance.GetProductInfo(data.purchase_id);
         if (product == null || !PlayerData.ProductIsBag(product.productId))
             return;

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using soccer;
 
 /// <summary>
 /// The main page, where a session starts: career, lucky shot and the timed bags.
@@ -88,9 +89,36 @@ public class UIMainPage : MonoBehaviour
 			UIManager.Instance.GetPopup("WhatsNewPopup").GetComponent<WhatsNewPopup>().Setup(whatsNew);
 			UIManager.Instance.PushPopup("WhatsNewPopup");
 		}
+		else if (GameManager.CompetitionAwardResultList != null || GameManager.ShowLastCompetitionLeagueResult)
+		{
+			ShowLastCompetitionResult();
+		}
 		else
 		{
 			checkPopups = false;
+		}
+	}
+
+	// The awards of the last competition, one at a time, collected into the wallet from the prize
+	// panel; or its result when it gave no award; each shown once.
+	private void ShowLastCompetitionResult()
+	{
+		if (GameManager.CompetitionAwardResultList != null)
+		{
+			leaderboard_result result = GameManager.CompetitionAwardResultList[0];
+			GameManager.CompetitionAwardResultList.RemoveAt(0);
+			if (GameManager.CompetitionAwardResultList.Count == 0)
+				GameManager.CompetitionAwardResultList = null;
+			leaderboard_award award = GameManager.GetLeaderboardAward(result);
+			if (award == null)
+				return;
+			UIPrizeAcquiredPanel.Setup(LocalizationManager.Instance.GetLocaleString("ranking_award_title"), LocalizationManager.Instance.GetLocaleString("ranking_award_descr").Replace("$", ((int)result.type).ToString()), award.type == leaderboard_award.result_type.HARD_CURRENCY ? "gold" : "cash", (int)award.amount);
+			UIRoot.Instance.ShowPrizeAcquiredPanel();
+		}
+		else
+		{
+			GameManager.ShowLastCompetitionLeagueResult = false;
+			UIRoot.Instance.ShowFeedbackMessage(LocalizationManager.Instance.GetLocaleString("ranking_last_competition_title"), LocalizationManager.Instance.GetLocaleString("ranking_last_competition_descr").Replace("$", GameManager.CompetitionResultInfo.winnings.ToString()), 0.58f, null);
 		}
 	}
 
@@ -141,6 +169,15 @@ public class UIMainPage : MonoBehaviour
 	}
 
 	// The career opens once the server has unlocked it.
+	public void Signal_OnLeaderboardRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.PushPopup("LeaderboardPopup");
+	}
+
 	public void PlayCareerClick()
 	{
 		if (!UIRoot.IsInputValid || !CareerManager.Instance.IsUnlocked())

@@ -527,6 +527,18 @@ public class UIRoot : MonoBehaviour
 		RemovePanel(languagePanel.gameObject);
 	}
 
+	public void ShowLeaderboardInfoPanel(UILeaderboardPopup.LeaderboardCategories category)
+	{
+		ShowPanel(leaderboardInfoPanel.gameObject);
+		leaderboardInfoPanel.OnShow(category);
+	}
+
+	public void ShowLeaderboardInfoLeaguePanel()
+	{
+		ShowPanel(leaderboardInfoLeaguePanel.gameObject);
+		leaderboardInfoLeaguePanel.OnShow();
+	}
+
 	public void RemoveLeaderboardInfoPanel()
 	{
 		RemovePanel(leaderboardInfoPanel.gameObject);

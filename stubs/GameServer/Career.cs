@@ -339,4 +339,70 @@ public partial class GameServer
 	}
 
 	#endregion
+
+	#region Leagues
+
+	// Seconds a competition lasts; competitions follow one another from the unix epoch.
+	public int CompetitionSeconds = 7 * 24 * 3600;
+
+	private uint CurrentCompetition()
+	{
+		return (uint)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() / CompetitionSeconds);
+	}
+
+	// The league (1 the lowest) whose levels hold the user's level.
+	private static uint League(User user)
+	{
+		JArray leagues = (JArray)Configuration.Root["leagues"];
+		for (int i = 0; i < leagues.Count; i++)
+			if (user.Level >= (int)leagues[i]["levelMin"] && user.Level <= (int)leagues[i]["levelMax"])
+				return (uint)(i + 1);
+		return (uint)leagues.Count;
+	}
+
+	// When the competition the user played has ended, its place among the players of its league by
+	// games won in it gives the league's prize for that place, credited now; the user then plays the
+	// current competition in the league of its level.
+	private void RollCompetition(User user)
+	{
+		uint current = CurrentCompetition();
+		lock (user)
+		{
+			if (user.CompetitionId == current)
+				return;
+			if (user.CompetitionId != 0)
+			{
+				int wins = user.GamesWon - user.CompetitionWinsAtStart;
+				int place = 1 + users.All().Count(u => u != user && ((u.CompetitionId == user.CompetitionId && u.CompetitionLeague == user.CompetitionLeague && u.GamesWon - u.CompetitionWinsAtStart > wins)
+					|| (u.LastCompetitionId == user.CompetitionId && u.LastCompetitionLeague == user.CompetitionLeague && u.LastCompetitionWins > wins)));
+				user.CompetitionResult = new leaderboard_result_info_list { winnings = (ulong)wins };
+				JArray prizes = (JArray)Configuration.Root["leagues"][(int)user.CompetitionLeague - 1]["prizes"];
+				if (wins > 0 && place <= Math.Min(prizes.Count, 4))
+				{
+					user.CompetitionResult.leaderboards.Add(new leaderboard_result { type = (leaderboard_result.result_type)place });
+					if ((string)prizes[place - 1]["currency"] == "cash")
+						user.Bucks += (ulong)(int)prizes[place - 1]["cost"];
+					else
+						user.Coins += (ulong)(int)prizes[place - 1]["cost"];
+				}
+				user.LastCompetitionId = user.CompetitionId;
+				user.LastCompetitionLeague = user.CompetitionLeague;
+				user.LastCompetitionWins = wins;
+			}
+			user.CompetitionId = current;
+			user.CompetitionLeague = League(user);
+			user.CompetitionWinsAtStart = user.GamesWon;
+		}
+	}
+
+	// The session state tells the competition, the user's league, and the last competition's result once.
+	private void AddCompetition(session_state state, User user)
+	{
+		state.competition_id = user.CompetitionId;
+		state.current_league = League(user);
+		state.leaderboard_result_data = user.CompetitionResult ?? new leaderboard_result_info_list();
+		user.CompetitionResult = null;
+	}
+
+	#endregion
 }

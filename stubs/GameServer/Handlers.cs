@@ -115,8 +115,9 @@ public partial class GameServer
 	// The version of the configuration file the client ships with.
 	private const int ConfigurationVersion = 1;
 
-	private static session_state SessionState(User user)
+	private session_state SessionState(User user)
 	{
+		RollCompetition(user);
 		var state = new session_state
 		{
 			latest_configuration = ConfigurationVersion,
@@ -150,6 +151,7 @@ public partial class GameServer
 		AddCustomization(state, user);
 		state.user_timed_bags.AddRange(SessionTimedBags(user));
 		AddAdsState(user, state);
+		AddCompetition(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;

@@ -53,6 +53,15 @@ public class User
 	public DateTime NextCareerLife;
 	public readonly Dictionary<int, int> CareerStars = new Dictionary<int, int>();
 	public readonly List<soccer.user_info_update> CareerPrizes = new List<soccer.user_info_update>();
+	// The competition the user plays (0 before the first), its league and the games won before it; the one played
+	// before, with its league and the games won in it; and that one's result, until a session state tells it.
+	public uint CompetitionId;
+	public uint CompetitionLeague;
+	public int CompetitionWinsAtStart;
+	public uint LastCompetitionId;
+	public uint LastCompetitionLeague;
+	public int LastCompetitionWins;
+	public soccer.leaderboard_result_info_list CompetitionResult;
 }
 
 public class TimedBagSlot
@@ -66,6 +75,12 @@ public class Users
 {
 	private readonly Dictionary<string, User> byToken = new Dictionary<string, User>();
 	private int guests;
+
+	public List<User> All()
+	{
+		lock (byToken)
+			return new List<User>(byToken.Values);
+	}
 
 	public User FindById(string id)
 	{
