@@ -147,6 +147,14 @@ public class SoccerInApps : InAppManager
             }
         }
 
+        // Golden lucky shots are taken in the lucky shot under way, if there is one.
+        if (headerlessProductId == luckyShotProductId)
+        {
+            PlayerData.Instance.SetPremiumLuckyShotOwned(PlayerData.Instance.GetPremiumLuckyShotOwned() + ConfigurationManager.Instance.GetProductInfo(headerlessProductId).amount);
+            if (Manager<LuckyShotManager>.Get().ChallengeOnGoing)
+                Manager<LuckyShotManager>.Get().OnLuckyShotPurchaseSuccessful();
+        }
+
         UserIsPurchaser = true;
         SoccerPromotions.Instance.OnPurchaseFinished(headerlessProductId, true);
         uiHelper.RefreshShop();

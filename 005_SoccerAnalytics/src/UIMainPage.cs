@@ -62,11 +62,13 @@ public class UIMainPage : MonoBehaviour
 		checkPopups = true;
 	}
 
-	// The welcome bonus when it is due, then what's new of this version once; one at a time,
+	// The welcome bonus when it is due, the last competition's result, then what's new of this
+	// version once; one at a time,
 	// once no panel or popup covers the page. A new player's first visit has no news: it only
 	// records that the device has seen none, and what's new shows from the next visit on.
 	private void Update()
 	{
+		RefreshButtons();
 		if (!checkPopups || UIRoot.Instance.IsPanelActive() || UIManager.Instance.FrontPopup != null)
 			return;
 
@@ -75,6 +77,10 @@ public class UIMainPage : MonoBehaviour
 		if (welcomeBonus.EligibleForWelcomeBonus && welcomeBonus.StillValuableForLevel(PlayerData.Instance.userData.level))
 		{
 			welcomeBonus.ShowWelcomeBonus();
+		}
+		else if (GameManager.CompetitionAwardResultList != null || GameManager.ShowLastCompetitionLeagueResult)
+		{
+			ShowLastCompetitionResult();
 		}
 		else if (PlayerPrefs.GetString(WhatsNewShownKey, null) == null)
 		{
@@ -88,10 +94,6 @@ public class UIMainPage : MonoBehaviour
 			PlayerPrefs.Save();
 			UIManager.Instance.GetPopup("WhatsNewPopup").GetComponent<WhatsNewPopup>().Setup(whatsNew);
 			UIManager.Instance.PushPopup("WhatsNewPopup");
-		}
-		else if (GameManager.CompetitionAwardResultList != null || GameManager.ShowLastCompetitionLeagueResult)
-		{
-			ShowLastCompetitionResult();
 		}
 		else
 		{
@@ -132,7 +134,7 @@ public class UIMainPage : MonoBehaviour
 	}
 
 	// The career button is locked until the server sends a career status; the lucky shot shows
-	// when its free shot is ready.
+	// when its free shot is ready. Both follow the server's status while the page shows.
 	public void RefreshButtons()
 	{
 		careerLockedGo.SetActive(!CareerManager.Instance.IsUnlocked());

@@ -15,7 +15,7 @@ public partial class GameServer
 
 	#region Lucky shot
 
-	// The setups in the order they are played; each setup's prizes are the prize set of the same id.
+	// The setups in the order they are played; each names the prizes of its free shot and of its golden shots.
 	private static List<string> LuckyShotSetups
 	{
 		get { return ((JObject)Configuration.Root["luckyShots"]).Properties().Select(p => p.Name).ToList(); }
@@ -27,12 +27,15 @@ public partial class GameServer
 		get { return (int)Configuration.Entry("products", "golden_shot_0")["productId"]; }
 	}
 
+	// While the free shot is due the whole target plays for the free prizes; otherwise the golden
+	// shots play for the golden prizes of the rings not won yet.
 	private static lucky_shot LuckyShotStatus(User user)
 	{
-		string setup = LuckyShotSetups[user.LuckyShotSetup];
-		var status = new lucky_shot { setupId = int.Parse(setup), prizeId = int.Parse(setup), secs_until_next_free_lucky_shot = (long)Math.Ceiling((user.NextFreeLuckyShot - DateTime.UtcNow).TotalSeconds) };
-		for (int i = 0; i < Configuration.Entry("luckyShots", setup)["radiuses"].Count(); i++)
-			status.already_won.Add(user.LuckyShotRingsWon.Contains(i) ? 1 : 0);
+		JToken setup = Configuration.Entry("luckyShots", LuckyShotSetups[user.LuckyShotSetup]);
+		bool free = DateTime.UtcNow >= user.NextFreeLuckyShot;
+		var status = new lucky_shot { setupId = (int)setup["id"], prizeId = (int)setup[free ? "freePrizeId" : "prizeId"], secs_until_next_free_lucky_shot = (long)Math.Ceiling((user.NextFreeLuckyShot - DateTime.UtcNow).TotalSeconds) };
+		for (int i = 0; i < setup["radiuses"].Count(); i++)
+			status.already_won.Add(!free && user.LuckyShotRingsWon.Contains(i) ? 1 : 0);
 		return status;
 	}
 
@@ -57,31 +60,33 @@ public partial class GameServer
 	}
 
 	// The shot's result: the ring the client names must be the one the hit point lies in, in the target's
-	// space, and not won yet; its prize is credited, and the client adds it to its wallet as it shows it.
-	// A miss makes the user due a consolation prize.
+	// space, and not won yet by a golden shot; its prize is credited, and the client adds it to its wallet
+	// as it shows it. A miss makes the user due a consolation prize.
 	private void LuckyShotResult(Session session, minigame_result result)
 	{
 		User user = session.User;
 		var response = new minigame_response { result = minigame_response.result_enum.FAILED_INTERNAL };
 		lock (user)
 		{
-			string setup = LuckyShotSetups[user.LuckyShotSetup];
+			JToken setup = Configuration.Entry("luckyShots", LuckyShotSetups[user.LuckyShotSetup]);
+			bool free = user.LuckyShotAttempt == "free";
 			if (user.LuckyShotAttempt == null)
 				response.result = minigame_response.result_enum.NO_LIFE_QUOTA;
-			else if (result.result >= 0 && result.result == RingHit(Configuration.Entry("luckyShots", setup), user.LuckyShotRingsWon, result.light_value, result.secondary_id))
+			else if (result.result >= 0 && result.result == RingHit(setup, free ? new List<int>() : user.LuckyShotRingsWon, result.light_value, result.secondary_id))
 			{
-				JToken won = Configuration.Entry("luckyShotPrizes", setup)["prizes"][result.result];
+				JToken won = Configuration.Entry("luckyShotPrizes", setup[free ? "freePrizeId" : "prizeId"])["prizes"][result.result];
 				bool hard = (string)won["prizeType"] == "gold";
 				int amount = (int)won["prizeAmount"];
 				if (hard)
 					user.Bucks += (ulong)amount;
 				else
 					user.Coins += (ulong)amount;
-				user.LuckyShotRingsWon.Add(result.result);
 				response.result = minigame_response.result_enum.SUCCESS;
 				response.prize = new user_info_update { type = hard ? user_info_update.type_enum.BALLS : user_info_update.type_enum.COINS, delta_amount = amount, final_amount = (int)(hard ? user.Bucks : user.Coins) };
-				// A target whose rings are all won gives way to the next setup.
-				if (user.LuckyShotRingsWon.Count == Configuration.Entry("luckyShots", setup)["radiuses"].Count())
+				if (!free)
+					user.LuckyShotRingsWon.Add(result.result);
+				// A target whose golden rings are all won gives way to the next setup.
+				if (user.LuckyShotRingsWon.Count == setup["radiuses"].Count())
 				{
 					user.LuckyShotRingsWon.Clear();
 					user.LuckyShotSetup = (user.LuckyShotSetup + 1) % LuckyShotSetups.Count;

@@ -595,14 +595,14 @@ namespace Soccer
         }
 
         /// <summary>
-        /// A shot set up by a mini game outside a turn: the player may swipe at once.
+        /// A shot set up by a mini game outside a turn: the player may swipe once the mini game
+        /// turns the inputs on.
         /// </summary>
         public void ForcePrepareShot()
         {
             playerShot = null;
             playerShotLanded = false;
             turnOpen = true;
-            stateData.playerInputs.EnableInputs();
         }
 
         private void EndTutorialMatch()
