@@ -555,6 +555,14 @@ public class ConfigurationManager : MonoBehaviour
 		return chapters;
 	}
 
+	/// <summary>
+	/// "miniGames": the rules of a career mini game (MiniGameData) by its name.
+	/// </summary>
+	public MiniGameData GetMiniGameData(string name)
+	{
+		return Entry<string, MiniGameData>("miniGames", name);
+	}
+
 	// Leagues: index 0 is the lowest league, position 1 the best place in it.
 	public int GetLeagueLevelRangeMin(int leagueIdx)
 	{

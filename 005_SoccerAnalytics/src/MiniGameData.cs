@@ -18,7 +18,10 @@ public class MiniGameData {
 	public bool useMovingTargets;
 	public bool randomAnimatedTargets;
 
+	/// <summary>
+	/// The rules of Ken's mini game, as the configuration gives them.
+	/// </summary>
 	public static MiniGameData GetMinigameDataForKen() {
-		throw new System.NotImplementedException();
+		return ConfigurationManager.Instance.GetMiniGameData("ken");
 	}
 }
