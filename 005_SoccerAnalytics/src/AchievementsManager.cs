@@ -217,6 +217,7 @@ public class AchievementsManager : MonoBehaviour
         if (response.reward != null)
         {
             PlayerData.Instance.UpdateProduct(response.reward.product_id.ToString(), response.reward.type, response.reward.final_amount);
+            UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
             int levelIdx;
             Achievement achievement = GetAchievementOfLevel(response.id, out levelIdx);
             SoccerAnalyticsEvents.Instance.OnAchievementCollected(achievement != null ? achievement.id : response.id.ToString(), response.reward.delta_amount, response.reward.type == soccer.user_info_update.type_enum.HARD_CURRENCY);

@@ -53,6 +53,14 @@ public class CareerManager : MonoBehaviour
         RefillProductId = ConfigurationManager.Instance.GetGeneralParameter("careerRefillProductId", string.Empty);
     }
 
+    /// <summary>
+    /// When the last career status arrived, in real seconds since the start.
+    /// </summary>
+    public float StatusReceivedAt
+    {
+        get { return timeWhenReceivedStatus; }
+    }
+
     public int Health
     {
         get { return careerStatus != null ? (int)careerStatus.lives : 0; }

@@ -445,6 +445,7 @@ public class GameManager : MonoBehaviour
     public void OnConsolationPrizeReceived(user_info_update consolationPrize)
     {
         PlayerData.Instance.UpdateProduct(consolationPrize.product_id.ToString(), consolationPrize.type, consolationPrize.final_amount);
+        UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
     }
 
     /// <summary>

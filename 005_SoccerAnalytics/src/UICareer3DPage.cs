@@ -27,6 +27,8 @@ public class UICareer3DPage : MonoBehaviour
     public Text labelPrefab;
 
     private List<Text> labels = new List<Text>();
+    // The career status the page shows.
+    private float shownStatusAt;
 
     /// <summary>
     /// The screen point of a stage: the chapters' rows go down from the top, their stages from the
@@ -48,6 +50,7 @@ public class UICareer3DPage : MonoBehaviour
     public void Refresh()
     {
         CareerManager career = CareerManager.Instance;
+        shownStatusAt = career.StatusReceivedAt;
         if (career.IsInfiniteMatchesActive())
             tfLives.text = LocalizationManager.Instance.GetLocaleString("career_infinite_matches");
         else
@@ -85,6 +88,10 @@ public class UICareer3DPage : MonoBehaviour
 
     private void Update()
     {
+        // A new career status (a match's result, a refill) shows at once.
+        if (CareerManager.Instance.StatusReceivedAt != shownStatusAt)
+            Refresh();
+
         if (!canTap || !UIRoot.IsInputValid || UIRoot.Instance.IsPanelActive() || Input.touchCount == 0 || Input.GetTouch(0).phase != TouchPhase.Began)
             return;
 
