@@ -584,9 +584,21 @@ public class UIRoot : MonoBehaviour
 		UIManager.Instance.RemovePopupFromStack(AchievementsPanel.name);
 	}
 
+	// The friends page, when it is the page shown, is left for the main page.
 	public void RemovePlayWithFriendsPanel()
 	{
-		RemovePanel(PlayWithFriendsPage.gameObject);
+		if (UIManager.Instance.ActivePageName != "PlayWithFriendsPage")
+		{
+			RemovePanel(PlayWithFriendsPage.gameObject);
+			return;
+		}
+		GameManager.Instance.OnChangingToPage("MainPage", false);
+		UIManager.Instance.GoToPage("MainPage");
+	}
+
+	public void ShowSendGiftsPanel()
+	{
+		ShowPanel(sendGiftsPanel);
 	}
 
 	public void RemoveSendGiftsPanel()
@@ -597,6 +609,11 @@ public class UIRoot : MonoBehaviour
 	public void ShowFacebookInviteLoginPanel()
 	{
 		ShowPanel(facebookInviteLoginPanel);
+	}
+
+	public void RemoveFacebookInviteLoginPanel()
+	{
+		RemovePanel(facebookInviteLoginPanel);
 	}
 
 	// Special event panels

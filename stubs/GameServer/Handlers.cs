@@ -9,7 +9,7 @@ public partial class GameServer
 		{
 		case req.type_enum.create_session:
 			string token = request.create_session_data != null ? request.create_session_data.authentication_token : null;
-			session.User = users.FindOrCreateGuest(token);
+			session.User = FacebookLogin(request.create_session_data) ?? users.FindOrCreateGuest(token);
 			if (string.IsNullOrEmpty(token))
 			{
 				session.User.TutorialIndex = TutorialStatesDoneForNewGuests;
@@ -19,7 +19,10 @@ public partial class GameServer
 			if (session.User == null)
 				Send(session, new req { type = req.type_enum.disconnect, disconnect_data = new disconnect { reason = disconnect.reason_enum.TOKEN_INVALID } });
 			else
+			{
 				Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
+				SessionStarted(session);
+			}
 			break;
 		case req.type_enum.update_settings_request:
 			UpdateSettings(session, request);
@@ -62,10 +65,46 @@ public partial class GameServer
 			Ping(session, request);
 			break;
 		case req.type_enum.enter_game_queue_request:
-			EnterGameQueue(session, request.enter_game_queue_request_data);
+			if (!EnterChallengeQueue(session, request.enter_game_queue_request_data))
+				EnterGameQueue(session, request.enter_game_queue_request_data);
 			break;
 		case req.type_enum.leave_game_request:
+			LeaveChallengeQueue(session);
 			LeaveGameQueue(session);
+			break;
+		case req.type_enum.confirm_game_start_request:
+			ConfirmGameStart(session);
+			break;
+		case req.type_enum.emoticon_event:
+			RelayEmoticon(session, request.chat_message_data);
+			break;
+		case req.type_enum.shot_taken:
+		case req.type_enum.minimize_game:
+		case req.type_enum.referee_request:
+		case req.type_enum.referee_request_goalkeeper:
+		case req.type_enum.REFEREE_RESPONSE:
+			Relay(session, request);
+			break;
+		case req.type_enum.opponent_plunge_event:
+			Plunge(session, request);
+			break;
+		case req.type_enum.report_shot_outcome_request:
+			ShotReported(session, request.shot_outcome_data);
+			break;
+		case req.type_enum.END_TURN:
+			TurnEnded(session, request);
+			break;
+		case req.type_enum.desync:
+			Desync(session);
+			break;
+		case req.type_enum.match_request:
+			RequestRematch(session, request.match_request_data);
+			break;
+		case req.type_enum.decline_match_request:
+			if (request.decline_match_request_data.is_rematch)
+				DeclineRematch(session);
+			else
+				DeclineChallenge(session, request.decline_match_request_data);
 			break;
 		case req.type_enum.bot_match_end:
 			BotMatchEnded(session, request.bot_match_end_data);
@@ -108,6 +147,18 @@ public partial class GameServer
 			break;
 		case req.type_enum.collect_coins_request:
 			CollectCoins(session);
+			break;
+		case req.type_enum.upgrade_guest_request:
+			UpgradeGuest(session, request.upgrade_guest_request_data);
+			break;
+		case req.type_enum.get_friend_request:
+			GetFriends(session);
+			break;
+		case req.type_enum.gift_action_request:
+			GiftAction(session, request.gift_action_request_data);
+			break;
+		case req.type_enum.reward_facebook_referrals:
+			RewardFacebookReferrals(session, request.reward_facebook_referrals_data);
 			break;
 		}
 	}
@@ -152,6 +203,7 @@ public partial class GameServer
 		state.user_timed_bags.AddRange(SessionTimedBags(user));
 		AddAdsState(user, state);
 		AddCompetition(state, user);
+		AddSocial(state, user);
 		foreach (var product in user.Products)
 			state.products.Add(new product_info { id = product.Key, quantity = product.Value });
 		return state;
