@@ -20,13 +20,7 @@ public class CareerTests : GameTest
 	static ulong Bucks { get { return PlayerData.Instance.userData.hardCurrency.Value; } }
 	User Guest { get { return server.Users.FindById(PlayerData.Instance.userData.id); } }
 
-	static void Swipe(int x, int y)
-	{
-		Tap("touch Began 360 200");
-		Tap("touch Moved " + x + " " + y);
-		Tap("touch Ended " + x + " " + y);
-	}
-
+	// The texts a popup or a panel shows.
 	static string Shown(Component root)
 	{
 		return string.Join("|", Array.ConvertAll(root.GetComponentsInChildren<UnityEngine.UI.Text>(false), t => t.text));
@@ -96,7 +90,7 @@ public class CareerTests : GameTest
 	public void AFreeLuckyShotAtTheTargetWinsItsPrizeOnTheServerAndInTheWallet()
 	{
 		StartPlayer();
-		RunUntil(() => Shown(UIRoot.Instance.MainPage).Contains("Free lucky shot!"));
+		RunUntil(() => Shown("MainPage").Contains("Free lucky shot!"));
 		ulong bucks = Bucks;
 		OpenLuckyShot();
 		Assert.Contains("Free shot", Shown(UIManager.Instance.FrontPopup));
@@ -168,7 +162,7 @@ public class CareerTests : GameTest
 	{
 		StartPlayer();
 		Tap("UIRoot/MainPage PlayCareerClick");
-		Assert.Contains("Penalty Rookie: 0 stars, touch 160,1000|Shooting Race: locked", Shown(UIRoot.Instance.Career3DPage));
+		Assert.Contains("Penalty Rookie: 0 stars, touch 160,1000|Shooting Race: locked", Shown("Career3DPage"));
 		ulong coins = Coins;
 
 		for (int i = 0; i < 3 && !Guest.CareerStars.ContainsKey(101); i++)
@@ -178,7 +172,7 @@ public class CareerTests : GameTest
 			Tap("UIRoot/MainPage PlayCareerClick");
 			coins = Coins;
 		}
-		Assert.Contains("Shooting Race: 0 stars, touch 360,1000", Shown(UIRoot.Instance.Career3DPage));
+		Assert.Contains("Shooting Race: 0 stars, touch 360,1000", Shown("Career3DPage"));
 		RunUntil(() => UIRoot.Instance.prizeAcquiredPanel.gameObject.activeSelf);
 		Assert.Contains("100 coins", Shown(UIRoot.Instance.prizeAcquiredPanel));
 		ulong serverCoins = Guest.Coins;
@@ -200,7 +194,7 @@ public class CareerTests : GameTest
 		ServerConnection.Instance.SendCareerRefillRequest();
 		RunUntil(() => !CareerManager.Instance.WaitingUpdateStatus);
 		Tap("UIRoot/MainPage PlayCareerClick");
-		Assert.Contains("Matches: 0/3", Shown(UIRoot.Instance.Career3DPage));
+		Assert.Contains("Matches: 0/3", Shown("Career3DPage"));
 
 		// With no matches, a stage offers the refill.
 		Tap("touch Began 160 1000");
