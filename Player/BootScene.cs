@@ -12,6 +12,7 @@ public static class BootScene
 
 	// The stadium's referee ball, which the connection finds by its tag.
 	const string RefereeBallTag = "BallReferee";
+	const string LuckyShotPlaceholderTag = "LuckyShotPlaceholder";
 
 	// Pages, popups and panels under the UI root: the name the game goes to, and the components the object holds.
 	static readonly (string name, Type[] components)[] Pages =
@@ -31,7 +32,7 @@ public static class BootScene
 		("PlayWithFriendsPage", new[] { typeof(UIPage), typeof(UIPlayWithFriendsPage) }),
 		("Career3DPage", new[] { typeof(UIPage), typeof(UICareer3DPage) }),
 		("SpecialEventCupRewardPage", new[] { typeof(UIPage), typeof(UISpecialEventCupRewardPage) }),
-		("AchievementsPage", new[] { typeof(UIPage), typeof(UIAchievementsMenu) }),
+		("AchievementsPage", new[] { typeof(UIPopup), typeof(UIAchievementsMenu) }),
 		("ShopScrollerPage", new[] { typeof(UIPopup), typeof(UIShopScrollerPage) }),
 		("OptionsPopup", new[] { typeof(UIPopup), typeof(UIOptionsPopup) }),
 		("PomRewardPage", new[] { typeof(UIPage), typeof(UIRewardPickerPage) }),
@@ -45,6 +46,13 @@ public static class BootScene
 		("promoBagProposePanel", new[] { typeof(UIPromoBagPropose) }),
 		("WhatsNewPopup", new[] { typeof(UIPopup), typeof(WhatsNewPopup) }),
 		("AdBreakPanel", new[] { typeof(UIAdBreakPanel) }),
+		("careerTierPanel", new[] { typeof(UICareerTierPanel) }),
+		("careerRefillPanel", new[] { typeof(UICareerRefillPanel) }),
+		("LuckyShotIngame", new[] { typeof(UIPage), typeof(UILuckyShotIngame) }),
+		("LuckyShotEnterPopup", new[] { typeof(UIPopup), typeof(UILuckyShotEnterPopup) }),
+		("LeaderboardPopup", new[] { typeof(UIPopup), typeof(UILeaderboardPopup) }),
+		("leaderboardInfoPanel", new[] { typeof(UILeaderboardInfoPanel) }),
+		("leaderboardInfoLeaguePanel", new[] { typeof(UILeaderboardInfoLeaguePanel) }),
 		("SpecialEventProgressPage", new[] { typeof(UIPage), typeof(UISpecialEventProgressPage) }),
 		("WCLProgressPage", new[] { typeof(UIPage), typeof(UIWCProgressPage) }),
 		("wcBufferRewardPage", new[] { typeof(UIPage), typeof(UIWCBufferRewardPage) }),
@@ -86,7 +94,7 @@ public static class BootScene
 		LoadCharacters("PlayerCharacters");
 		LoadCharacters("OpponentCharacters");
 		var objects = new List<(string name, Type[] components)>();
-		objects.Add(("UIRoot", new[] { typeof(RectTransform), typeof(UIRoot), typeof(UIManager) }));
+		objects.Add(("UIRoot", new[] { typeof(RectTransform), typeof(Canvas), typeof(UnityEngine.UI.CanvasScaler), typeof(UIRoot), typeof(UIManager) }));
 		foreach (var page in Pages)
 			objects.Add(("UIRoot/" + page.name, new[] { typeof(RectTransform) }.Concat(page.components).ToArray()));
 		foreach (Type type in Singletons())
@@ -94,6 +102,8 @@ public static class BootScene
 		objects.Add((RefereeBallTag, new Type[0]));
 		GameObject[] loaded = EngineHost.LoadScene(objects.ToArray());
 		loaded[loaded.Length - 1].tag = RefereeBallTag;
+		// Where the lucky shot's target stands: the middle of the goal line.
+		EngineHost.LoadScene(new[] { (LuckyShotPlaceholderTag, new Type[0]) })[0].tag = LuckyShotPlaceholderTag;
 
 		// The server list, as the scene holds it in ServerConnection's inspector.
 		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };

@@ -15,6 +15,8 @@ public class Achievement
     public string function;
     public string property;
     public List<int> targets = new List<int>();
+    // The reward of each level, in the order of levelIds.
+    public List<CostData> rewards = new List<CostData>();
 
     /// <summary>
     /// Collectable when any level waits to be collected; cheated achievements count only with

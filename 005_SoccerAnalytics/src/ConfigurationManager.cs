@@ -544,6 +544,34 @@ public class ConfigurationManager : MonoBehaviour
 		return Section<WhatsNew.WhatsNewConfigRulesData>("whatsNew");
 	}
 
+	/// <summary>
+	/// "achievements": list of Achievement (id, levelIds, function, property, targets, rewards).
+	/// </summary>
+	public List<Achievement> GetAchievements()
+	{
+		return Section<List<Achievement>>("achievements") ?? new List<Achievement>();
+	}
+
+	/// <summary>
+	/// "careerChapters": list of CareerChapterData (ID, requiredStars, stages as CareerStageData:
+	/// ID, stageType, tierId, prize), in the order they are played.
+	/// </summary>
+	public List<CareerChapterData> GetCareerChapters()
+	{
+		List<CareerChapterData> chapters = Section<List<CareerChapterData>>("careerChapters") ?? new List<CareerChapterData>();
+		foreach (CareerChapterData chapter in chapters)
+			chapter.Init();
+		return chapters;
+	}
+
+	/// <summary>
+	/// "miniGames": the rules of a career mini game (MiniGameData) by its name.
+	/// </summary>
+	public MiniGameData GetMiniGameData(string name)
+	{
+		return Entry<string, MiniGameData>("miniGames", name);
+	}
+
 	// Leagues: index 0 is the lowest league, position 1 the best place in it.
 	public int GetLeagueLevelRangeMin(int leagueIdx)
 	{
@@ -553,6 +581,11 @@ public class ConfigurationManager : MonoBehaviour
 	public int GetLeagueLevelRangeMax(int leagueIdx)
 	{
 		return leagues[leagueIdx].levelMax;
+	}
+
+	public int GetLeaderboardLeaguePrizesCount(int leagueIdx)
+	{
+		return leagueIdx < leagues.Count ? leagues[leagueIdx].prizes.Count : 0;
 	}
 
 	public int GetLeaderboardLeaguePrizeAmount(int leagueIdx, int position)

@@ -1,6 +1,6 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
+using soccer;
 
 /// <summary>
 /// The main page, where a session starts: career, lucky shot, the timed bags and the special event.
@@ -63,11 +63,13 @@ public class UIMainPage : MonoBehaviour
 		checkPopups = true;
 	}
 
-	// The welcome bonus when it is due, then what's new of this version once; one at a time,
+	// The welcome bonus when it is due, the last competition's result, then what's new of this
+	// version once; one at a time,
 	// once no panel or popup covers the page. A new player's first visit has no news: it only
 	// records that the device has seen none, and what's new shows from the next visit on.
 	private void Update()
 	{
+		RefreshButtons();
 		if (!checkPopups || UIRoot.Instance.IsPanelActive() || UIManager.Instance.FrontPopup != null)
 			return;
 
@@ -76,6 +78,10 @@ public class UIMainPage : MonoBehaviour
 		if (welcomeBonus.EligibleForWelcomeBonus && welcomeBonus.StillValuableForLevel(PlayerData.Instance.userData.level))
 		{
 			welcomeBonus.ShowWelcomeBonus();
+		}
+		else if (GameManager.CompetitionAwardResultList != null || GameManager.ShowLastCompetitionLeagueResult)
+		{
+			ShowLastCompetitionResult();
 		}
 		else if (PlayerPrefs.GetString(WhatsNewShownKey, null) == null)
 		{
@@ -96,6 +102,29 @@ public class UIMainPage : MonoBehaviour
 		}
 	}
 
+	// The awards of the last competition, one at a time, collected into the wallet from the prize
+	// panel; or its result when it gave no award; each shown once.
+	private void ShowLastCompetitionResult()
+	{
+		if (GameManager.CompetitionAwardResultList != null)
+		{
+			leaderboard_result result = GameManager.CompetitionAwardResultList[0];
+			GameManager.CompetitionAwardResultList.RemoveAt(0);
+			if (GameManager.CompetitionAwardResultList.Count == 0)
+				GameManager.CompetitionAwardResultList = null;
+			leaderboard_award award = GameManager.GetLeaderboardAward(result);
+			if (award == null)
+				return;
+			UIPrizeAcquiredPanel.Setup(LocalizationManager.Instance.GetLocaleString("ranking_award_title"), LocalizationManager.Instance.GetLocaleString("ranking_award_descr").Replace("$", ((int)result.type).ToString()), award.type == leaderboard_award.result_type.HARD_CURRENCY ? "gold" : "cash", (int)award.amount);
+			UIRoot.Instance.ShowPrizeAcquiredPanel();
+		}
+		else
+		{
+			GameManager.ShowLastCompetitionLeagueResult = false;
+			UIRoot.Instance.ShowFeedbackMessage(LocalizationManager.Instance.GetLocaleString("ranking_last_competition_title"), LocalizationManager.Instance.GetLocaleString("ranking_last_competition_descr").Replace("$", GameManager.CompetitionResultInfo.winnings.ToString()), 0.58f, null);
+		}
+	}
+
 	// The player's name and level, and the timed bags row.
 	public void SetupElements()
 	{
@@ -106,7 +135,7 @@ public class UIMainPage : MonoBehaviour
 	}
 
 	// The career button is locked until the server sends a career status; the lucky shot shows
-	// when its free shot is ready.
+	// when its free shot is ready. Both follow the server's status while the page shows.
 	public void RefreshButtons()
 	{
 		careerLockedGo.SetActive(!CareerManager.Instance.IsUnlocked());
@@ -157,9 +186,24 @@ public class UIMainPage : MonoBehaviour
 		UIRoot.Instance.ShowTimedBagsPanel();
 	}
 
+	// The career opens once the server has unlocked it.
+	public void Signal_OnLeaderboardRelease()
+	{
+		if (!UIRoot.IsInputValid)
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.PushPopup("LeaderboardPopup");
+	}
+
 	public void PlayCareerClick()
 	{
-		throw new NotImplementedException();
+		if (!UIRoot.IsInputValid || !CareerManager.Instance.IsUnlocked())
+			return;
+
+		GameAudioManager.Instance.PlaySound("click");
+		UIManager.Instance.GoToPage("Career3DPage");
+		GameManager.Instance.OnChangingToPage("Career3DPage", false);
 	}
 
 	public void Signal_OnOptionsRelease()

@@ -471,6 +471,24 @@ public class UIRoot : MonoBehaviour
 	}
 
 	// Career panels
+	public void ShowCareerTierPanel(CareerStageData stageData)
+	{
+		ShowPanel(careerTierPanel.gameObject);
+		careerTierPanel.OnShow(stageData);
+	}
+
+	public void ShowCareerRefillPanel()
+	{
+		ShowPanel(careerRefillPanel.gameObject);
+		careerRefillPanel.OnShow();
+	}
+
+	public void ShowPrizeAcquiredPanel()
+	{
+		ShowPanel(prizeAcquiredPanel.gameObject);
+		prizeAcquiredPanel.OnShow();
+	}
+
 	public void RemoveCareerTierPanel()
 	{
 		RemovePanel(careerTierPanel.gameObject);
@@ -507,6 +525,18 @@ public class UIRoot : MonoBehaviour
 	public void RemoveLanguagePanel()
 	{
 		RemovePanel(languagePanel.gameObject);
+	}
+
+	public void ShowLeaderboardInfoPanel(UILeaderboardPopup.LeaderboardCategories category)
+	{
+		ShowPanel(leaderboardInfoPanel.gameObject);
+		leaderboardInfoPanel.OnShow(category);
+	}
+
+	public void ShowLeaderboardInfoLeaguePanel()
+	{
+		ShowPanel(leaderboardInfoLeaguePanel.gameObject);
+		leaderboardInfoLeaguePanel.OnShow();
 	}
 
 	public void RemoveLeaderboardInfoPanel()

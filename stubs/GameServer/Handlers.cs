@@ -120,6 +120,30 @@ public partial class GameServer
 		case req.type_enum.tutorial_shown:
 			TutorialShown(session, request.tutorial_shown_data);
 			break;
+		case req.type_enum.MINIGAME:
+			LuckyShotStarted(session);
+			break;
+		case req.type_enum.MINIGAME_RESULT:
+			LuckyShotResult(session, request.minigame_result_data);
+			break;
+		case req.type_enum.MINIGAME_UPDATE:
+			LuckyShotUpdate(session);
+			break;
+		case req.type_enum.LUCKYSHOT_CONSOLATION:
+			LuckyShotConsolation(session);
+			break;
+		case req.type_enum.set_last_achievements:
+			AchievementLevelUp(session, request.achievement_id);
+			break;
+		case req.type_enum.achievement_reward_request:
+			AchievementReward(session, request.achievement_id);
+			break;
+		case req.type_enum.career_status_update:
+			CareerStatusRequested(session);
+			break;
+		case req.type_enum.career_reward:
+			CareerRewardCollected(session, request.career_reward_data);
+			break;
 		case req.type_enum.video_ads_token_request:
 			if (!EventLifeVideoToken(session, request.video_ads_token_request_data))
 				VideoAdsToken(session, request.video_ads_token_request_data);
@@ -154,6 +178,7 @@ public partial class GameServer
 
 	private session_state SessionState(User user)
 	{
+		RollCompetition(user);
 		var state = new session_state
 		{
 			latest_configuration = ConfigurationVersion,
@@ -176,14 +201,18 @@ public partial class GameServer
 			shop_card_data = new shop_cards { seconds_remaining = (int)(System.DateTime.UtcNow.Date.AddDays(1) - System.DateTime.UtcNow).TotalSeconds },
 			new_shop_deal_status = DailyDeals(user),
 			tutorial_data = new tutorial_shown { index = user.TutorialIndex },
-			lucky_shot_status = new lucky_shot { secs_until_next_free_lucky_shot = (long)System.Math.Max(0, (user.NextFreeLuckyShot - System.DateTime.UtcNow).TotalSeconds) },
+			lucky_shot_status = LuckyShotStatus(user),
+			career_status = CareerStatus(user),
 			server_timestamp = (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
 		};
 		state.tutorial_data.completed_states.AddRange(user.CompletedTutorialStates);
+		state.achievements.AddRange(user.AchievementLevels);
+		state.achievements_to_collect.AddRange(user.AchievementLevelsToCollect);
 		state.settings.AddRange(Settings(user));
 		AddCustomization(state, user);
 		state.user_timed_bags.AddRange(SessionTimedBags(user));
 		AddAdsState(user, state);
+		AddCompetition(state, user);
 		AddSocial(state, user);
 		AddSpecialEvents(state, user);
 		foreach (var product in user.Products)

@@ -100,6 +100,7 @@ public partial class GameServer
 			SendCoins(session, prize);
 		EventMatchEnded(session, result);
 		Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED } });
+		CareerStageEnded(session, result);
 	}
 
 	// Tells the client its new coin balance.

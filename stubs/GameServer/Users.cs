@@ -46,6 +46,31 @@ public class User
 	public long LastFreeCoins;
 	public long NextWelcomeBonus;
 	public int Sessions;
+	// The lucky shot: the setup played, its rings won, the shot under way ("free", "premium" or none), the shots taken.
+	public int LuckyShotSetup;
+	public readonly List<int> LuckyShotRingsWon = new List<int>();
+	public string LuckyShotAttempt;
+	public bool LuckyShotConsolationDue;
+	public int LuckyShotsTaken;
+	public int FreeLuckyShotsTaken;
+	// The achievement levels completed, and those whose reward waits to be collected.
+	public readonly List<int> AchievementLevels = new List<int>();
+	public readonly List<int> AchievementLevelsToCollect = new List<int>();
+	// The career: the lives left (-1 before the first count) and when the next one comes back, the stars of each
+	// stage, and the stage prizes kept until the client collects them.
+	public int CareerLives = -1;
+	public DateTime NextCareerLife;
+	public readonly Dictionary<int, int> CareerStars = new Dictionary<int, int>();
+	public readonly List<soccer.user_info_update> CareerPrizes = new List<soccer.user_info_update>();
+	// The competition the user plays (0 before the first), its league and the games won before it; the one played
+	// before, with its league and the games won in it; and that one's result, until a session state tells it.
+	public uint CompetitionId;
+	public uint CompetitionLeague;
+	public int CompetitionWinsAtStart;
+	public uint LastCompetitionId;
+	public uint LastCompetitionLeague;
+	public int LastCompetitionWins;
+	public soccer.leaderboard_result_info_list CompetitionResult;
 	// The user's country, its runs in the special events, whether the match it waits for is an event's, and the
 	// tokens of the videos for an extra life.
 	public string CountryCode;
@@ -69,7 +94,7 @@ public class Users
 	public List<User> All()
 	{
 		lock (byToken)
-			return byToken.Values.ToList();
+			return new List<User>(byToken.Values);
 	}
 
 	public User FindById(string id)
