@@ -638,7 +638,7 @@ namespace Soccer
             {
                 SoccerAnalyticsEvents.Instance.OnTutorialMatchQuit();
             }
-            else if (wasPlaying && ServerConnection.Instance.CurrentState == ClientState.Playing)
+            else if (wasPlaying && ServerConnection.Instance.CurrentState == ClientState.Playing && stateData.gameType != GameType.MiniGame)
             {
                 SoccerAnalyticsEvents.Instance.OnMatchAborted();
                 req leave = new req();
