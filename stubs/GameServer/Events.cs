@@ -15,7 +15,6 @@ public class EventRun
 	public int PreviousStageId;
 	public int Attempts;
 	public int StartLevel;
-	public bool FreeTicketUsed;
 	public bool RefillUsed;
 	public List<int> Counters = new List<int>();
 	public List<int> VipCounters = new List<int>();
@@ -92,7 +91,6 @@ public partial class GameServer
 			secs_to_ui_end = (long)Math.Floor((double)entry["uiEnd"] - now),
 			secs_to_end_session = (long)Math.Floor((double)entry["end"] - now),
 			secs_to_last_continue = (long)Math.Floor((double)entry["end"] - now),
-			free_ticket_available = false,
 			lives = run.Lives,
 			is_playing = run.Playing,
 			max_stage_id = run.MaxStageId,
@@ -101,7 +99,7 @@ public partial class GameServer
 			start_level = run.StartLevel,
 			can_refill_life = run.Playing && run.Lives == 0 && !run.RefillUsed,
 		};
-		status.allowed_tier_ids.AddRange(Configuration.Root["tiers"].Children<JProperty>().Where(t => (string)t.Value["gameplayType"] != "Tutorial").Select(t => int.Parse(t.Name)));
+		status.allowed_tier_ids.AddRange(Configuration.Root["tiers"].Children<JProperty>().Where(t => (string)t.Value["gameplayType"] == "Penaltykick" || (string)t.Value["gameplayType"] == "TargetRace").Select(t => int.Parse(t.Name)));
 		status.winnings_count.AddRange(run.Counters);
 		status.vip_winnings_count.AddRange(run.VipCounters);
 		return status;
@@ -130,7 +128,13 @@ public partial class GameServer
 	private JToken EndedEvent(User user)
 	{
 		double now = EventClock;
-		return Calendar.LastOrDefault(e => (double)e["end"] <= now && now < (double)e["end"] + EndedEventVisibleSecs && user.EventRuns.ContainsKey((int)e["id"]));
+		return Calendar.LastOrDefault(e => (double)e["end"] <= now && now < (double)e["end"] + EndedEventVisibleSecs && Entered(user, (int)e["id"]));
+	}
+
+	private static bool Entered(User user, int eventId)
+	{
+		EventRun run;
+		return user.EventRuns.TryGetValue(eventId, out run) && run.Attempts > 0;
 	}
 
 	private static bool IsSeason(int eventId)
@@ -199,15 +203,15 @@ public partial class GameServer
 		return price;
 	}
 
-	// The run is over: each prize stage it passed counts one more win of its prize.
-	private static void EndRun(EventRun run, SpecialEventDescription description)
+	// The run is over, its stage won or not: each prize stage it passed counts one more win of its prize.
+	private static void EndRun(EventRun run, SpecialEventDescription description, bool stageWon = false)
 	{
 		SpecialEventStageDescription reached = description.GetStageById(run.StageId);
 		int prizeIndex = 0;
 		int vipIndex = 0;
 		foreach (SpecialEventStageDescription stage in description.stages)
 		{
-			bool passed = reached != null && stage.stagePosition < reached.stagePosition;
+			bool passed = reached != null && (stage.stagePosition < reached.stagePosition || (stageWon && stage == reached));
 			if (stage.HasAnyPrize(0, 10))
 			{
 				if (passed)
@@ -283,7 +287,7 @@ public partial class GameServer
 				if (next != null)
 					run.StageId = next.stageId;
 				else
-					EndRun(run, description);
+					EndRun(run, description, true);
 			}
 			else if (!run.VipPassConsumed)
 			{
@@ -416,12 +420,11 @@ public partial class GameServer
 		foreach (User user in users.All())
 			lock (user)
 			{
-				EventRun run;
-				if (user.EventRuns.TryGetValue(eventId, out run))
+				if (Entered(user, eventId))
 				{
 					ulong sum;
 					points.TryGetValue(user.CountryCode, out sum);
-					points[user.CountryCode] = sum + (ulong)run.Points;
+					points[user.CountryCode] = sum + (ulong)user.EventRuns[eventId].Points;
 				}
 			}
 		uint rank = 0;
@@ -446,7 +449,7 @@ public partial class GameServer
 	private uint UserRank(User user, int eventId)
 	{
 		long points = Run(user, eventId).Points;
-		return (uint)(1 + users.All().Count(other => other != user && other.CountryCode == user.CountryCode && other.EventRuns.ContainsKey(eventId) && other.EventRuns[eventId].Points > points));
+		return (uint)(1 + users.All().Count(other => other != user && other.CountryCode == user.CountryCode && Entered(other, eventId) && other.EventRuns[eventId].Points > points));
 	}
 
 	// A season the user scored in ends with the prize of the user's country's place, in the top hundred's

@@ -179,7 +179,7 @@ public class EventsTests : GameTest
 		// The event starts; another country's player has scored in it.
 		server.EventClockOffset = 94000;
 		User other = server.Users.FindOrCreateGuest(null);
-		other.EventRuns[2] = new EventRun { Points = 7 };
+		other.EventRuns[2] = new EventRun { Attempts = 1, Points = 7 };
 		Relaunch();
 		RunUntil(() => UIRoot.Instance.MainPage.wclBadge.IsReadyToShow());
 		Tap("UIRoot/MainPage/wclBadge Signal_OnEventTap false");
