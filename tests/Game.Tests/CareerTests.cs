@@ -20,12 +20,6 @@ public class CareerTests : GameTest
 	static ulong Bucks { get { return PlayerData.Instance.userData.hardCurrency.Value; } }
 	User Guest { get { return server.Users.FindById(PlayerData.Instance.userData.id); } }
 
-	// The texts a popup or a panel shows.
-	static string Shown(Component root)
-	{
-		return string.Join("|", Array.ConvertAll(root.GetComponentsInChildren<UnityEngine.UI.Text>(false), t => t.text));
-	}
-
 	static void RunFor(float seconds)
 	{
 		for (float t = 0f; t < seconds; t += 0.1f)

@@ -10,12 +10,6 @@ public class EventsTests : GameTest
 		server.BotTimerMs = 100;
 	}
 
-	static string Shown(string name)
-	{
-		Transform shown = UIManager.Instance.transform.Find(name);
-		return string.Join("|", Array.ConvertAll(shown.GetComponentsInChildren<UnityEngine.UI.Text>(false), t => t.text));
-	}
-
 	// A few frames with real time between them, for the server's answer already sent to arrive.
 	static void Settle()
 	{

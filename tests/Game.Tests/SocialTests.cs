@@ -100,7 +100,7 @@ public class SocialTests : GameTest
 		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", friends);
 	}
 
-	static string Shown(Component root)
+	static string NonBlankTexts(Component root)
 	{
 		return string.Join("|", root.GetComponentsInChildren<Text>(false).Select(t => t.text).Where(t => t.Length > 0));
 	}
@@ -133,7 +133,7 @@ public class SocialTests : GameTest
 		Tap("UIRoot/facebookInviteLoginPanel Signal_OnLoginRelease");
 		RunUntil(() => PlayerData.Instance.userData.user_name == Environment.GetEnvironmentVariable("FACEBOOK_USER_NAME"));
 		Frames(2, 0.1f);
-		string shown = Shown(UIRoot.Instance.facebookInviteLoginPanel.transform);
+		string shown = NonBlankTexts(UIRoot.Instance.facebookInviteLoginPanel.transform);
 		Tap("UIRoot/facebookInviteLoginPanel Signal_OnCloseRelease");
 		return shown;
 	}
@@ -190,24 +190,24 @@ public class SocialTests : GameTest
 		StartPlayer();
 		LogInWithFacebook();
 		OpenFriends();
-		Assert.Contains("Bob", Shown(FriendRow("Bob")));
+		Assert.Contains("Bob", NonBlankTexts(FriendRow("Bob")));
 		Assert.Null(FriendRow("Bob").GetUIFriendData().friendInfo);
 
 		using (var bob = new OtherClient(server.Port, Bob))
 		{
 			RunUntil(() => Notice("FriendOnlineNotice") != null);
-			Assert.Equal("Bob is online", Shown(Notice("FriendOnlineNotice").transform));
+			Assert.Equal("Bob is online", NonBlankTexts(Notice("FriendOnlineNotice").transform));
 			RunUntil(() => Notice("FriendOnlineNotice") == null);
 
 			Tap("UIRoot/PlayWithFriendsPage Signal_OnHomeRelease");
 			OpenFriends();
-			Assert.Equal("Bob|1|Online|Send a gift", Shown(FriendRow("Bob")));
+			Assert.Equal("Bob|1|Online|Send a gift", NonBlankTexts(FriendRow("Bob")));
 			bob.Send(new req { type = req.type_enum.get_friend_request });
 			friend_info ann = bob.Next(req.type_enum.get_friend_response).get_friend_response_data.Single();
 			Assert.Equal("Ann", ann.display_name);
 			Assert.True(ann.is_online);
 		}
-		RunUntil(() => Shown(FriendRow("Bob")).Contains("Offline"));
+		RunUntil(() => NonBlankTexts(FriendRow("Bob")).Contains("Offline"));
 		Tap("UIRoot/PlayWithFriendsPage Signal_OnBackRelease");
 		RunUntil(() => UIManager.Instance.ActivePageName == "MainPage");
 	}
@@ -222,7 +222,7 @@ public class SocialTests : GameTest
 			string annId = PlayerData.Instance.userData.id;
 			bob.Challenge(annId, 1);
 			RunUntil(() => Notice("FriendChallangeNotice") != null);
-			Assert.Equal("Bob challenges you!", Shown(Notice("FriendChallangeNotice").transform));
+			Assert.Equal("Bob challenges you!", NonBlankTexts(Notice("FriendChallangeNotice").transform));
 			Tap("UIRoot/FriendChallangeNotice Signal_OnDeclineRelease");
 			match_request_declined declined = bob.Next(req.type_enum.match_request_declined).match_request_declined_data;
 			Assert.Equal(annId, declined.opponent_id);
@@ -260,7 +260,7 @@ public class SocialTests : GameTest
 			Assert.Equal("Ann", request.opponent_name);
 			Assert.Equal(1, request.tier_id);
 			RunUntil(() => Notice("ChallengeSentNotice") != null);
-			Assert.Equal("Challenge sent to Bob", Shown(Notice("ChallengeSentNotice").transform));
+			Assert.Equal("Challenge sent to Bob", NonBlankTexts(Notice("ChallengeSentNotice").transform));
 			RunUntil(() => Notice("ChallengeSentNotice") == null);
 
 			bob.Send(new req { type = req.type_enum.decline_match_request, decline_match_request_data = new decline_match_request { opponent_id = request.opponent_id } });
@@ -301,7 +301,7 @@ public class SocialTests : GameTest
 		OpenFriends();
 		UIFriendItem row = FriendRow("Bob");
 		Tap(PathOf(row.transform) + " Signal_OnGiftRelease");
-		RunUntil(() => Shown(row).EndsWith("Gift sent"));
+		RunUntil(() => NonBlankTexts(row).EndsWith("Gift sent"));
 		// A gift to the same friend waits for its cooldown.
 		Tap(PathOf(row.transform) + " Signal_OnGiftRelease");
 		Assert.Single(server.Users.FindById(bobId).ReceivedGifts);
@@ -314,7 +314,7 @@ public class SocialTests : GameTest
 		ulong coins = PlayerData.Instance.userData.softCurrency.Value;
 		Tap("UIRoot/HubPage PlayWithFriendsClick");
 		Tap("UIRoot/PlayWithFriendsPage Signal_OnInboxSectionRelease");
-		Assert.Equal("Ann|Accept and send one back", Shown(GameObject.Find("UIRoot/PlayWithFriendsPage/inboxSection/scrollRect/gift1").transform));
+		Assert.Equal("Ann|Accept and send one back", NonBlankTexts(GameObject.Find("UIRoot/PlayWithFriendsPage/inboxSection/scrollRect/gift1").transform));
 		Tap("UIRoot/PlayWithFriendsPage/inboxSection/scrollRect/gift1 Signal_OnAcceptRelease");
 		RunUntil(() => PlayerData.Instance.userData.softCurrency.Value == coins + 50);
 		Assert.Equal(coins + 50, server.Users.FindById(bobId).Coins);
