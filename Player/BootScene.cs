@@ -76,7 +76,7 @@ public static class BootScene
 	};
 
 	// Singletons the scene holds beside those found by their Instance or their Manager<T> base.
-	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript) };
+	static readonly Type[] Extra = { typeof(ServicesEnvironments), typeof(FootballDailyDealsManager), typeof(TaskExecutorScript), typeof(AntiTimeCheatService) };
 
 	// Components a singleton's object holds beside it: the menu backdrop is a canvas, the store's validator sits with the store.
 	static readonly Dictionary<Type, Type> With = new Dictionary<Type, Type>
