@@ -114,9 +114,8 @@ namespace Soccer
         // The player may swipe for this turn.
         private bool turnOpen;
         private bool[] touchSpeedVisible = new bool[2];
-        // The turn's shot by the player and the keeper's dive against it, known in either order.
+        // The turn's shot by the player, and whether it has reached the goal.
         private PlayerShots.ShotData playerShot;
-        private goalkeeper_outcome opponentDive;
         private bool playerShotLanded;
         // The bot's shot in a turn the player defends.
         private PlayerShots.ShotData opponentShot;
@@ -189,7 +188,6 @@ namespace Soccer
                 return;
 
             playerShot = null;
-            opponentDive = null;
             playerShotLanded = false;
             opponentShot = null;
             if (newPosition)
@@ -399,7 +397,6 @@ namespace Soccer
         /// </summary>
         public IEnumerator OnOpponentPlunge(goalkeeper_outcome data)
         {
-            opponentDive = data;
             while (!playerShotLanded)
                 yield return null;
             if (!playing || playerShot == null)
@@ -407,28 +404,43 @@ namespace Soccer
 
             PlayerShots.ShotData shot = playerShot;
             playerShot = null;
+            bool goal = JudgePenalty(shot, new Vector3((float)data.target.x, (float)data.target.y, 0f), true);
+            ServerConnection.Instance.SendEndTurn(goal ? GameManager.EndTurnReason.Score : GameManager.EndTurnReason.Out);
+        }
+
+        // A penalty judged against the keeper's dive: the shooter's score, the analytics, the page's
+        // message and the report; true for a goal.
+        private bool JudgePenalty(PlayerShots.ShotData shot, Vector3 dive, bool byPlayer)
+        {
             bool onTarget = IsOnTarget(shot);
-            bool saved = onTarget && IsSaved(shot, new Vector3((float)data.target.x, (float)data.target.y, 0f));
-            data.ball_saved = saved;
-            if (onTarget && !saved)
+            bool saved = onTarget && IsSaved(shot, dive);
+            bool goal = onTarget && !saved;
+            if (goal)
             {
-                ingamePage.PlayerHits++;
-                ingamePage.PlayerHitsForBest++;
-                SoccerAnalyticsEvents.Instance.OnKicksGoal(true, shot.strength);
+                if (byPlayer)
+                {
+                    ingamePage.PlayerHits++;
+                    ingamePage.PlayerHitsForBest++;
+                }
+                else
+                {
+                    ingamePage.OpponentHits++;
+                    ingamePage.OpponentHitsForBest++;
+                }
+                SoccerAnalyticsEvents.Instance.OnKicksGoal(byPlayer, shot.strength);
             }
             else if (saved)
             {
-                SoccerAnalyticsEvents.Instance.OnMatchShotSaved(false, shot.strength);
+                SoccerAnalyticsEvents.Instance.OnMatchShotSaved(!byPlayer, shot.strength);
             }
             else
             {
-                SoccerAnalyticsEvents.Instance.OnKicksMiss(true, shot);
+                SoccerAnalyticsEvents.Instance.OnKicksMiss(byPlayer, shot);
             }
             ingamePage.UpdateTexts();
-            ingamePage.ShowTurnMessage(onTarget ? (saved ? "ingame_shot_saved" : "ingame_goal") : "ingame_shot_out");
-
-            ReportShot(onTarget && !saved, onTarget && !saved ? 1 : 0, false);
-            ServerConnection.Instance.SendEndTurn(onTarget && !saved ? GameManager.EndTurnReason.Score : GameManager.EndTurnReason.Out);
+            ingamePage.ShowTurnMessage(!onTarget ? "ingame_shot_out" : saved ? (byPlayer ? "ingame_shot_saved" : "ingame_you_saved") : (byPlayer ? "ingame_goal" : "ingame_opponent_scored"));
+            ReportShot(goal, goal ? 1 : 0, !byPlayer);
+            return goal;
         }
 
         // The keeper dives to the point; against the bot its shot is played out here, against a
@@ -456,25 +468,7 @@ namespace Soccer
             if (!playing)
                 yield break;
 
-            bool onTarget = IsOnTarget(shot);
-            bool saved = onTarget && IsSaved(shot, dive);
-            if (onTarget && !saved)
-            {
-                ingamePage.OpponentHits++;
-                ingamePage.OpponentHitsForBest++;
-                SoccerAnalyticsEvents.Instance.OnKicksGoal(false, shot.strength);
-            }
-            else if (saved)
-            {
-                SoccerAnalyticsEvents.Instance.OnMatchShotSaved(true, shot.strength);
-            }
-            else
-            {
-                SoccerAnalyticsEvents.Instance.OnKicksMiss(false, shot);
-            }
-            ingamePage.UpdateTexts();
-            ingamePage.ShowTurnMessage(onTarget ? (saved ? "ingame_you_saved" : "ingame_opponent_scored") : "ingame_shot_out");
-            ReportShot(onTarget && !saved, onTarget && !saved ? 1 : 0, true);
+            JudgePenalty(shot, dive, false);
         }
 
         /// <summary>
