@@ -296,6 +296,7 @@ namespace Soccer
 
         private void Shoot(PlayerShots.ShotData shot)
         {
+            stateData.playerShots.RealSpeed = 60f + 70f * shot.strength;
             if (stateData.gameType == GameType.MiniGame)
             {
                 StartCoroutine(LuckyShotFlight(shot));
@@ -304,7 +305,6 @@ namespace Soccer
 
             playerShot = shot;
             lastShots[TurnManager.Instance.PlayerId] = shot;
-            stateData.playerShots.RealSpeed = 60f + 70f * shot.strength;
             stateData.ballBonus.SetGoldBonus(stateData.ballBonus.futureGold);
             stateData.ballBonus.futureGold = false;
             SoccerAnalyticsEvents.Instance.OnMatchShot(true, shot);
@@ -685,7 +685,6 @@ namespace Soccer
             Vector3 start = new Vector3(0f, 0f, playerDistance);
             Vector3 end = shot.finalTarget + luckyShot.WindDir * (luckyShot.WindAcceleration * 0.5f * ball.shotDuration * ball.shotDuration);
             luckyShot.ShotWithOffset = new PlayerShots.ShotData { finalTarget = end, strength = shot.strength, lateralForce = shot.lateralForce, directShot = shot.directShot };
-            stateData.playerShots.RealSpeed = 60f + 70f * shot.strength;
             luckyShot.LuckyShotIngamePageRef.SetTouchSpeed(stateData.playerShots);
             ball.transform.position = start;
             luckyShot.OnShotStart(start);
