@@ -1,4 +1,5 @@
 using soccer;
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

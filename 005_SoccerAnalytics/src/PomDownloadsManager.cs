@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Manager for the "Pom" promotion pack; the manifest name is the platform name plus "_pom".
 /// </summary>

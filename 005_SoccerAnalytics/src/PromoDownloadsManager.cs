@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Manager for the "Promotion" pack; the manifest name is the platform name plus "_promo", cached
 /// after the first call.

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
 using UnityEngine;
+
+using Soccer.Wall;
 
 public partial class ServerConnection : MonoBehaviour
 {

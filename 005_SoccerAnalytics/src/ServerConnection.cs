@@ -1,6 +1,7 @@
 using UnityEngine;
 using SoccerNotification;
 using soccer;
+using Soccer;
 using System;
 using System.Collections.Generic;
 using DALTETEC.JSON;

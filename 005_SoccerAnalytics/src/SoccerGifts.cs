@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 public class SoccerGifts : GiftsManager, IConnectionStateListener
 {

@@ -1,6 +1,7 @@
 using Mit_PromotionSystem;
 using Mit_PromotionSystem.Carousel;
 using Mit_PromotionSystem.FoundationData;
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using Mit_UnityAds;
 using Mit_VideoAds;
 using Mit_ServicesUtils;
@@ -8,6 +9,7 @@ using Mit_VideoAds.Utils;
 using Mit_VideoAds.Logic;
 using soccer;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Rewarded and interstitial video ads on top of VideoAdsManager. A rewarded request runs: GDPR

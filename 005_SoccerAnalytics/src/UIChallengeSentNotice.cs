@@ -1,3 +1,4 @@
+using System;
 using SoccerNotification;
 using StateManagement;
 using UnityEngine;

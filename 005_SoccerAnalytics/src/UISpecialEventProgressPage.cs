@@ -26,7 +26,9 @@ public class UISpecialEventProgressPage : MonoBehaviour
     protected UISpecialEventProgressPanel specialEventProgressPanel;
     protected ParticleSystem uiParticleEffect;
 
-    protected virtual void OnShow(UIPage page)
+    void OnShow(UIPage page) { Signal_OnShow(page); }
+
+    protected virtual void Signal_OnShow(UIPage page)
     {
         // Removes the enter popup if it is still on top so it does not cover this page.
         if(UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.gameObject.name == "SpecialEventEnterPopup")

@@ -26,7 +26,7 @@ public class UIWCProgressPage : UISpecialEventProgressPage
 		this.pointCount.AnimateIntegerCounter((int)Manager<WclManager>.Get().userData.winnings + extraPoints, 0f);
 	}
 
-	protected override void OnShow(UIPage page)
+	protected override void Signal_OnShow(UIPage page)
 	{
 		Manager<SpecialEventsManager>.Get().OnVipPassBought += this.OnVipPassBought;
 		this.ResetData();

@@ -137,7 +137,9 @@ public class VipPassBoughtPopup : VipPassPrizesGenerator
 		OnCollectVipPassReleaseInternal();
 	}
 
-	private void OnShow(UIPopup popup)
+	void OnShow(UIPopup popup) { Signal_OnShow(popup); }
+
+	private void Signal_OnShow(UIPopup popup)
 	{
 		SetupPrizes(vipPassAlreadyBought: true);
 		OpenPopupInternal();

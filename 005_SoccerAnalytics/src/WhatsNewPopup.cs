@@ -207,7 +207,9 @@ public class WhatsNewPopup : MonoBehaviour
         ClosePopup();
     }
 
-    void OnShow (UIPopup popup)
+    void OnShow(UIPopup popup) { Signal_OnShow(popup); }
+
+    void Signal_OnShow (UIPopup popup)
     {
         StartOpeningAnimation();
     }
