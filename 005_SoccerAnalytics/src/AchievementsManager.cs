@@ -179,8 +179,10 @@ public class AchievementsManager : MonoBehaviour
             return;
         }
 
-        completedAchiesLevels = completedAchiesLevels ?? new List<int>();
-        achiLevelsToCollect = achiLevelsToCollect ?? new List<int>();
+        if (completedAchiesLevels == null)
+            completedAchiesLevels = new List<int>();
+        if (achiLevelsToCollect == null)
+            achiLevelsToCollect = new List<int>();
         if (!completedAchiesLevels.Contains(response.id))
         {
             completedAchiesLevels.Add(response.id);

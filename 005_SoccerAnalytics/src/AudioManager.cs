@@ -76,7 +76,9 @@ public class AudioManager : MonoBehaviour
 			return null;
 
 		// A free source plays the sound; with none free, the first one is taken over.
-		AudioSource source = soundSources.Find(s => !s.isPlaying) ?? soundSources[0];
+		AudioSource source = soundSources.Find(s => !s.isPlaying);
+		if (source == null)
+			source = soundSources[0];
 		source.clip = clip;
 		source.volume = volume;
 		source.loop = loop;

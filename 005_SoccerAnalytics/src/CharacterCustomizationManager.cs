@@ -223,7 +223,7 @@ public class CharacterCustomizationManager : Manager<CharacterCustomizationManag
 		for (int i = 0; i < writings.Count; i++)
 		{
 			System.Text.StringBuilder filtered = new System.Text.StringBuilder();
-			foreach (char c in (writings[i] ?? string.Empty).ToUpperInvariant())
+			foreach (char c in (writings[i] != null ? writings[i] : string.Empty).ToUpperInvariant())
 			{
 				if ((char.IsLetterOrDigit(c) || c == ' ') && filtered.Length < MaxWritingLength)
 				{

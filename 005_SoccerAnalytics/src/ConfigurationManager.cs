@@ -41,7 +41,14 @@ public class ConfigurationManager : MonoBehaviour
 	public Dictionary<string, Dictionary<string, string>> LanguageDictionary = new Dictionary<string, Dictionary<string, string>>();
 
 	// Protocol messages in the file (a pack's items) are read by their members, not as ISerializable.
-	private static readonly JsonSerializer reader = JsonSerializer.Create(new JsonSerializerSettings { ContractResolver = new DefaultContractResolver { IgnoreSerializableInterface = true } });
+	private static readonly JsonSerializer reader = JsonSerializer.CreateDefault();
+
+	static ConfigurationManager()
+	{
+		DefaultContractResolver resolver = new DefaultContractResolver();
+		resolver.IgnoreSerializableInterface = true;
+		reader.ContractResolver = resolver;
+	}
 
 	private JObject configuration = new JObject();
 	private JObject general = new JObject();
@@ -85,18 +92,18 @@ public class ConfigurationManager : MonoBehaviour
 			return;
 
 		configuration = JObject.Parse(File.ReadAllText(path));
-		general = Section<JObject>("general") ?? new JObject();
-		social = Section<JObject>("social") ?? new JObject();
-		interstitials = Section<JObject>("interstitials") ?? new JObject();
-		tiersData = Section<Dictionary<int, TierData>>("tiers") ?? new Dictionary<int, TierData>();
-		LanguageDictionary = Section<Dictionary<string, Dictionary<string, string>>>("languages") ?? new Dictionary<string, Dictionary<string, string>>();
-		bags = Section<Dictionary<int, BagData>>("bags") ?? new Dictionary<int, BagData>();
-		timedBags = Section<Dictionary<int, TimedBagData>>("timedBags") ?? new Dictionary<int, TimedBagData>();
-		products = Section<Dictionary<string, ProductData>>("products") ?? new Dictionary<string, ProductData>();
-		productPlaceholders = Section<Dictionary<int, FakeProductData>>("productPlaceholders") ?? new Dictionary<int, FakeProductData>();
-		promoPacks = Section<Dictionary<string, List<user_info_update>>>("promoPacks") ?? new Dictionary<string, List<user_info_update>>();
-		promos = Section<Dictionary<string, PromoData>>("promos") ?? new Dictionary<string, PromoData>();
-		leagues = Section<List<LeagueData>>("leagues") ?? new List<LeagueData>();
+		general = Section("general", new JObject());
+		social = Section("social", new JObject());
+		interstitials = Section("interstitials", new JObject());
+		tiersData = Section("tiers", new Dictionary<int, TierData>());
+		LanguageDictionary = Section("languages", new Dictionary<string, Dictionary<string, string>>());
+		bags = Section("bags", new Dictionary<int, BagData>());
+		timedBags = Section("timedBags", new Dictionary<int, TimedBagData>());
+		products = Section("products", new Dictionary<string, ProductData>());
+		productPlaceholders = Section("productPlaceholders", new Dictionary<int, FakeProductData>());
+		promoPacks = Section("promoPacks", new Dictionary<string, List<user_info_update>>());
+		promos = Section("promos", new Dictionary<string, PromoData>());
+		leagues = Section("leagues", new List<LeagueData>());
 		shopSections = null;
 		dataReady = true;
 		SetupPromotionsData();
@@ -112,9 +119,9 @@ public class ConfigurationManager : MonoBehaviour
 	{
 		if (SoccerPromotions.Instance != null)
 		{
-			SoccerPromotions.Instance.PromoExtraData.Setup(Section<Dictionary<string, PromoExtraData.Info>>("promoExtraData") ?? new Dictionary<string, PromoExtraData.Info>());
+			SoccerPromotions.Instance.PromoExtraData.Setup(Section("promoExtraData", new Dictionary<string, PromoExtraData.Info>()));
 			Dictionary<string, Dictionary<int, PromoPurchaseLimit.LimitDefinition>> limits = new Dictionary<string, Dictionary<int, PromoPurchaseLimit.LimitDefinition>>();
-			foreach (KeyValuePair<string, JToken> promo in Section<JObject>("promoPurchaseLimits") ?? new JObject())
+			foreach (KeyValuePair<string, JToken> promo in Section("promoPurchaseLimits", new JObject()))
 			{
 				limits[promo.Key] = new Dictionary<int, PromoPurchaseLimit.LimitDefinition>();
 				foreach (JProperty action in ((JObject)promo.Value).Properties())
@@ -125,28 +132,29 @@ public class ConfigurationManager : MonoBehaviour
 		if (SoccerPom.Instance == null)
 			return;
 		Dictionary<string, SoccerPom.Promo> pomPromos = new Dictionary<string, SoccerPom.Promo>();
-		foreach (KeyValuePair<string, JToken> entry in Section<JObject>("pomPromos") ?? new JObject())
+		foreach (KeyValuePair<string, JToken> entry in Section("pomPromos", new JObject()))
 		{
-			SoccerPom.Promo promo = new SoccerPom.Promo(entry.Key, (int)entry.Value["rewardItemId"], (string)entry.Value["bagCategory"] ?? string.Empty,
-				(int?)entry.Value["numCards"] ?? 0, (string)entry.Value["rewardPage"] ?? string.Empty, (string)entry.Value["rewardTable"] ?? string.Empty);
-			foreach (JToken item in entry.Value["items"] ?? new JArray())
-				promo.AddItem((int)item["itemId"], (int)item["required"], (int?)item["multiplier"] ?? 1);
+			JObject pom = (JObject)entry.Value;
+			SoccerPom.Promo promo = new SoccerPom.Promo(entry.Key, (int)pom["rewardItemId"], Parameter(pom, "bagCategory", string.Empty),
+				Parameter(pom, "numCards", 0), Parameter(pom, "rewardPage", string.Empty), Parameter(pom, "rewardTable", string.Empty));
+			foreach (JToken item in Parameter(pom, "items", new JArray()))
+				promo.AddItem((int)item["itemId"], (int)item["required"], Parameter((JObject)item, "multiplier", 1));
 			pomPromos[entry.Key] = promo;
 		}
 		SoccerPom.Instance.Setup(pomPromos);
 	}
 
-	private T Section<T>(string name) where T : class
+	private T Section<T>(string name, T defaultValue = null) where T : class
 	{
 		JToken token = configuration[name];
-		return token != null ? token.ToObject<T>(reader) : null;
+		return token != null ? token.ToObject<T>(reader) : defaultValue;
 	}
 
-	private T Entry<K, T>(string section, K id) where T : class
+	private T Entry<K, T>(string section, K id, T defaultValue = null) where T : class
 	{
 		Dictionary<K, T> entries = Section<Dictionary<K, T>>(section);
 		T entry;
-		return entries != null && entries.TryGetValue(id, out entry) ? entry : null;
+		return entries != null && entries.TryGetValue(id, out entry) ? entry : defaultValue;
 	}
 
 	private static T Parameter<T>(JObject parameters, string name, T defaultValue)
@@ -158,7 +166,7 @@ public class ConfigurationManager : MonoBehaviour
 	// Versions
 	public int GetUsedConfigurationVersion()
 	{
-		return (int?)configuration["version"] ?? 0;
+		return Parameter(configuration, "version", 0);
 	}
 
 	/// <summary>
@@ -311,7 +319,7 @@ public class ConfigurationManager : MonoBehaviour
 
 	public int[] GetFacebookInviteSpamRepeatIntervals()
 	{
-		return Section<int[]>("facebookInviteSpamRepeatIntervals") ?? new int[0];
+		return Section("facebookInviteSpamRepeatIntervals", new int[0]);
 	}
 
 	public string GetTreatABTestRawTextData()
@@ -321,7 +329,7 @@ public class ConfigurationManager : MonoBehaviour
 
 	public string GetCredits(string name)
 	{
-		return Parameter(Section<JObject>("credits") ?? new JObject(), name, string.Empty);
+		return Parameter(Section("credits", new JObject()), name, string.Empty);
 	}
 
 	public string GetLanguageData(string langId, string key)
@@ -431,7 +439,7 @@ public class ConfigurationManager : MonoBehaviour
 
 	public List<int> GetRewardTable(string name)
 	{
-		return Entry<string, List<int>>("rewardTables", name) ?? new List<int>();
+		return Entry("rewardTables", name, new List<int>());
 	}
 
 	public List<ShopSectionData> GetAllShopSections()
@@ -439,9 +447,9 @@ public class ConfigurationManager : MonoBehaviour
 		if (shopSections == null)
 		{
 			// A section names its purchases by product id; their data is the product's.
-			shopSections = Section<List<ShopSectionData>>("shopSections") ?? new List<ShopSectionData>();
+			shopSections = Section("shopSections", new List<ShopSectionData>());
 			foreach (ShopSectionData section in shopSections)
-				section.purchases = section.purchases.ConvertAll(purchase => GetProductInfo(purchase.id) ?? purchase);
+				section.purchases = section.purchases.ConvertAll(purchase => GetProductInfo(purchase.id) != null ? GetProductInfo(purchase.id) : purchase);
 		}
 		return shopSections;
 	}
@@ -458,7 +466,10 @@ public class ConfigurationManager : MonoBehaviour
 		if (systems != null)
 		{
 			foreach (KeyValuePair<string, string> system in systems)
-				result[system.Key] = new PromoSystemData { LatestDataString = system.Value };
+			{
+				result[system.Key] = new PromoSystemData();
+				result[system.Key].LatestDataString = system.Value;
+			}
 		}
 		return result;
 	}
@@ -504,17 +515,17 @@ public class ConfigurationManager : MonoBehaviour
 	// Special events
 	public Dictionary<int, SpecialEventDescription> GetParsedSpecialEventsData()
 	{
-		return Section<Dictionary<int, SpecialEventDescription>>("specialEvents") ?? new Dictionary<int, SpecialEventDescription>();
+		return Section("specialEvents", new Dictionary<int, SpecialEventDescription>());
 	}
 
 	public Dictionary<string, CupTypeDescription> GetParsedCupTypesData()
 	{
-		return Section<Dictionary<string, CupTypeDescription>>("cupTypes") ?? new Dictionary<string, CupTypeDescription>();
+		return Section("cupTypes", new Dictionary<string, CupTypeDescription>());
 	}
 
 	public List<EventNoticeData> GetSpecialEventsNotices(int eventId)
 	{
-		return Entry<int, List<EventNoticeData>>("specialEventsNotices", eventId) ?? new List<EventNoticeData>();
+		return Entry("specialEventsNotices", eventId, new List<EventNoticeData>());
 	}
 
 	public Dictionary<string, VipTournamentHandler.VipPassData> GetVipPassData()
@@ -524,7 +535,7 @@ public class ConfigurationManager : MonoBehaviour
 
 	public List<wcPrizeEntry.wcPrizeEntryData> GetSeasonalLeadeboardPrize(int eventId)
 	{
-		return Entry<int, List<wcPrizeEntry.wcPrizeEntryData>>("seasonalLeaderboardPrizes", eventId) ?? new List<wcPrizeEntry.wcPrizeEntryData>();
+		return Entry("seasonalLeaderboardPrizes", eventId, new List<wcPrizeEntry.wcPrizeEntryData>());
 	}
 
 	public WelcomeBonusManager.WelcomeBonusData? GetWelcomeBonusDataById(int id)
@@ -549,7 +560,7 @@ public class ConfigurationManager : MonoBehaviour
 	/// </summary>
 	public List<Achievement> GetAchievements()
 	{
-		return Section<List<Achievement>>("achievements") ?? new List<Achievement>();
+		return Section("achievements", new List<Achievement>());
 	}
 
 	/// <summary>
@@ -558,7 +569,7 @@ public class ConfigurationManager : MonoBehaviour
 	/// </summary>
 	public List<CareerChapterData> GetCareerChapters()
 	{
-		List<CareerChapterData> chapters = Section<List<CareerChapterData>>("careerChapters") ?? new List<CareerChapterData>();
+		List<CareerChapterData> chapters = Section("careerChapters", new List<CareerChapterData>());
 		foreach (CareerChapterData chapter in chapters)
 			chapter.Init();
 		return chapters;
@@ -608,10 +619,10 @@ public class ConfigurationManager : MonoBehaviour
 	public void InitializeCharacterCustomizationManager()
 	{
 		Manager<CharacterCustomizationManager>.Get().Initialize(
-			Section<List<CustomizationItemType>>("customizationTypes") ?? new List<CustomizationItemType>(),
-			Section<List<CustomizationItemGroup>>("customizationGroups") ?? new List<CustomizationItemGroup>(),
-			Section<List<CharacterCustomizationJsonData>>("customizationItems") ?? new List<CharacterCustomizationJsonData>(),
-			Section<List<CustomizationBotConfiguration>>("customizationBots") ?? new List<CustomizationBotConfiguration>());
+			Section("customizationTypes", new List<CustomizationItemType>()),
+			Section("customizationGroups", new List<CustomizationItemGroup>()),
+			Section("customizationItems", new List<CharacterCustomizationJsonData>()),
+			Section("customizationBots", new List<CustomizationBotConfiguration>()));
 	}
 
 	/// <summary>
@@ -620,7 +631,7 @@ public class ConfigurationManager : MonoBehaviour
 	/// </summary>
 	public void ParseABTestedTabs()
 	{
-		Dictionary<string, string> abTestedTabs = Section<Dictionary<string, string>>("abTestedTabs") ?? new Dictionary<string, string>();
+		Dictionary<string, string> abTestedTabs = Section("abTestedTabs", new Dictionary<string, string>());
 		foreach (ShopSectionData section in GetAllShopSections())
 		{
 			string testId;
@@ -635,8 +646,8 @@ public class ConfigurationManager : MonoBehaviour
 	/// </summary>
 	public void InitializeBallsAndSkills()
 	{
-		Manager<BallsManager>.Get().initialize(Section<Dictionary<int, BallJsonData>>("balls") ?? new Dictionary<int, BallJsonData>());
-		Soccer.SkillsManager.Instance.Initialize(Section<List<Soccer.SkillData>>("skills") ?? new List<Soccer.SkillData>());
+		Manager<BallsManager>.Get().initialize(Section("balls", new Dictionary<int, BallJsonData>()));
+		Soccer.SkillsManager.Instance.Initialize(Section("skills", new List<Soccer.SkillData>()));
 	}
 
 	/// <summary>
@@ -644,7 +655,7 @@ public class ConfigurationManager : MonoBehaviour
 	/// </summary>
 	public void ParseBallsBonusDictionary()
 	{
-		BallsBonuses.Get().categoryBonuses = Section<List<BallCategoryBonus>>("ballsBonuses") ?? new List<BallCategoryBonus>();
+		BallsBonuses.Get().categoryBonuses = Section("ballsBonuses", new List<BallCategoryBonus>());
 	}
 
 	/// <summary>
@@ -652,7 +663,9 @@ public class ConfigurationManager : MonoBehaviour
 	/// </summary>
 	public int GetNumberPromoEquipOwned(string itemId)
 	{
-		List<user_info_update> items = GetPromoPackItem(itemId) ?? new List<user_info_update>();
+		List<user_info_update> items = GetPromoPackItem(itemId);
+		if (items == null)
+			return 0;
 		return items.FindAll(item => PlayerData.ProductIsCustomizationItem(item.product_id) && PlayerData.Instance.OwnProduct(item.product_id)).Count;
 	}
 }

@@ -25,7 +25,7 @@ public class CustomViewManager : Manager<CustomViewManager>
 	private CustomView GetView(string customEventTag)
 	{
 		CustomView view = customViews.Find(v => v.customEventTag == customEventTag);
-		return view ?? customViews.Find(v => string.IsNullOrEmpty(v.customEventTag));
+		return view != null ? view : customViews.Find(v => string.IsNullOrEmpty(v.customEventTag));
 	}
 
 	public string GetSpecialEventProgressPageName(string customEventTag)

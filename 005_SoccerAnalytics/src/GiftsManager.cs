@@ -94,7 +94,10 @@ public abstract class GiftsManager : MonoBehaviour
 			string id = friend.user_id;
 			if (CanSendGiftToUser(id) && !giftRequests.Exists(gift => gift.CoreDetails.Id == id) && !receivedGifts.Exists(gift => gift.CoreDetails.Id == id))
 			{
-				suggested.Add(new Gift { CoreDetails = new FacebookUser(id, friend.display_name), IsSuggestedGift = true });
+				Gift gift = new Gift();
+				gift.CoreDetails = new FacebookUser(id, friend.display_name);
+				gift.IsSuggestedGift = true;
+				suggested.Add(gift);
 			}
 		}
 		return suggested;
@@ -143,7 +146,9 @@ public abstract class GiftsManager : MonoBehaviour
 
 	private static Gift ToGift(gifting_exchange exchange)
 	{
-		return new Gift { CoreDetails = new FacebookUser(exchange.other_party.user_id, exchange.other_party.display_name) };
+		Gift gift = new Gift();
+		gift.CoreDetails = new FacebookUser(exchange.other_party.user_id, exchange.other_party.display_name);
+		return gift;
 	}
 
 	private static DateTime FromUnixSeconds(ulong seconds)

@@ -94,8 +94,7 @@ public class LocalizationManager : MonoBehaviour
 	private Dictionary<string, object> GetStrings(string langId)
 	{
 		object strings;
-		allStrings.TryGetValue(langId, out strings);
-		return strings as Dictionary<string, object> ?? new Dictionary<string, object>();
+		return allStrings.TryGetValue(langId, out strings) ? (Dictionary<string, object>)strings : new Dictionary<string, object>();
 	}
 
 	/// <summary>

@@ -107,7 +107,10 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		recentlyOnlineTimeByUserId[data.user_id] = PlayerData.Instance.currentServerUnixTimestamp;
 		if (!friendsList.Exists(friend => friend.user_id == data.user_id))
 		{
-			friendsList.Add(new friend_info { user_id = data.user_id, display_name = data.display_name });
+			friend_info friend = new friend_info();
+			friend.user_id = data.user_id;
+			friend.display_name = data.display_name;
+			friendsList.Add(friend);
 			SendFriendsRequest();
 		}
 		for (int i = 0; i < friendsList.Count; i++)

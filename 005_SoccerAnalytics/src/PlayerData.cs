@@ -271,7 +271,11 @@ public class PlayerData : MonoBehaviour
     public void OnCareerClientRewardCollected(bool isHardCurrency, int amount)
     {
         career_reward reward = new career_reward();
-        reward.prize.Add(new user_info_update { type = isHardCurrency ? user_info_update.type_enum.HARD_CURRENCY : user_info_update.type_enum.SOFT_CURRENCY, product_id = isHardCurrency ? 2 : 1, delta_amount = amount });
+        user_info_update prize = new user_info_update();
+        prize.type = isHardCurrency ? user_info_update.type_enum.HARD_CURRENCY : user_info_update.type_enum.SOFT_CURRENCY;
+        prize.product_id = isHardCurrency ? 2 : 1;
+        prize.delta_amount = amount;
+        reward.prize.Add(prize);
         req request = new req();
         request.type = req.type_enum.career_reward;
         request.career_reward_data = reward;

@@ -11,7 +11,9 @@ public class Signal
 
 	public static Signal Create<T>()
 	{
-		return new Signal { parameterType = typeof(T) };
+		Signal signal = new Signal();
+		signal.parameterType = typeof(T);
+		return signal;
 	}
 
 	public void Invoke(object value)

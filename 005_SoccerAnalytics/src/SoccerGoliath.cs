@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using com.miniclip.analytics;
+using AnalyticsSdk;
 using UnityEngine;
 
 /// <summary>

@@ -7,8 +7,6 @@ public class SoccerRewardedLinks : MonoBehaviour
 {
     protected static SoccerRewardedLinks instance;
 
-    private bool sessionReady = false;
-
     public static SoccerRewardedLinks Instance
     {
         get
@@ -29,6 +27,5 @@ public class SoccerRewardedLinks : MonoBehaviour
 
     public void OnSessionStateReceived()
     {
-        sessionReady = true;
     }
 }

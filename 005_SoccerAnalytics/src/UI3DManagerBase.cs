@@ -106,7 +106,9 @@ public class UI3DManagerBase : MonoBehaviour
 
         if (OnAnimationEnded != null)
         {
-            OnAnimationEnded(this, new OnAnimationEndedEventArgs { animationName = animationName });
+            OnAnimationEndedEventArgs args = new OnAnimationEndedEventArgs();
+            args.animationName = animationName;
+            OnAnimationEnded(this, args);
         }
     }
 }

@@ -8,11 +8,6 @@ using UnityEngine.UI;
 /// </summary>
 public class UIFriendItem : MonoBehaviour
 {
-	/// <summary>
-	/// Rows whose avatar could not be loaded since the page was last shown.
-	/// </summary>
-	private static int compromizeCount = 0;
-
 	public Text tfName;
 	public Text tfLevel;
 	public Text tfStatus;
@@ -28,7 +23,6 @@ public class UIFriendItem : MonoBehaviour
 
 	public static void ResetCompromizeCount()
 	{
-		compromizeCount = 0;
 	}
 
 	public FriendsData.UIFriendData GetUIFriendData()

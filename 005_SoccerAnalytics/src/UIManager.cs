@@ -80,7 +80,11 @@ public class UIManager : Manager<UIManager>
 		}
 
 		if (OnChangingPage != null)
-			OnChangingPage(this, new OnChangingPageEventArgs { pageName = pageName });
+		{
+			OnChangingPageEventArgs args = new OnChangingPageEventArgs();
+			args.pageName = pageName;
+			OnChangingPage(this, args);
+		}
 
 		PreviousPage = ActivePage;
 		if (ActivePage != null)

@@ -136,7 +136,7 @@ public class UIOpenBagPage : MonoBehaviour {
 		Hide();
 		backClose = false;
 		BagData.BagCategory? next = openBagSetupData != null ? openBagSetupData.GetNextBagToOpen() : null;
-		bagCategory = FromTimedBags ? Manager<TimedBagManager>.Get().currentSelectedBag.data.Category : next ?? UIShopPopup.SelectedBagCategory;
+		bagCategory = FromTimedBags ? Manager<TimedBagManager>.Get().currentSelectedBag.data.Category : next.HasValue ? next.Value : UIShopPopup.SelectedBagCategory;
 		tfOpenBag.gameObject.SetActive(true);
 		tfOpenBag.text = LocalizationManager.Instance.GetLocaleString("open_bag_tap");
 		backButton.gameObject.SetActive(true);
@@ -210,7 +210,10 @@ public class UIOpenBagPage : MonoBehaviour {
 		{
 			case BagsProduct.BagsProductType.softCurr:
 			case BagsProduct.BagsProductType.hardCurr:
-				token.InitCurrency(new PlayerData.CurrencyPrize { quantity = item.quantity, isHardCurrency = item.type == BagsProduct.BagsProductType.hardCurr });
+				PlayerData.CurrencyPrize prize = new PlayerData.CurrencyPrize();
+				prize.quantity = item.quantity;
+				prize.isHardCurrency = item.type == BagsProduct.BagsProductType.hardCurr;
+				token.InitCurrency(prize);
 				break;
 			case BagsProduct.BagsProductType.skill:
 				token.InitSkill(PlayerData.ProductIsSkill(item.id) ? Soccer.SkillsManager.Instance.GetSkill(item.id) : Soccer.SkillsManager.Instance.GetSkillByQuantityId(item.id));

@@ -35,7 +35,9 @@ public class UISkillsPanel : MonoBehaviour {
 		UISkillItem[] items = { strikerSkills.skillItem1, strikerSkills.skillItem2, goalkeeperSkills.skillItem1, goalkeeperSkills.skillItem2 };
 		for (int i = 0; i < items.Length; i++)
 		{
-			items[i].Setup(new UISkillItemData { skillType = (Skill.SkillType)i }, false);
+			UISkillItemData data = new UISkillItemData();
+			data.skillType = (Skill.SkillType)i;
+			items[i].Setup(data, false);
 		}
 	}
 

@@ -15,8 +15,6 @@ public class UITiersPage : MonoBehaviour
     public List<UITierItem> tierItems;
     public UITierItem tierItemPrefab;
 
-    protected int actualTierIdx;
-
     /// <summary>
     /// A card for each tier of the configuration that matches players, in the order of their ids.
     /// </summary>
@@ -42,7 +40,9 @@ public class UITiersPage : MonoBehaviour
 
     public UITierItem GetActualTiers()
     {
-        return tierItems[actualTierIdx];
+        // The tier whose info shows, else the first.
+        UITierItem shown = tierItems.Find(t => t.IsInfoActive());
+        return shown != null ? shown : tierItems[0];
     }
 
     public bool ActualTiersInfoIsActive()

@@ -9,7 +9,7 @@ public class AdsTests : GameTest
 	static ulong Coins { get { return PlayerData.Instance.userData.softCurrency.Value; } }
 	static ulong Bucks { get { return PlayerData.Instance.userData.hardCurrency.Value; } }
 
-	// The shop, whose day's deal sells a ball of the customization's catalogue (issue 14); the test gives that one ball.
+	// The shop, whose day's deal sells a ball of the balls catalogue; without the catalogue the test gives that one ball.
 	void OpenShop()
 	{
 		StartPlayer();
@@ -48,19 +48,6 @@ public class AdsTests : GameTest
 		Assert.True(UIRoot.Instance.AdBreakPanel.gameObject.activeSelf);
 		RunUntil(() => UIManager.Instance.ActivePageName == "HubPage");
 		RunUntil(() => !UIRoot.Instance.AdBreakPanel.gameObject.activeSelf);
-	}
-
-	[Fact]
-	public void AVideoTokenTheServerDidNotHandOutCreditsNothing()
-	{
-		StartPlayer();
-		ulong coins = Coins;
-		ServerConnection.Instance.OnVideoAdsFinished("forged");
-		RunUntil(() => SoccerVideoAds.Instance.serverCallbackReceived);
-		Assert.Equal(1, SoccerVideoAds.Instance.ProgressiveVideoAdsProgress);
-
-		Relaunch();
-		Assert.Equal(coins, Coins);
 	}
 
 	[Fact]

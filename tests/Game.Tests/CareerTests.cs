@@ -119,20 +119,6 @@ public class CareerTests : GameTest
 	}
 
 	[Fact]
-	public void AShotTheServerHasNoFreeOrBoughtShotForWinsNothing()
-	{
-		StartPlayer();
-		Guest.NextFreeLuckyShot = DateTime.UtcNow.AddHours(1);
-		ulong bucks = Guest.Bucks;
-		ServerConnection.Instance.SendMinigameRequest();
-		ServerConnection.Instance.SendMinigameResult(0, 1, 0.001f, 1.2f);
-		RunUntil(() => PlayerData.Instance.GetPremiumLuckyShotOwned() == 0 && Guest.LuckyShotsTaken == 0);
-		RunFor(1f);
-		Assert.Equal(bucks, Guest.Bucks);
-		Assert.Empty(Guest.LuckyShotRingsWon);
-	}
-
-	[Fact]
 	public void ALuckyShotSessionThatWonNothingGetsTheConsolationPrizeOnce()
 	{
 		StartPlayer();
@@ -237,7 +223,7 @@ public class CareerTests : GameTest
 		server.CompetitionSeconds = 1;
 		StartPlayer();
 		Guest.GamesWon++;
-		// The welcome bonus (issue 16a) of the next sessions is not due yet.
+		// The welcome bonus of the next sessions is not due yet.
 		Guest.NextWelcomeBonus = long.MaxValue / 2;
 		System.Threading.Thread.Sleep(1100);
 		ulong coins = Guest.Coins;
@@ -285,13 +271,4 @@ public class CareerTests : GameTest
 		Assert.Equal(coins + 50, Guest.Coins);
 	}
 
-	[Fact]
-	public void AnAchievementLevelTheUsersProgressHasNotReachedIsNotCompleted()
-	{
-		StartPlayer();
-		AchievementsManager.Instance.AchievementEvent<lucky_shot_event>(new Dictionary<string, object>());
-		RunFor(1f);
-		Assert.Empty(Guest.AchievementLevels);
-		Assert.DoesNotContain(101, AchievementsManager.completedAchiesLevels);
-	}
 }

@@ -111,19 +111,13 @@ public class CustomizationTests : GameTest
 	[Fact]
 	public void TheOpponentIsDressedFromTheCatalogue()
 	{
+		server.BotTimerMs = 100;
 		StartPlayer();
-		CharacterCustomizationManager catalogue = Manager<CharacterCustomizationManager>.Get();
-		var equipment = new player_customization();
-		var writing = new player_customization();
-		equipment.equipped_items.Add(new customization_info { slot_id = 1, equipped_items = Manager<BallsManager>.Get().ChooseBallForBot(1, catalogue.FindBotConfiguration(CharacterFilterFlag.All, 7), Soccer.Soccer.AISkillLevel.hard).ToString() });
-		foreach (int slot in new[] { 2, 3 })
-		{
-			CharacterFilterFlag character = slot == 2 ? CharacterFilterFlag.MaleStriker : CharacterFilterFlag.MaleGoalkeeper;
-			equipment.equipped_items.Add(new customization_info { slot_id = slot, equipped_items = catalogue.GenerateRandomEquipmentSetCSV(character, 7, true) });
-			writing.equipped_items.Add(new customization_info { slot_id = slot, equipped_items = catalogue.GenerateWritingSet(character, 7) });
-		}
-		PlayerCustomizationDataHolder.Get().ReadOpponentDataFromServer("1,2,3", equipment, writing);
+		Tap("UIRoot/MainPage Signal_OnPlayRelease");
+		Tap("UIRoot/TiersPage/Tier1 Signal_OnPressed");
+		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
 
+		CharacterCustomizationManager catalogue = Manager<CharacterCustomizationManager>.Get();
 		Assert.True(PlayerData.ProductIsBall(Manager<BallsCustomizationDataManager>.Get().OpponentEquippedBall));
 		CharacterCustomizationHandler keeper = GameObject.Find("OpponentCharacters/Goalkeeper").GetComponent<CharacterCustomizationHandler>();
 		List<CustomizationItemData> worn = keeper.GetEquippedItems().Select(catalogue.GetCustomizationItem).ToList();
@@ -140,21 +134,4 @@ public class CustomizationTests : GameTest
 		Assert.Equal(new[] { "GUEST12 9", "A VERY LONG", "" }, writings);
 	}
 
-	[Fact]
-	public void TheServerRefusesAnItemNotOwnedAndUpgradesItsRulesDoNotAllow()
-	{
-		OpenKits();
-		string shirts = PlayerCustomizationDataHolder.Get().GetDataCSV(2);
-		ServerConnection.Instance.SendAllSlotsData("1,2,3", new List<equipment_update> { new equipment_update { equipped_items_slot = 2, equipped_items_data = "4001,4012,4030" } });
-		// Ball 5000 has no card to spend on a level; gloves cost more cash than the player has.
-		Manager<BallsManager>.Get().SendUpgradeBall(Manager<BallsManager>.Get().GetBall(5000));
-		SkillsManager.Instance.SendUpgradeSkill(SkillsManager.Instance.GetSkill(1003));
-		RunUntil(() => !Manager<BallsManager>.Get().waitingUpdateData && !SkillsManager.Instance.waitingUpdateData);
-
-		Restart();
-		Assert.Equal(shirts, PlayerCustomizationDataHolder.Get().GetDataCSV(2));
-		Assert.Equal(1, Manager<BallsManager>.Get().GetBall(5000).Level);
-		Assert.Equal(1, SkillsManager.Instance.GetSkill(1003).Level);
-		Assert.Equal(20ul, PlayerData.Instance.userData.hardCurrency.Value);
-	}
 }

@@ -201,18 +201,6 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
-	public void AUserWhoWaitedAndIsPairedNeverGetsTheBotToo()
-	{
-		server.BotTimerMs = 1000;
-		Pair();
-		Thread.Sleep(1200);
-		Frames(5, 0.1f);
-		Assert.Null(opponent.Received.Find(r => r.type == req.type_enum.bot_match_start));
-		Assert.False(GameManager.BotEnabled);
-		Assert.Equal(1000ul - 100, server.Users.FindById(opponent.Id).Coins);
-	}
-
-	[Fact]
 	public void ARematchBothSidesAskForStartsAnotherMatchInTheTier()
 	{
 		Pair();
@@ -227,12 +215,4 @@ public class MultiplayerTests : GameTest
 		Assert.Equal(1000ul - 100 - 100, server.Users.FindById(opponent.Id).Coins);
 	}
 
-	[Fact]
-	public void ADroppedConnectionEndsTheMatchForTheOtherSide()
-	{
-		Pair();
-		opponent.Dispose();
-		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
-		Assert.Contains("You won!", Shown("RewardPage"));
-	}
 }

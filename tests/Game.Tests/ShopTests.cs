@@ -17,8 +17,8 @@ public class ShopTests : GameTest
 		return root.GetComponentsInChildren<Text>(false).Select(text => text.text).Where(text => text.Length > 0).ToArray();
 	}
 
-	// The ball of the day's deal: the balls catalogue is the customization's (issue 14); without it the
-	// test gives the one ball the deal sells.
+	// The ball of the day's deal is one of the balls catalogue; without the catalogue the test gives the
+	// one ball the deal sells.
 	static void BallsCatalogue()
 	{
 		if (!Manager<BallsManager>.Get().IsInitialized())

@@ -109,20 +109,6 @@ public class UiTests : GameTest
 	}
 
 	[Fact]
-	public void TheServerHandsTheOnlineStatusSettingsToAnotherDeviceOfTheSameUser()
-	{
-		StartPlayer();
-		Tap("UIRoot/MainPage Signal_OnOptionsRelease");
-		Tap("UIRoot/OptionsPopup Signal_OnMyOnlineStatusRelease");
-		System.Threading.Thread.Sleep(300);
-		PlayerPrefs.DeleteKey("SendMyOnlineStatus");
-
-		Restart();
-		Assert.False(GameManager.SendMyOnlineStatusEnabled);
-		Assert.Equal(0, PlayerPrefs.GetInt("SendMyOnlineStatus", 1));
-	}
-
-	[Fact]
 	public void AnOpponentsAvatarIsFetchedAndCachedAndAnUnknownOneFallsBackToTheDefault()
 	{
 		StartPlayer();

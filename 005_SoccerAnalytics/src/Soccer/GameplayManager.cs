@@ -106,7 +106,6 @@ namespace Soccer
 
         private int playerPosition;
         private float playerDistance;
-        private bool connectionLost;
 
         // The page the match shows its score on, and whether a match or the tutorial is in play.
         private UIIngamePage ingamePage;
@@ -126,8 +125,9 @@ namespace Soccer
 
         public PlayerShots.ShotData LastShotOf(string playerId)
         {
-            PlayerShots.ShotData shot;
-            lastShots.TryGetValue(playerId ?? string.Empty, out shot);
+            PlayerShots.ShotData shot = null;
+            if (playerId != null)
+                lastShots.TryGetValue(playerId, out shot);
             return shot;
         }
 
@@ -148,12 +148,10 @@ namespace Soccer
 
         public void SessionStateReceived()
         {
-            connectionLost = false;
         }
 
         public void OnDisconnected()
         {
-            connectionLost = true;
             if (playing)
                 StopPlay();
         }

@@ -22,14 +22,23 @@ namespace StateManagement
 		public StepDescription GetStep(bool previous)
 		{
 			int index = history.Count - (previous ? 2 : 1);
-			return index >= 0 ? history[index] : new StepDescription { major = State.None };
+			if (index >= 0)
+				return history[index];
+			StepDescription none = new StepDescription();
+			none.major = State.None;
+			return none;
 		}
 
 		public AppStateManager ChangeState(State major, string minor = null)
 		{
 			StepDescription current = GetStep(false);
 			if (current.major != major || current.minor != minor)
-				history.Add(new StepDescription { major = major, minor = minor });
+			{
+				StepDescription step = new StepDescription();
+				step.major = major;
+				step.minor = minor;
+				history.Add(step);
+			}
 			return this;
 		}
 
@@ -83,7 +92,10 @@ namespace StateManagement
 
 		public AppStateManager OpenParenthesis(string name)
 		{
-			parentheses.Add(new Parenthesis { name = name, historyCount = history.Count });
+			Parenthesis parenthesis = new Parenthesis();
+			parenthesis.name = name;
+			parenthesis.historyCount = history.Count;
+			parentheses.Add(parenthesis);
 			return this;
 		}
 

@@ -1,4 +1,4 @@
-// Stands in for the maker's analytics SDK (com.miniclip.analytics): AlertViewBindings, the native alert box; with no native view, the alert is shown as a log line and stays open until a click is dispatched.
+// Stands in for the maker's analytics SDK: AlertViewBindings, the native alert box; with no native view, the alert is shown as a log line and stays open until a click is dispatched.
 using UnityEngine;
 
 namespace com.miniclip.analytics

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-namespace com.miniclip.analytics
+namespace AnalyticsSdk
 {
     public class Goliath
     {

@@ -1,4 +1,4 @@
-// Stands in for the maker's analytics SDK (com.miniclip.analytics): NativeDispatcher, which hands events from the native side to their registered handlers.
+// Stands in for the maker's analytics SDK: NativeDispatcher, which hands events from the native side to their registered handlers.
 using System;
 using System.Collections.Generic;
 

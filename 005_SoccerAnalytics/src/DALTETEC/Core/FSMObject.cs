@@ -51,7 +51,10 @@ namespace DALTETEC.Core
 		{
 			if (states == null)
 				states = new Dictionary<TState, Callbacks>();
-			states[newState] = new Callbacks { enter = enter, exec = exec, exit = exit };
+			states[newState] = new Callbacks();
+			states[newState].enter = enter;
+			states[newState].exec = exec;
+			states[newState].exit = exit;
 		}
 
 		public void Update()

@@ -11,7 +11,12 @@ namespace DALTETEC.JSON
 	public static class Json
 	{
 		// Strings that look like dates stay strings, as the text holds them.
-		private static readonly JsonSerializerSettings settings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
+		private static readonly JsonSerializerSettings settings = new JsonSerializerSettings();
+
+		static Json()
+		{
+			settings.DateParseHandling = DateParseHandling.None;
+		}
 
 		public static object Deserialize(string json)
 		{

@@ -31,7 +31,6 @@ namespace Soccer.Ball
         public float shotDuration;
 
         private Rigidbody body;
-        private bool challengeOnGoing;
 
         private void Awake()
         {
@@ -49,12 +48,10 @@ namespace Soccer.Ball
 
         public void OnChallengeStarting()
         {
-            challengeOnGoing = true;
         }
 
         public void OnChallengeEnded()
         {
-            challengeOnGoing = false;
             stopEffectEnable = false;
         }
     }
