@@ -64,9 +64,9 @@ public class UIMainPage : MonoBehaviour
 	}
 
 	// The welcome bonus when it is due, the last competition's result, then what's new of this
-	// version once; one at a time,
-	// once no panel or popup covers the page. A new player's first visit has no news: it only
-	// records that the device has seen none, and what's new shows from the next visit on.
+	// version once; one at a time, once no panel or popup covers the page. A new player's first
+	// visit has no news: it only records that the device has seen none, and what's new shows from
+	// the next visit on.
 	private void Update()
 	{
 		RefreshButtons();
