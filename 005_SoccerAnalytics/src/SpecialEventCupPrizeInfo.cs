@@ -25,7 +25,8 @@ public class SpecialEventCupPrizeInfo : MonoBehaviour
 
     private GameObject cupInstance;
 
-    public void Setup(List<SpecialEventReward> rewards, GameObject cupUIPrefab, Transform cupSpriteLogoTransformPrefab, int cupIndex, int stagePosition, SpecialEventDataSO so, bool received, bool showCup, bool locked, List<SpecialEventReward> vipRewards)
+    public void Setup(List<SpecialEventReward> rewards, GameObject cupUIPrefab, Transform cupSpriteLogoTransformPrefab, int cupIndex, int stagePosition,
+        SpecialEventDataSO so, bool received, bool showCup, bool locked, List<SpecialEventReward> vipRewards)
     {
         // Positions are 0-based; the row shows the stage number.
         tfStage.text = (stagePosition + 1).ToString();

@@ -32,9 +32,12 @@ public class UILeaderboardPopup : MonoBehaviour
         UserLeagueIdx = Mathf.Max(0, PlayerPrefs.GetInt(PlayerData.Instance.userData.id + "_current_league", 1) - 1);
         tfTitle.text = LocalizationManager.Instance.GetLocaleString("ranking_title");
         tfLeague.text = LocalizationManager.Instance.GetLocaleString("ranking_league_cat_" + UserLeagueIdx.ToString("00"));
-        tfLevels.text = LocalizationManager.Instance.GetLocaleString("ranking_level_min_max").Replace("$1", ConfigurationManager.Instance.GetLeagueLevelRangeMin(UserLeagueIdx).ToString()).Replace("$2", ConfigurationManager.Instance.GetLeagueLevelRangeMax(UserLeagueIdx).ToString());
+        tfLevels.text = LocalizationManager.Instance.GetLocaleString("ranking_level_min_max")
+            .Replace("$1", ConfigurationManager.Instance.GetLeagueLevelRangeMin(UserLeagueIdx).ToString())
+            .Replace("$2", ConfigurationManager.Instance.GetLeagueLevelRangeMax(UserLeagueIdx).ToString());
         bool hard = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeType(UserLeagueIdx, 1) == CostData.CurrencyType.HardCurrency;
-        tfPrize.text = LocalizationManager.Instance.GetLocaleString("ranking_league_prize").Replace("$", DALTETEC.Core.StringUtils.FormatGroupSeparator(ConfigurationManager.Instance.GetLeaderboardLeaguePrizeAmount(UserLeagueIdx, 1)) + " " + LocalizationManager.Instance.GetLocaleString(hard ? "menu_cash" : "menu_coins"));
+        tfPrize.text = LocalizationManager.Instance.GetLocaleString("ranking_league_prize").Replace("$",
+            DALTETEC.Core.StringUtils.FormatGroupSeparator(ConfigurationManager.Instance.GetLeaderboardLeaguePrizeAmount(UserLeagueIdx, 1)) + " " + LocalizationManager.Instance.GetLocaleString(hard ? "menu_cash" : "menu_coins"));
         SetCategory(LeaderboardCategories.World);
     }
 

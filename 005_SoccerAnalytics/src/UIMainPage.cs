@@ -115,13 +115,15 @@ public class UIMainPage : MonoBehaviour
 			leaderboard_award award = GameManager.GetLeaderboardAward(result);
 			if (award == null)
 				return;
-			UIPrizeAcquiredPanel.Setup(LocalizationManager.Instance.GetLocaleString("ranking_award_title"), LocalizationManager.Instance.GetLocaleString("ranking_award_descr").Replace("$", ((int)result.type).ToString()), award.type == leaderboard_award.result_type.HARD_CURRENCY ? "gold" : "cash", (int)award.amount);
+			UIPrizeAcquiredPanel.Setup(LocalizationManager.Instance.GetLocaleString("ranking_award_title"), LocalizationManager.Instance.GetLocaleString("ranking_award_descr").Replace("$", ((int)result.type).ToString()),
+				award.type == leaderboard_award.result_type.HARD_CURRENCY ? "gold" : "cash", (int)award.amount);
 			UIRoot.Instance.ShowPrizeAcquiredPanel();
 		}
 		else
 		{
 			GameManager.ShowLastCompetitionLeagueResult = false;
-			UIRoot.Instance.ShowFeedbackMessage(LocalizationManager.Instance.GetLocaleString("ranking_last_competition_title"), LocalizationManager.Instance.GetLocaleString("ranking_last_competition_descr").Replace("$", GameManager.CompetitionResultInfo.winnings.ToString()), 0.58f, null);
+			UIRoot.Instance.ShowFeedbackMessage(LocalizationManager.Instance.GetLocaleString("ranking_last_competition_title"),
+				LocalizationManager.Instance.GetLocaleString("ranking_last_competition_descr").Replace("$", GameManager.CompetitionResultInfo.winnings.ToString()), 0.58f, null);
 		}
 	}
 
