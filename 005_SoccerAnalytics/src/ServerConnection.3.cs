@@ -1016,7 +1016,11 @@ public partial class ServerConnection : MonoBehaviour
         soccer.req request = new soccer.req();
         request.type = soccer.req.type_enum.update_settings_request;
         request.update_settings_request_data = new soccer.update_settings_request();
-        request.update_settings_request_data.settings.Add(new soccer.setting { name = name, value = new soccer.setting_value { bool_value = !enabled } });
+        soccer.setting setting = new soccer.setting();
+        setting.name = name;
+        setting.value = new soccer.setting_value();
+        setting.value.bool_value = !enabled;
+        request.update_settings_request_data.settings.Add(setting);
         SendRequest(request, false, true);
     }
 

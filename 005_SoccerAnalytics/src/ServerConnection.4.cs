@@ -147,15 +147,13 @@ public partial class ServerConnection : MonoBehaviour
         req request = new req();
         request.type = req.type_enum.create_session;
         PlayerData.LoginData loginData = PlayerData.Instance.loginData;
-        request.create_session_data = new create_session
-        {
-            realm = loginData.realm,
-            push_notification_token = loginData.push_notification_token ?? string.Empty,
-            authentication_token = loginData.authentication_token ?? string.Empty,
-            username = loginData.username ?? string.Empty,
-            password = loginData.password ?? string.Empty,
-            alternate_token = loginData.alternate_token ?? string.Empty
-        };
+        request.create_session_data = new create_session();
+        request.create_session_data.realm = loginData.realm;
+        request.create_session_data.push_notification_token = loginData.push_notification_token;
+        request.create_session_data.authentication_token = loginData.authentication_token;
+        request.create_session_data.username = loginData.username;
+        request.create_session_data.password = loginData.password;
+        request.create_session_data.alternate_token = loginData.alternate_token;
 
         lock (queueLock)
         {
@@ -461,7 +459,10 @@ public partial class ServerConnection : MonoBehaviour
         itemsWon.AddRange(data.vip_items_won);
         foreach (item_won item in itemsWon)
         {
-            BagsProduct product = new BagsProduct { id = item.items_id, quantity = item.quantity, duplicateId = item.duplicate_id };
+            BagsProduct product = new BagsProduct();
+            product.id = item.items_id;
+            product.quantity = item.quantity;
+            product.duplicateId = item.duplicate_id;
             product.setproductTypeById();
             items.Add(product);
         }
@@ -659,7 +660,15 @@ public partial class ServerConnection : MonoBehaviour
                 VideoAdsResetProgressiveReceived(data.video_ads_reset_progressive_response_data);
                 break;
             case req.type_enum.POM_REWARD:
-                SoccerPom.Instance.OnPrizesReceived(data.pom_products_list.ConvertAll(id => new item_won { items_id = id, quantity = 1 }));
+                List<item_won> pomPrizes = new List<item_won>();
+                foreach (int id in data.pom_products_list)
+                {
+                    item_won prize = new item_won();
+                    prize.items_id = id;
+                    prize.quantity = 1;
+                    pomPrizes.Add(prize);
+                }
+                SoccerPom.Instance.OnPrizesReceived(pomPrizes);
                 break;
             case req.type_enum.video_ads_status:
                 SoccerVideoAds.Instance.OnDataFromSessionStateReceived(data.video_ads_status_data);

@@ -229,7 +229,11 @@ namespace Soccer
             if (IsDefending())
                 Dive(new Vector3(0f, GoalHeight * 0.5f, 0f));
             else
-                Shoot(new PlayerShots.ShotData { finalTarget = new Vector3(0f, -1f, 0f) });
+            {
+                PlayerShots.ShotData missed = new PlayerShots.ShotData();
+                missed.finalTarget = new Vector3(0f, -1f, 0f);
+                Shoot(missed);
+            }
         }
 
         public void OnStartTouch()
@@ -265,7 +269,14 @@ namespace Soccer
             if (IsDefending())
                 Dive(AimPoint(touch.endPosition));
             else
-                Shoot(new PlayerShots.ShotData { finalTarget = AimPoint(touch.endPosition), strength = Mathf.Clamp01(touch.length / Mathf.Max(touch.duration, 0.05f) / StrongestSwipe), lateralForce = new Vector3(touch.lateralInput, 0f, 0f), directShot = Mathf.Abs(touch.lateralInput) < 0.01f });
+            {
+                PlayerShots.ShotData shot = new PlayerShots.ShotData();
+                shot.finalTarget = AimPoint(touch.endPosition);
+                shot.strength = Mathf.Clamp01(touch.length / Mathf.Max(touch.duration, 0.05f) / StrongestSwipe);
+                shot.lateralForce = new Vector3(touch.lateralInput, 0f, 0f);
+                shot.directShot = Mathf.Abs(touch.lateralInput) < 0.01f;
+                Shoot(shot);
+            }
         }
 
         /// <summary>
@@ -312,7 +323,10 @@ namespace Soccer
             {
                 req taken = new req();
                 taken.type = req.type_enum.shot_taken;
-                taken.shot_taken_data = new shot_taken { player_id = TurnManager.Instance.PlayerId, fireball_active = stateData.ballBonus.thunderActive, luckyball_active = stateData.ballBonus.goldActive };
+                taken.shot_taken_data = new shot_taken();
+                taken.shot_taken_data.player_id = TurnManager.Instance.PlayerId;
+                taken.shot_taken_data.fireball_active = stateData.ballBonus.thunderActive;
+                taken.shot_taken_data.luckyball_active = stateData.ballBonus.goldActive;
                 ServerConnection.Instance.SendRequest(taken, false, false);
             }
 
@@ -453,7 +467,9 @@ namespace Soccer
 
             req plunge = new req();
             plunge.type = req.type_enum.opponent_plunge_event;
-            plunge.goalkeeper_outcome_data = new goalkeeper_outcome { target = ServerConnection.Instance.ConvertVectorForPB(dive), player_id = TurnManager.Instance.PlayerId };
+            plunge.goalkeeper_outcome_data = new goalkeeper_outcome();
+            plunge.goalkeeper_outcome_data.target = ServerConnection.Instance.ConvertVectorForPB(dive);
+            plunge.goalkeeper_outcome_data.player_id = TurnManager.Instance.PlayerId;
             ServerConnection.Instance.SendRequest(plunge, false, false);
             ingamePage.ShowTurnMessage("ingame_waiting_shot");
         }
@@ -682,7 +698,11 @@ namespace Soccer
             ball.shotDuration = Mathf.Lerp(SoftestFlight, StrongestFlight, shot.strength);
             Vector3 start = new Vector3(0f, 0f, playerDistance);
             Vector3 end = shot.finalTarget + luckyShot.WindDir * (luckyShot.WindAcceleration * 0.5f * ball.shotDuration * ball.shotDuration);
-            luckyShot.ShotWithOffset = new PlayerShots.ShotData { finalTarget = end, strength = shot.strength, lateralForce = shot.lateralForce, directShot = shot.directShot };
+            luckyShot.ShotWithOffset = new PlayerShots.ShotData();
+            luckyShot.ShotWithOffset.finalTarget = end;
+            luckyShot.ShotWithOffset.strength = shot.strength;
+            luckyShot.ShotWithOffset.lateralForce = shot.lateralForce;
+            luckyShot.ShotWithOffset.directShot = shot.directShot;
             luckyShot.LuckyShotIngamePageRef.SetTouchSpeed(stateData.playerShots);
             ball.transform.position = start;
             luckyShot.OnShotStart(start);
