@@ -30,6 +30,7 @@ public class LoginManager : MonoBehaviour
     {
         // The Facebook session of an earlier run comes back before the login chooses its realm.
         SoccerFacebook.Instance.Initialize();
+        SoccerAnalyticsEvents.Instance.OnAdjustAttributionReceived();
         PreloaderLogin("preloader");
     }
 

@@ -653,6 +653,7 @@ public partial class ServerConnection : MonoBehaviour
         rematchNegotiationRequested = true;
         CurrentState = ClientState.Rematching;
         SoccerAnalyticsEvents.Instance.OnMatchMakingRematch();
+        SoccerAnalyticsEvents.Instance.OnMatchReplay();
 
         match_request rematch = new match_request();
         rematch.opponent_id = Manager<OtherUserDataStorage>.Get().GetRealOpponentId();
@@ -1302,6 +1303,7 @@ public partial class ServerConnection : MonoBehaviour
         request.type = soccer.req.type_enum.bot_match_end;
         request.bot_match_end_data = botMatchEnd;
         SendRequest(request, false, true);
+        SoccerAnalyticsEvents.Instance.OnBotMatchEnded();
     }
 
     // Seconds past the bot timer after which a bot match that did not come is given up.

@@ -1009,6 +1009,7 @@ public partial class ServerConnection : MonoBehaviour
         if (freeCoinsItem != null && result.result != null)
         {
             freeCoinsItem.OnFreeCoinsReceived();
+            SoccerAnalyticsEvents.Instance.OnFreeCoinsCollectResponseReceived(result.result.delta_amount, freeCoinsItem.GetComponentInParent<UIPopup>().name);
         }
 
         freeCoinsBonusData = result.next_bonus;

@@ -156,6 +156,7 @@ public class SoccerInApps : InAppManager
         }
 
         UserIsPurchaser = true;
+        SoccerAnalyticsEvents.Instance.OnInAppPurchase(purchase);
         SoccerPromotions.Instance.OnPurchaseFinished(headerlessProductId, true);
         if (IsVipPass(headerlessProductId))
         {

@@ -490,6 +490,7 @@ public class UIHubPage : MonoBehaviour, FooterHandlerInterface
         // This flag is set before Signal_OnShopRelease checks its guards, so it is set even when
         // the shop does not open.
         UIShopScrollerPage.shopOpenedFromFooter = true;
+        SoccerAnalyticsEvents.Instance.OnFooterButtonSendingToShop();
         Signal_OnShopRelease();
     }
 }

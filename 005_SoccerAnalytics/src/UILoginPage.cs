@@ -12,6 +12,7 @@ public class UILoginPage : MonoBehaviour
 
 	private void OnShow(UIPage page)
 	{
+		SoccerAnalyticsEvents.Instance.OnUILoginEnter();
 		buttons.SetActive(!forceHideAll);
 		forceHideAll = false;
 	}

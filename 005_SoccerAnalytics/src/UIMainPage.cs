@@ -173,6 +173,7 @@ public class UIMainPage : MonoBehaviour
 			return;
 
 		GameAudioManager.Instance.PlaySound("click");
+		SoccerAnalyticsEvents.Instance.OnFooterButtonSendingToShop();
 		UIManager.Instance.PushPopup("ShopScrollerPage");
 	}
 

@@ -133,6 +133,7 @@ public class UIOpenBagPage : MonoBehaviour {
 	/// </summary>
 	private void OnShow(UIPage page)
 	{
+		SoccerAnalyticsEvents.Instance.OnUIOpenBagPageEnter();
 		Hide();
 		backClose = false;
 		BagData.BagCategory? next = openBagSetupData != null ? openBagSetupData.GetNextBagToOpen() : null;
@@ -198,6 +199,7 @@ public class UIOpenBagPage : MonoBehaviour {
 			token.showed = true;
 			equipTokens.Add(token);
 		}
+		SoccerAnalyticsEvents.Instance.OnSportBagsOpened(bagCategory.ToString(), items);
 		if (openBagSetupData != null)
 			openBagSetupData.OnBagOpened();
 		bagCardsReady = true;

@@ -1045,6 +1045,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 	}
 	void FooterHandlerInterface.OnShopClick (object sender, EventArgs e)
 	{
+		SoccerAnalyticsEvents.Instance.OnFooterButtonSendingToShop();
 		Signal_OnShopRelease();
 	}
 	#endregion

@@ -391,11 +391,13 @@ public class UITimedBagPanel : MonoBehaviour {
 	// shop plus buttons methods
 	private void OnSoftCurrencyPlusRelease()
 	{
+		SoccerAnalyticsEvents.Instance.OnCurrencyButtonSendingToShop();
 		UIManager.Instance.PushPopup("ShopScrollerPage");
 	}
 	
 	private void OnHardCurrencyPlusRelease()
 	{
+		SoccerAnalyticsEvents.Instance.OnCurrencyButtonSendingToShop();
 		UIManager.Instance.PushPopup("ShopScrollerPage");
 	}
 	

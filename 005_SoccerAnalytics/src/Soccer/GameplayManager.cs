@@ -154,6 +154,8 @@ namespace Soccer
         public void OnDisconnected()
         {
             connectionLost = true;
+            if (playing && GameManager.Instance.CurrentGameplay == GameManager.GameplayTypes.Tutorial)
+                SoccerAnalyticsEvents.Instance.OnTutorialMatchDisconnected();
             if (playing)
                 StopPlay();
         }
@@ -426,6 +428,7 @@ namespace Soccer
                 {
                     ingamePage.OpponentHits++;
                     ingamePage.OpponentHitsForBest++;
+                    SoccerAnalyticsEvents.Instance.OnMatchShotUnSaved();
                 }
                 SoccerAnalyticsEvents.Instance.OnKicksGoal(byPlayer, shot.strength);
             }
