@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -116,6 +118,19 @@ public class AdsTests : GameTest
 
 		Relaunch();
 		Assert.Equal(coins + 100, Coins);
+	}
+
+	[Fact]
+	public void CollectedFreeCoinsWriteTheirAnalyticsLine()
+	{
+		OpenShop();
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		Tap(Offers + "FreeCoinItemPrefab(Clone) Signal_OnGetRelease");
+		RunUntil(() => log.ToString().Contains("Goliath event free_coins_collected"));
+		Console.SetOut(console);
+		Assert.Contains("free_coins_collected user_id=" + PlayerData.Instance.userData.id + " amount=100 placement=ShopScrollerPage", log.ToString());
 	}
 
 	[Fact]

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Mit_InApps;
 using UnityEngine;
@@ -87,6 +89,20 @@ public class ShopTests : GameTest
 
 		Restart();
 		Assert.Equal(balance, Coins + Bucks);
+	}
+
+	[Fact]
+	public void AnOpenedBagWritesItsAnalyticsLineWithItsItems()
+	{
+		OpenShop();
+		BuyBag("3000");
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		string[] cards = OpenBagCards();
+		Console.SetOut(console);
+		Assert.Contains("Goliath event sport_bags user_id=" + PlayerData.Instance.userData.id + " category=common placement=ShopScrollerPage items=", log.ToString());
+		Assert.Contains(":" + cards[0] + ":", log.ToString());
 	}
 
 	[Fact]
