@@ -30,6 +30,7 @@ public class UiTests : GameTest
 		Tap("UIRoot/languagePanel Signal_OnConfirmRelease");
 		RunUntil(() => !UIRoot.Instance.languagePanel.gameObject.activeSelf);
 		Assert.Equal("Jogar", MainPageLabel("playLabel").text);
+		Assert.Equal("Remate da sorte grátis!", MainPageLabel("luckyShotFreeGo").text);
 
 		Restart();
 		Assert.Equal("Opções", MainPageLabel("optionsLabel").text);
