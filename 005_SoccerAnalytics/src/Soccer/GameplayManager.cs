@@ -152,6 +152,8 @@ namespace Soccer
 
         public void OnDisconnected()
         {
+            if (playing && GameManager.Instance.CurrentGameplay == GameManager.GameplayTypes.Tutorial)
+                SoccerAnalyticsEvents.Instance.OnTutorialMatchDisconnected();
             if (playing)
                 StopPlay();
         }
@@ -438,6 +440,7 @@ namespace Soccer
                 {
                     ingamePage.OpponentHits++;
                     ingamePage.OpponentHitsForBest++;
+                    SoccerAnalyticsEvents.Instance.OnMatchShotUnSaved();
                 }
                 SoccerAnalyticsEvents.Instance.OnKicksGoal(byPlayer, shot.strength);
             }
