@@ -97,7 +97,7 @@ public class FootballDailyDealsManager : DailyDealsManager
                         {
                             dailyOfferData.currencies = current.currencies;
                         }
-                        // The "deal_daily" id takes priority over box_type. If neither rule
+                        // The "deal_daily" id takes priority over box_type. If no rule
                         // matches, OfferType stays at its default value.
                         if (current.id == "deal_daily")
                         {
@@ -110,6 +110,14 @@ public class FootballDailyDealsManager : DailyDealsManager
                         else if (current.box_type == shop_deal_card.box_enum.NORMAL_BOX)
                         {
                             dailyOfferData.OfferType = DailyDealType.NORMAL_BOX;
+                        }
+                        else if (current.box_type == shop_deal_card.box_enum.special)
+                        {
+                            dailyOfferData.OfferType = DailyDealType.SPECIAL_OFFER_SMALL;
+                        }
+                        else if (current.box_type == shop_deal_card.box_enum.gold)
+                        {
+                            dailyOfferData.OfferType = DailyDealType.SPECIAL_OFFER_BIG;
                         }
                         dailyOfferData.discounts = new List<int>();
                         DailyDealConfigDataData dailyDealDataById = ConfigurationManager.Instance.GetDailyDealDataById(current.id);

@@ -27,6 +27,8 @@ public class UIPOMItem : MonoBehaviour
 	public void Setup(SoccerPom.PromoItem promoItem, Sprite backgroundSprite, GameObject contentPrefab)
 	{
 		this.promoItem = promoItem;
+		// The card is named after the product it sells, so a tap can name it.
+		name = promoItem.ProductId;
 		background.sprite = backgroundSprite;
 		contentInstance = Instantiate(contentPrefab, contentContainer).transform as RectTransform;
 

@@ -33,12 +33,12 @@ public class UIRoyaleScroller : MonoBehaviour
 			UIScrollableArea area = Instantiate(configuration.prefab, content);
 			area.name = configuration.name;
 			area.gameObject.SetActive(true);
-			area.OnCreate(configuration.data, this);
 			if (!area.ShouldExist())
 			{
 				Destroy(area.gameObject);
 				continue;
 			}
+			area.OnCreate(configuration.data, this);
 
 			RectTransform rectTransform = (RectTransform)area.transform;
 			rectTransform.anchoredPosition = new Vector2(rectTransform.anchoredPosition.x, y);

@@ -14,7 +14,7 @@ public class UIScrollableArea : MonoBehaviour
 	{
 	}
 
-	// An area that should not exist is dropped right after OnCreate.
+	// An area that should not exist is dropped before OnCreate.
 	public virtual bool ShouldExist()
 	{
 		return true;

@@ -156,7 +156,7 @@ namespace UnityEngine
         static void AddChildPath(GameObject go, string path, List<Type> components, int depth, List<Type> chain)
         {
             Transform current = go.transformComponent;
-            foreach (string part in path.Substring(path.IndexOf('/') + 1).Split('/'))
+            foreach (string part in path.Substring(path.IndexOf('/') + 1).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 Transform next = current.Find(part);
                 if (next == null)
@@ -174,7 +174,8 @@ namespace UnityEngine
                     if (f.FieldType == typeof(string) && fieldObjects.TryGetValue(path + "." + f.Name, out text))
                         f.SetValue(c, text);
                 }
-            Prepare(current.gameObject, depth, chain);
+            if (current != go.transformComponent)
+                Prepare(current.gameObject, depth, chain);
         }
 
         static GameObject NewChild(Transform parent, string name, bool rect)
@@ -332,7 +333,7 @@ namespace UnityEngine
             IList items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
             string names;
             List<Type> types;
-            if (fieldObjects.TryGetValue(key, out names) && typeof(Object).IsAssignableFrom(element))
+            if (fieldObjects.TryGetValue(key, out names) && typeof(Object).IsAssignableFrom(element) && !fieldComponents.ContainsKey(key))
                 foreach (string name in names.Split(','))
                 {
                     // The owner's child of that name, or a blank asset of that name for an element that is no component.
@@ -345,14 +346,19 @@ namespace UnityEngine
                     items.Add(item);
                 }
             else if (fieldComponents.TryGetValue(key, out types))
-                foreach (Type t in types)
+            {
+                // With "= a, b" too, the placeholders are named so.
+                string[] named = names != null ? names.Split(',') : new string[0];
+                for (int i = 0; i < types.Count; i++)
                 {
-                    object item = Placeholder(t, t.Name, string.Empty, owner, depth, chain, plainDepth);
+                    Type t = types[i];
+                    object item = Placeholder(t, i < named.Length ? named[i].Trim() : t.Name, string.Empty, owner, depth, chain, plainDepth);
                     if (item is Component && element == typeof(GameObject))
                         item = ((Component)item).gameObject;
                     if (item != null)
                         items.Add(item);
                 }
+            }
             if (!type.IsArray)
                 return items;
             Array array = Array.CreateInstance(element, items.Count);
@@ -424,8 +430,12 @@ namespace UnityEngine
                         bundlePaths[bundle] = new List<KeyValuePair<string, List<Type>>>();
                     bundlePaths[bundle].Add(new KeyValuePair<string, List<Type>>(left.Substring(colon + 1).Trim(), components));
                 }
-                else if (slash >= 0)
+                else if (slash >= 0 || left.IndexOf('.') < 0)
                 {
+                    // "Owner -> Component, ..." adds the components to every loaded Owner itself.
+                    if (slash < 0)
+                        left += "/";
+                    slash = left.IndexOf('/');
                     Type owner = ResolveType(left.Substring(0, slash), path);
                     List<KeyValuePair<string, List<Type>>> list;
                     if (!childPaths.TryGetValue(owner, out list))
