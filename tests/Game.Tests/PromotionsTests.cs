@@ -78,6 +78,44 @@ public class PromotionsTests : GameTest
 		Assert.Equal(1, user.Products[8100]);
 	}
 
+	// The shop starts the POM promo on entering it: its section shows from the next visit.
+	static void ReopenShop()
+	{
+		Tap("UIRoot/ShopScrollerPage Signal_OnBackRelease");
+		RunUntil(() => !UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy);
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		RunUntil(() => Found(PomSection) != null && Found(PomSection).GetComponent<UIPOMSection>().redeemText.text.Length > 0);
+	}
+
+	const string PomSection = "UIRoot/ShopScrollerPage/shopScroller/content/Pom";
+
+	[Fact]
+	public void ThePomPrizeIsClaimedFromTheShopOnceItsItemsAreBought()
+	{
+		StartPlayer();
+		RunUntil(() => SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
+		User user = server.Users.FindById(PlayerData.Instance.userData.id);
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		RunUntil(() => UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy);
+		ReopenShop();
+		Assert.Equal(new[] { "0/1", "100", "0/2", "5" }, Texts(PomSection + "/childContainerTransform"));
+
+		Tap(PomSection + "/childContainerTransform/8001 Signal_OnBuyRelease");
+		RunUntil(() => user.Products.ContainsKey(8001));
+		Tap(PomSection + "/childContainerTransform/8002 Signal_OnBuyRelease");
+		RunUntil(() => user.Products.ContainsKey(8002));
+		Tap(PomSection + "/childContainerTransform/8002 Signal_OnBuyRelease");
+		RunUntil(() => user.Products[8002] == 2);
+		ReopenShop();
+		Tap(PomSection + " Signal_OnRedeemButtonClick");
+		RunUntil(() => UIManager.Instance.ActivePageName == "PomRewardPage");
+		Tap("UIRoot/PomRewardPage Signal_OnClaimRelease");
+		RunUntil(() => log.ToString().Contains("Goliath event prize_redeemed user_id=" + user.Id + " promo_id=pom1"));
+		Frames(1, 0.1f);
+		Assert.Equal(new[] { "Golden kit", "Owned" }, Texts("UIRoot/PomRewardPage"));
+		Assert.Equal(1, user.Products[8100]);
+	}
+
 	[Fact]
 	public void TheBundlesTheConfigurationNamesAreDownloadedAtStartAndHandedOn()
 	{
