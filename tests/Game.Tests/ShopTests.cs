@@ -175,6 +175,32 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
+	public void ASpecialOfferBoughtWithCoinsIsChargedOnceAndItsItemsCredited()
+	{
+		StartPlayer();
+		BallsCatalogue();
+		// The player saw today's deals before a promotion began: a new deal is hidden while one runs.
+		FootballDailyDealsManager.GetInstance.SaveCurrentDealsGenerationTimestamp(PlayerData.Instance.userData.id);
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		string offer = Sections + "DailyDeals/childContainer/SpecialOfferSmall(Clone)";
+		RunUntil(() => GameObject.Find(offer) != null);
+		Assert.Equal(new[] { "Bucks offer", "A handful of bucks for your coins.", "400", "600", "25" }, Texts(GameObject.Find(offer).transform));
+		Assert.NotNull(GameObject.Find(Sections + "DailyDeals/childContainer/SpecialOfferBig(Clone)"));
+		ulong coins = Coins, bucks = Bucks;
+
+		Tap(offer + " Signal_OnBuyRelease");
+		Assert.Equal(new[] { "Bucks offer", "25", "x1", "Left", "Buy", "400" }, Texts(UIRoot.Instance.dailyDealsDescriptionPanel));
+		Tap("UIRoot/dailyDealsDescriptionPanel Signal_OnBuyRelease");
+		RunUntil(() => FootballDailyDealsManager.GetInstance.GetCurrentOfferById("special_offer_small").GetRemaining() == 0);
+		Assert.Equal(coins - 400, Coins);
+		Assert.Equal(bucks + 25, Bucks);
+
+		Restart();
+		Assert.Equal(coins - 400, Coins);
+		Assert.Equal(bucks + 25, Bucks);
+	}
+
+	[Fact]
 	public void ABagAlreadyOwnedOpensWithoutAPurchase()
 	{
 		OpenShop();
