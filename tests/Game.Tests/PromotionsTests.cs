@@ -78,6 +78,8 @@ public class PromotionsTests : GameTest
 		Assert.Equal(1, user.Products[8100]);
 	}
 
+	const string PomSection = "UIRoot/ShopScrollerPage/shopScroller/content/Pom";
+
 	// The shop starts the POM promo on entering it: its section shows from the next visit.
 	static void ReopenShop()
 	{
@@ -86,8 +88,6 @@ public class PromotionsTests : GameTest
 		Tap("UIRoot/MainPage Signal_OnShopRelease");
 		RunUntil(() => Found(PomSection) != null && Found(PomSection).GetComponent<UIPOMSection>().redeemText.text.Length > 0);
 	}
-
-	const string PomSection = "UIRoot/ShopScrollerPage/shopScroller/content/Pom";
 
 	[Fact]
 	public void ThePomPrizeIsClaimedFromTheShopOnceItsItemsAreBought()
@@ -114,6 +114,10 @@ public class PromotionsTests : GameTest
 		Frames(1, 0.1f);
 		Assert.Equal(new[] { "Golden kit", "Owned" }, Texts("UIRoot/PomRewardPage"));
 		Assert.Equal(1, user.Products[8100]);
+
+		Tap("UIRoot/PomRewardPage Signal_OnClaimRelease");
+		Frames(5, 0.1f);
+		Assert.Single(log.ToString().Split('\n'), line => line.Contains("prize_redeemed"));
 	}
 
 	[Fact]
