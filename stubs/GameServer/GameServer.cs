@@ -97,10 +97,20 @@ public partial class GameServer
 
 	private void Send(Session session, req reply)
 	{
+		// A connection that has gone drops what is sent to it.
 		lock (session)
 		{
-			model.SerializeWithLengthPrefix(session.Stream, reply, typeof(req), PrefixStyle.Base128, 0);
-			session.Stream.Flush();
+			try
+			{
+				model.SerializeWithLengthPrefix(session.Stream, reply, typeof(req), PrefixStyle.Base128, 0);
+				session.Stream.Flush();
+			}
+			catch (IOException)
+			{
+			}
+			catch (ObjectDisposedException)
+			{
+			}
 		}
 	}
 

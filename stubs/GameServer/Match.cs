@@ -381,8 +381,18 @@ public partial class GameServer
 			Send(session, new req { type = req.type_enum.shot_outcome, shot_outcome_data = outcome });
 			if (prize > 0)
 				SendCoins(session, prize);
+			PairedMatchEnded(session, seat == winner, match.Points[seat]);
 			Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED } });
 		}
+	}
+
+	// A paired match counts for the event's run or the career's stage it was entered for, as a bot match does.
+	private void PairedMatchEnded(Session session, bool won, int points)
+	{
+		var result = new bot_match_end { player_wins = won ? 1 : 0, player_points = points, career_stage = session.CareerStage };
+		session.CareerStage = 0;
+		EventMatchEnded(session, result);
+		CareerStageEnded(session, result);
 	}
 
 	// A result counts as a bot match's does: the prize and xp of a win, the games and goals, the loss streak.
@@ -417,7 +427,9 @@ public partial class GameServer
 			session.Match = other.Match = null;
 			Credit(match.Users[session.Seat], tier, false, match.Points[session.Seat]);
 			int prize = Credit(match.Users[other.Seat], tier, true, match.Points[other.Seat]);
+			PairedMatchEnded(session, false, match.Points[session.Seat]);
 			SendCoins(other, prize);
+			PairedMatchEnded(other, true, match.Points[other.Seat]);
 			Send(other, new req { type = req.type_enum.disconnect_game });
 			Send(other, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = reason } });
 		}

@@ -75,6 +75,8 @@ public partial class GameServer
 		session.User = linked ?? session.User;
 		LinkFacebook(session.User, request.facebook_token);
 		Send(session, new req { type = req.type_enum.upgrade_guest_response, upgrade_guest_response_data = new upgrade_guest_result { result = upgrade_guest_result.result_enum.SUCCESS } });
+		// The session moves on: its state counts no new session.
+		session.User.Sessions--;
 		Send(session, new req { type = req.type_enum.session_state, session_state_data = SessionState(session.User) });
 		SessionStarted(session);
 	}

@@ -39,6 +39,8 @@ public class User
 	public readonly Dictionary<string, int> DealsBought = new Dictionary<string, int>();
 	public DateTime DealsDay;
 	public readonly HashSet<string> StoreOrders = new HashSet<string>();
+	// The purchases made in the shop, which number each purchase's analytics event.
+	public ulong Purchases;
 	// Rewarded videos, free coins and the welcome bonus (unix seconds): the next prize of the progressive row, the tokens handed out and not yet spent; the sessions had.
 	public int ProgressiveIndex = 1;
 	public long ProgressiveLastView;
