@@ -913,7 +913,16 @@ public partial class ServerConnection : MonoBehaviour
         activeEvent = specialEventsManager.GetActiveEvent(true);
         if (IsSpecialEventMatchResult(activeEvent))
         {
-            specialEventsManager.SetCupReward(GetPassedStagesRewards(activeEvent));
+            List<BagsProduct> cupReward = GetPassedStagesRewards(activeEvent);
+            specialEventsManager.SetCupReward(cupReward);
+            // The balance holds the stages' coins and cash already; the cards add them as they turn.
+            for (int i = 0; cupReward != null && i < cupReward.Count; i++)
+            {
+                if (cupReward[i].type == BagsProduct.BagsProductType.softCurr)
+                    PlayerData.Instance.SpendSoftCurrency(cupReward[i].quantity);
+                else if (cupReward[i].type == BagsProduct.BagsProductType.hardCurr)
+                    PlayerData.Instance.SpendHardCurrency(cupReward[i].quantity);
+            }
             if (uiMng.ActivePageName == "RewardPage")
             {
                 UIRoot.Instance.RewardPage.ShowSpecialEventProgress();
@@ -946,14 +955,14 @@ public partial class ServerConnection : MonoBehaviour
     }
 
     /// <summary>
-    /// A run's stage won or life lost, which an event match's result brings; an entry, an extra
-    /// life or the run's end is no progress to show.
+    /// A run's stage won (the last one too, which ends the run) or life lost, which an event match's
+    /// result brings; an entry, an extra life or the run's end otherwise is no progress to show.
     /// </summary>
     private static bool IsSpecialEventMatchResult(ActiveEventState activeEvent)
     {
         SpecialEventStageDescription from = activeEvent.previousProgress != null ? activeEvent.thisEvent.GetStageById(activeEvent.previousProgress.currentStageId) : null;
         SpecialEventStageDescription to = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId);
-        return from != null && to != null && (to.stagePosition > from.stagePosition || activeEvent.currentProgress.lifesRemaining < activeEvent.previousProgress.lifesRemaining);
+        return (from != null && to != null && (to.stagePosition > from.stagePosition || activeEvent.currentProgress.lifesRemaining < activeEvent.previousProgress.lifesRemaining)) || activeEvent.WonLastStage();
     }
 
     /// <summary>
@@ -964,13 +973,13 @@ public partial class ServerConnection : MonoBehaviour
     {
         SpecialEventStageDescription from = activeEvent.previousProgress != null ? activeEvent.thisEvent.GetStageById(activeEvent.previousProgress.currentStageId) : null;
         SpecialEventStageDescription to = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId);
-        if (from == null || to == null)
+        if (from == null || (to == null && !activeEvent.WonLastStage()))
         {
             return null;
         }
 
         List<BagsProduct> products = new List<BagsProduct>();
-        for (int position = from.stagePosition; position < to.stagePosition; position++)
+        for (int position = from.stagePosition; position < (to != null ? to.stagePosition : activeEvent.thisEvent.stages.Count); position++)
         {
             if (!activeEvent.StageHasAnyPrize(position, true))
             {

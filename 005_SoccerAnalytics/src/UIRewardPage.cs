@@ -58,6 +58,11 @@ public class UIRewardPage : MonoBehaviour {
 	public void ShowSpecialEventProgress()
 	{
 		ActiveEventState activeEvent = Manager<SpecialEventsManager>.Get().GetActiveEvent();
+		if (activeEvent != null && activeEvent.WonLastStage())
+		{
+			StartCoroutine(ShowLastStageCup(activeEvent));
+			return;
+		}
 		if (activeEvent == null || !activeEvent.IsPlaying() || !activeEvent.ShouldShowProgress())
 			return;
 
@@ -72,6 +77,22 @@ public class UIRewardPage : MonoBehaviour {
 
 	// Seconds the results show before the event's progress moves.
 	private const float SPECIAL_EVENT_PROGRESS_DELAY = 1f;
+
+	// The last stage won ends the run, with no stage left to move to: its cup and prizes show at once.
+	private System.Collections.IEnumerator ShowLastStageCup(ActiveEventState activeEvent)
+	{
+		yield return new WaitForSeconds(SPECIAL_EVENT_PROGRESS_DELAY);
+		if (UIManager.Instance.ActivePageName != "RewardPage" || !activeEvent.WonLastStage())
+			yield break;
+		int position = activeEvent.thisEvent.stages.Count - 1;
+		UIRoot.Instance.SpecialEventCupReward.SetData(activeEvent.GetLastCupReward(), activeEvent.thisEvent.GetStageByPosition(position).cup, activeEvent.ShouldReceiveCup(position, true),
+			activeEvent.GetRewards(position, true), activeEvent.GetLastVipReward());
+		ActiveEventProgress startProgress;
+		ActiveEventProgress endProgress;
+		activeEvent.GetProgressToAnimate(out startProgress, out endProgress);
+		UIManager.Instance.GoToPage("SpecialEventCupRewardPage");
+		GameManager.Instance.OnChangingToPage("SpecialEventCupRewardPage", false);
+	}
 
 	private System.Collections.IEnumerator OfferExtraLife()
 	{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// State of the world championship leaderboard: the scoreboard the user is registered in, the
@@ -15,6 +16,18 @@ public class WclManager : Manager<WclManager>
     public soccer.leaderboard_country_entry userCountry = new soccer.leaderboard_country_entry();
     public List<soccer.leaderboard_country_entry> countryRanking = new List<soccer.leaderboard_country_entry>();
     public soccer.seasonal_leaderboard_result lastLeaderboardResult;
+
+    // When the standings are asked for again (the server's wait after the last ones), -1 for never.
+    private float nextUpdateTime = -1f;
+
+    void Update()
+    {
+        if (nextUpdateTime >= 0f && Time.realtimeSinceStartup >= nextUpdateTime)
+        {
+            nextUpdateTime = -1f;
+            ServerConnection.Instance.SpecialEventStatusRequest();
+        }
+    }
 
     /// <summary>
     /// Tickets of the active event the user owns: the item its ticket product grants. -1 when
@@ -50,6 +63,7 @@ public class WclManager : Manager<WclManager>
         }
 
         countryRanking = response.country_leaderboard;
+        nextUpdateTime = Time.realtimeSinceStartup + response.secs_to_next_update;
         userCountry = countryRanking.Find(entry => entry.country_code == PlayerData.Instance.userData.country_code) ?? new soccer.leaderboard_country_entry { country_code = PlayerData.Instance.userData.country_code };
 
         if (response.user_leaderboard != null)

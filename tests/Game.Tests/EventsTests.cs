@@ -104,6 +104,43 @@ public class EventsTests : GameTest
 	}
 
 	[Fact]
+	public void AStagesCoinsReachTheBalanceShownAsItsCardTurns()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		PlayEventMatch(true);
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
+		Settle();
+		Assert.Equal(ThisUser().Coins - 300, PlayerData.Instance.userData.softCurrency.Value);
+		Tap("UIRoot/SpecialEventCupRewardPage TapCards");
+		RunUntil(() => UIRoot.Instance.SpecialEventCupReward.ShownAllCards());
+		Settle();
+		Assert.Equal(ThisUser().Coins, PlayerData.Instance.userData.softCurrency.Value);
+	}
+
+	[Fact]
+	public void TheLastStageWonShowsTheGoldCupPage()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		// The run has won its way to the last stage; the next start shows it there.
+		ThisUser().EventRuns[1].StageId = 13;
+		Relaunch();
+		RunUntil(() => UIRoot.Instance.acquisitionFeedback.gameObject.activeSelf);
+		Frames(15, 0.1f);
+		Tap("UIRoot/acquisitionFeedback Signal_OnContinueRelease");
+		RunUntil(() => UIRoot.Instance.MainPage.specialEventBadge.IsReadyToShow());
+		Tap("UIRoot/MainPage/specialEventBadge Signal_OnEventTap false");
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		PlayEventMatch(true);
+		Assert.False(ThisUser().EventRuns[1].Playing);
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
+		Assert.Contains("Gold cup|", Shown("SpecialEventCupRewardPage"));
+	}
+
+	[Fact]
 	public void TheLastLifeLostOffersTheExtraLifeAndRefusingItEndsTheRun()
 	{
 		StartPlayer();
@@ -189,6 +226,23 @@ public class EventsTests : GameTest
 		Assert.True(points > 7);
 		RunUntil(() => Shown("WCLProgressPage").Contains("#1 EN: " + points + " points (your country)\n#2 PT: 7 points"));
 		Assert.Equal(points.ToString(), UIRoot.Instance.transform.Find("WCLProgressPage/pointCount").GetComponent<AnimatedTextUpdater>().text.text);
+	}
+
+	[Fact]
+	public void TheWorldCupsRankingIsAskedForAgainOnceTheServersWaitRunsOut()
+	{
+		server.EventClockOffset = 94000;
+		StartPlayer();
+		User other = server.Users.FindOrCreateGuest(null);
+		other.EventRuns[2] = new EventRun { Attempts = 1 };
+		RunUntil(() => UIRoot.Instance.MainPage.wclBadge.IsReadyToShow());
+		Tap("UIRoot/MainPage/wclBadge Signal_OnEventTap false");
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventEnterPopup");
+		Tap("UIRoot/SpecialEventEnterPopup Signal_OnEnterRelease");
+		RunUntil(() => Shown("WCLProgressPage").Contains("#2 PT: 0 points"));
+
+		other.EventRuns[2].Points = 3;
+		RunUntil(() => Shown("WCLProgressPage").Contains("#1 PT: 3 points"), 700);
 	}
 
 	[Fact]

@@ -329,6 +329,18 @@ public class SocialTests : GameTest
 	}
 
 	[Fact]
+	public void AFacebookLogInInTheFirstSessionCountsNoNewSessionForTheWelcomeBonus()
+	{
+		StartPlayer();
+		User user = server.Users.FindById(PlayerData.Instance.userData.id);
+		LogInWithFacebook();
+		Frames(10, 0.1f);
+		Assert.False(UIRoot.Instance.acquisitionFeedback.gameObject.activeSelf);
+		Assert.Equal(1000ul, user.Coins);
+		Assert.Equal(1000ul, PlayerData.Instance.userData.softCurrency.Value);
+	}
+
+	[Fact]
 	public void AnInvitedFriendWhoJoinsRewardsThePlayerAtTheNextStart()
 	{
 		StartPlayer();
@@ -347,7 +359,11 @@ public class SocialTests : GameTest
 		Restart();
 		RunUntil(() => UIRoot.Instance.feedbackMessageGo.activeSelf);
 		Assert.Equal("Cid joined: you win 200 coins", UIRoot.Instance.feedbackMessageGo.GetComponent<UIFeedbackMessage>().tfMessage.text);
-		Assert.Equal(coins + 200, ann.Coins);
+		// The second session brings the welcome bonus too, added once collected.
+		RunUntil(() => UIRoot.Instance.acquisitionFeedback.gameObject.activeSelf);
+		Frames(15, 0.1f);
+		Tap("UIRoot/acquisitionFeedback Signal_OnContinueRelease");
+		Assert.Equal(coins + 200 + 500, ann.Coins);
 		Assert.Equal(ann.Coins, PlayerData.Instance.userData.softCurrency.Value);
 	}
 
