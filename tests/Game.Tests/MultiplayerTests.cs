@@ -228,6 +228,25 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
+	public void AnEventMatchPairedWithAnotherUserCountsForTheRun()
+	{
+		StartPlayer();
+		RunUntil(() => UIRoot.Instance.MainPage.specialEventBadge.IsReadyToShow());
+		Tap("UIRoot/MainPage/specialEventBadge Signal_OnEventTap false");
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventEnterPopup");
+		Tap("UIRoot/SpecialEventEnterPopup Signal_OnEnterRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		opponent = new Opponent(server.Port);
+		opponent.Queue(2);
+		Tap("UIRoot/SpecialEventProgressPage Signal_OnPlayRelease true");
+		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
+		opponent.Send(new req { type = req.type_enum.leave_game_request });
+		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
+		Assert.Equal(12, server.Users.FindById(PlayerData.Instance.userData.id).EventRuns[1].StageId);
+		RunUntil(() => Shown("RewardPage").Contains(" 1|/3"));
+	}
+
+	[Fact]
 	public void ADroppedConnectionEndsTheMatchForTheOtherSide()
 	{
 		Pair();
