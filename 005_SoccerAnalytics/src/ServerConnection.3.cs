@@ -896,6 +896,9 @@ public partial class ServerConnection : MonoBehaviour
             return;
         }
 
+        // A status that repeats the progress held brings no prize to hold back again.
+        bool repeated = activeEvent != null && activeEvent.thisEventId == data.current_chapter_id && activeEvent.currentProgress != null
+            && activeEvent.currentProgress.Is(data.current_stage_id, data.lives, data.winnings_count, data.vip_winnings_count);
         if (activeEvent == null || activeEvent.thisEventId != data.current_chapter_id)
         {
             specialEventsManager.SetActiveEvent(data.current_chapter_id, data.is_playing, data.current_stage_id, data.lives, data.secs_to_coming_soon, data.secs_to_start, data.secs_to_end,
@@ -916,7 +919,7 @@ public partial class ServerConnection : MonoBehaviour
             List<BagsProduct> cupReward = GetPassedStagesRewards(activeEvent);
             specialEventsManager.SetCupReward(cupReward);
             // The balance holds the stages' coins and cash already; the cards add them as they turn.
-            for (int i = 0; cupReward != null && i < cupReward.Count; i++)
+            for (int i = 0; !repeated && cupReward != null && i < cupReward.Count; i++)
             {
                 if (cupReward[i].type == BagsProduct.BagsProductType.softCurr)
                     PlayerData.Instance.SpendSoftCurrency(cupReward[i].quantity);
