@@ -899,6 +899,9 @@ public partial class ServerConnection : MonoBehaviour
             return;
         }
 
+        // A status that repeats the progress held brings no prize to hold back again.
+        bool repeated = activeEvent != null && activeEvent.thisEventId == data.current_chapter_id && activeEvent.currentProgress != null
+            && activeEvent.currentProgress.Is(data.current_stage_id, data.lives, data.winnings_count, data.vip_winnings_count);
         if (activeEvent == null || activeEvent.thisEventId != data.current_chapter_id)
         {
             specialEventsManager.SetActiveEvent(data.current_chapter_id, data.is_playing, data.current_stage_id, data.lives, data.secs_to_coming_soon, data.secs_to_start, data.secs_to_end,
@@ -916,7 +919,16 @@ public partial class ServerConnection : MonoBehaviour
         activeEvent = specialEventsManager.GetActiveEvent(true);
         if (IsSpecialEventMatchResult(activeEvent))
         {
-            specialEventsManager.SetCupReward(GetPassedStagesRewards(activeEvent));
+            List<BagsProduct> cupReward = GetPassedStagesRewards(activeEvent);
+            specialEventsManager.SetCupReward(cupReward);
+            // The balance holds the stages' coins and cash already; the cards add them as they turn.
+            for (int i = 0; !repeated && cupReward != null && i < cupReward.Count; i++)
+            {
+                if (cupReward[i].type == BagsProduct.BagsProductType.softCurr)
+                    PlayerData.Instance.SpendSoftCurrency(cupReward[i].quantity);
+                else if (cupReward[i].type == BagsProduct.BagsProductType.hardCurr)
+                    PlayerData.Instance.SpendHardCurrency(cupReward[i].quantity);
+            }
             if (uiMng.ActivePageName == "RewardPage")
             {
                 UIRoot.Instance.RewardPage.ShowSpecialEventProgress();
@@ -949,14 +961,14 @@ public partial class ServerConnection : MonoBehaviour
     }
 
     /// <summary>
-    /// A run's stage won or life lost, which an event match's result brings; an entry, an extra
-    /// life or the run's end is no progress to show.
+    /// A run's stage won (the last one too, which ends the run) or life lost, which an event match's
+    /// result brings; an entry, an extra life or the run's end otherwise is no progress to show.
     /// </summary>
     private static bool IsSpecialEventMatchResult(ActiveEventState activeEvent)
     {
         SpecialEventStageDescription from = activeEvent.previousProgress != null ? activeEvent.thisEvent.GetStageById(activeEvent.previousProgress.currentStageId) : null;
         SpecialEventStageDescription to = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId);
-        return from != null && to != null && (to.stagePosition > from.stagePosition || activeEvent.currentProgress.lifesRemaining < activeEvent.previousProgress.lifesRemaining);
+        return (from != null && to != null && (to.stagePosition > from.stagePosition || activeEvent.currentProgress.lifesRemaining < activeEvent.previousProgress.lifesRemaining)) || activeEvent.WonLastStage();
     }
 
     /// <summary>
@@ -967,13 +979,13 @@ public partial class ServerConnection : MonoBehaviour
     {
         SpecialEventStageDescription from = activeEvent.previousProgress != null ? activeEvent.thisEvent.GetStageById(activeEvent.previousProgress.currentStageId) : null;
         SpecialEventStageDescription to = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId);
-        if (from == null || to == null)
+        if (from == null || (to == null && !activeEvent.WonLastStage()))
         {
             return null;
         }
 
         List<BagsProduct> products = new List<BagsProduct>();
-        for (int position = from.stagePosition; position < to.stagePosition; position++)
+        for (int position = from.stagePosition; position < (to != null ? to.stagePosition : activeEvent.thisEvent.stages.Count); position++)
         {
             if (!activeEvent.StageHasAnyPrize(position, true))
             {
