@@ -60,14 +60,14 @@ public class UISpecialEventCupRewardPage : MonoBehaviour
         tfCup.text = shouldReceiveCup && cup != SpecialEventCup.None ? localization.GetLocaleString("special_event_cup_" + cup.ToString().ToLower()) : string.Empty;
 
         List<string> rewardTexts = new List<string>();
-        foreach (SpecialEventReward reward in rewards ?? new List<SpecialEventReward>())
+        for (int i = 0; rewards != null && i < rewards.Count; i++)
         {
-            rewardTexts.Add(localization.GetLocaleString(reward.infoTextId).Replace("$", reward.quantity.ToString()));
+            rewardTexts.Add(localization.GetLocaleString(rewards[i].infoTextId).Replace("$", rewards[i].quantity.ToString()));
         }
         tfRewards.text = string.Join("\n", rewardTexts.ToArray());
 
         ClearCards();
-        List<BagsProduct> products = cupReward ?? new List<BagsProduct>();
+        List<BagsProduct> products = cupReward != null ? cupReward : new List<BagsProduct>();
         for (int i = 0; i < products.Count && i < cardContainers.Length; i++)
         {
             EquipToken token = Instantiate(equipTokenPrefab, transform);

@@ -64,7 +64,12 @@ public class WclManager : Manager<WclManager>
 
         countryRanking = response.country_leaderboard;
         nextUpdateTime = Time.realtimeSinceStartup + response.secs_to_next_update;
-        userCountry = countryRanking.Find(entry => entry.country_code == PlayerData.Instance.userData.country_code) ?? new soccer.leaderboard_country_entry { country_code = PlayerData.Instance.userData.country_code };
+        userCountry = countryRanking.Find(entry => entry.country_code == PlayerData.Instance.userData.country_code);
+        if (userCountry == null)
+        {
+            userCountry = new soccer.leaderboard_country_entry();
+            userCountry.country_code = PlayerData.Instance.userData.country_code;
+        }
 
         if (response.user_leaderboard != null)
         {
