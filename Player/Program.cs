@@ -29,6 +29,9 @@ public static class Program
 			{
 				BootScene.Tap(tap);
 				tapped = true;
+				// A touch holds for its frame: the line after it waits for the next one.
+				if (tap.StartsWith("touch "))
+					break;
 			}
 			Show(tapped);
 			return running;
