@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The login page. With forceHideAll set, the next show keeps the login buttons hidden, as when
-/// the client logs in again by itself.
+/// the client logs in again by itself. The session state of a log-in made from here leads on to the
+/// main page, as the first one does.
 /// </summary>
 public class UILoginPage : MonoBehaviour
 {
@@ -14,5 +15,6 @@ public class UILoginPage : MonoBehaviour
 	{
 		buttons.SetActive(!forceHideAll);
 		forceHideAll = false;
+		ServerConnection.initSessionStateArrived = false;
 	}
 }

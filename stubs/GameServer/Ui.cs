@@ -21,14 +21,14 @@ public partial class GameServer
 
 	public int AvatarPort { get { return ((IPEndPoint)avatarListener.LocalEndpoint).Port; } }
 
-	// A session past its lifetime is told so at its next ping (the client's latency check), and holds no user until it
-	// logs in again.
+	// A session past its lifetime is told so at its next ping (the client's latency check), and its connection is closed:
+	// the client logs in again on a new one.
 	private void Ping(Session session, req request)
 	{
 		if (session.User != null && DateTime.UtcNow - session.User.LoggedInAt > SessionLifetime)
 		{
-			session.User = null;
 			Send(session, new req { type = req.type_enum.disconnect, disconnect_data = new disconnect { reason = disconnect.reason_enum.EXPIRE } });
+			session.Stream.Close();
 		}
 		else
 			Send(session, new req { type = request.type, pang_data = new pang { opponent_rtt = OpponentRtt(session) } });

@@ -22,6 +22,21 @@ public class LoginTests : GameTest
 	}
 
 	[Fact]
+	public void AfterTheSessionExpiresTheSameUserLogsInAgain()
+	{
+		StartPlayer();
+		string userId = PlayerData.Instance.userData.id;
+		server.SessionLifetime = System.TimeSpan.Zero;
+		RunUntil(() => UIRoot.Instance.feedbackMessageGo.activeSelf);
+		server.SessionLifetime = System.TimeSpan.FromHours(1);
+		Assert.Contains("Session expired", Shown(UIRoot.Instance.feedbackMessageGo.transform));
+
+		Tap("UIRoot/feedbackMessageGo Signal_OnCloseRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "MainPage");
+		Assert.Equal(userId, PlayerData.Instance.userData.id);
+	}
+
+	[Fact]
 	public void AStoredTokenTheServerDoesNotKnowIsDroppedForANewGuest()
 	{
 		PlayerPrefs.SetString(ServerConnection.realmID, "GUEST");
