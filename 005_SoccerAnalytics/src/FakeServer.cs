@@ -585,6 +585,8 @@ internal class FakeServer : MonoBehaviour
         // Only TargetRace gets a duration, the tier's matchDuration times 1000; other modes send
         // 0.
         gs.match_duration = isMultiplayerShots ? tierData.matchDuration * 1000 : 0;
+        // The match's generator, which the bot's shots and dives draw from, is seeded anew for each match.
+        gs.random_seed = UnityEngine.Random.Range(0, int.MaxValue);
 
         int tricksCount = 3;
         // Tier ids index this table from 1. A tier beyond its length keeps the default of 3

@@ -103,6 +103,18 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
+	public void TwoBotMatchesDrawTheBotsPlayFromDifferentGenerators()
+	{
+		StartPlayer();
+		PlayTier(1);
+		int seed = GameplayManager.Get().GetStateData().randomSeed;
+		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
+
+		PlayTier(1);
+		Assert.NotEqual(seed, GameplayManager.Get().GetStateData().randomSeed);
+	}
+
+	[Fact]
 	public void AShotScoresOnlyInsideTheFrameAndPastTheKeepersReachWhichShrinksWithPower()
 	{
 		Vector3 corner = GameplayManager.AimPoint(new Vector2(600, 990));
