@@ -201,6 +201,17 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
+	public void ThePlayerWhoQuitsIsOfferedNoRematch()
+	{
+		Pair();
+		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
+		Tap("UIRoot/IngamePage Signal_BtPauseRelease");
+		Tap("UIRoot/IngamePage Signal_OnQuitRelease");
+		Assert.Contains("You lost", Shown("RewardPage"));
+		Assert.DoesNotContain("Rematch", Shown("RewardPage"));
+	}
+
+	[Fact]
 	public void AUserWhoWaitedAndIsPairedNeverGetsTheBotToo()
 	{
 		server.BotTimerMs = 1000;

@@ -644,6 +644,8 @@ namespace Soccer
             if (showResults && wasPlaying && !tutorial)
             {
                 ShowResults();
+                // The match was not played to its end: the one who left is offered no rematch.
+                UIRoot.Instance.RewardPage.rematchButton.SetActive(false);
             }
             else
             {
