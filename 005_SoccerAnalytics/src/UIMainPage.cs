@@ -38,6 +38,9 @@ public class UIMainPage : MonoBehaviour
 	// Cleared when another user logs in, so the page sets itself up again for that user.
 	private bool isInitialized;
 
+	// The event state the special event badge was shown for: it is shown again when that changes.
+	private object badgeEventState;
+
 	// Set on each show: the welcome bonus and what's new wait until nothing covers the page.
 	private bool checkPopups;
 	private const string WhatsNewShownKey = "whats_new_shown_version";
@@ -153,8 +156,11 @@ public class UIMainPage : MonoBehaviour
 		bool wcl = shown != null && !string.IsNullOrEmpty(shown.extraDataPackageName);
 		specialEventBadge.gameObject.SetActive(shown != null && !wcl);
 		wclBadge.gameObject.SetActive(wcl);
-		if (shown != null)
+		object eventState = specialEventsManager.HasActiveEvent() ? (object)specialEventsManager.GetActiveEvent()
+			: specialEventsManager.HasVisibleEvent() ? specialEventsManager.GetVisibleEvent() : null;
+		if (shown != null && eventState != badgeEventState)
 			(wcl ? wclBadge : specialEventBadge).OnShow();
+		badgeEventState = eventState;
 	}
 
 	public void Signal_OnPlayRelease()
