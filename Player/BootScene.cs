@@ -106,15 +106,30 @@ public static class BootScene
 		EngineHost.LoadScene(new[] { (LuckyShotPlaceholderTag, new Type[0]) })[0].tag = LuckyShotPlaceholderTag;
 
 		// The server list, as the scene holds it in ServerConnection's inspector.
-		ServerConnection.Instance.serverDataList = new List<ServerData> { new ServerData { category = ServerData.ServerCategory.LIVE, url = server } };
+		ServerData live = new ServerData();
+		live.category = ServerData.ServerCategory.LIVE;
+		live.url = server;
+		ServerConnection.Instance.serverDataList = new List<ServerData> { live };
 		string[] hostPort = server.Split(':');
-		avatars = avatars ?? Environment.GetEnvironmentVariable("GAME_AVATARS") ?? "http://" + hostPort[0] + ":" + (int.Parse(hostPort[1]) + 1);
+		if (avatars == null)
+			avatars = Environment.GetEnvironmentVariable("GAME_AVATARS");
+		if (avatars == null)
+			avatars = "http://" + hostPort[0] + ":" + (int.Parse(hostPort[1]) + 1);
 		ServerConnection.Instance.avatarUrlFormat = avatars + "/avatars/{0}/{1}.png";
 		ServerConnection.Instance.defaultAvatarUrl = avatars + "/avatars/default.png";
 
 		foreach (string[] view in SpecialEventViews)
-			Manager<CustomViewManager>.Get().customViews.Add(new CustomViewManager.CustomView { customEventTag = view[0], progressPageName = view[1], enterPopupName = view[2],
-				startPopupName = view[3], collectPopupName = view[4], bufferRewardPageName = view[5], endRewardPageName = view[6] });
+		{
+			CustomViewManager.CustomView custom = new CustomViewManager.CustomView();
+			custom.customEventTag = view[0];
+			custom.progressPageName = view[1];
+			custom.enterPopupName = view[2];
+			custom.startPopupName = view[3];
+			custom.collectPopupName = view[4];
+			custom.bufferRewardPageName = view[5];
+			custom.endRewardPageName = view[6];
+			Manager<CustomViewManager>.Get().customViews.Add(custom);
+		}
 	}
 
 	// A side's characters, as the scene holds them for the customization managers: a striker and a
@@ -127,12 +142,21 @@ public static class BootScene
 		var goalkeeper = loaded[2].GetComponent<CharacterCustomizationHandler>();
 		loaded[0].GetComponent<SlotToCharactersAssociator>().Associations = new[]
 		{
-			new SlotToCharacterCustomizationHandler { SlotId = 1, Character = CharacterFilterFlag.None },
-			new SlotToCharacterCustomizationHandler { SlotId = 2, Character = CharacterFilterFlag.MaleStriker, CharacterCustomizationHandlerReference = striker },
-			new SlotToCharacterCustomizationHandler { SlotId = 3, Character = CharacterFilterFlag.MaleGoalkeeper, CharacterCustomizationHandlerReference = goalkeeper },
-			new SlotToCharacterCustomizationHandler { SlotId = 4, Character = CharacterFilterFlag.FemaleStriker, CharacterCustomizationHandlerReference = striker },
-			new SlotToCharacterCustomizationHandler { SlotId = 5, Character = CharacterFilterFlag.FemaleGoalkeeper, CharacterCustomizationHandlerReference = goalkeeper },
+			Slot(1, CharacterFilterFlag.None, null),
+			Slot(2, CharacterFilterFlag.MaleStriker, striker),
+			Slot(3, CharacterFilterFlag.MaleGoalkeeper, goalkeeper),
+			Slot(4, CharacterFilterFlag.FemaleStriker, striker),
+			Slot(5, CharacterFilterFlag.FemaleGoalkeeper, goalkeeper),
 		};
+	}
+
+	static SlotToCharacterCustomizationHandler Slot(int slotId, CharacterFilterFlag character, CharacterCustomizationHandler handler)
+	{
+		SlotToCharacterCustomizationHandler slot = new SlotToCharacterCustomizationHandler();
+		slot.SlotId = slotId;
+		slot.Character = character;
+		slot.CharacterCustomizationHandlerReference = handler;
+		return slot;
 	}
 
 	// A tap: "GameObject Method", the message a button wired in the editor would send, or "GameObject Method argument"
@@ -147,7 +171,11 @@ public static class BootScene
 		{
 			Vector2 position = new Vector2(float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parts[3], System.Globalization.CultureInfo.InvariantCulture));
 			EngineHost.SetMousePosition(position);
-			EngineHost.SetTouches(new Touch { fingerId = 0, position = position, phase = phase });
+			Touch touch = new Touch();
+			touch.fingerId = 0;
+			touch.position = position;
+			touch.phase = phase;
+			EngineHost.SetTouches(touch);
 			return;
 		}
 		if (parts[0] == "back")

@@ -16,10 +16,14 @@ public static class Program
 
 	public static int Main(string[] args)
 	{
-		string server = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SERVER") ?? BootScene.DefaultServer;
+		string server = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SERVER");
+		if (server == null)
+			server = BootScene.DefaultServer;
 		BootScene.Load(server);
 
-		new Thread(ReadTaps) { IsBackground = true }.Start();
+		Thread reader = new Thread(ReadTaps);
+		reader.IsBackground = true;
+		reader.Start();
 		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; running = false; };
 		EngineHost.Run(() =>
 		{
