@@ -4025,6 +4025,20 @@ public sealed partial class GameDTO : TypeModel
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(instance.id, writer);
         }
+        if (instance.status != soccer.user_timed_bag.status_enum.QUEUED)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            if (!global::System.Enum.IsDefined(typeof(soccer.user_timed_bag.status_enum), instance.status))
+            {
+                ProtoWriter.ThrowEnumException(writer, instance.status);
+            }
+            ProtoWriter.WriteInt32((int)instance.status, writer);
+        }
+        if (instance.remaining_time != default(int))
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(instance.remaining_time, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -4043,6 +4057,16 @@ public sealed partial class GameDTO : TypeModel
                 case 1:
                 {
                     instance.id = reader.ReadUInt32();
+                    break;
+                }
+                case 2:
+                {
+                    instance.status = Read(instance.status, reader);
+                    break;
+                }
+                case 3:
+                {
+                    instance.remaining_time = reader.ReadInt32();
                     break;
                 }
                 default:

@@ -21,6 +21,8 @@ namespace soccer
         }
 
         private uint _id = default(uint);
+        private soccer.user_timed_bag.status_enum _status = soccer.user_timed_bag.status_enum.QUEUED;
+        private int _remaining_time = default(int);
 
         private global::ProtoBuf.IExtension extensionObject;
 
@@ -41,6 +43,22 @@ namespace soccer
         {
             get { return _id; }
             set { _id = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(soccer.user_timed_bag.status_enum.QUEUED)]
+        public soccer.user_timed_bag.status_enum status
+        {
+            get { return _status; }
+            set { _status = value; }
+        }
+
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"remaining_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int remaining_time
+        {
+            get { return _remaining_time; }
+            set { _remaining_time = value; }
         }
         #region IExtensible
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

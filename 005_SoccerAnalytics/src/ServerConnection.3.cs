@@ -532,6 +532,13 @@ public partial class ServerConnection : MonoBehaviour
         // Removes whichever bag is currently selected. This assumes the selection has not changed
         // since the open request was sent.
         Manager<TimedBagManager>.Get().RemoveBagInSlot(Manager<TimedBagManager>.Get().currentSelectedBag);
+
+        // The first timed bag opened ends the tutorial's timed bags step.
+        TutorialManager tutorialManager = Manager<TutorialManager>.Get();
+        if (response.items_won.Count > 0 && tutorialManager.IsInTutorial() && tutorialManager.GetTutorialStateType() == typeof(OpenTimedBagsTutorial))
+        {
+            tutorialManager.OnStateDone();
+        }
     }
 
     public void SendOpenWaitingTimedBag(int SlotIndex)
@@ -554,6 +561,12 @@ public partial class ServerConnection : MonoBehaviour
 
         if (response.result == soccer.open_timed_bag_for_product_response.result_enum.OK)
         {
+            TutorialManager tutorialManager = Manager<TutorialManager>.Get();
+            if (tutorialManager.IsInTutorial() && tutorialManager.GetTutorialStateType() == typeof(OpenTimedBagsTutorial))
+            {
+                SoccerAnalyticsEvents.Instance.OnTutorialTimedBagPayToOpen();
+            }
+
             // A bag still in its waiting state is charged the current opening price, and its timer
             // is stopped. Any other state is charged the bag's maximum opening price.
             if (Manager<TimedBagManager>.Get().currentSelectedBag.state == TimedBag.TimedBagState.waiting)

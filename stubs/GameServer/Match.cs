@@ -78,6 +78,7 @@ public partial class GameServer
 	{
 		User user = session.User;
 		int prize;
+		timed_bag_info timedBag;
 		lock (user)
 		{
 			if (session.BotMatchTier == 0)
@@ -87,6 +88,7 @@ public partial class GameServer
 			session.BotMatchTier = 0;
 			bool won = result.player_wins > 0 && !result.quit_requested;
 			prize = won ? (int)tier["prize"] : 0;
+			timedBag = won ? WonTimedBag(user, tier) : null;
 			user.Coins += (ulong)prize;
 			user.Xp += (int)tier[won ? "xpWin" : "xpLoss"];
 			user.Level = 1 + user.Xp / 100;
@@ -99,7 +101,7 @@ public partial class GameServer
 		if (prize > 0)
 			SendCoins(session, prize);
 		EventMatchEnded(session, result);
-		Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED } });
+		Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED, timed_bag_info = timedBag } });
 		CareerStageEnded(session, result);
 	}
 
@@ -381,7 +383,8 @@ public partial class GameServer
 			Send(session, new req { type = req.type_enum.shot_outcome, shot_outcome_data = outcome });
 			if (prize > 0)
 				SendCoins(session, prize);
-			Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED } });
+			timed_bag_info timedBag = seat == winner ? WonTimedBag(match.Users[seat], tier) : null;
+			Send(session, new req { type = req.type_enum.game_ended, game_ended_data = new game_ended { type = game_ended.type_enum.GAME_ENDED, timed_bag_info = timedBag } });
 		}
 	}
 

@@ -170,8 +170,10 @@ namespace SoccerAnalytics
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters["state"] = data.State;
                 parameters["result"] = data.result;
-                parameters["wrong_shots"] = data.wrongShots;
-                parameters["user_paid"] = data.userPaid;
+                if (data.IsShootingRaceTutorialStep())
+                    parameters["wrong_shots"] = data.wrongShots;
+                if (data.IsBagOpenedTutorialStep())
+                    parameters["user_paid"] = data.userPaid;
                 return parameters;
             }
 
