@@ -73,13 +73,6 @@ public class CareerTests : GameTest
 		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
 	}
 
-	// As the keeper, a dive where the bot aims, as the match it plays here chose.
-	static void Dive()
-	{
-		PlayerShots.ShotData shot = (PlayerShots.ShotData)typeof(GameplayManager).GetField("opponentShot", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameplayManager.Get());
-		Swipe((int)(360 + shot.finalTarget.x / GameplayManager.GoalHalfWidth * 250), (int)(800 + shot.finalTarget.y / GameplayManager.GoalHeight * 200));
-	}
-
 	[Fact]
 	public void AFreeLuckyShotAtTheTargetWinsItsPrizeOnTheServerAndInTheWallet()
 	{

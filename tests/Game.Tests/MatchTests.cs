@@ -11,8 +11,8 @@ public class MatchTests : GameTest
 		server.BotTimerMs = 100;
 	}
 
-	// Plays the tier against the bot from the main page: shots at the keeper's far corner, saves in
-	// the middle, until the results show.
+	// Plays the tier against the bot from the main page: shots at the keeper's far corner, saves
+	// where the bot aims, until the results show.
 	void PlayTier(int tier)
 	{
 		Tap("UIRoot/MainPage Signal_OnPlayRelease");
@@ -21,7 +21,10 @@ public class MatchTests : GameTest
 		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
 		for (int i = 0; i < 40 && UIManager.Instance.ActivePageName == "IngamePage"; i++)
 		{
-			Swipe(600, 990);
+			if (GameManager.Instance.PlayerAttackerDefenderRole == GameManager.AttackerDefenderRoleType.Defender)
+				Dive();
+			else
+				Swipe(600, 990);
 			RunUntil(() => UIManager.Instance.ActivePageName != "IngamePage" || GameplayManager.Get().GetStateData().playerInputs.inputsEnabled, 300);
 		}
 		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
@@ -43,6 +46,7 @@ public class MatchTests : GameTest
 			RunUntil(() => UIManager.Instance.ActivePageName == "MainPage" || GameplayManager.Get().GetStateData().playerInputs.inputsEnabled);
 		}
 		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
+		RunUntil(() => UIRoot.Instance.timedBagsPanel.gameObject.activeSelf);
 		User user = server.Users.FindById(PlayerData.Instance.userData.id);
 		RunUntil(() => user.CompletedTutorialStates.Contains(0));
 		Assert.Equal(1, user.TutorialIndex);
@@ -73,6 +77,21 @@ public class MatchTests : GameTest
 		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
 		Assert.Equal("MainPage", UIManager.Instance.ActivePageName);
 		Assert.Equal(DALTETEC.Core.StringUtils.FormatGroupSeparator((int)user.Coins), Manager<CurrencyBarManager>.Get().CurrencyBar.tfSoftCurrency.text);
+	}
+
+	[Fact]
+	public void AWonBotMatchGivesItsTiersTimedBagIntoAFreeSlotKeptByTheServer()
+	{
+		StartPlayer();
+		PlayTier(1);
+		Assert.Contains("You won!", Shown("RewardPage"));
+		Assert.True(Manager<TimedBagManager>.Get().HaveWonTimedBag);
+		Assert.Equal(3100, Manager<TimedBagManager>.Get().BagsSlots[2].data.id);
+
+		EngineHost.Reset();
+		StartPlayer();
+		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
+		Assert.StartsWith("Common timed bag|00:04|Premium timed bag|10:00|Common timed bag|00:04|Timed bags", Shown(UIRoot.Instance.timedBagsPanel));
 	}
 
 	[Fact]

@@ -165,7 +165,7 @@ public class SocialTests : GameTest
 		Assert.Equal("1001", user.FacebookId);
 		Assert.Equal(30ul, user.Bucks);
 		Assert.Equal(30ul, PlayerData.Instance.userData.hardCurrency.Value);
-		Assert.Equal(new[] { 0, 1, 2 }, user.CompletedTutorialStates);
+		Assert.Equal(new[] { 0, 1 }, user.CompletedTutorialStates);
 		Tap("UIRoot/HubPage Signal_OnHomeRelease");
 		RunUntil(() => UIManager.Instance.ActivePageName == "MainPage");
 		Assert.Equal("Ann", UIRoot.Instance.MainPage.tfPlayerName.text);
