@@ -154,6 +154,42 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
+	public void TheTutorialLeadsToTheTimedBagsAndTheFirstBagOpenedEndsItsStep()
+	{
+		server.TutorialStatesDoneForNewGuests = 1;
+		StartPlayer();
+		RunUntil(() => UIRoot.Instance.timedBagsPanel.gameObject.activeSelf);
+		Tap("UIRoot/timedBagsPanel/slot0 Signal_OnOpenNowRelease");
+		Assert.Equal(2, OpenBagCards().Length);
+		Tap("UIRoot/OpenBagPage Signal_OnBackRelease");
+		User user = server.Users.FindById(PlayerData.Instance.userData.id);
+		RunUntil(() => user.TutorialIndex == 2);
+		Assert.Equal(new[] { 0, 1 }, user.CompletedTutorialStates);
+
+		Restart();
+		Assert.True(Manager<TutorialManager>.Get().GetStateDone(typeof(OpenTimedBagsTutorial)));
+		Assert.False(UIRoot.Instance.timedBagsPanel.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AStartedTimedBagShowsTheTimeTheServerHasLeftForItAfterARestart()
+	{
+		StartPlayer();
+		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
+		Tap("UIRoot/timedBagsPanel/slot1 Signal_OnRelease");
+		RunUntil(() => Manager<TimedBagManager>.Get().BagsSlots[1].state == TimedBag.TimedBagState.waiting);
+		// Five minutes of the bag's time run on the server while the game is closed.
+		server.Users.FindById(PlayerData.Instance.userData.id).TimedBags[1].ReadyAt -= System.TimeSpan.FromMinutes(5);
+
+		Restart();
+		TimedBag bag = Manager<TimedBagManager>.Get().BagsSlots[1];
+		Assert.Equal(TimedBag.TimedBagState.waiting, bag.state);
+		Assert.InRange(Manager<TimedBagManager>.Get().GetRemainingTime(bag), 298, 300);
+		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
+		Assert.Contains("Premium timed bag|" + UIRoot.SecondsToTimeString(Manager<TimedBagManager>.Get().GetRemainingTime(bag)), Shown(UIRoot.Instance.timedBagsPanel));
+	}
+
+	[Fact]
 	public void TheDayDealIsShownAndBought()
 	{
 		OpenShop();
