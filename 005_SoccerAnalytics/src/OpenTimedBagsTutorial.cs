@@ -8,7 +8,6 @@ public class OpenTimedBagsTutorial : TutorialState
 	{
 		if (!UIRoot.Instance.timedBagsPanel.gameObject.activeInHierarchy)
 		{
-			UITimedBagButton.pressed = true;
 			UIRoot.Instance.ShowTimedBagsPanel();
 		}
 	}

@@ -92,6 +92,17 @@ public class MatchTests : GameTest
 		StartPlayer();
 		Tap("UIRoot/MainPage Signal_OnTimedBagsRelease");
 		Assert.StartsWith("Common timed bag|00:04|Premium timed bag|10:00|Common timed bag|00:04|Timed bags", Shown(UIRoot.Instance.timedBagsPanel));
+
+		// With every slot taken, a won match's bag is one the user would have won.
+		Tap("UIRoot/timedBagsPanel Signal_OnBackRelease");
+		RunUntil(() => !UIRoot.Instance.timedBagsPanel.gameObject.activeSelf);
+		PlayTier(1);
+		Tap("UIRoot/RewardPage Signal_OnBackReleaseNew");
+		PlayTier(1);
+		Assert.Contains("You won!", Shown("RewardPage"));
+		Assert.True(Manager<TimedBagManager>.Get().WhouldWonTimedBag);
+		Assert.False(Manager<TimedBagManager>.Get().HaveWonTimedBag);
+		Assert.All(server.Users.FindById(PlayerData.Instance.userData.id).TimedBags, Assert.NotNull);
 	}
 
 	[Fact]
