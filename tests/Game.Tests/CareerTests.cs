@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using Mit_InApps;
 using Soccer;
-using Soccer.Player;
 using UnityEngine;
 using Xunit;
 
