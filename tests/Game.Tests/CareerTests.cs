@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using Mit_InApps;
 using Soccer;
-using Soccer.Player;
 using UnityEngine;
 using Xunit;
 
@@ -71,13 +69,6 @@ public class CareerTests : GameTest
 			RunUntil(() => UIManager.Instance.ActivePageName != "IngamePage" || GameplayManager.Get().GetStateData().playerInputs.inputsEnabled, 300);
 		}
 		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
-	}
-
-	// As the keeper, a dive where the bot aims, as the match it plays here chose.
-	static void Dive()
-	{
-		PlayerShots.ShotData shot = (PlayerShots.ShotData)typeof(GameplayManager).GetField("opponentShot", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameplayManager.Get());
-		Swipe((int)(360 + shot.finalTarget.x / GameplayManager.GoalHalfWidth * 250), (int)(800 + shot.finalTarget.y / GameplayManager.GoalHeight * 200));
 	}
 
 	[Fact]
