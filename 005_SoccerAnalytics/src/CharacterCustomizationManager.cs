@@ -39,15 +39,23 @@ public class CharacterCustomizationManager : Manager<CharacterCustomizationManag
 		{
 			CustomizationItemType type = types.Find(t => t.id == json.typeId);
 			CustomizationItemGroup group = groups.Find(g => g.id == json.groupId);
-			CustomizationItemData item = new CustomizationItemData
-			{
-				id = json.id, type = type, group = group, tag = json.tag, rarity = json.rarity,
-				availableForCharacters = json.availableForCharacters, alwaysOnTop = json.alwaysOnTop,
-				sortingOrderInUi = json.sortingOrderInUi, botEquipChanceMultiplier = json.botEquipChanceMultiplier,
-				minClientVersion = json.minClientVersion, maxClientVersion = json.maxClientVersion, package = json.package,
-				foundInBags = json.foundInBags, ownedByDefault = json.ownedByDefault,
-				unavailableIfOfficialKitEquipped = json.unavailableIfOfficialKitEquipped, officialKitTag = json.officialKitTag
-			};
+			CustomizationItemData item = new CustomizationItemData();
+			item.id = json.id;
+			item.type = type;
+			item.group = group;
+			item.tag = json.tag;
+			item.rarity = json.rarity;
+			item.availableForCharacters = json.availableForCharacters;
+			item.alwaysOnTop = json.alwaysOnTop;
+			item.sortingOrderInUi = json.sortingOrderInUi;
+			item.botEquipChanceMultiplier = json.botEquipChanceMultiplier;
+			item.minClientVersion = json.minClientVersion;
+			item.maxClientVersion = json.maxClientVersion;
+			item.package = json.package;
+			item.foundInBags = json.foundInBags;
+			item.ownedByDefault = json.ownedByDefault;
+			item.unavailableIfOfficialKitEquipped = json.unavailableIfOfficialKitEquipped;
+			item.officialKitTag = json.officialKitTag;
 			type.itemsWithThisType.Add(item);
 			group.itemsInThisGroup.Add(item);
 			allCustomizationItems[item.id] = item;

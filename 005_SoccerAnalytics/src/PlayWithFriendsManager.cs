@@ -364,7 +364,9 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 		friend_info friend = new friend_info();
 		friend.user_id = data.opponent_id;
 		friend.display_name = data.opponent_name;
-		NotificationsManager.Instance.EnqueueNotification(new ChallangeSentNotifData(friend) { type = NotificationType.FriendChallange });
+		ChallangeSentNotifData notice = new ChallangeSentNotifData(friend);
+		notice.type = NotificationType.FriendChallange;
+		NotificationsManager.Instance.EnqueueNotification(notice);
 	}
 
 	private static bool IsPenaltyTier(int tierId)
@@ -413,7 +415,9 @@ public class PlayWithFriendsManager : Manager<PlayWithFriendsManager>
 			double lastOnlineTime;
 			if (recentlyOnlineTimeByUserId.TryGetValue(friendsList[i].user_id, out lastOnlineTime) && lastOnlineTime > lastRecentlyOnlineCheck)
 			{
-				NotificationsManager.Instance.EnqueueNotification(new ChallangeSentNotifData(friendsList[i]) { type = NotificationType.FriendOnline });
+				ChallangeSentNotifData notice = new ChallangeSentNotifData(friendsList[i]);
+				notice.type = NotificationType.FriendOnline;
+				NotificationsManager.Instance.EnqueueNotification(notice);
 			}
 		}
 		lastRecentlyOnlineCheck = PlayerData.Instance.currentServerUnixTimestamp;
