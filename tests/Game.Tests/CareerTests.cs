@@ -51,24 +51,14 @@ public class CareerTests : GameTest
 		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "LuckyShotEnterPopup");
 	}
 
-	// A career stage played from its panel, swiping at the far corner and saving in the middle, to the results.
+	// A career stage played from its panel against the bot, to the results.
 	void PlayStage(int touchX, int touchY)
 	{
 		Tap("touch Began " + touchX + " " + touchY);
 		Tap("touch Ended " + touchX + " " + touchY);
 		Assert.True(UIRoot.Instance.careerTierPanel.gameObject.activeSelf);
 		Tap("UIRoot/careerTierPanel Signal_OnPlayCareerTierRelease");
-		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
-		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
-		for (int i = 0; i < 40 && UIManager.Instance.ActivePageName == "IngamePage"; i++)
-		{
-			if (GameManager.Instance.PlayerAttackerDefenderRole == GameManager.AttackerDefenderRoleType.Defender)
-				Dive();
-			else
-				Swipe(600, 990);
-			RunUntil(() => UIManager.Instance.ActivePageName != "IngamePage" || GameplayManager.Get().GetStateData().playerInputs.inputsEnabled, 300);
-		}
-		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
+		PlayAgainstTheBot();
 	}
 
 	[Fact]

@@ -11,23 +11,12 @@ public class MatchTests : GameTest
 		server.BotTimerMs = 100;
 	}
 
-	// Plays the tier against the bot from the main page: shots at the keeper's far corner, saves
-	// where the bot aims, until the results show.
+	// Plays the tier against the bot from the main page, until the results show.
 	void PlayTier(int tier)
 	{
 		Tap("UIRoot/MainPage Signal_OnPlayRelease");
 		Tap("UIRoot/TiersPage/Tier" + tier + " Signal_OnPressed");
-		RunUntil(() => UIManager.Instance.ActivePageName == "IngamePage");
-		RunUntil(() => !UIRoot.Instance.IngamePage.IsCountdownActive());
-		for (int i = 0; i < 40 && UIManager.Instance.ActivePageName == "IngamePage"; i++)
-		{
-			if (GameManager.Instance.PlayerAttackerDefenderRole == GameManager.AttackerDefenderRoleType.Defender)
-				Dive();
-			else
-				Swipe(600, 990);
-			RunUntil(() => UIManager.Instance.ActivePageName != "IngamePage" || GameplayManager.Get().GetStateData().playerInputs.inputsEnabled, 300);
-		}
-		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
+		PlayAgainstTheBot();
 	}
 
 	[Fact]
