@@ -449,7 +449,14 @@ public class ConfigurationManager : MonoBehaviour
 			// A section names its purchases by product id; their data is the product's.
 			shopSections = Section("shopSections", new List<ShopSectionData>());
 			foreach (ShopSectionData section in shopSections)
-				section.purchases = section.purchases.ConvertAll(purchase => GetProductInfo(purchase.id) != null ? GetProductInfo(purchase.id) : purchase);
+			{
+				for (int i = 0; i < section.purchases.Count; i++)
+				{
+					ProductData product = GetProductInfo(section.purchases[i].id);
+					if (product != null)
+						section.purchases[i] = product;
+				}
+			}
 		}
 		return shopSections;
 	}
