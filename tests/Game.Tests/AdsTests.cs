@@ -96,8 +96,14 @@ public class AdsTests : GameTest
 	{
 		OpenShop();
 		ulong coins = Coins;
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
 		Tap(Offers + "FreeCoinItemPrefab(Clone) Signal_OnGetRelease");
 		RunUntil(() => Coins == coins + 100);
+		RunUntil(() => log.ToString().Contains("Goliath event free_coins_collected"));
+		Console.SetOut(console);
+		Assert.Contains("free_coins_collected user_id=" + PlayerData.Instance.userData.id + " amount=100 placement=ShopScrollerPage", log.ToString());
 		soccer.free_coins_bonus next = ServerConnection.Instance.freeCoinsBonusData;
 		Tap(Offers + "FreeCoinItemPrefab(Clone) Signal_OnGetRelease");
 		RunUntil(() => ServerConnection.Instance.freeCoinsBonusData != next);
@@ -105,19 +111,6 @@ public class AdsTests : GameTest
 
 		Relaunch();
 		Assert.Equal(coins + 100, Coins);
-	}
-
-	[Fact]
-	public void CollectedFreeCoinsWriteTheirAnalyticsLine()
-	{
-		OpenShop();
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		Tap(Offers + "FreeCoinItemPrefab(Clone) Signal_OnGetRelease");
-		RunUntil(() => log.ToString().Contains("Goliath event free_coins_collected"));
-		Console.SetOut(console);
-		Assert.Contains("free_coins_collected user_id=" + PlayerData.Instance.userData.id + " amount=100 placement=ShopScrollerPage", log.ToString());
 	}
 
 	[Fact]

@@ -81,28 +81,20 @@ public class ShopTests : GameTest
 		Assert.Equal(coins - 500, Coins);
 		Assert.Equal(1, PlayerData.Instance.GetBagsInfo(3000).quantity);
 
-		string[] cards = OpenBagCards();
-		Assert.Equal(3, cards.Length);
-		Assert.Equal(0, PlayerData.Instance.GetBagsInfo(3000).quantity);
-		ulong balance = coins - 500 + bucks + (ulong)cards.Sum(int.Parse);
-		RunUntil(() => Coins + Bucks == balance);
-
-		Restart();
-		Assert.Equal(balance, Coins + Bucks);
-	}
-
-	[Fact]
-	public void AnOpenedBagWritesItsAnalyticsLineWithItsItems()
-	{
-		OpenShop();
-		BuyBag("3000");
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
 		string[] cards = OpenBagCards();
 		Console.SetOut(console);
+		Assert.Equal(3, cards.Length);
+		Assert.Equal(0, PlayerData.Instance.GetBagsInfo(3000).quantity);
 		Assert.Contains("Goliath event sport_bags user_id=" + PlayerData.Instance.userData.id + " category=common placement=ShopScrollerPage items=", log.ToString());
 		Assert.Contains(":" + cards[0] + ":", log.ToString());
+		ulong balance = coins - 500 + bucks + (ulong)cards.Sum(int.Parse);
+		RunUntil(() => Coins + Bucks == balance);
+
+		Restart();
+		Assert.Equal(balance, Coins + Bucks);
 	}
 
 	[Fact]
