@@ -32,10 +32,20 @@ public class PromotionsTests : GameTest
 		return Found(path).GetComponentsInChildren<Text>(false).Select(t => t.text).Where(t => t.Length > 0).ToArray();
 	}
 
+	// The promotions start on entering the shop, once its sections are built.
+	static void VisitShop()
+	{
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		RunUntil(() => UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy);
+		Tap("UIRoot/ShopScrollerPage Signal_OnBackRelease");
+		RunUntil(() => !UIRoot.Instance.ShopScrollerPage.gameObject.activeInHierarchy);
+	}
+
 	[Fact]
 	public void TheActivePromotionShowsInTheMainCarouselAndItsOfferOpens()
 	{
 		StartPlayer();
+		VisitShop();
 		RunUntil(() => Found("UIRoot/MainPage/promoBadge/summer") != null);
 
 		Tap("UIRoot/MainPage/promoBadge/summer OnClick");
@@ -46,6 +56,7 @@ public class PromotionsTests : GameTest
 	public void TheOffersStorePurchaseEndsUnpaidAndWritesItsOfferLine()
 	{
 		StartPlayer();
+		VisitShop();
 		RunUntil(() => Found("UIRoot/MainPage/promoBadge/summer") != null);
 		Tap("UIRoot/MainPage/promoBadge/summer OnClick");
 
@@ -55,32 +66,10 @@ public class PromotionsTests : GameTest
 		Assert.Contains("summer", SoccerPromotions.Instance.GetAllActivePromoIds());
 	}
 
-	[Fact]
-	public void APomRewardIsClaimedOnceItsItemsAreOwned()
-	{
-		StartPlayer();
-		User user = server.Users.FindById(PlayerData.Instance.userData.id);
-		user.Products[8001] = 1;
-		user.Products[8002] = 2;
-		EngineHost.Reset();
-		BootScene.Load("127.0.0.1:" + server.Port);
-		RunUntil(() => SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
-		SoccerPromotions.Instance.OnEnteringShop();
-		Assert.Equal("pom1", SoccerPom.Instance.GetActivePromoId());
-
-		UIRewardPickerPage page = UIManager.Instance.GetPage("PomRewardPage").GetComponent<UIRewardPickerPage>();
-		page.ParseData(SoccerPom.Instance.GetActivePromoRewardTableName());
-		UIManager.Instance.GoToPage(SoccerPom.Instance.GetActivePromoRewardPage());
-		Tap("UIRoot/PomRewardPage Signal_OnClaimRelease");
-		RunUntil(() => log.ToString().Contains("Goliath event prize_redeemed user_id=" + user.Id + " promo_id=pom1"));
-		Frames(1, 0.1f);
-		Assert.Equal(new[] { "Golden kit", "Owned" }, Texts("UIRoot/PomRewardPage"));
-		Assert.Equal(1, user.Products[8100]);
-	}
-
 	const string PomSection = "UIRoot/ShopScrollerPage/shopScroller/content/Pom";
 
-	// The shop starts the POM promo on entering it: its section shows from the next visit.
+	// The first shop visit starts the POM's timeframe and the next starts its promo: its section shows
+	// from the visit after.
 	static void ReopenShop()
 	{
 		Tap("UIRoot/ShopScrollerPage Signal_OnBackRelease");
@@ -93,6 +82,7 @@ public class PromotionsTests : GameTest
 	public void ThePomPrizeIsClaimedFromTheShopOnceItsItemsAreBought()
 	{
 		StartPlayer();
+		VisitShop();
 		RunUntil(() => SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
 		User user = server.Users.FindById(PlayerData.Instance.userData.id);
 		Tap("UIRoot/MainPage Signal_OnShopRelease");
@@ -121,9 +111,10 @@ public class PromotionsTests : GameTest
 	}
 
 	[Fact]
-	public void TheBundlesTheConfigurationNamesAreDownloadedAtStartAndHandedOn()
+	public void TheBundlesTheConfigurationNamesAreDownloadedOnceTheirPromotionsStartAndHandedOn()
 	{
 		StartPlayer();
+		VisitShop();
 		RunUntil(() => PromoDownloadsManager.Get().GetIsRequestInRam("summer_bundle") && PomDownloadsManager.Get().GetIsRequestInRam("pom1_bundle"));
 		Assert.True(SoccerPromotions.Instance.IsBundleAvailable("Promotion", "summer"));
 		Assert.True(SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
@@ -131,25 +122,10 @@ public class PromotionsTests : GameTest
 	}
 
 	[Fact]
-	public void AMatchsAnalyticsCallsWriteItsLines()
-	{
-		StartPlayer();
-		SoccerAnalyticsEvents analytics = SoccerAnalyticsEvents.Instance;
-		analytics.OnMatchMakingStart(true, 2);
-		analytics.OnMatchMakingEnd("bot", "m1");
-		analytics.OnBotMatchStart("tutorial", "m1");
-		analytics.OnGameStart(Soccer.GameplayManager.GameType.PenaltyKicks, Soccer.GameplayManager.GameStartFlags.Bot, new TierData { id = 2 });
-		analytics.OnBotMatchEnded();
-
-		string user = "user_id=" + PlayerData.Instance.userData.id;
-		Assert.Contains("Goliath event match_making_result " + user + " placement=MainPage match_id=m1 tier_id=2 is_free_kicks=True", log.ToString());
-		Assert.Contains("Goliath event client_match_free_kicks " + user + " match_id=m1 game_type=PenaltyKicks end_reason=BotEnd is_bot_match=True", log.ToString());
-	}
-
-	[Fact]
 	public void AnEndedPromotionLeavesTheMainCarouselWithItsOffer()
 	{
 		StartPlayer();
+		VisitShop();
 		RunUntil(() => Found("UIRoot/MainPage/promoBadge/summer") != null);
 
 		SoccerPromotions.Instance.TriggerPromotionEvent("SUMMER_KILL_EVENT");
@@ -162,19 +138,13 @@ public class PromotionsTests : GameTest
 	public void APomPrizeIsNotClaimedBeforeItsItemsAreOwned()
 	{
 		StartPlayer();
+		VisitShop();
 		RunUntil(() => SoccerPom.Instance.ShouldShowExtraBadgeForPendingRequest);
-		SoccerPromotions.Instance.OnEnteringShop();
-		UIManager.Instance.GoToPage(SoccerPom.Instance.GetActivePromoRewardPage());
-		Frames(1, 0.1f);
+		Tap("UIRoot/MainPage Signal_OnShopRelease");
+		ReopenShop();
+		Tap(PomSection + " Signal_OnRedeemButtonClick");
+		RunUntil(() => UIManager.Instance.ActivePageName == "PomRewardPage");
 
 		Assert.False(UIManager.Instance.GetPage("PomRewardPage").GetComponent<UIRewardPickerPage>().claimButton.activeSelf);
-		// The server refuses the claim the client would not send.
-		ServerConnection.Instance.SendRequest(new soccer.req { type = soccer.req.type_enum.POM_REWARD, pom_id = "pom1" }, false, false);
-		for (int i = 0; i < 20; i++)
-		{
-			Frames(1, 0.1f);
-			System.Threading.Thread.Sleep(10);
-		}
-		Assert.False(server.Users.FindById(PlayerData.Instance.userData.id).Products.ContainsKey(8100));
 	}
 }

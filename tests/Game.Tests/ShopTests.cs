@@ -223,8 +223,6 @@ public class ShopTests : GameTest
 	{
 		StartPlayer();
 		BallsCatalogue();
-		// The player saw today's deals before a promotion began: a new deal is hidden while one runs.
-		FootballDailyDealsManager.GetInstance.SaveCurrentDealsGenerationTimestamp(PlayerData.Instance.userData.id);
 		Tap("UIRoot/MainPage Signal_OnShopRelease");
 		string offer = Sections + "DailyDeals/childContainer/SpecialOfferSmall(Clone)";
 		RunUntil(() => GameObject.Find(offer) != null);
