@@ -97,8 +97,26 @@ public class UISpecialEventCupRewardPage : MonoBehaviour
         GameAudioManager.Instance.PlaySound("menu_cards_out");
     }
 
+    /// <summary>
+    /// The balance holds back a card's coins or cash until it turns: a card whose turn never began
+    /// gives them as the page is left.
+    /// </summary>
     private void OnHide(UIPage page)
     {
+        foreach (EquipToken token in equipTokens)
+        {
+            if (token != null && token.currency != null && token.tapCount < 2)
+            {
+                if (token.currency.isHardCurrency)
+                {
+                    PlayerData.Instance.AddHardCurrency(token.currency.quantity);
+                }
+                else
+                {
+                    PlayerData.Instance.AddSoftCurrency(token.currency.quantity);
+                }
+            }
+        }
         ClearCards();
     }
 
@@ -212,7 +230,8 @@ public class UISpecialEventCupRewardPage : MonoBehaviour
     /// </summary>
     public void Signal_OnBackRelease()
     {
-        if (!UIRoot.IsInputValid)
+        // A card that is turning gives its coins at the end of its turn.
+        if (!UIRoot.IsInputValid || equipTokens.Exists(token => token.tapCount == 2 && !token.IsShow))
             return;
 
         GameAudioManager.Instance.PlaySound("click");

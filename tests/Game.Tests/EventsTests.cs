@@ -120,6 +120,20 @@ public class EventsTests : GameTest
 	}
 
 	[Fact]
+	public void AStagesCoinsReachTheBalanceWhenTheCupPageIsLeftBeforeItsCardTurns()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		PlayEventMatch(true);
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
+		Settle();
+		Tap("UIRoot/SpecialEventCupRewardPage Signal_OnBackRelease");
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		Assert.Equal(ThisUser().Coins, PlayerData.Instance.userData.softCurrency.Value);
+	}
+
+	[Fact]
 	public void TheLastStageWonShowsTheGoldCupPage()
 	{
 		StartPlayer();
