@@ -26,11 +26,14 @@ public class UiTests : GameTest
 		Tap("UIRoot/OptionsPopup Signal_OnLanguageRelease");
 		Assert.Equal(new[] { "System language", "English", "Português" }, UIRoot.Instance.languagePanel.languageItems.Select(item => item.tfLabel.text));
 
-		Tap("UIRoot/languagePanel/scrollerContentRectTransform/language_pt Signal_OnClick");
+		Tap("UIRoot/languagePanel/scroller/scrollerContent/language_pt Signal_OnClick");
 		Tap("UIRoot/languagePanel Signal_OnConfirmRelease");
 		RunUntil(() => !UIRoot.Instance.languagePanel.gameObject.activeSelf);
 		Assert.Equal("Jogar", MainPageLabel("playLabel").text);
 		Assert.Equal("Remate da sorte grátis!", MainPageLabel("luckyShotFreeGo").text);
+		// Opened again, the panel lists each language once, in the language chosen.
+		Tap("UIRoot/OptionsPopup Signal_OnLanguageRelease");
+		Assert.Equal(new[] { "Idioma do sistema", "English", "Português" }, UIRoot.Instance.languagePanel.scrollerContentRectTransform.GetComponentsInChildren<UILanguageItem>(false).Select(item => item.tfLabel.text));
 
 		Restart();
 		Assert.Equal("Opções", MainPageLabel("optionsLabel").text);
