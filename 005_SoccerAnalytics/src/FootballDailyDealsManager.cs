@@ -97,7 +97,7 @@ public class FootballDailyDealsManager : DailyDealsManager
                         {
                             dailyOfferData.currencies = current.currencies;
                         }
-                        // The "deal_daily" id takes priority over box_type. If no rule
+                        // The "deal_daily" id takes priority over box_type. If neither rule
                         // matches, OfferType stays at its default value.
                         if (current.id == "deal_daily")
                         {

@@ -30,7 +30,6 @@ public class LoginManager : MonoBehaviour
     {
         // The Facebook session of an earlier run comes back before the login chooses its realm.
         SoccerFacebook.Instance.Initialize();
-        SoccerAnalyticsEvents.Instance.OnAdjustAttributionReceived();
         PreloaderLogin("preloader");
     }
 
