@@ -222,7 +222,8 @@ public class AchievementsManager : MonoBehaviour
             UIManager.Instance.BroadcastMessage("UpdateInterface", SendMessageOptions.DontRequireReceiver);
             int levelIdx;
             Achievement achievement = GetAchievementOfLevel(response.id, out levelIdx);
-            SoccerAnalyticsEvents.Instance.OnAchievementCollected(achievement != null ? achievement.id : response.id.ToString(), response.reward.delta_amount, response.reward.type == soccer.user_info_update.type_enum.HARD_CURRENCY);
+            SoccerAnalyticsEvents.Instance.OnAchievementCollected(achievement != null ? achievement.id : response.id.ToString(), response.reward.delta_amount,
+                response.reward.type == soccer.user_info_update.type_enum.HARD_CURRENCY);
         }
 
         if (OnAchievementRewardCollected != null)

@@ -388,16 +388,17 @@ public class ActiveEventState
         return (stageDesc.stagePosition == thisEvent.stages.Count);
     }
 
-    /// <summary>
-    /// The last progress won the last stage, which ends the run with no stage left: its position is
-    /// the stage count, as the last stage's prize counter rising tells.
-    /// </summary>
-    public bool WonLastStage()
-    {
-        int last = thisEvent.stages.Count - 1;
-        SpecialEventStageDescription from = previousProgress != null ? thisEvent.GetStageById(previousProgress.currentStageId) : null;
-        return from != null && from.stagePosition == last && currentProgress.currentStageId <= 0 && GetCounterForStagePosition(last) > GetCounterForStagePosition(last, true);
-    }
+	/// <summary>
+	/// The last progress won the last stage, which ends the run with no stage left: its position is
+	/// the stage count, as the last stage's prize counter rising tells.
+	/// </summary>
+	public bool WonLastStage()
+	{
+		int last = thisEvent.stages.Count - 1;
+		SpecialEventStageDescription from = previousProgress != null ? thisEvent.GetStageById(previousProgress.currentStageId) : null;
+		return from != null && from.stagePosition == last && currentProgress.currentStageId <= 0
+			&& GetCounterForStagePosition(last) > GetCounterForStagePosition(last, true);
+	}
 
 	public bool ShouldBeShownEvenIfCompleted()
 	{

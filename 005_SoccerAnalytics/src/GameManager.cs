@@ -181,7 +181,8 @@ public class GameManager : MonoBehaviour
 
         leaderboard_award award = new leaderboard_award();
         award.amount = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeAmount(leagueIdx, position);
-        award.type = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeType(leagueIdx, position) == CostData.CurrencyType.HardCurrency ? leaderboard_award.result_type.HARD_CURRENCY : leaderboard_award.result_type.SOFT_CURRENCY;
+        award.type = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeType(leagueIdx, position) == CostData.CurrencyType.HardCurrency
+            ? leaderboard_award.result_type.HARD_CURRENCY : leaderboard_award.result_type.SOFT_CURRENCY;
         return award;
     }
 
@@ -231,7 +232,8 @@ public class GameManager : MonoBehaviour
             IsOffgame = false;
             BotEnabled = false;
             PlayerAttackerDefenderRole = AttackerDefenderRoleType.Attacker;
-            Manager<Soccer.GameplayManager>.Get().StartMatch(tierData.gameplayType == GameplayTypes.Tutorial ? UIManager.Instance.GetPage("TutorialInGamePage").GetComponent<UIIngamePage>() : UIRoot.Instance.IngamePage, tierData);
+            Manager<Soccer.GameplayManager>.Get().StartMatch(tierData.gameplayType == GameplayTypes.Tutorial
+                ? UIManager.Instance.GetPage("TutorialInGamePage").GetComponent<UIIngamePage>() : UIRoot.Instance.IngamePage, tierData);
             if (tierData.gameplayType == GameplayTypes.Tutorial)
             {
                 UIManager.Instance.GoToPage("TutorialInGamePage");

@@ -1341,7 +1341,8 @@ public partial class ServerConnection : MonoBehaviour
         FakeServer.Instance.SetWeatherCondition(data.weather_condition);
         FakeServer.Instance.SetPositioningType(data.position_pattern);
         m_user_info bot = data.m_user_info_data;
-        Manager<OtherUserDataStorage>.Get().SetBotOpponent(bot != null ? bot.user_id : null, bot != null ? bot.display_name : null, bot != null ? bot.level : 0, data.type, ConfigurationManager.Instance.GetGeneralParameter("botLevelLock", 0));
+        Manager<OtherUserDataStorage>.Get().SetBotOpponent(bot != null ? bot.user_id : null, bot != null ? bot.display_name : null, bot != null ? bot.level : 0,
+            data.type, ConfigurationManager.Instance.GetGeneralParameter("botLevelLock", 0));
         Manager<GameplayManager>.Get().GetStateData().otherPlayerAI.skillLevel = Manager<OtherUserDataStorage>.Get().GetCurrentOpponent().BotAiSkillLevel;
         SoccerAnalyticsEvents.Instance.OnBotMatchStart(data.motivation, data.match_id);
         PlayerPrefs.SetInt(PendingMatchKey(PendingMatch.Bot), data.career_stage);

@@ -537,10 +537,9 @@ public partial class ServerConnection : MonoBehaviour
         Manager<TimedBagManager>.Get().RemoveBagInSlot(Manager<TimedBagManager>.Get().currentSelectedBag);
 
         // The first timed bag opened ends the tutorial's timed bags step.
-        TutorialManager tutorialManager = Manager<TutorialManager>.Get();
-        if (response.items_won.Count > 0 && tutorialManager.IsInTutorial() && tutorialManager.GetTutorialStateType() == typeof(OpenTimedBagsTutorial))
+        if (response.items_won.Count > 0 && Manager<TutorialManager>.Get().IsInTimedBagsTutorial())
         {
-            tutorialManager.OnStateDone();
+            Manager<TutorialManager>.Get().OnStateDone();
         }
     }
 
@@ -564,8 +563,7 @@ public partial class ServerConnection : MonoBehaviour
 
         if (response.result == soccer.open_timed_bag_for_product_response.result_enum.OK)
         {
-            TutorialManager tutorialManager = Manager<TutorialManager>.Get();
-            if (tutorialManager.IsInTutorial() && tutorialManager.GetTutorialStateType() == typeof(OpenTimedBagsTutorial))
+            if (Manager<TutorialManager>.Get().IsInTimedBagsTutorial())
             {
                 SoccerAnalyticsEvents.Instance.OnTutorialTimedBagPayToOpen();
             }
@@ -949,9 +947,9 @@ public partial class ServerConnection : MonoBehaviour
         }
         else
         {
-            ActiveEventProgress startProgress;
-            ActiveEventProgress endProgress;
-            activeEvent.GetProgressToAnimate(out startProgress, out endProgress);
+            // Taking the progress to animate marks it as shown: a status that is no match's result plays no progress.
+            ActiveEventProgress progress;
+            activeEvent.GetProgressToAnimate(out progress, out progress);
         }
 
         // The answer to an entry opens the run's progress page; a refused one leaves the user where
@@ -981,7 +979,8 @@ public partial class ServerConnection : MonoBehaviour
     {
         SpecialEventStageDescription from = activeEvent.previousProgress != null ? activeEvent.thisEvent.GetStageById(activeEvent.previousProgress.currentStageId) : null;
         SpecialEventStageDescription to = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId);
-        return (from != null && to != null && (to.stagePosition > from.stagePosition || activeEvent.currentProgress.lifesRemaining < activeEvent.previousProgress.lifesRemaining)) || activeEvent.WonLastStage();
+        return (from != null && to != null && (to.stagePosition > from.stagePosition
+            || activeEvent.currentProgress.lifesRemaining < activeEvent.previousProgress.lifesRemaining)) || activeEvent.WonLastStage();
     }
 
     /// <summary>

@@ -1010,7 +1010,8 @@ public partial class ServerConnection : MonoBehaviour
         if (freeCoinsItem != null && result.result != null)
         {
             freeCoinsItem.OnFreeCoinsReceived();
-            SoccerAnalyticsEvents.Instance.OnFreeCoinsCollectResponseReceived(result.result.delta_amount, freeCoinsItem.GetComponentInParent<UIPopup>().name);
+            SoccerAnalyticsEvents.Instance.OnFreeCoinsCollectResponseReceived(result.result.delta_amount,
+                freeCoinsItem.GetComponentInParent<UIPopup>().name);
         }
 
         freeCoinsBonusData = result.next_bonus;

@@ -45,20 +45,23 @@ public class TimedBagManager : Manager<TimedBagManager>
         Initialize();
         for (int i = 0; i < bags.Count; i++)
         {
+            // The bag goes into the first free slot.
+            int slot = BagsSlots.IndexOf(null);
             if (!AddBagInSlot((int)bags[i].id))
             {
                 continue;
             }
+            TimedBag bag = BagsSlots[slot];
             // A bag started before runs on with the time the server has left for it.
             if (bags[i].status == user_timed_bag.status_enum.IN_PROGRESS)
             {
-                lastBagWon.remainingTimeReceived = bags[i].remaining_time;
-                lastBagWon.expirationTimeReceived = (int)Time.realtimeSinceStartup + bags[i].remaining_time;
-                lastBagWon.state = TimedBag.TimedBagState.waiting;
+                bag.remainingTimeReceived = bags[i].remaining_time;
+                bag.expirationTimeReceived = (int)Time.realtimeSinceStartup + bags[i].remaining_time;
+                bag.state = TimedBag.TimedBagState.waiting;
             }
             else if (bags[i].status == user_timed_bag.status_enum.READY_FOR_CLAIM)
             {
-                lastBagWon.state = TimedBag.TimedBagState.ready;
+                bag.state = TimedBag.TimedBagState.ready;
             }
         }
     }

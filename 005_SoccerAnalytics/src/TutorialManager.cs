@@ -99,4 +99,10 @@ public class TutorialManager : Manager<TutorialManager>
     {
         return IsInTutorial() && GetTutorialStateType() == typeof(ShootingRaceTutorial);
     }
+
+    // The step after the first match: the first timed bag opened ends it.
+    public bool IsInTimedBagsTutorial()
+    {
+        return IsInTutorial() && GetTutorialStateType() == typeof(OpenTimedBagsTutorial);
+    }
 }

@@ -61,13 +61,15 @@ public class UICareer3DPage : MonoBehaviour
         {
             CareerChapterData chapter = career.Chapters[i];
             string text = LocalizationManager.Instance.GetLocaleString(chapter.thisSessionRequiredStars > 0 ? "career_chapter_locked" : "career_chapter");
-            SetLabel(used++, text.Replace("$1", chapter.ID.ToString()).Replace("$2", chapter.stars.ToString()).Replace("$3", chapter.maxStars.ToString()).Replace("$4", chapter.thisSessionRequiredStars.ToString()));
+            SetLabel(used++, text.Replace("$1", chapter.ID.ToString()).Replace("$2", chapter.stars.ToString()).Replace("$3", chapter.maxStars.ToString())
+                .Replace("$4", chapter.thisSessionRequiredStars.ToString()));
             for (int j = 0; j < chapter.stages.Count; j++)
             {
                 CareerStageData stage = chapter.stages[j];
                 Vector2 point = StageScreenPoint(i, j);
                 text = LocalizationManager.Instance.GetLocaleString(career.IsStageUnlocked(stage) ? "career_stage" : "career_stage_locked");
-                SetLabel(used++, text.Replace("$1", LocalizationManager.Instance.GetLocaleString("tier_name_" + stage.tierId)).Replace("$2", stage.stars.ToString()).Replace("$3", point.x + "," + point.y));
+                SetLabel(used++, text.Replace("$1", LocalizationManager.Instance.GetLocaleString("tier_name_" + stage.tierId)).Replace("$2", stage.stars.ToString())
+                    .Replace("$3", point.x + "," + point.y));
             }
         }
         for (int i = used; i < labels.Count; i++)

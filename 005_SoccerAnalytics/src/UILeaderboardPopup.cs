@@ -36,8 +36,9 @@ public class UILeaderboardPopup : MonoBehaviour
             .Replace("$1", ConfigurationManager.Instance.GetLeagueLevelRangeMin(UserLeagueIdx).ToString())
             .Replace("$2", ConfigurationManager.Instance.GetLeagueLevelRangeMax(UserLeagueIdx).ToString());
         bool hard = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeType(UserLeagueIdx, 1) == CostData.CurrencyType.HardCurrency;
+        int prize = ConfigurationManager.Instance.GetLeaderboardLeaguePrizeAmount(UserLeagueIdx, 1);
         tfPrize.text = LocalizationManager.Instance.GetLocaleString("ranking_league_prize").Replace("$",
-            DALTETEC.Core.StringUtils.FormatGroupSeparator(ConfigurationManager.Instance.GetLeaderboardLeaguePrizeAmount(UserLeagueIdx, 1)) + " " + LocalizationManager.Instance.GetLocaleString(hard ? "menu_cash" : "menu_coins"));
+            DALTETEC.Core.StringUtils.FormatGroupSeparator(prize) + " " + LocalizationManager.Instance.GetLocaleString(hard ? "menu_cash" : "menu_coins"));
         SetCategory(LeaderboardCategories.World);
     }
 

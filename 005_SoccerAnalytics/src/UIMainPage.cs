@@ -118,7 +118,8 @@ public class UIMainPage : MonoBehaviour
 			leaderboard_award award = GameManager.GetLeaderboardAward(result);
 			if (award == null)
 				return;
-			UIPrizeAcquiredPanel.Setup(LocalizationManager.Instance.GetLocaleString("ranking_award_title"), LocalizationManager.Instance.GetLocaleString("ranking_award_descr").Replace("$", ((int)result.type).ToString()),
+			UIPrizeAcquiredPanel.Setup(LocalizationManager.Instance.GetLocaleString("ranking_award_title"),
+				LocalizationManager.Instance.GetLocaleString("ranking_award_descr").Replace("$", ((int)result.type).ToString()),
 				award.type == leaderboard_award.result_type.HARD_CURRENCY ? "gold" : "cash", (int)award.amount);
 			UIRoot.Instance.ShowPrizeAcquiredPanel();
 		}
@@ -153,13 +154,13 @@ public class UIMainPage : MonoBehaviour
 	public void RefreshSpecialEventBadge()
 	{
 		SpecialEventsManager specialEventsManager = Manager<SpecialEventsManager>.Get();
-		SpecialEventDescription shown = specialEventsManager.HasActiveEvent() ? specialEventsManager.GetActiveEvent().thisEvent
-			: specialEventsManager.HasVisibleEvent() ? specialEventsManager.GetVisibleEvent().thisEvent : null;
+		ActiveEventState active = specialEventsManager.HasActiveEvent() ? specialEventsManager.GetActiveEvent() : null;
+		VisibleEventState visible = active == null && specialEventsManager.HasVisibleEvent() ? specialEventsManager.GetVisibleEvent() : null;
+		SpecialEventDescription shown = active != null ? active.thisEvent : visible != null ? visible.thisEvent : null;
 		bool wcl = shown != null && !string.IsNullOrEmpty(shown.extraDataPackageName);
 		specialEventBadge.gameObject.SetActive(shown != null && !wcl);
 		wclBadge.gameObject.SetActive(wcl);
-		object eventState = specialEventsManager.HasActiveEvent() ? (object)specialEventsManager.GetActiveEvent()
-			: specialEventsManager.HasVisibleEvent() ? specialEventsManager.GetVisibleEvent() : null;
+		object eventState = active != null ? (object)active : visible;
 		if (shown != null && eventState != badgeEventState)
 			(wcl ? wclBadge : specialEventBadge).OnShow();
 		badgeEventState = eventState;

@@ -85,11 +85,11 @@ public class UIRewardPage : MonoBehaviour {
 		if (UIManager.Instance.ActivePageName != "RewardPage" || !activeEvent.WonLastStage())
 			yield break;
 		int position = activeEvent.thisEvent.stages.Count - 1;
-		UIRoot.Instance.SpecialEventCupReward.SetData(activeEvent.GetLastCupReward(), activeEvent.thisEvent.GetStageByPosition(position).cup, activeEvent.ShouldReceiveCup(position, true),
-			activeEvent.GetRewards(position, true), activeEvent.GetLastVipReward());
-		ActiveEventProgress startProgress;
-		ActiveEventProgress endProgress;
-		activeEvent.GetProgressToAnimate(out startProgress, out endProgress);
+		UIRoot.Instance.SpecialEventCupReward.SetData(activeEvent.GetLastCupReward(), activeEvent.thisEvent.GetStageByPosition(position).cup,
+			activeEvent.ShouldReceiveCup(position, true), activeEvent.GetRewards(position, true), activeEvent.GetLastVipReward());
+		// Taking the progress to animate marks it as shown, so the progress page does not play the stage again.
+		ActiveEventProgress progress;
+		activeEvent.GetProgressToAnimate(out progress, out progress);
 		UIManager.Instance.GoToPage("SpecialEventCupRewardPage");
 		GameManager.Instance.OnChangingToPage("SpecialEventCupRewardPage", false);
 	}
