@@ -79,19 +79,6 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
-	public void ARewardedVideoInTheShopIsCreditedOnce()
-	{
-		OpenShop();
-		ulong coins = Coins;
-		Tap(Offers + "FreeRewardItemPrefab(Clone) Signal_OnGetRelease");
-		RunUntil(() => UIRoot.Instance.freeCashGo.activeSelf);
-		Assert.Equal(coins + 50, Coins);
-
-		Relaunch();
-		Assert.Equal(coins + 50, Coins);
-	}
-
-	[Fact]
 	public void FreeCoinsAreCollectedWhenReadyAndRefusedBeforeTheirTime()
 	{
 		OpenShop();

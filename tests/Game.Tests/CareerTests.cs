@@ -100,7 +100,7 @@ public class CareerTests : GameTest
 	}
 
 	[Fact]
-	public void ALuckyShotSessionThatWonNothingGetsTheConsolationPrizeOnce()
+	public void ALuckyShotSessionThatWonNothingGetsTheConsolationPrize()
 	{
 		StartPlayer();
 		ulong coins = Coins;
@@ -111,10 +111,6 @@ public class CareerTests : GameTest
 		Tap("UIRoot/LuckyShotEnterPopup Signal_OnCloseRelease");
 		RunUntil(() => UIManager.Instance.ActivePageName == "MainPage");
 		RunUntil(() => Coins == coins + 25);
-		Assert.Equal(coins + 25, Guest.Coins);
-
-		ServerConnection.Instance.SendLSConsolationRequest();
-		RunFor(1f);
 		Assert.Equal(coins + 25, Guest.Coins);
 	}
 

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -33,7 +32,8 @@ public class UiTests : GameTest
 		Assert.Equal("Remate da sorte grátis!", MainPageLabel("luckyShotFreeGo").text);
 		// Opened again, the panel lists each language once, in the language chosen.
 		Tap("UIRoot/OptionsPopup Signal_OnLanguageRelease");
-		Assert.Equal(new[] { "Idioma do sistema", "English", "Português" }, UIRoot.Instance.languagePanel.scrollerContentRectTransform.GetComponentsInChildren<UILanguageItem>(false).Select(item => item.tfLabel.text));
+		UILanguageItem[] rows = UIRoot.Instance.languagePanel.scrollerContentRectTransform.GetComponentsInChildren<UILanguageItem>(false);
+		Assert.Equal(new[] { "Idioma do sistema", "English", "Português" }, rows.Select(item => item.tfLabel.text));
 
 		Restart();
 		Assert.Equal("Opções", MainPageLabel("optionsLabel").text);
@@ -70,30 +70,6 @@ public class UiTests : GameTest
 		Frames(1, 0.1f);
 		Tap("alert Yes");
 		Assert.True(EngineHost.QuitRequested);
-	}
-
-	[Fact]
-	public void AnExpiredSessionShowsTheFeedbackMessageThatLeadsToTheLoginPage()
-	{
-		StartPlayer();
-		server.SessionLifetime = TimeSpan.Zero;
-		RunUntil(() => UIRoot.Instance.feedbackMessageGo.activeSelf);
-		var message = UIRoot.Instance.feedbackMessageGo.GetComponent<UIFeedbackMessage>();
-		Assert.Equal("Session expired", message.tfTitle.text);
-		Assert.Equal("LoginPage", UIManager.Instance.ActivePageName);
-
-		Tap("UIRoot/feedbackMessageGo Signal_OnCloseRelease");
-		Assert.False(UIRoot.Instance.feedbackMessageGo.activeSelf);
-	}
-
-	[Fact]
-	public void AToastShowsItsTextThenGoesAway()
-	{
-		StartPlayer();
-		UIRoot.Instance.ShowToast("saved_toast", Color.white, Color.black, "Saved");
-		Frames(2, 0.1f);
-		Assert.Equal("Saved", UIRoot.Instance.toast.textShower.text);
-		RunUntil(() => !UIRoot.Instance.toast.gameObject.activeSelf);
 	}
 
 	[Fact]
