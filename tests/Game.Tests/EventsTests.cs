@@ -72,6 +72,17 @@ public class EventsTests : GameTest
 		RunUntil(() => UIManager.Instance.ActivePageName == "RewardPage");
 	}
 
+	// A new guest enters the event and wins its first stage: the cup reward page shows.
+	void WinTheFirstStage()
+	{
+		StartPlayer();
+		Enter();
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
+		PlayEventMatch(true);
+		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
+		Settle();
+	}
+
 	[Fact]
 	public void TheActiveEventShowsOnTheMainPage()
 	{
@@ -94,24 +105,15 @@ public class EventsTests : GameTest
 	[Fact]
 	public void AWonEventMatchMovesToTheNextStageAndTheCupRewardPageShowsTheCup()
 	{
-		StartPlayer();
-		Enter();
-		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
-		PlayEventMatch(true);
+		WinTheFirstStage();
 		Assert.Equal(12, ThisUser().EventRuns[1].StageId);
-		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
 		Assert.Contains("Bronze cup|300 coins", Shown("SpecialEventCupRewardPage"));
 	}
 
 	[Fact]
 	public void AStagesCoinsReachTheBalanceShownAsItsCardTurns()
 	{
-		StartPlayer();
-		Enter();
-		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
-		PlayEventMatch(true);
-		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
-		Settle();
+		WinTheFirstStage();
 		Assert.Equal(ThisUser().Coins - 300, PlayerData.Instance.userData.softCurrency.Value);
 		Tap("UIRoot/SpecialEventCupRewardPage TapCards");
 		RunUntil(() => UIRoot.Instance.SpecialEventCupReward.ShownAllCards());
@@ -122,12 +124,7 @@ public class EventsTests : GameTest
 	[Fact]
 	public void AStagesCoinsReachTheBalanceWhenTheCupPageIsLeftBeforeItsCardTurns()
 	{
-		StartPlayer();
-		Enter();
-		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
-		PlayEventMatch(true);
-		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventCupRewardPage");
-		Settle();
+		WinTheFirstStage();
 		Tap("UIRoot/SpecialEventCupRewardPage Signal_OnBackRelease");
 		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
 		Assert.Equal(ThisUser().Coins, PlayerData.Instance.userData.softCurrency.Value);
