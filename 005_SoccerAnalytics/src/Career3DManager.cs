@@ -31,7 +31,8 @@ public class Career3DManager : Manager<Career3DManager>
         CareerManager.Instance.PendingRewards.RemoveAt(0);
         UICareer3DPage.canTap = false;
         UIPrizeAcquiredPanel.Setup(LocalizationManager.Instance.GetLocaleString("career_prize_title"),
-            LocalizationManager.Instance.GetLocaleString("career_prize_descr"), prize.type == soccer.user_info_update.type_enum.HARD_CURRENCY ? "gold" : "cash", prize.delta_amount, true);
+            LocalizationManager.Instance.GetLocaleString("career_prize_descr"),
+            prize.type == soccer.user_info_update.type_enum.HARD_CURRENCY ? "gold" : "cash", prize.delta_amount, true);
         UIRoot.Instance.ShowPrizeAcquiredPanel();
     }
 
