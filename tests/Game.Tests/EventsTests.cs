@@ -31,15 +31,6 @@ public class EventsTests : GameTest
 		return server.Users.FindById(PlayerData.Instance.userData.id);
 	}
 
-	// Opens the event from the main page's badge and enters it, as the enter popup's button does.
-	void Enter()
-	{
-		RunUntil(() => UIRoot.Instance.MainPage.specialEventBadge.IsReadyToShow());
-		Tap("UIRoot/MainPage/specialEventBadge Signal_OnEventTap false");
-		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventEnterPopup");
-		Tap("UIRoot/SpecialEventEnterPopup Signal_OnEnterRelease");
-	}
-
 	// Plays a shooting race of the run to its results: won with the bot kept from shooting, or lost by quitting.
 	void PlayEventMatch(bool win, string progressPage = "SpecialEventProgressPage")
 	{

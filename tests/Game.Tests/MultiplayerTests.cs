@@ -230,10 +230,7 @@ public class MultiplayerTests : GameTest
 	public void AnEventMatchPairedWithAnotherUserCountsForTheRun()
 	{
 		StartPlayer();
-		RunUntil(() => UIRoot.Instance.MainPage.specialEventBadge.IsReadyToShow());
-		Tap("UIRoot/MainPage/specialEventBadge Signal_OnEventTap false");
-		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventEnterPopup");
-		Tap("UIRoot/SpecialEventEnterPopup Signal_OnEnterRelease");
+		Enter();
 		RunUntil(() => UIManager.Instance.ActivePageName == "SpecialEventProgressPage");
 		opponent = new Opponent(server.Port);
 		opponent.Queue(2);
