@@ -59,6 +59,9 @@ public class UISkillsPanel : MonoBehaviour {
 		}
 		GameAudioManager.Instance.PlaySound("menu_stats_upgrade_pressed", false);
 		SkillsManager.Instance.SendUpgradeSkill(skill);
+
+		if (SoccerAnalyticsEvents.Instance != null)
+			SoccerAnalyticsEvents.Instance.OnUpgradeStat(skill.ID, skill.CostType == CostData.CurrencyType.HardCurrency, skill.UpgradeCost);
 	}
 
 	void OnUpgradeRefused()

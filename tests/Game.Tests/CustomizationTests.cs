@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Soccer;
 using soccer;
@@ -85,6 +87,9 @@ public class CustomizationTests : GameTest
 		const string power = "UIRoot/skillsPanel/strikerSkills/skillItem1Placeholder/SkillItem";
 		Assert.Equal(new[] { "Power", "1", "0", "200" }, Texts(power));
 
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
 		Tap(power + " Signal_OnUpgradeRelease");
 		RunUntil(() => Texts(power)[1] == "2");
 		Assert.Equal("400", Texts(power)[3]);
@@ -94,6 +99,12 @@ public class CustomizationTests : GameTest
 		Tap("UIRoot/skillsPanel/goalkeeperSkills/skillItem2Placeholder/SkillItem Signal_OnUpgradeRelease");
 		Assert.Equal("Not enough money for this upgrade.", UIRoot.Instance.skillsPanel.GetComponent<UISkillsPanel>().tfFeedback.text);
 		Assert.Equal(1, SkillsManager.Instance.GetSkill(1003).Level);
+		Console.SetOut(console);
+		string[] upgrades = log.ToString().Split('\n').Where(l => l.Contains("Goliath event upgrade")).ToArray();
+		Assert.Single(upgrades);
+		Assert.Contains(" type=stat", upgrades[0]);
+		Assert.Contains(" id=1000", upgrades[0]);
+		Assert.Contains(" amount=200", upgrades[0]);
 
 		Restart();
 		Assert.Equal(2, SkillsManager.Instance.GetSkill(1000).Level);
