@@ -45,7 +45,21 @@ public abstract class Database<T> : ScriptableObject, IDatabase where T : UnityE
             }
         }
             
-        return new ReadOnlyCollection<K>(resources as IList<K>);
+        IList<K> list = resources as IList<K>;
+        if (list == null)
+        {
+            list = new List<K>();
+            foreach (var r in resources)
+            {
+                K k = r as K;
+                if (k != null)
+                {
+                    list.Add(k);
+                }
+            }
+        }
+
+        return new ReadOnlyCollection<K>(list);
     }
 
     public K Get<K>(string name) where K : UnityEngine.Object        
