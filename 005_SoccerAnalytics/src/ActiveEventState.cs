@@ -428,7 +428,7 @@ public class ActiveEventState
 	/// </summary>
 	public void GetProgressToAnimate(out ActiveEventProgress startProgressState, out ActiveEventProgress endProgressState)
 	{
-		startProgressState = previousProgress;
+		startProgressState = (previousProgress != null) ? new ActiveEventProgress(previousProgress) : null;
 		endProgressState = currentProgress;
 
 		if(this.previousProgress == null)
