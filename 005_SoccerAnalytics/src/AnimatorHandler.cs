@@ -106,8 +106,8 @@ public class AnimatorHandler : MonoBehaviour {
 	public void PlayAnimation(string anim) {
 		masterAnimator.Play(anim);
 		masterAnimator.Update(0); // Forces the animation to actually change
-		// The slaves are synced on layer 0 at time 0, matching Play's defaults here.
-		HandleSlaveAnimatorAnimation(0, 0);
+		// The slaves are synced on layer 0 at the master's current time on that layer.
+		HandleSlaveAnimatorAnimation(0, masterAnimator.GetCurrentAnimatorStateInfo(0).normalizedTime);
 	}
 
 	public void PlayAnimation(string anim, int layer, float normalizedTime) {
