@@ -498,7 +498,8 @@ public abstract class AssetBundleDownloadsManager : MonoBehaviour
 				abps.state = AssetBundlePackState.State.DownloadError;
 				abps.AddSmallError();
 				retryTime = Time.time+1.0f;
-				packOnDownloading = -1;
+				if (packOnDownloading >= 0 && allAssetBundlePacks[packOnDownloading] == abps)
+					packOnDownloading = -1;
 				abps.downloadOp = null;
 				return;
 			}
