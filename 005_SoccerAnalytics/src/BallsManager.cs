@@ -98,7 +98,11 @@ public class BallsManager : Manager<BallsManager>, AssetBundleDownloadsManager.I
     /// </summary>
     public void UpdateBallQuantity(int ID, int level, int quantity)
     {
-        BallObj ball = GetBall(ID);
+        BallObj ball = null;
+        if (ballsDictionary == null || !ballsDictionary.TryGetValue(ID, out ball))
+        {
+            return;
+        }
         if (ball != null)
         {
             ball.PrevQuantity = ball.Quantity;
@@ -116,7 +120,8 @@ public class BallsManager : Manager<BallsManager>, AssetBundleDownloadsManager.I
 
     public void UpdateBallQuantityByQuantityId(int ID, int quantity)
     {
-        BallObj ball = GetBallByQuantityId(ID);
+        BallObj ball;
+        ballsByQuantityIdDictionary.TryGetValue(ID, out ball);
         if (ball != null)
         {
             // A quantity of exactly 1 always sets level 1, even from a higher level. Any positive
@@ -133,6 +138,7 @@ public class BallsManager : Manager<BallsManager>, AssetBundleDownloadsManager.I
         {
             string msg = "[BALLS ] UpdateBallQuantity failed --> BALL not found "+ID;
             Debug.Log(RichTextTag.AddRichTextTags(msg, RichTextTag.Color(Color.red)));
+            return;
         }
 
         ball.updateSkillValues();
