@@ -58,8 +58,7 @@ public class BlittableTexturesHolder : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Entries with no tag use the first group. A tag with no matching group leaves the group null,
-	/// and its colours are then read from it.
+	/// Entries with no tag use the first group. Entries whose tag matches no group are skipped.
 	/// </summary>
 	public void BlitAll(List<StadiumPersonalization.StadiumConfiguration.RGBMaskTintGroup> tintGroups)
 	{
@@ -84,6 +83,10 @@ public class BlittableTexturesHolder : MonoBehaviour
 			else
 			{
 				rGBMaskTintGroup = tintGroups[0];
+			}
+			if (rGBMaskTintGroup == null)
+			{
+				continue;
 			}
 			allBlittableTextures[i].blitMaterial.SetTexture("_Texture", allBlittableTextures[i].source);
 			allBlittableTextures[i].blitMaterial.SetTexture("_ChannelMask", allBlittableTextures[i].mask);
