@@ -9,6 +9,9 @@ public class BlurredImage : MonoBehaviour {
 	public int radius = 50;
 	public int iterations = 2;
 
+	Texture2D lastBlurredTex;
+	Sprite lastSprite;
+
 	void Awake()
 	{
 		this.myImage = this.GetComponent<Image>();
@@ -27,11 +30,37 @@ public class BlurredImage : MonoBehaviour {
         image.Apply();
 
         Texture2D blurredTex = new LinearBlur().Blur(image, this.radius, this.iterations);
+        if (blurredTex != image)
+        {
+            Destroy(image);
+        }
 
         Sprite mySprite = Sprite.Create(blurredTex, new Rect(0, 0, blurredTex.width, blurredTex.height), new Vector2(0.5f, 0.5f));
 		myImage.sprite = mySprite;
+		ReleaseSnapshot();
+		lastSprite = mySprite;
+		lastBlurredTex = blurredTex;
 
 		// White tint so the blurred snapshot shows with its own colours.
 		myImage.color = Color.white;
+	}
+
+	void OnDestroy()
+	{
+		ReleaseSnapshot();
+	}
+
+	void ReleaseSnapshot()
+	{
+		if (lastSprite != null)
+		{
+			Destroy(lastSprite);
+		}
+		if (lastBlurredTex != null)
+		{
+			Destroy(lastBlurredTex);
+		}
+		lastSprite = null;
+		lastBlurredTex = null;
 	}
 }
