@@ -66,5 +66,9 @@ public class Click3DController : MonoBehaviour {
 				}
 			}
 		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			isTapping = false;
+		}
 	}
 }
