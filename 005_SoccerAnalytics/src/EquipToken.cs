@@ -598,7 +598,7 @@ public class EquipToken : MonoBehaviour
 			EquipIconBackTexture.material.SetTexture("_MainTex", iconBlitTex);
 			// Width follows the texture aspect ratio. For example, a 512x256 texture with y scale
 			// 0.4 gives x 0.8.
-			EquipIconBackTexture.transform.localScale = new Vector3(iconBlitTex.width / (float)iconBlitTex.height * (float)EquipIconBackTexture.transform.localScale.y, EquipIconBackTexture.transform.localScale.z);
+			EquipIconBackTexture.transform.localScale = new Vector3(iconBlitTex.width / (float)iconBlitTex.height * (float)EquipIconBackTexture.transform.localScale.y, EquipIconBackTexture.transform.localScale.y, EquipIconBackTexture.transform.localScale.z);
 		}
 		else if (itemData.model.EquipIcon != null && itemData.model.blitIcon == false)
 		{
