@@ -170,9 +170,9 @@ public class FootballDailyDealsManager : DailyDealsManager
 	public void OnWaitingDealConfirmed(int productId)
 	{
 		// The offer is looked up before the empty-id check. If the id is set but no current offer
-		// matches it, the loop below throws.
+		// matches it, the loop is skipped and the failure is logged.
 		DailyOffer currentOfferById = base.GetCurrentOfferById(this.waitingForConfirmDeal);
-		if (!string.IsNullOrEmpty(this.waitingForConfirmDeal))
+		if (!string.IsNullOrEmpty(this.waitingForConfirmDeal) && currentOfferById != null)
 		{
 			for (int i = 0; i < currentOfferById.offerData.items.Count; i++)
 			{
