@@ -64,6 +64,7 @@ public class InfoBalloonShower : Manager<InfoBalloonShower> {
 	public InfoBalloonSprite ShowSpriteInfoBalloon(string text, Vector3 worldPos, bool upsideDown)
 	{
 		InfoBalloonSprite spriteBalloon = GetSpriteBallonFromPool ();
+		spriteBalloon.gameObject.SetActive (true);
 		spriteBalloon.Setup (text, worldPos, upsideDown);
 		return spriteBalloon;
 	}
@@ -71,6 +72,7 @@ public class InfoBalloonShower : Manager<InfoBalloonShower> {
 	public InfoBalloonSprite ShowSpriteInfoBalloon(string text,  Renderer anchoredObj, Vector3 anchorPivot, Vector3 offset, bool upsideDown)
 	{
 		InfoBalloonSprite spriteBalloon = GetSpriteBallonFromPool ();
+		spriteBalloon.gameObject.SetActive (true);
 		spriteBalloon.Setup (text, anchoredObj, anchorPivot, offset, upsideDown);
 		return spriteBalloon;
 	}
