@@ -210,6 +210,7 @@ public class LuckyShotManager : Manager<LuckyShotManager> {
 		if (!hasDataFromServer) {
 			Debug.LogError("Don't have data from server, aborting lucky shot");
 			QuitLuckyShot();
+			UIRoot.InputsEnabled = true;
 			return;
    		}
 		LuckyShotData? luckyShotData = ConfigurationManager.Instance.GetLuckyShotDataById(currentSetupId);
@@ -218,6 +219,7 @@ public class LuckyShotManager : Manager<LuckyShotManager> {
 		} else {
 			Debug.LogError("Didn't found lucky shot data for id " + currentSetupId);
 			QuitLuckyShot();
+			UIRoot.InputsEnabled = true;
 			return;
 		}
 
