@@ -315,9 +315,12 @@ public class OtherUserDataStorage : Manager<OtherUserDataStorage>
     private void OnOpponentImageFailedReceived(string requestedUrl)
     {
         int avatarSize = ServerConnection.Instance.GetTextureSize(ServerConnection.AvatarUrlSizeTier.Default); ;
-        // On failure the default avatar is requested instead; if that also fails, this handler
-        // requests it again with no limit.
-        serverRequestedSpriteId = ServerConnection.Instance.GetDefaultAvatarUrl();
+        // On failure the default avatar is requested instead; if that also fails, no further
+        // request is made.
+        string defaultAvatarUrl = ServerConnection.Instance.GetDefaultAvatarUrl();
+        if (string.Equals(defaultAvatarUrl, requestedUrl))
+            return;
+        serverRequestedSpriteId = defaultAvatarUrl;
         SpriteCacheManager.Instance.GetSpriteFromCache(serverRequestedSpriteId, SpriteCacheManager.PERMANENT_CATEGORY, avatarSize, OnOpponentImageReceived, OnOpponentImageFailedReceived);
     }
 
