@@ -288,6 +288,7 @@ public class McPromoBundlesDownloadManager : MonoBehaviour
             return;
 
         string assetBundleManifestName = m_kDownloadedBundles[strAssetID].AssetBundleManifestName;
+        m_kActiveDownloads.Remove(m_kDownloadedBundles[strAssetID]);
         m_kDownloadedBundles[strAssetID] = null;
         m_kDownloadedBundles.Remove(strAssetID);
 
