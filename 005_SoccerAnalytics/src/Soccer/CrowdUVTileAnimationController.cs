@@ -46,7 +46,7 @@ namespace Soccer
 		{
 			// Seats the crowd on enable only when crowds are enabled, but the lift coroutine
 			// always runs.
-			if (Manager<CrowdManager>.Get().crowdEnabled)
+			if (Manager<CrowdManager>.Get() != null && Manager<CrowdManager>.Get().crowdEnabled)
 			{
 				SitDown();
 				if (transformShaker != null)
