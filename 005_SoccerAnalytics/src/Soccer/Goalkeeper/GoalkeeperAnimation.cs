@@ -79,7 +79,7 @@ namespace Soccer.Goalkeeper
                 {
                     var cell = hitbox.cells[j];
                     var off = animIsMirrored ? cell.offsets.RemoveMirrored(new Rect(0, 0, 1, 1)) : cell.offsets.Remove(new Rect(0, 0, 1, 1));
-                    var pos = GoalkeeperUtils.GridToWorld(gkPosition, gkRotation, cell.x, cell.y, off.center);
+                    var pos = GoalkeeperUtils.GridToWorld(gkPosition, gkRotation, animIsMirrored ? (GKCellColumn)(6 - (int)cell.x) : cell.x, cell.y, off.center);
                     distance = Mathf.Min(distance, Vector3.Distance(worldPosition, pos));
                 }
             }
