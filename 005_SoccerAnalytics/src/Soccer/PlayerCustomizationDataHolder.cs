@@ -637,12 +637,21 @@ namespace soccer
 					list2.Add(new Tuple<int, string>(item.Key, allWritingBySlot[item.Key].csv));
 					equipment_update.equipped_backwriting_data = allWritingBySlot[item.Key].csv;
 				}
+				if (item.Value.fallbackCsv != null)
+				{
+					list3.Add(new Tuple<int, string>(item.Key, item.Value.fallbackCsv));
+				}
 				list4.Add(equipment_update);
 			}
-			PlayerPrefs.SetString(string.Format(ppKey, PlayerData.Instance.userData.id, PLAYER_PREF_ACTIVE_SLOTS), cSV);
-			PlayerPrefs.SetString(string.Format(ppKey, PlayerData.Instance.userData.id, PLAYER_PREF_EQUIPMENT_KEY), SerializeEquipmentData(list));
-			PlayerPrefs.SetString(string.Format(ppKey, PlayerData.Instance.userData.id, PLAYER_PREF_FALLBACK_KEY), SerializeEquipmentData(list3));
-			PlayerPrefs.SetString(string.Format(ppKey, PlayerData.Instance.userData.id, PLAYER_PREF_WRITING_KEY), SerializeEquipmentData(list2));
+			string text = PlayerData.Instance.userData.id;
+			if (string.IsNullOrEmpty(text))
+			{
+				text = PlayerData.Instance.GetPPUserDataId();
+			}
+			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_ACTIVE_SLOTS), cSV);
+			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_EQUIPMENT_KEY), SerializeEquipmentData(list));
+			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_FALLBACK_KEY), SerializeEquipmentData(list3));
+			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_WRITING_KEY), SerializeEquipmentData(list2));
 			// Prefs are flushed before the upload, so the local copy stands even if sending fails.
 			PlayerPrefs.Save();
 			ServerConnection.Instance.SendAllSlotsData(cSV, list4);
