@@ -101,9 +101,8 @@ public class SoccerABTests : MonoBehaviour
 
     public string GetGroupBagIncrementalPrices(int productId)
     {
-        // Ids outside 3000-3005 leave the key empty, which a populated map can still hold, unlike
-        // the int overloads below that key by the id text.
-        string category = string.Empty;
+        // Ids outside 3000-3005 are looked up by their decimal text, like the int overloads below.
+        string category = productId.ToString();
         switch (productId)
         {
             case 3000:
