@@ -162,7 +162,7 @@ namespace SoccerAnalytics.EventsData
 				BallObj ball = GetBall(productId);
 
 				isOwned = ball.IsOwned();
-				isEquipped = Manager<BallsCustomizationDataManager>.Get().GetPlayerEquippedBall() == productId;
+				isEquipped = Manager<BallsCustomizationDataManager>.Get().GetPlayerEquippedBall() == ball.ID;
 			}
 			else if (PlayerData.ProductIsCustomizationItem(productId))
 			{
