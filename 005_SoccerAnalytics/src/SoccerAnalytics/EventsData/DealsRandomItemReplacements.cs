@@ -106,9 +106,9 @@ namespace SoccerAnalytics.EventsData
 					if (offer == null)
 						continue;
 
-					// Dictionary.Add throws if the same product id appears in two offers or twice
-					// in one offer.
-					currentProductIds.Add(offer.productId, new DealProductIdInfo(offer));
+					// The same product id may appear in two offers or twice in one offer; a
+					// single entry is kept for it.
+					currentProductIds[offer.productId] = new DealProductIdInfo(offer);
 				}
 			}
 		}
