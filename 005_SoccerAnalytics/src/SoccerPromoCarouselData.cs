@@ -75,6 +75,7 @@ public class SoccerPromoCarouselData
             BadgeData badgeData = controllerToBadgeData.Value;
 
             badgeData.ResetRemainingTime();
+            badgeData.triggeredExitAnim = false;
 
             if (badgeData.badgeGo != null)
             {
@@ -121,8 +122,8 @@ public class SoccerPromoCarouselData
 
             badgeData.DecreaseTime(deltaTime);
                 
-            // triggeredExitAnim is never cleared here, so after Activate the exit animation is not
-            // started a second time.
+            // triggeredExitAnim is never cleared here; Activate clears it, so the exit animation is
+            // started once per activation.
             if (!badgeData.triggeredExitAnim && badgeData.remainingTime <= badgeData.exitAnimTime)
             {
                 badgeData.triggeredExitAnim = true;
