@@ -79,8 +79,8 @@ public class SoccerPromoDataAccessDelegate : PromoDataAccess
     {
         if (propertyType.Equals("ABtest"))
         {
-            // Only the first key in enumeration order is read; its value, not the key, is passed
-            // on as the test id.
+            // Only the first key in enumeration order is read; the key is passed on as the test
+            // id.
             var keyEnumerator = propertyInfo.Keys.GetEnumerator();
             if (!keyEnumerator.MoveNext())
             {
@@ -90,7 +90,7 @@ public class SoccerPromoDataAccessDelegate : PromoDataAccess
             // A non-string value becomes null here.
             string variantOptionId = propertyInfo[testId] as string;
 
-            return GetGroupForAbTest(variantOptionId);
+            return GetGroupForAbTest(testId);
         }
 
         return string.Empty;

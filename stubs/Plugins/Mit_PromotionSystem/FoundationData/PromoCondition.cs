@@ -15,7 +15,7 @@ namespace Mit_PromotionSystem.FoundationData
 
         // { "property": "UserLevel", "op": ">=", "value": 5 } asks the game for a number property;
         // { "property": "CountryCode", "op": "==", "value": "ES" } for a string one, with "info" handed on when given
-        // (e.g. { "property": "ABtest", "info": { "test": "t1" }, "value": "groupA" });
+        // (e.g. { "property": "ABtest", "info": { "t1": "groupA" }, "value": "groupA" });
         // { "ownsProduct": "301", "value": false } asks whether the player owns a product.
         internal static PromoCondition Parse(JObject json)
         {
