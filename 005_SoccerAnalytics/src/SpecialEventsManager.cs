@@ -624,7 +624,9 @@ class SpecialEventsManager : Manager<SpecialEventsManager>
 
     public void OnEventRamDataLoaded(string packageName, SpecialEventDataSO scriptableObject)
     {   
-        foreach (KeyValuePair<int, SpecialEventRAMData> kvp in specialEventRamData)
+        // Every event entry whose package name matches is updated by this call. The loop walks a
+        // copy, as a listener may remove an entry.
+        foreach (KeyValuePair<int, SpecialEventRAMData> kvp in new List<KeyValuePair<int, SpecialEventRAMData>>(specialEventRamData))
         {
             if ((kvp.Value.packageName != null) && kvp.Value.packageName.Equals(packageName))
             {
@@ -637,10 +639,6 @@ class SpecialEventsManager : Manager<SpecialEventsManager>
                 {
                     allListeners[listenerIndex].OnEventRamDataLoaded(kvp.Value.eventId, scriptableObject);
                 }
-
-                // Stops at the first entry whose package name matches. Other event entries that
-                // share the package are not updated by this call.
-                break;
             }
         }
     }
@@ -1294,7 +1292,7 @@ class SpecialEventsManager : Manager<SpecialEventsManager>
         // period.
         lastNoticeCheckUp = TimeManager.time;
 
-        if ((eventNotices == null) || (eventNotices.Count == 0))
+        if ((activeSpecialEvent == null) || (eventNotices == null) || (eventNotices.Count == 0))
         {
             return;
         }
