@@ -64,7 +64,7 @@ public class UIAchievementsMenu : MonoBehaviour
         tfAchievements.text = LocalizationManager.Instance.GetLocaleString("achievements");
 
 
-        isOtherUserData = showingMyData || customData != null;
+        isOtherUserData = !showingMyData && customData != null;
 
         // Subscribes only once, even across repeated shows.
         if(!subscribedToManager)
