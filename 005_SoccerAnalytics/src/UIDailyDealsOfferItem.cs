@@ -219,7 +219,7 @@ public class UIDailyDealsOfferItem : MonoBehaviour, DailyDeals.IDealsListener, S
 
             for (int i = 0; i < itemtDatas.Count; i++)
             {
-                if (i < instantiatedItems.Count)
+                if (i < instantiatedItems.Count && instantiatedItems[i] != null)
                 {
                     instantiatedItems[i].OnUpdate(itemtDatas[i]);
                 }
@@ -242,7 +242,8 @@ public class UIDailyDealsOfferItem : MonoBehaviour, DailyDeals.IDealsListener, S
                     // one fewer; an extra item throws an index error.
                     IDailyDealsItemInterface item = InstantiateOfferItem(itemtDatas[i].productId, itemContainers[i].transform);
 
-                    item.OnSetup(itemtDatas[i]);
+                    if (item != null)
+                        item.OnSetup(itemtDatas[i]);
 
                     itemContainers[i].SetActive(true);
 
