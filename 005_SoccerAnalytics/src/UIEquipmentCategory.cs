@@ -116,6 +116,6 @@ public class UIEquipmentCategory : MonoBehaviour {
 		}
 		
 		newIndicator.SetActive(x > 0);
-		newIndicator.GetComponentInChildren<Text>().text = x.ToString();
+		newIndicator.GetComponentInChildren<Text>(true).text = x.ToString();
 	}
 }
