@@ -142,7 +142,7 @@ public class UIEquipmentSlot : MonoBehaviour {
 		
 		newIndicator.SetActive(x > 0);
 		// Slots show "!" instead of a count.
-		newIndicator.GetComponentInChildren<Text>().text = "!";
+		newIndicator.GetComponentInChildren<Text>(true).text = "!";
 
 		// Every visual refresh marks this group as already seen, even when no new items matched.
 		UIRoot.Instance.CustomizePage.alreadySeenNewItemsGroups.Add(group);
