@@ -234,7 +234,7 @@ public class UIPOMSection : UIScrollableArea
         {
             // Unsubscribed first so no animation event reaches this handler after teardown.
             uiPOMItemInstance.OnAnimationEnded -= PomItemInstance_OnAnimationEnded;
-            Destroy(uiPOMItemInstance);
+            Destroy(uiPOMItemInstance.gameObject);
         }
         
         allPOMItems.Clear();
@@ -244,13 +244,13 @@ public class UIPOMSection : UIScrollableArea
         if (headerBackground != null)
         {
             GameUtils.DestroyChildrenRecursive(headerBackground, true);
-            Destroy(headerBackground);
+            Destroy(headerBackground.gameObject);
         }
     
         if (contentBackground != null)
         {
             GameUtils.DestroyChildrenRecursive(contentBackground, true);
-            Destroy(contentBackground);
+            Destroy(contentBackground.gameObject);
         }
     }
     #endregion
@@ -408,6 +408,11 @@ public class UIPOMSection : UIScrollableArea
 
     void SetupDividers()
     {
+        if (pomBundleDataPrefab == null)
+        {
+            return;
+        }
+
         divider1.color = pomBundleDataPrefab.divider1Color;
         divider2.color = pomBundleDataPrefab.divider2Color;
     }
