@@ -142,7 +142,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 		if (prevSectionBeforeShop == Sections.playSection) return;
 
 		StopFillScrollerCoroutine();
-		StartCoroutine(FillScroller());
+		fillScrollerCoroutine = StartCoroutine(FillScroller());
 	}
 
 	public void UpdateFriendStatus(friend_info onlineData)
@@ -412,6 +412,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 					GameObject itemFromPool = scrollerController.GetItemFromPool(pos, false);
 					if(filterIdx >= 0 && filterIdx < scrollerEntries.Count)
 					{
+						itemFromPool.transform.SetParent(scrollerContentTransform, false);
 						itemFromPool.transform.localPosition = scrollerController.IdxToLocalPosition(filterIdx);
 						itemFromPool.GetComponent<UIFriendItem>().Setup(scrollerEntries[filterIdx]);
 						if(itemFromPool.activeSelf == false)
@@ -447,6 +448,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 
 					if(filterIdx >= 0 && filterIdx < scrollerEntries.Count)
 					{
+						newFirstItem.transform.SetParent(scrollerContentTransform, false);
 						newFirstItem.transform.localPosition = scrollerController.IdxToLocalPosition(filterIdx);
 						newFirstItem.GetComponent<UIFriendItem>().Setup(scrollerEntries[filterIdx]);
 						if(newFirstItem.activeSelf == false)
@@ -482,6 +484,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 
 					if(filterIdx >= 0 && filterIdx < scrollerEntries.Count)
 					{
+						newLastItem.transform.SetParent(scrollerContentTransform, false);
 						newLastItem.transform.localPosition = scrollerController.IdxToLocalPosition(filterIdx);
 						newLastItem.GetComponent<UIFriendItem>().Setup(scrollerEntries[filterIdx]);
 						if(newLastItem.activeSelf == false)
@@ -517,7 +520,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 			searchStr = filteredStr;
 			
 			StopFillScrollerCoroutine();
-			StartCoroutine(FillScroller());
+			fillScrollerCoroutine = StartCoroutine(FillScroller());
 		}
 	}
 
@@ -531,7 +534,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 
 			StopFillScrollerCoroutine();
 
-			StartCoroutine(FillScroller());
+			fillScrollerCoroutine = StartCoroutine(FillScroller());
 		}
 	}
 
@@ -672,7 +675,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 		textFieldBg.SetActive(false);
 		
 		StopFillScrollerCoroutine();
-		StartCoroutine(FillScroller());
+		fillScrollerCoroutine = StartCoroutine(FillScroller());
 	}
 	
 	public void Signal_OnGiveFocusToInputSearch()
@@ -823,7 +826,7 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 		}
 
 		// remove unused objects
-		for (int i=howManyChild-1; i>=howMany; i--)
+		for (int i=howManyChild-1; i>=howManyItemsOnScroller; i--)
 		{
 			this.scrollerController.DeattachChild(i);
 		}
