@@ -193,6 +193,11 @@ public class UIPrizeItem : MonoBehaviour, AssetBundleDownloadsManager.IListener
 		icon.gameObject.SetActive(true);
         // Only y is reset, to 0, which undoes the -5 offset that the hard-currency branch applies.
         icon.rectTransform.anchoredPosition = new UnityEngine.Vector2(icon.rectTransform.anchoredPosition.x, 0);
+
+		if(iconTint.gameObject.activeSelf)
+		{
+			iconTint.gameObject.SetActive(false);
+		}
 		
 		rawIcon.gameObject.SetActive(false);
 
@@ -495,10 +500,9 @@ public class UIPrizeItem : MonoBehaviour, AssetBundleDownloadsManager.IListener
             outlineRect.sizeDelta = new UnityEngine.Vector2(height * icon.sprite.rect.width/icon.sprite.rect.height + 2, height + 2);
         }
 
-        tfLabel.gameObject.SetActive(true);
-
         if(tfLabel != null)
         {
+            tfLabel.gameObject.SetActive(true);
             tfLabel.text = LocalizationManager.Instance.GetLocaleString(skillData.TitleTag) + " x" + quantity;
         }
     }
@@ -507,9 +511,15 @@ public class UIPrizeItem : MonoBehaviour, AssetBundleDownloadsManager.IListener
     {
         UnityEngine.Sprite icon_sprite = UIData.Get().GetSpecialEventTicketIcon();
         icon.sprite = icon_sprite;           
-        iconOutline.gameObject.SetActive(false);
-        tfLabel.gameObject.SetActive(true);
-        tfLabel.text = "x " + amount;
+        if(iconOutline != null)
+        {
+            iconOutline.gameObject.SetActive(false);
+        }
+        if(tfLabel != null)
+        {
+            tfLabel.gameObject.SetActive(true);
+            tfLabel.text = "x " + amount;
+        }
     }
 
     /// <summary>
