@@ -84,9 +84,9 @@ public class UIShopBagItem : UIShopPurchaseItem
             productCurrencyIcon.transform.parent.gameObject.SetActive(currentData.currency != "matrix");
         }
 
-        productIcon.sprite = data.GetBagSprite(bagData.category);
+        if (bagData != null) productIcon.sprite = data.GetBagSprite(bagData.category);
 
-        switch (bagData.category)
+        switch (bagData?.category)
         {
             case BagData.BagCategory.common:
 
