@@ -190,7 +190,7 @@ public class UIShopBagsDescriptionPanel :  MonoBehaviour, DailyDeals.IDealsListe
         // The front popup is read before Back() so the shop page is captured before the state
         // changes.
         UIShopScrollerPage shopPage = Manager<UIManager>.Get().FrontPopup.GetComponent<UIShopScrollerPage>();
-        Manager<AppStateManager>.Get().Back();
+        ClosePopupInternal();
 
         if (shopPage != null)
         {
