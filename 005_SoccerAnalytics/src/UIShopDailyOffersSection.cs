@@ -392,10 +392,7 @@ public class UIShopDailyOffersSection : UIScrollableArea, IDealsListener, AssetB
 		{
 			// A new deal is hidden while promotions are active. An older deal keeps the kill state
 			// that was stored for it.
-			if (UIPromoSmallBadgeStateManager.Instance.NumActivePromotions > 0)
-			{
-				shouldKillDeal = true;
-			}
+			shouldKillDeal = UIPromoSmallBadgeStateManager.Instance.NumActivePromotions > 0;
 		}
 		else
 		{
