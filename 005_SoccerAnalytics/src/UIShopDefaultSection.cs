@@ -368,7 +368,7 @@ public class UIShopOfferSection : UIScrollableArea
 
             ///// Size correction ////
             originalSizeY = ((maxHeight > 0) ? (maxHeight + headerAndFooterSizes) : sectionData.forceSize) * scaleFactor;
-            originalSizeY += headerTransform.sizeDelta.x; // Add title extra size to content size
+            originalSizeY += headerTransform.sizeDelta.y; // Add title extra size to content size
             // originalSizeY is also the height that the collapse animation starts from.
             myRectTransform.sizeDelta = new Vector2(myRectTransform.sizeDelta.x, originalSizeY);
             // This multiplies the current height, so each OnCreate call scales it again.
