@@ -288,7 +288,7 @@ public class UIShopScrollerPage : MonoBehaviour, FooterHandlerInterface
 	#region auxiliary methods to manage the data pushed in the scrollers
 
 	/// <summary>
-	/// This builds the sections the same way Signal_OnShow does but without the deals filtering,
+	/// This builds the sections the same way Signal_OnShow does, including the deals filtering,
 	/// and it refreshes the scroller in place.
 	/// </summary>
 	public void RefreshItems()
@@ -297,10 +297,22 @@ public class UIShopScrollerPage : MonoBehaviour, FooterHandlerInterface
 
 		System.Collections.Generic.List<ShopSectionData> shopSections = ConfigurationManager.Instance.GetAllShopSections();
 
+		bool newShopFunctionality = ConfigurationManager.Instance.IsNewShopEnabled();
+
 		for (int j = 0; j < shopSections.Count; j++)
 		{
 			if (shopSections[j] != null && !string.IsNullOrEmpty(shopSections[j].sectionPrefabName))
 			{
+				if (shopSections[j].sectionName == "shop_category_deals" && newShopFunctionality)
+				{
+					continue;
+				}
+
+				if (shopSections[j].sectionName == "shop_category_daily_deals" && !newShopFunctionality)
+				{
+					continue;
+				}
+
 				bool foundPrefabReference = false;
 				for (int k = 0; k < ShopSectionsPrefabs.Count; k++)
 				{
