@@ -140,6 +140,7 @@ public class UISpecialEventProgressPage : MonoBehaviour
         // Opens the info popup automatically once, then records that it has been shown.
         if (Manager<UserPlayerPrefsHandler>.Get().GetSpecialEventAutoOpenPopup())
         {
+            UIRoot.InputsEnabled = true;
             Signal_OnInfoRelease();
             Manager<UserPlayerPrefsHandler>.Get().SetSpecialEventAutoOpenPopup();
         }
