@@ -59,11 +59,17 @@ public class UISpecialEventCupInfoPopup : MonoBehaviour
     }
 
     /// <summary>
-    /// One row per prize stage, showing the reward the stage pays at its current counter; a
-    /// counter of zero marks the stage reward as received.
+    /// One row per prize stage, showing the reward the stage pays at its current counter; a stage
+    /// below the player's current one in a run marks the stage reward as received.
     /// </summary>
     protected virtual void SetupPrizes()
     {
+        int userStagePosition = -1;
+        if (activeEvent.IsInOngoingState() && activeEvent.IsPlaying())
+        {
+            userStagePosition = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId).stagePosition;
+        }
+
         stagesWithPrize = new List<SpecialEventStageDescription>();
 
         foreach (SpecialEventStageDescription stage in activeEvent.thisEvent.stages)
@@ -87,7 +93,7 @@ public class UISpecialEventCupInfoPopup : MonoBehaviour
                         (int)stage.cup - 1,
                         stage.stagePosition,
                         so,
-                        cnt == 0,
+                        stage.stagePosition < userStagePosition,
                         true,
                         false,
                         stage.GetVipRewards(vipCnt, activeEvent.playerStartLevel));

@@ -142,8 +142,8 @@ public class UIWcInfoTab : UISpecialEventCupInfoPopup
 
             finalSize += prize.GetComponent<RectTransform>().sizeDelta.y;
 
-            // A counter of zero marks the stage reward as received.
-            bool received = (cnt == 0);
+            // A stage below the player's current one marks the stage reward as received.
+            bool received = stagesWithPrize[i].stagePosition < userStagePosition;
 
             prize.Setup(stagesWithPrize[i].GetRewards(cnt, PlayerData.Instance.userData.level), 
                         soCup.CupUIPrefab,
