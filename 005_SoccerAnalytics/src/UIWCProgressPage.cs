@@ -218,6 +218,10 @@ public class UIWCProgressPage : UISpecialEventProgressPage
 		else
 		{
 			this.userAvatar.sprite = spriteFromCache;
+			if (this.loadingAvatar != null)
+			{
+				this.loadingAvatar.SetActive(false);
+			}
 		}
 		this.userFlag.sprite = Manager<UIData>.Get().GetCountryFlagSprite(Manager<WclManager>.Get().userCountry.country_code);
 		this.userFlag.gameObject.SetActive(true);
