@@ -151,8 +151,8 @@ public class UIWCprogressInfo : MonoBehaviour
 			}
 		}
 
-		// GetActiveEvent is dereferenced here with no null check, unlike the block above.
-		SpecialEventsManager.RamDataResponse<SpecialEventDataSO> eventRamData = Manager<SpecialEventsManager>.Get().GetEventRamData(Manager<SpecialEventsManager>.Get().GetActiveEvent(false).thisEventId, null);
+		// The ram data lookup is skipped when there is no active event, as in the block above.
+		SpecialEventsManager.RamDataResponse<SpecialEventDataSO> eventRamData = activeEvent != null ? Manager<SpecialEventsManager>.Get().GetEventRamData(activeEvent.thisEventId, null) : null;
 
 		// The eventParticleEffect == null check stops a second effect from being spawned if OnShow
 		// runs again before the popup closes.
