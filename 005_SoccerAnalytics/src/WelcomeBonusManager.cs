@@ -125,6 +125,7 @@ public class WelcomeBonusManager : Manager<WelcomeBonusManager>
         {
             // Without data, remainingTime keeps its previous value.
             remainingTime = currentWelcomeBonusData.Value.cooldown;
+            timeWhenReceivedData = PluginsUtils.GetNativeRealtimeSinceStartup();
         }
     }
 }
