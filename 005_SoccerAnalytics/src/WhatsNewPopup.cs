@@ -188,6 +188,7 @@ public class WhatsNewPopup : MonoBehaviour
             }
 
             component.text = text;
+            component.gameObject.SetActive(true);
         }
     }
 
@@ -251,6 +252,9 @@ public class WhatsNewPopup : MonoBehaviour
         {
             continueButton.onClick.RemoveAllListeners();
         }
+
+        // Disabling the object stops any running sequence, so the handle is cleared here.
+        activeCoroutine = null;
 
         // The loop runs in reverse so indices stay valid. Destroy is deferred, so the children
         // still exist until the end of the frame.
