@@ -91,6 +91,12 @@ public class EventsTests : GameTest
 		Assert.Equal(coins - 500, ThisUser().Coins);
 		Assert.True(ThisUser().EventRuns[1].Playing);
 		Assert.Contains("Summer Cup", Shown("SpecialEventProgressPage"));
+
+		// The first show opens the cup prizes once, where no stage ahead reads as received.
+		RunUntil(() => UIManager.Instance.FrontPopup != null && UIManager.Instance.FrontPopup.name == "SpecialEventCupInfoPopup");
+		SpecialEventCupPrizeInfo[] rows = UIManager.Instance.FrontPopup.GetComponentsInChildren<SpecialEventCupPrizeInfo>();
+		Assert.NotEmpty(rows);
+		Assert.All(rows, row => Assert.False(row.receivedGo.activeSelf));
 	}
 
 	[Fact]
