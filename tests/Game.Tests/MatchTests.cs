@@ -146,4 +146,14 @@ public class MatchTests : GameTest
 		Assert.False(GameplayManager.IsSaved(new PlayerShots.ShotData { finalTarget = corner, strength = 1f }, dive));
 		Assert.False(GameplayManager.IsSaved(new PlayerShots.ShotData { finalTarget = corner, strength = 0.2f }, -corner));
 	}
+
+	[Fact]
+	public void TheMatchAnalyticsCountOnlyTheShotsBetweenThePostsAsInsideTheGoalArea()
+	{
+		SoccerAnalytics.EventsData.MatchData match = new SoccerAnalytics.EventsData.MatchData();
+		match.OnShot(true, new PlayerShots.ShotData { finalTarget = GameplayManager.AimPoint(new Vector2(600, 990)) });
+		match.OnShot(true, new PlayerShots.ShotData { finalTarget = GameplayManager.AimPoint(new Vector2(700, 900)) });
+		Assert.Equal(2, match.ShotsDone);
+		Assert.Equal(1, match.ShotsInsideGoalArea);
+	}
 }
