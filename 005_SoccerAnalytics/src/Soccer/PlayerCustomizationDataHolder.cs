@@ -413,10 +413,10 @@ namespace soccer
 		public void ReadPlayerDataFromServer(session_state data)
 		{
 			allDataBySlot = new Dictionary<int, CustomizationDataFormats>();
-			string text = PlayerData.Instance.userData.id;
-			if (string.IsNullOrEmpty(text))
+			string userId = PlayerData.Instance.userData.id;
+			if (string.IsNullOrEmpty(userId))
 			{
-				text = PlayerData.Instance.GetPPUserDataId();
+				userId = PlayerData.Instance.GetPPUserDataId();
 			}
 			if (data.equipped_items != null)
 			{
@@ -452,15 +452,15 @@ namespace soccer
 			}
 			// Fallbacks exist only in local prefs. They attach only to slots the server just
 			// supplied, and others are skipped.
-			string @string = PlayerPrefs.GetString(string.Format(ppKey, text, PLAYER_PREF_FALLBACK_KEY));
-			if (!string.IsNullOrEmpty(@string))
+			string fallbackData = PlayerPrefs.GetString(string.Format(ppKey, userId, PLAYER_PREF_FALLBACK_KEY));
+			if (!string.IsNullOrEmpty(fallbackData))
 			{
-				List<Tuple<int, string>> list = DeserializeEquipmentData(@string);
-				for (int k = 0; k < list.Count; k++)
+				List<Tuple<int, string>> fallbacks = DeserializeEquipmentData(fallbackData);
+				for (int k = 0; k < fallbacks.Count; k++)
 				{
-					if (allDataBySlot.ContainsKey(list[k].First))
+					if (allDataBySlot.ContainsKey(fallbacks[k].First))
 					{
-						allDataBySlot[list[k].First].SetFallback(list[k].Second);
+						allDataBySlot[fallbacks[k].First].SetFallback(fallbacks[k].Second);
 					}
 				}
 			}
@@ -500,26 +500,26 @@ namespace soccer
 		public void ReadPlayerDataFromPrefs(bool useDefaultsIfNoData = true)
 		{
 			allDataBySlot = new Dictionary<int, CustomizationDataFormats>();
-			string text = PlayerData.Instance.userData.id;
-			if (string.IsNullOrEmpty(text))
+			string userId = PlayerData.Instance.userData.id;
+			if (string.IsNullOrEmpty(userId))
 			{
-				text = PlayerData.Instance.GetPPUserDataId();
+				userId = PlayerData.Instance.GetPPUserDataId();
 			}
-			string @string = PlayerPrefs.GetString(string.Format(ppKey, text, PLAYER_PREF_ACTIVE_SLOTS));
-			activeSlots = @string.GetIntsFromCSV(',');
-			string string2 = PlayerPrefs.GetString(string.Format(ppKey, text, PLAYER_PREF_EQUIPMENT_KEY));
-			if (!string.IsNullOrEmpty(string2))
+			string slotsCsv = PlayerPrefs.GetString(string.Format(ppKey, userId, PLAYER_PREF_ACTIVE_SLOTS));
+			activeSlots = slotsCsv.GetIntsFromCSV(',');
+			string equipmentData = PlayerPrefs.GetString(string.Format(ppKey, userId, PLAYER_PREF_EQUIPMENT_KEY));
+			if (!string.IsNullOrEmpty(equipmentData))
 			{
-				List<Tuple<int, string>> list = DeserializeEquipmentData(string2);
-				for (int i = 0; i < list.Count; i++)
+				List<Tuple<int, string>> equipment = DeserializeEquipmentData(equipmentData);
+				for (int i = 0; i < equipment.Count; i++)
 				{
-					if (!allDataBySlot.ContainsKey(list[i].First))
+					if (!allDataBySlot.ContainsKey(equipment[i].First))
 					{
-						allDataBySlot.Add(list[i].First, new CustomizationDataFormats(list[i].First, list[i].Second));
+						allDataBySlot.Add(equipment[i].First, new CustomizationDataFormats(equipment[i].First, equipment[i].Second));
 					}
 					else
 					{
-						allDataBySlot[list[i].First].SetData(list[i].Second);
+						allDataBySlot[equipment[i].First].SetData(equipment[i].Second);
 					}
 				}
 			}
@@ -535,32 +535,32 @@ namespace soccer
 				allDataBySlot.Add(4, new CustomizationDataFormats(4, "8,235,600,800,1102,902"));
 				allDataBySlot.Add(5, new CustomizationDataFormats(5, "7,237,502,807,1105,903,1400"));
 			}
-			string string3 = PlayerPrefs.GetString(string.Format(ppKey, text, PLAYER_PREF_FALLBACK_KEY));
-			if (!string.IsNullOrEmpty(string3))
+			string fallbackData = PlayerPrefs.GetString(string.Format(ppKey, userId, PLAYER_PREF_FALLBACK_KEY));
+			if (!string.IsNullOrEmpty(fallbackData))
 			{
-				List<Tuple<int, string>> list2 = DeserializeEquipmentData(string3);
-				for (int j = 0; j < list2.Count; j++)
+				List<Tuple<int, string>> fallbacks = DeserializeEquipmentData(fallbackData);
+				for (int j = 0; j < fallbacks.Count; j++)
 				{
-					if (allDataBySlot.ContainsKey(list2[j].First))
+					if (allDataBySlot.ContainsKey(fallbacks[j].First))
 					{
-						allDataBySlot[list2[j].First].SetFallback(list2[j].Second);
+						allDataBySlot[fallbacks[j].First].SetFallback(fallbacks[j].Second);
 					}
 				}
 			}
 			allWritingBySlot = new Dictionary<int, WritingDataFormats>();
-			string string4 = PlayerPrefs.GetString(string.Format(ppKey, text, PLAYER_PREF_WRITING_KEY));
-			if (!string.IsNullOrEmpty(string4))
+			string writingData = PlayerPrefs.GetString(string.Format(ppKey, userId, PLAYER_PREF_WRITING_KEY));
+			if (!string.IsNullOrEmpty(writingData))
 			{
-				List<Tuple<int, string>> list3 = DeserializeEquipmentData(string4);
-				for (int k = 0; k < list3.Count; k++)
+				List<Tuple<int, string>> writings = DeserializeEquipmentData(writingData);
+				for (int k = 0; k < writings.Count; k++)
 				{
-					if (!allWritingBySlot.ContainsKey(list3[k].First))
+					if (!allWritingBySlot.ContainsKey(writings[k].First))
 					{
-						allWritingBySlot.Add(list3[k].First, new WritingDataFormats(list3[k].First, list3[k].Second));
+						allWritingBySlot.Add(writings[k].First, new WritingDataFormats(writings[k].First, writings[k].Second));
 					}
 					else
 					{
-						allWritingBySlot[list3[k].First].SetData(list3[k].Second);
+						allWritingBySlot[writings[k].First].SetData(writings[k].Second);
 					}
 				}
 			}
@@ -619,14 +619,14 @@ namespace soccer
 		/// </summary>
 		public void SendPlayerDataToServer()
 		{
-			string cSV = ListExtensions.CreateCSV(activeSlots, ',');
-			List<Tuple<int, string>> list = new List<Tuple<int, string>>();
-			List<Tuple<int, string>> list2 = new List<Tuple<int, string>>();
-			List<Tuple<int, string>> list3 = new List<Tuple<int, string>>();
-			List<equipment_update> list4 = new List<equipment_update>();
+			string slotsCsv = ListExtensions.CreateCSV(activeSlots, ',');
+			List<Tuple<int, string>> equipment = new List<Tuple<int, string>>();
+			List<Tuple<int, string>> writings = new List<Tuple<int, string>>();
+			List<Tuple<int, string>> fallbacks = new List<Tuple<int, string>>();
+			List<equipment_update> equipmentUpdates = new List<equipment_update>();
 			foreach (KeyValuePair<int, CustomizationDataFormats> item in allDataBySlot)
 			{
-				list.Add(new Tuple<int, string>(item.Key, item.Value.csv));
+				equipment.Add(new Tuple<int, string>(item.Key, item.Value.csv));
 				equipment_update equipment_update = new equipment_update
 				{
 					equipped_items_slot = item.Key,
@@ -634,27 +634,27 @@ namespace soccer
 				};
 				if (allWritingBySlot.ContainsKey(item.Key))
 				{
-					list2.Add(new Tuple<int, string>(item.Key, allWritingBySlot[item.Key].csv));
+					writings.Add(new Tuple<int, string>(item.Key, allWritingBySlot[item.Key].csv));
 					equipment_update.equipped_backwriting_data = allWritingBySlot[item.Key].csv;
 				}
 				if (item.Value.fallbackCsv != null)
 				{
-					list3.Add(new Tuple<int, string>(item.Key, item.Value.fallbackCsv));
+					fallbacks.Add(new Tuple<int, string>(item.Key, item.Value.fallbackCsv));
 				}
-				list4.Add(equipment_update);
+				equipmentUpdates.Add(equipment_update);
 			}
-			string text = PlayerData.Instance.userData.id;
-			if (string.IsNullOrEmpty(text))
+			string userId = PlayerData.Instance.userData.id;
+			if (string.IsNullOrEmpty(userId))
 			{
-				text = PlayerData.Instance.GetPPUserDataId();
+				userId = PlayerData.Instance.GetPPUserDataId();
 			}
-			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_ACTIVE_SLOTS), cSV);
-			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_EQUIPMENT_KEY), SerializeEquipmentData(list));
-			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_FALLBACK_KEY), SerializeEquipmentData(list3));
-			PlayerPrefs.SetString(string.Format(ppKey, text, PLAYER_PREF_WRITING_KEY), SerializeEquipmentData(list2));
+			PlayerPrefs.SetString(string.Format(ppKey, userId, PLAYER_PREF_ACTIVE_SLOTS), slotsCsv);
+			PlayerPrefs.SetString(string.Format(ppKey, userId, PLAYER_PREF_EQUIPMENT_KEY), SerializeEquipmentData(equipment));
+			PlayerPrefs.SetString(string.Format(ppKey, userId, PLAYER_PREF_FALLBACK_KEY), SerializeEquipmentData(fallbacks));
+			PlayerPrefs.SetString(string.Format(ppKey, userId, PLAYER_PREF_WRITING_KEY), SerializeEquipmentData(writings));
 			// Prefs are flushed before the upload, so the local copy stands even if sending fails.
 			PlayerPrefs.Save();
-			ServerConnection.Instance.SendAllSlotsData(cSV, list4);
+			ServerConnection.Instance.SendAllSlotsData(slotsCsv, equipmentUpdates);
 		}
 
 		/// <summary>
