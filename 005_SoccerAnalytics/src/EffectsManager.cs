@@ -99,30 +99,30 @@ public class EffectsManager : MonoBehaviour
     /// </summary>
     private GameObject GetFromCache(string strEffectName, Effect pRef, Vector3 kPos)
     {
-        List<GameObject> obj = null;
-        this.EffectsCache.TryGetValue(strEffectName, out obj);
-        if (obj == null)
+        List<GameObject> pool = null;
+        this.EffectsCache.TryGetValue(strEffectName, out pool);
+        if (pool == null)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(pRef.EffectPrefab, kPos, Quaternion.identity) as GameObject;
-            gameObject.name = strEffectName;
-            obj = new List<GameObject>();
-            obj.Add(gameObject);
-            this.EffectsCache.Add(strEffectName, obj);
-            return gameObject;
+            GameObject effect = UnityEngine.Object.Instantiate(pRef.EffectPrefab, kPos, Quaternion.identity) as GameObject;
+            effect.name = strEffectName;
+            pool = new List<GameObject>();
+            pool.Add(effect);
+            this.EffectsCache.Add(strEffectName, pool);
+            return effect;
         }
-        GameObject gameObject2;
-        for (int i = 0; i < obj.Count; i++)
+        GameObject newEffect;
+        for (int i = 0; i < pool.Count; i++)
         {
             // An active instance is still playing, so only inactive ones are free for reuse.
-            if (!obj[i].activeInHierarchy)
+            if (!pool[i].activeInHierarchy)
             {
-                return obj[i];
+                return pool[i];
             }
         }
-        gameObject2 = UnityEngine.Object.Instantiate(pRef.EffectPrefab, kPos, Quaternion.identity) as GameObject;
-        gameObject2.name = strEffectName;
-        obj.Add(gameObject2);
-        return gameObject2;
+        newEffect = UnityEngine.Object.Instantiate(pRef.EffectPrefab, kPos, Quaternion.identity) as GameObject;
+        newEffect.name = strEffectName;
+        pool.Add(newEffect);
+        return newEffect;
     }
 
     public void AddStealFX(Vector3 kPos)

@@ -72,14 +72,14 @@ public class JointParentSetter : MonoBehaviour
 		{
 			// Both searches start from this object's parent, so the names must be siblings or
 			// their descendants.
-			Transform transform = GameUtils.FindChildRecursive(base.transform.parent, allGameObjectToParentJoint.GOName);
-			Transform transform2 = GameUtils.FindChildRecursive(base.transform.parent, allGameObjectToParentJoint.JointName);
-			if (transform != null && transform2 != null)
+			Transform goTransform = GameUtils.FindChildRecursive(base.transform.parent, allGameObjectToParentJoint.GOName);
+			Transform jointTransform = GameUtils.FindChildRecursive(base.transform.parent, allGameObjectToParentJoint.JointName);
+			if (goTransform != null && jointTransform != null)
 			{
 				// World position is kept; ApplyPositionData may then overwrite local values.
-				transform.SetParent(transform2, true);
-				ApplyPositionData(transform, allGameObjectToParentJoint.PositionDataCfg, positioningRuleId);
-				allParentedGameObjectReferences.Add(transform);
+				goTransform.SetParent(jointTransform, true);
+				ApplyPositionData(goTransform, allGameObjectToParentJoint.PositionDataCfg, positioningRuleId);
+				allParentedGameObjectReferences.Add(goTransform);
 			}
 		}
 		LayerParentedGameObjects();
