@@ -112,8 +112,7 @@ public class DynamicAnimatorSyncher : MonoBehaviour
 			{
 				text += ", ";
 			}
-			string text2 = text;
-			text = text2 + masterToSlaveLayers[i].masterLayer + " -> " + masterToSlaveLayers[i].slaveLayer + " (" + masterToSlaveLayers[i].animationsToMirror.Count + " clips)";
+			text += masterToSlaveLayers[i].masterLayer + " -> " + masterToSlaveLayers[i].slaveLayer + " (" + masterToSlaveLayers[i].animationsToMirror.Count + " clips)";
 		}
 		return text;
 	}
