@@ -4,8 +4,8 @@ namespace Soccer.Goalkeeper
 {
     public static class GoalkeeperUtils
     {
-        private const float kCellWidth = 7.32f / (int)GKCellColumn.Count;
-        private const float kCellHeight = 2.44f / (int)GKCellRow.Count;
+        private const float kCellWidth = GameplayManager.GoalHalfWidth * 2f / (int)GKCellColumn.Count;
+        private const float kCellHeight = GameplayManager.GoalHeight / (int)GKCellRow.Count;
 
         /// <summary>
         /// World position of a point of a grid cell, given by its offset within the cell (0 to 1

@@ -66,8 +66,8 @@ public class MatchData {
     private bool ShotIsInsideGoalArea(ShotData shotData) {
         // x is checked on both sides of zero, up to half of 7.32 each way. y has only an upper bound, so
         // any height up to 2.44 passes.
-        bool xOK = Mathf.Abs(shotData.finalTarget.x) <= 7.32f * 0.5f;
-        bool yOK = shotData.finalTarget.y <= 2.44f;
+        bool xOK = Mathf.Abs(shotData.finalTarget.x) <= GameplayManager.GoalHalfWidth;
+        bool yOK = shotData.finalTarget.y <= GameplayManager.GoalHeight;
 
         return xOK && yOK;
     }
