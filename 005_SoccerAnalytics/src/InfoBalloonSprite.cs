@@ -33,8 +33,8 @@ public class InfoBalloonSprite : MonoBehaviour {
 		// is the top-left and (1,1,0) the bottom-right.
 		Vector3 posFrom = new Vector3 (anchoredObj.bounds.min.x, anchoredObj.bounds.max.y, anchoredObj.bounds.min.z);
 		Vector3 size = new Vector3 (anchoredObj.bounds.size.x, -anchoredObj.bounds.size.y, anchoredObj.bounds.size.z);
-		Vector3 euquis = Vector3.Scale (size, anchorPivot);
-		Vector3 worldPos = posFrom + euquis + offset;
+		Vector3 pivotOffset = Vector3.Scale (size, anchorPivot);
+		Vector3 worldPos = posFrom + pivotOffset + offset;
 		Setup (text, worldPos, upsideDown);
 	}
 
