@@ -87,8 +87,6 @@ public class SoccerPromoDataAccessDelegate : PromoDataAccess
                 return string.Empty;
             }
             string testId = keyEnumerator.Current;
-            // A non-string value becomes null here.
-            string variantOptionId = propertyInfo[testId] as string;
 
             return GetGroupForAbTest(testId);
         }
