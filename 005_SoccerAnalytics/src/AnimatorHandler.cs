@@ -63,8 +63,8 @@ public class AnimatorHandler : MonoBehaviour {
 	/// Brings a re-enabled slave back to the master's current state and time, since it missed calls
 	/// while inactive.
 	/// </summary>
-	private void OnSlaveObjectEnable(GameObject obj) {
-		Animator slaveAnim = obj.GetComponent<Animator>();
+	private void OnSlaveObjectEnable(GameObject slaveObject) {
+		Animator slaveAnim = slaveObject.GetComponent<Animator>();
 		if (slaveAnim == null || !masterToSlaveLayersBySlave.ContainsKey(slaveAnim)) {
 			return;
 		}

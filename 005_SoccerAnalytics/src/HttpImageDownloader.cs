@@ -31,12 +31,12 @@ public static class HttpImageDownloader
 		HttpImageDownloader.Request request = new HttpImageDownloader.Request();
 		request.URL = URL;
 		request.Callback = responseCallback;
-		object obj = HttpImageDownloader._queueLock;
-		bool flag = false;
+		object queueLock = HttpImageDownloader._queueLock;
+		bool enqueued = false;
 		// This loop retries until the lock is taken, so a request is never dropped.
-		while (!flag)
+		while (!enqueued)
 		{
-			if (Monitor.TryEnter(obj))
+			if (Monitor.TryEnter(queueLock))
 			{
 				try
 				{
@@ -44,8 +44,8 @@ public static class HttpImageDownloader
 				}
 				finally
 				{
-					flag = true;
-					Monitor.Exit(obj);
+					enqueued = true;
+					Monitor.Exit(queueLock);
 				}
 			}
 		}
@@ -81,9 +81,9 @@ public static class HttpImageDownloader
 
 	private static Request TryDequeueRequest()
 	{
-		object obj = HttpImageDownloader._queueLock;
+		object queueLock = HttpImageDownloader._queueLock;
 		// If the lock is busy this returns null, and the worker tries again after its sleep.
-		if (Monitor.TryEnter(obj))
+		if (Monitor.TryEnter(queueLock))
 		{
 			try
 			{
@@ -96,7 +96,7 @@ public static class HttpImageDownloader
 			}
 			finally
 			{
-				Monitor.Exit(obj);
+				Monitor.Exit(queueLock);
 			}
 		}
 		return null;

@@ -147,7 +147,7 @@ public class JointParentSetter : MonoBehaviour
 		{
 			AutoConfigure();
 		}
-		int num = 0;
+		int attachedCount = 0;
 		for (int i = 0; i < attachableMeshPrefabs.Count; i++)
 		{
 			if (attachableMeshPrefabs[i] != null)
@@ -158,12 +158,12 @@ public class JointParentSetter : MonoBehaviour
 					attachableMesh.name = attachableMeshPrefabs[i].name;
 					ChangeLayerRecursiveStep(attachableMesh.transform, base.gameObject.layer);
 					attachableMesh.gameObject.SetActive(false);
-					num++;
+					attachedCount++;
 				}
 			}
 		}
 		LayerParentedGameObjects();
-		return num;
+		return attachedCount;
 	}
 
 	private void LayerParentedGameObjects()
