@@ -156,9 +156,9 @@ namespace soccer
 				{
 					return null;
 				}
-				string[] array = csv.Split(',');
+				string[] entries = csv.Split(',');
 				List<int> list = new List<int>();
-				foreach (string text in array)
+				foreach (string text in entries)
 				{
 					int result;
 					if (int.TryParse(text.Trim(), out result))
@@ -197,14 +197,14 @@ namespace soccer
 				{
 					return null;
 				}
-				string[] array = csv.Split(',');
+				string[] entries = csv.Split(',');
 				List<Tuple<int, int>> list = new List<Tuple<int, int>>();
-				foreach (string text in array)
+				foreach (string text in entries)
 				{
-					string[] array2 = text.Split('>');
+					string[] parts = text.Split('>');
 					int result;
 					int result2;
-					if (array2.Length >= 2 && int.TryParse(array2[0].Trim(), out result) && int.TryParse(array2[1].Trim(), out result2))
+					if (parts.Length >= 2 && int.TryParse(parts[0].Trim(), out result) && int.TryParse(parts[1].Trim(), out result2))
 					{
 						list.Add(new Tuple<int, int>(result, result2));
 					}
@@ -338,9 +338,9 @@ namespace soccer
 				{
 					return null;
 				}
-				string[] array = csv.Split(',');
+				string[] entries = csv.Split(',');
 				List<string> list = new List<string>();
-				foreach (string s in array)
+				foreach (string s in entries)
 				{
 					list.Add(s.Trim());
 				}
