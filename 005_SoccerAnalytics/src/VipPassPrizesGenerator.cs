@@ -21,14 +21,14 @@ public abstract class VipPassPrizesGenerator : MonoBehaviour
 	protected virtual void SetupPrizes(bool vipPassAlreadyBought)
 	{
 		SpecialEventsManager specialEventsManager = Manager<SpecialEventsManager>.Get();
-		LayoutElement component = prizesPrefab.GetComponent<LayoutElement>();
+		LayoutElement layout = prizesPrefab.GetComponent<LayoutElement>();
 		// Row height falls back to 230 when the prefab has no LayoutElement, and the first row
 		// takes 170.
-		float num = 230f;
+		float rowHeight = 230f;
 		float y = 170f;
-		if (component != null)
+		if (layout != null)
 		{
-			num = component.preferredHeight;
+			rowHeight = layout.preferredHeight;
 		}
 		if (specialEventsManager == null)
 		{
@@ -46,41 +46,41 @@ public abstract class VipPassPrizesGenerator : MonoBehaviour
 			scrollRect.verticalScrollbar.gameObject.SetActive(value: false);
 		}
 		CreateNewRow(new VipPassPrizesEventData.SetupData(VipPassPrizesEventData.SetupData.Type.UnlimitedAttempts));
-		float num2 = y;
-		scrollSection.sizeDelta = new Vector2(scrollSection.sizeDelta.x, num2);
+		float sectionHeight = y;
+		scrollSection.sizeDelta = new Vector2(scrollSection.sizeDelta.x, sectionHeight);
 		for (int i = 0; i < allEventIdsWithSameVipPassAsActive.Count; i++)
 		{
 			List<VipTournamentHandler.SpecialEventVipReward> vipRewardForEvent = specialEventsManager.GetVipRewardForEvent(allEventIdsWithSameVipPassAsActive[i]);
 			// Height grows only for rows whose Setup succeeded, capped at maxSize. With the
 			// defaults, 170 + 230 = 400, then 630 is clamped to 470 and scrolling is enabled.
-			if (vipRewardForEvent != null && vipRewardForEvent.Count > 0 && CreateNewRow(new VipPassPrizesEventData.SetupData(VipPassPrizesEventData.SetupData.Type.Prizes, vipPassAlreadyBought, vipRewardForEvent, allEventIdsWithSameVipPassAsActive[i])) && num2 < maxSize)
+			if (vipRewardForEvent != null && vipRewardForEvent.Count > 0 && CreateNewRow(new VipPassPrizesEventData.SetupData(VipPassPrizesEventData.SetupData.Type.Prizes, vipPassAlreadyBought, vipRewardForEvent, allEventIdsWithSameVipPassAsActive[i])) && sectionHeight < maxSize)
 			{
-				num2 += num;
-				if (num2 > maxSize)
+				sectionHeight += rowHeight;
+				if (sectionHeight > maxSize)
 				{
-					num2 = maxSize;
+					sectionHeight = maxSize;
 					scrollRect.vertical = true;
 					if (scrollRect.verticalScrollbar != null)
 					{
 						scrollRect.verticalScrollbar.gameObject.SetActive(value: true);
 					}
 				}
-				scrollSection.sizeDelta = new Vector2(scrollSection.sizeDelta.x, num2);
+				scrollSection.sizeDelta = new Vector2(scrollSection.sizeDelta.x, sectionHeight);
 			}
 		}
 	}
 
 	protected bool CreateNewRow(VipPassPrizesEventData.SetupData data)
 	{
-		GameObject obj = Object.Instantiate(prizesPrefab, scrollerContent);
+		GameObject row = Object.Instantiate(prizesPrefab, scrollerContent);
 		// Replaces the clone suffix with the sibling index so each row has its own name, for
 		// example Row_2.
-		string name = obj.name.Replace("(Clone)", "_" + obj.transform.GetSiblingIndex());
-		obj.name = name;
-		VipPassPrizesEventData component = obj.GetComponent<VipPassPrizesEventData>();
-		if (component != null)
+		string name = row.name.Replace("(Clone)", "_" + row.transform.GetSiblingIndex());
+		row.name = name;
+		VipPassPrizesEventData rowData = row.GetComponent<VipPassPrizesEventData>();
+		if (rowData != null)
 		{
-			return component.Setup(data);
+			return rowData.Setup(data);
 		}
 		return false;
 	}

@@ -161,9 +161,9 @@ public class WhatsNewPopup : MonoBehaviour
         anim.SetBool("entering", false);
     }
 
-    private void SetText(Text component, string localeId, string valueToReplaceToSpecialChar = null)
+    private void SetText(Text label, string localeId, string valueToReplaceToSpecialChar = null)
     {
-        if (component == null)
+        if (label == null)
             return;
 
         string text = string.Empty;
@@ -176,7 +176,7 @@ public class WhatsNewPopup : MonoBehaviour
         // An update version of "0" hides the line, as does a missing or empty locale string.
         if ((string.IsNullOrEmpty(text)) || (valueToReplaceToSpecialChar != null && valueToReplaceToSpecialChar == 0.ToString()))
         {
-            component.gameObject.SetActive(false);
+            label.gameObject.SetActive(false);
         }
         else
         {
@@ -187,8 +187,8 @@ public class WhatsNewPopup : MonoBehaviour
                 text = text.Replace(specialCharToReplace, valueToReplaceToSpecialChar);
             }
 
-            component.text = text;
-            component.gameObject.SetActive(true);
+            label.text = text;
+            label.gameObject.SetActive(true);
         }
     }
 
