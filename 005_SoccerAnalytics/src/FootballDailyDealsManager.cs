@@ -278,11 +278,11 @@ public class FootballDailyDealsManager : DailyDealsManager
 
 	public bool AreOffersAvaiableAndBuyable()
 	{
-		bool flag = base.AreSpecialOffersAvailable();
+		bool offersAvailable = base.AreSpecialOffersAvailable();
 		// Returns true if any offer other than "deal_daily" can still be bought. If special offers
 		// exist but none of them qualifies, it still returns true, because it returns the base
 		// flag.
-		if (flag)
+		if (offersAvailable)
 		{
 			for (int i = 0; i < this.thisDailyDealsOffers.Count; i++)
 			{
@@ -292,7 +292,7 @@ public class FootballDailyDealsManager : DailyDealsManager
 				}
 			}
 		}
-		return flag;
+		return offersAvailable;
 	}
 
 	public bool AreSpecialOffersAvailable()
