@@ -24,12 +24,12 @@ public class UIBagCardSection : MonoBehaviour
 
 	public void Setup(BagData data, bool vip)
 	{
-		int num = (vip ? data.vipCards : data.premiumCards);
+		int cardCount = (vip ? data.vipCards : data.premiumCards);
 		// cardGlows needs at least as many entries as cardIcons. With 2 cards and 4 icons, the
 		// first two are shown.
 		for (int i = 0; i < cardIcons.Count; i++)
 		{
-			if (i < num)
+			if (i < cardCount)
 			{
 				cardIcons[i].gameObject.SetActive(true);
 				cardGlows[i].gameObject.SetActive(true);
@@ -41,9 +41,9 @@ public class UIBagCardSection : MonoBehaviour
 				cardGlows[i].gameObject.SetActive(false);
 			}
 		}
-		tfAmount.text = "x" + num;
+		tfAmount.text = "x" + cardCount;
 		// Only exactly 1 uses the singular key; 0 uses the plural.
-		string key = "card_" + (vip ? "vip_" : "premium_") + ((num == 1) ? "singular" : "plural");
+		string key = "card_" + (vip ? "vip_" : "premium_") + ((cardCount == 1) ? "singular" : "plural");
 		tfDesc.text = LocalizationManager.Instance.GetLocaleString(key);
 	}
 }

@@ -25,15 +25,15 @@ public class UICustomVerticalGroup : MonoBehaviour
 	{
 		groupHeight = groupRectTransform.rect.height;
 		float num = 0f;
-		int num2 = 0;
+		int activeCount = 0;
 		// Starts one step below zero, so the first pass tries the elements at full MaxHeight
 		// (shrink 0).
-		float num3 = - decreasingStep;
+		float shrink = - decreasingStep;
 		do
 		{
-			num3 += decreasingStep;
+			shrink += decreasingStep;
 			num = 0f;
-			num2 = 0;
+			activeCount = 0;
 			// Only active elements count toward height and spacing.
 			foreach (UICustomVerticalGroupElement element in elements)
 			{
@@ -41,38 +41,38 @@ public class UICustomVerticalGroup : MonoBehaviour
 				{
 					// Each element shrinks by the same amount but stays within its own
 					// MinHeight..MaxHeight range.
-					num += Mathf.Clamp(element.MaxHeight - num3, element.MinHeight, element.MaxHeight);
-					num2++;
+					num += Mathf.Clamp(element.MaxHeight - shrink, element.MinHeight, element.MaxHeight);
+					activeCount++;
 				}
 			}
 			// Stops once the shrink exceeds the group height, even if the content still does not
 			// fit, so the loop cannot run forever.
-			if (num3 > groupHeight)
+			if (shrink > groupHeight)
 			{
 				break;
 			}
 		}
-		while (!Validate(num, num2 + 1, minSpacing));
+		while (!Validate(num, activeCount + 1, minSpacing));
 		// Grows the spacing from minSpacing until it no longer fits, then backs off one step. With
 		// minSpacing 10 and step 5, if 20 fits and 25 does not, the spacing ends at 20.
-		float num5 = minSpacing - spacingIncreaseStep;
+		float spacing = minSpacing - spacingIncreaseStep;
 		do
 		{
-			num5 += spacingIncreaseStep;
+			spacing += spacingIncreaseStep;
 		}
-		while (Validate(num, num2 + 1, num5));
-		num5 -= spacingIncreaseStep;
+		while (Validate(num, activeCount + 1, spacing));
+		spacing -= spacingIncreaseStep;
 		// Starts one spacing below the top and places each element further down by its height plus
 		// the spacing.
-		num = - num5;
+		num = - spacing;
 		foreach (UICustomVerticalGroupElement element2 in elements)
 		{
 			if (element2.gameObject.activeInHierarchy)
 			{
-				float b = Mathf.Clamp(element2.MaxHeight - num3, element2.MinHeight, element2.MaxHeight);
+				float b = Mathf.Clamp(element2.MaxHeight - shrink, element2.MinHeight, element2.MaxHeight);
 				element2.Rt.sizeDelta = new Vector2(element2.Rt.sizeDelta.x, b);
 				element2.Rt.anchoredPosition = new Vector2(element2.Rt.localPosition.x, num);
-				num -= b + num5;
+				num -= b + spacing;
 			}
 		}
 	}
