@@ -271,7 +271,7 @@ public class UIDailyDealDescriptionPanel : MonoBehaviour, DailyDeals.IDealsListe
 		for (int i = 0; i < instantiatedDescriptions.Count; i++)
 		{
 			OfferItemData offerItemData = offer.offerData.items[i];
-			bool flag = false;
+			bool updated = false;
 			FakeProductData fieldPlayerData;
 			if (animateProgress)
 			{
@@ -282,19 +282,19 @@ public class UIDailyDealDescriptionPanel : MonoBehaviour, DailyDeals.IDealsListe
 					// updated nor animated, and the popup then closes.
 					if (itemId != -1)
 					{
-						flag = instantiatedDescriptions[i].UpdateAndAnimate(itemId, offerItemData);
+						updated = instantiatedDescriptions[i].UpdateAndAnimate(itemId, offerItemData);
 					}
 				}
 				else
 				{
-					flag = instantiatedDescriptions[i].UpdateAndAnimate(offerItemData.productId, offerItemData);
+					updated = instantiatedDescriptions[i].UpdateAndAnimate(offerItemData.productId, offerItemData);
 				}
 			}
 			else
 			{
-				flag = instantiatedDescriptions[i].SetupById(offerItemData.productId, offerItemData);
+				updated = instantiatedDescriptions[i].SetupById(offerItemData.productId, offerItemData);
 			}
-			if (!flag)
+			if (!updated)
 			{
 				ClosePopupInternal();
 				return;
@@ -405,21 +405,21 @@ public class UIDailyDealDescriptionPanel : MonoBehaviour, DailyDeals.IDealsListe
 		for (int i = 0; i < instantiatedDescriptions.Count; i++)
 		{
 			OfferItemData offerItemData = offer.offerData.items[i];
-			bool flag = false;
+			bool updated = false;
 			FakeProductData fieldPlayerData;
 			if (instantiatedDescriptions[i].IsRandomCard(out fieldPlayerData))
 			{
 				int itemId = FootballDailyDealsManager.GetInstance.GetReceivedItemFromRandom(fieldPlayerData);
 				if (itemId != -1)
 				{
-					flag = instantiatedDescriptions[i].UpdateAndAnimate(itemId, offerItemData);
+					updated = instantiatedDescriptions[i].UpdateAndAnimate(itemId, offerItemData);
 				}
 			}
 			else
 			{
-				flag = instantiatedDescriptions[i].UpdateAndAnimate(offerItemData.productId, offerItemData);
+				updated = instantiatedDescriptions[i].UpdateAndAnimate(offerItemData.productId, offerItemData);
 			}
-			if (!flag)
+			if (!updated)
 			{
 				ClosePopupInternal();
 				break;
@@ -493,34 +493,34 @@ public class UIDailyDealDescriptionPanel : MonoBehaviour, DailyDeals.IDealsListe
 	/// </summary>
 	private void SetAllCentered()
 	{
-		float num = plusImg.sizeDelta.x;
+		float contentWidth = plusImg.sizeDelta.x;
 		float x = itemsContainerBg.rect.size.x;
 		for (int i = 0; i < instantiatedDescriptions.Count; i++)
 		{
-			num += instantiatedDescriptions[i].GetSize().x;
+			contentWidth += instantiatedDescriptions[i].GetSize().x;
 		}
-		if (num <= x)
+		if (contentWidth <= x)
 		{
-			float num2 = (x - num) / 4f;
-			float num3 = baseInnerDistance;
+			float gap = (x - contentWidth) / 4f;
+			float posX = baseInnerDistance;
 			for (int j = 0; j < instantiatedDescriptions.Count; j++)
 			{
 				float x2 = instantiatedDescriptions[j].GetSize().x;
 				float x3 = instantiatedDescriptions[j].GetComponent<RectTransform>().sizeDelta.x;
 				// Half the difference between the rect width and the visible size, used to line up
 				// the visible part of the item rather than its rect.
-				float num4 = x3 - x2;
-				num4 /= 2f;
-				num3 += num2 - num4;
+				float inset = x3 - x2;
+				inset /= 2f;
+				posX += gap - inset;
 				Vector3 anchoredPosition = doubleItemsParents[j].anchoredPosition;
-				doubleItemsParents[j].anchoredPosition = new Vector3(num3, anchoredPosition.y, anchoredPosition.z);
+				doubleItemsParents[j].anchoredPosition = new Vector3(posX, anchoredPosition.y, anchoredPosition.z);
 				if (j == 0)
 				{
-					num3 += x3 - num4;
-					num3 += num2;
+					posX += x3 - inset;
+					posX += gap;
 					anchoredPosition = plusImg.anchoredPosition;
-					plusImg.anchoredPosition = new Vector3(num3, anchoredPosition.y, anchoredPosition.z);
-					num3 += plusImg.sizeDelta.x;
+					plusImg.anchoredPosition = new Vector3(posX, anchoredPosition.y, anchoredPosition.z);
+					posX += plusImg.sizeDelta.x;
 				}
 			}
 		}
@@ -536,8 +536,8 @@ public class UIDailyDealDescriptionPanel : MonoBehaviour, DailyDeals.IDealsListe
 
 	public void OnDealsChanged()
 	{
-		bool flag = FootballDailyDealsManager.GetInstance.isDealNew(PlayerData.Instance.userData.id);
-		if (flag)
+		bool dealIsNew = FootballDailyDealsManager.GetInstance.isDealNew(PlayerData.Instance.userData.id);
+		if (dealIsNew)
 		{
 			// A new deal arriving during a purchase defers the close until OnDealBought handles
 			// it.
