@@ -317,10 +317,10 @@ public class UIAcquisitionFeedbackPopup : MonoBehaviour
                 // The coin count comes from the third underscore-separated part of the sprite
                 // name. For example, "icon_coins_5" gives 5, and 7 coins fly.
                 string[] nameSplit = buttonIcon.sprite.name.Split('_');
-                int num = int.Parse(nameSplit[2]);
+                int coinCount = int.Parse(nameSplit[2]);
 
                 //Plus extra coins to buy for free
-                UICoinsFeedback.Instance.SpawnCoins(num + 2, iconProduct.transform.position, 0.1f);
+                UICoinsFeedback.Instance.SpawnCoins(coinCount + 2, iconProduct.transform.position, 0.1f);
             }
         }
         else if (isHardCurrency)
@@ -331,9 +331,9 @@ public class UIAcquisitionFeedbackPopup : MonoBehaviour
             if (buttonIcon != null && buttonIcon.sprite.name.Contains("cash"))
             {
                 string[] nameSplit = buttonIcon.sprite.name.Split('_');
-                int num = int.Parse(nameSplit[2]);
+                int cashCount = int.Parse(nameSplit[2]);
 
-                UICoinsFeedback.Instance.SpawnCash(num, iconProduct.transform.position, 0.1f);
+                UICoinsFeedback.Instance.SpawnCash(cashCount, iconProduct.transform.position, 0.1f);
             }
         }
 

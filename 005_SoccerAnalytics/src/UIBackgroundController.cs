@@ -174,10 +174,10 @@ public class UIBackgroundController : MonoBehaviour
 	{
 		if (interpBgColorStartTime > 0f)
 		{
-			float num = Mathf.Clamp01((TimeManager.time - interpBgColorStartTime) / interpBgColorDuration);
+			float progress = Mathf.Clamp01((TimeManager.time - interpBgColorStartTime) / interpBgColorDuration);
 			// Linear blend. For example, from alpha 0 to 1 over 0.5 s, at 0.25 s the factor is 0.5
 			// and the alpha is 0.5.
-			Color color = interpBgColorStartValue + (interpBgColorFinalValue - interpBgColorStartValue) * num;
+			Color color = interpBgColorStartValue + (interpBgColorFinalValue - interpBgColorStartValue) * progress;
 			if (backgroundImage == null)
 			{
 				backgroundCanvas.alpha = color.a;
@@ -186,7 +186,7 @@ public class UIBackgroundController : MonoBehaviour
 			{
 				backgroundImage.color = color;
 			}
-			if (num >= 1f)
+			if (progress >= 1f)
 			{
 				interpBgColorStartTime = -1f;
 			}
@@ -206,11 +206,11 @@ public class UIBackgroundController : MonoBehaviour
 	{
 		if (interpLogoAlphaStartTime > 0f)
 		{
-			float num = Mathf.Clamp01((TimeManager.time - interpLogoAlphaStartTime) / interpLogoAlphaDuration);
-			logoCanvasGroup.alpha = interpLogoAlphaStartValue + (interpLogoAlphaFinalValue - interpLogoAlphaStartValue) * num;
+			float progress = Mathf.Clamp01((TimeManager.time - interpLogoAlphaStartTime) / interpLogoAlphaDuration);
+			logoCanvasGroup.alpha = interpLogoAlphaStartValue + (interpLogoAlphaFinalValue - interpLogoAlphaStartValue) * progress;
 			// Keeps the alpha within 0 to 1.
 			logoCanvasGroup.alpha = Mathf.Clamp01(logoCanvasGroup.alpha);
-			if (num >= 1f)
+			if (progress >= 1f)
 			{
 				interpLogoAlphaStartTime = -1f;
 			}

@@ -122,8 +122,8 @@ public class UIShopFreeCoins : UIShopPurchaseItem
             string[] splitNameString = nameSpriteIcon.Split('_');
             // This expects the sprite name to have at least three parts split by '_', with the
             // third part an integer. Any other name makes this throw.
-            int num = int.Parse (splitNameString[2]);
-            UICoinsFeedback.Instance.SpawnCoins(num+2, coinsIcon.transform.position,0.1f);
+            int coinCount = int.Parse (splitNameString[2]);
+            UICoinsFeedback.Instance.SpawnCoins(coinCount+2, coinsIcon.transform.position,0.1f);
         }
         
         // Coins are added on the client after the server response, and every listener of the UI
