@@ -646,9 +646,9 @@ public class UIBallItem : MonoBehaviour {
 	/// <summary>
 	/// Counts experience up one unit at a time toward amount, then rebuilds the status.
 	/// </summary>
-	IEnumerator AddExp(BallObj obj, int amount, int statQType)
+	IEnumerator AddExp(BallObj ball, int amount, int statQType)
 	{
-		if (obj.Level != obj.BallData.MaxLevel) {
+		if (ball.Level != ball.BallData.MaxLevel) {
 			addingExp = true;
 
 			float duration = 0.42f;
@@ -656,8 +656,8 @@ public class UIBallItem : MonoBehaviour {
 
 			// A statQType of 0 starts from currentQ, -1 starts from the previous quantity, and any
 			// other value starts from the current quantity.
-			int quantity = statQType == 0 ? currentQ : obj.getQuantity (statQType == -1);
-			int totalQuantity = obj.getQuantityForTheNextLevel (0);
+			int quantity = statQType == 0 ? currentQ : ball.getQuantity (statQType == -1);
+			int totalQuantity = ball.getQuantityForTheNextLevel (0);
 
 			tfExp.color = Color.white;
 			tfLevel.color = Color.white;

@@ -380,14 +380,14 @@ public class UIShopBallItem : UIShopPurchaseItem {
     /// Counts the experience up one unit every 0.42 s. At the start of each step the text pop
     /// replays, and the bar pop also replays if that step reaches the level-up amount.
     /// </summary>
-    IEnumerator AddExp(BallObj obj, int amount, bool usePrevExp = false) {
-        if (obj.Level != obj.BallData.MaxLevel) {
+    IEnumerator AddExp(BallObj ballObj, int amount, bool usePrevExp = false) {
+        if (ballObj.Level != ballObj.BallData.MaxLevel) {
             Color greenColor = new Color32(106, 232, 96, 255);
 
             float duration = 0.42f;
             float t = duration;
-            int quantity = obj.getQuantity(usePrevExp);
-            int totalQuantity = obj.getQuantityForTheNextLevel();
+            int quantity = ballObj.getQuantity(usePrevExp);
+            int totalQuantity = ballObj.getQuantityForTheNextLevel();
             int currentQ = quantity;
 
             tfBallExp.color = Color.white;
@@ -438,7 +438,7 @@ public class UIShopBallItem : UIShopPurchaseItem {
                 yield return null;
             }
 
-            // Uses the card's ball field, not obj.
+            // Uses the card's ball field, not ballObj.
             tfLevel.text = ball.Level.ToString();
         } else {
             barExpIcon.transform.localScale = new Vector3(1, 1, 1);
