@@ -122,8 +122,8 @@ public class UIRoot : MonoBehaviour
 			acquisitionPackFeedback, popupPromoConfirm, prizeAcquiredPanel, promoBagProposePanel, careerTierPanel, careerRefillPanel,
 			videoAdsCareerRefillPanel, timedBagsPanel, creditsPanel, languagePanel, leaderboardInfoPanel, leaderboardInfoLeaguePanel
 		};
-		foreach (Component component in components)
-			all.Add(component.gameObject);
+		foreach (Component panel in components)
+			all.Add(panel.gameObject);
 		return all;
 	}
 

@@ -20,22 +20,22 @@ public class UISkillItemsContainer : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        GameObject obj1 = Instantiate(skillItemPrefab, skillItem1Placeholder.transform.localPosition, Quaternion.identity);
-        obj1.name = "SkillItem";
+        GameObject skillItem1Go = Instantiate(skillItemPrefab, skillItem1Placeholder.transform.localPosition, Quaternion.identity);
+        skillItem1Go.name = "SkillItem";
         // Parenting with worldPositionStays false, then zeroing anchoredPosition, centres the copy
         // on the slot's anchors; the position passed to Instantiate is discarded.
-        obj1.transform.SetParent(skillItem1Placeholder.transform, false);
-        RectTransform rt1 = obj1.GetComponent<RectTransform>();
+        skillItem1Go.transform.SetParent(skillItem1Placeholder.transform, false);
+        RectTransform rt1 = skillItem1Go.GetComponent<RectTransform>();
         rt1.anchoredPosition = new Vector2();
         rt1.localScale = Vector3.one;
-        skillItem1 = obj1.GetComponent<UISkillItem>();
+        skillItem1 = skillItem1Go.GetComponent<UISkillItem>();
 
-        GameObject obj2 = Instantiate(skillItemPrefab, skillItem2Placeholder.transform.localPosition, Quaternion.identity);
-        obj2.name = "SkillItem";
-        obj2.transform.SetParent(skillItem2Placeholder.transform, false);
-        RectTransform rt2 = obj2.GetComponent<RectTransform>();
+        GameObject skillItem2Go = Instantiate(skillItemPrefab, skillItem2Placeholder.transform.localPosition, Quaternion.identity);
+        skillItem2Go.name = "SkillItem";
+        skillItem2Go.transform.SetParent(skillItem2Placeholder.transform, false);
+        RectTransform rt2 = skillItem2Go.GetComponent<RectTransform>();
         rt2.anchoredPosition = new Vector2();
         rt2.localScale = Vector3.one;
-        skillItem2 = obj2.GetComponent<UISkillItem>();
+        skillItem2 = skillItem2Go.GetComponent<UISkillItem>();
     }
 }

@@ -192,8 +192,8 @@ public class UIWCProgressPage : UISpecialEventProgressPage
 	{
 		PlayerData.UserData userData = PlayerData.Instance.userData;
 		string categoryOutput = SpriteCacheManager.TEMPORARY_CATEGORY;
-		int num = -1;
-		this.avatarUrl = ServerConnection.Instance.GetAvatarUrl(userData.id, out num, ServerConnection.AvatarUrlSizeTier.Default);
+		int textureSize = -1;
+		this.avatarUrl = ServerConnection.Instance.GetAvatarUrl(userData.id, out textureSize, ServerConnection.AvatarUrlSizeTier.Default);
 		if (userData.user_name.StartsWith(ServerConnection.Instance.guestPrefix))
 		{
 			this.isGuest = true;
@@ -208,7 +208,7 @@ public class UIWCProgressPage : UISpecialEventProgressPage
 			categoryOutput = SpriteCacheManager.PERMANENT_CATEGORY;
 		}
 
-		Sprite spriteFromCache = SpriteCacheManager.Instance.GetSpriteFromCache(this.avatarUrl, categoryOutput, num, new Action<Sprite, string>(this.OnAvatarReceived), new Action<string>(this.OnAvatarFailedReceived));
+		Sprite spriteFromCache = SpriteCacheManager.Instance.GetSpriteFromCache(this.avatarUrl, categoryOutput, textureSize, new Action<Sprite, string>(this.OnAvatarReceived), new Action<string>(this.OnAvatarFailedReceived));
 		// Until the download callback fires, the default avatar is shown. OnAvatarReceived and
 		// OnAvatarFailedReceived replace it later.
 		if (!spriteFromCache)
@@ -362,9 +362,9 @@ public class UIWCProgressPage : UISpecialEventProgressPage
 			string specialEventEndRewardPageName = Manager<CustomViewManager>.Get().GetSpecialEventEndRewardPageName(Manager<SpecialEventsManager>.Get().GetVisibleEvent().thisEvent.customEventTag);
 			if (!string.IsNullOrEmpty(specialEventEndRewardPageName))
 			{
-				UIWCEndRewardPage component = UIManager.Instance.GetPage(specialEventEndRewardPageName).GetComponent<UIWCEndRewardPage>();
-				component.ShowCollect = false;
-				component.SetVisibleEvent(Manager<SpecialEventsManager>.Get().GetVisibleEvent().thisEvent);
+				UIWCEndRewardPage endRewardPage = UIManager.Instance.GetPage(specialEventEndRewardPageName).GetComponent<UIWCEndRewardPage>();
+				endRewardPage.ShowCollect = false;
+				endRewardPage.SetVisibleEvent(Manager<SpecialEventsManager>.Get().GetVisibleEvent().thisEvent);
 				UIWCEndRewardPage.SendServerRequest = true;
 				UIManager.Instance.GoToPage(specialEventEndRewardPageName);
 			}
