@@ -288,11 +288,18 @@ public class UIShopScrollerPage : MonoBehaviour, FooterHandlerInterface
 	#region auxiliary methods to manage the data pushed in the scrollers
 
 	/// <summary>
-	/// This builds the sections the same way Signal_OnShow does, including the deals filtering,
-	/// and it refreshes the scroller in place.
+	/// Refreshes the scroller in place with the sections Signal_OnShow builds.
 	/// </summary>
 	public void RefreshItems()
     {
+		shopScroller.RefreshData(BuildShopSections());
+	}
+
+	/// <summary>
+	/// One scroller area for each configured shop section with a prefab name.
+	/// </summary>
+	private System.Collections.Generic.List<UIRoyaleScroller.ScrollableAreaConfiguration> BuildShopSections()
+	{
 		System.Collections.Generic.List<UIRoyaleScroller.ScrollableAreaConfiguration> scrollableAreaConfigurations = new System.Collections.Generic.List<UIRoyaleScroller.ScrollableAreaConfiguration>();
 
 		System.Collections.Generic.List<ShopSectionData> shopSections = ConfigurationManager.Instance.GetAllShopSections();
@@ -303,15 +310,17 @@ public class UIShopScrollerPage : MonoBehaviour, FooterHandlerInterface
 		{
 			if (shopSections[j] != null && !string.IsNullOrEmpty(shopSections[j].sectionPrefabName))
 			{
-				if (shopSections[j].sectionName == "shop_category_deals" && newShopFunctionality)
-				{
+				// Exactly one deals section is kept. The old one is used when the new shop is off,
+				// the daily one when it is on.
+				if(shopSections[j].sectionName == "shop_category_deals" && newShopFunctionality)
+                {
 					continue;
 				}
 
-				if (shopSections[j].sectionName == "shop_category_daily_deals" && !newShopFunctionality)
-				{
-					continue;
-				}
+                if (shopSections[j].sectionName == "shop_category_daily_deals" && !newShopFunctionality)
+                {
+                    continue;
+                }
 
 				bool foundPrefabReference = false;
 				for (int k = 0; k < ShopSectionsPrefabs.Count; k++)
@@ -332,7 +341,7 @@ public class UIShopScrollerPage : MonoBehaviour, FooterHandlerInterface
 				}
 				// If no prefab matches the name, the fallback section is used without spaceBelow.
 				// If there is no fallback either, the section is dropped.
-				if (!foundPrefabReference)
+				if(!foundPrefabReference)
 				{
 					if (deafultFallbackShopSection != null)
 					{
@@ -348,7 +357,7 @@ public class UIShopScrollerPage : MonoBehaviour, FooterHandlerInterface
 			}
 		}
 
-		shopScroller.RefreshData(scrollableAreaConfigurations);
+		return scrollableAreaConfigurations;
 	}
 
 	public void UpdateCurrencyBar()
@@ -518,62 +527,7 @@ public class UIShopScrollerPage : MonoBehaviour, FooterHandlerInterface
 		Career3DManager.Get().PauseRendering();
 		UIBackgroundController.Instance.PauseRendering();
 
-		System.Collections.Generic.List<UIRoyaleScroller.ScrollableAreaConfiguration> scrollableAreaConfigurations = new System.Collections.Generic.List<UIRoyaleScroller.ScrollableAreaConfiguration>();
-
-		System.Collections.Generic.List<ShopSectionData> shopSections = ConfigurationManager.Instance.GetAllShopSections();
-
-		bool newShopFunctionality = ConfigurationManager.Instance.IsNewShopEnabled();
-
-		for (int j = 0; j < shopSections.Count; j++)
-		{
-			if (shopSections[j] != null && !string.IsNullOrEmpty(shopSections[j].sectionPrefabName))
-			{
-				// Exactly one deals section is kept. The old one is used when the new shop is off,
-				// the daily one when it is on.
-				if(shopSections[j].sectionName == "shop_category_deals" && newShopFunctionality)
-                {
-					continue;
-				}
-
-                if (shopSections[j].sectionName == "shop_category_daily_deals" && !newShopFunctionality)
-                {
-                    continue;
-                }
-
-				bool foundPrefabReference = false;
-				for (int k = 0; k < ShopSectionsPrefabs.Count; k++)
-				{
-					if (shopSections[j].sectionPrefabName.Equals(ShopSectionsPrefabs[k].name))
-					{
-						UIRoyaleScroller.ScrollableAreaConfiguration config = new UIRoyaleScroller.ScrollableAreaConfiguration()
-						{
-							name = shopSections[j].sectionID,
-							prefab = ShopSectionsPrefabs[k],
-							data = shopSections[j],
-							spacing = shopSections[j].spaceBelow
-						};
-						scrollableAreaConfigurations.Add(config);
-						foundPrefabReference = true;
-						break;
-					}
-				}
-				if(!foundPrefabReference)
-				{
-					if (deafultFallbackShopSection != null)
-					{
-						UIRoyaleScroller.ScrollableAreaConfiguration config = new UIRoyaleScroller.ScrollableAreaConfiguration()
-						{
-							name = shopSections[j].sectionID,
-							prefab = deafultFallbackShopSection,
-							data = shopSections[j]
-						};
-						scrollableAreaConfigurations.Add(config);
-					}
-				}
-			}
-		}
-
-		shopScroller.Configure(scrollableAreaConfigurations, areaToBeShownAtStartup);
+		shopScroller.Configure(BuildShopSections(), areaToBeShownAtStartup);
 
 		UIRoot.Instance.ActivateParticleCamera();
 
