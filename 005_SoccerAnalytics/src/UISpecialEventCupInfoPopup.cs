@@ -64,11 +64,7 @@ public class UISpecialEventCupInfoPopup : MonoBehaviour
     /// </summary>
     protected virtual void SetupPrizes()
     {
-        int userStagePosition = -1;
-        if (activeEvent.IsInOngoingState() && activeEvent.IsPlaying())
-        {
-            userStagePosition = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId).stagePosition;
-        }
+        int userStagePosition = GetUserStagePosition();
 
         stagesWithPrize = new List<SpecialEventStageDescription>();
 
@@ -100,6 +96,18 @@ public class UISpecialEventCupInfoPopup : MonoBehaviour
 
             prizesPool.Add(prize);
         }
+    }
+
+    /// <summary>
+    /// The position of the stage the player is on in a run of the event, or -1 outside a run.
+    /// </summary>
+    protected int GetUserStagePosition()
+    {
+        if (!activeEvent.IsInOngoingState() || !activeEvent.IsPlaying())
+        {
+            return -1;
+        }
+        return activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId).stagePosition;
     }
 
     public void Signal_OnCloseRelease()

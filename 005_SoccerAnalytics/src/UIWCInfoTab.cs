@@ -85,15 +85,7 @@ public class UIWcInfoTab : UISpecialEventCupInfoPopup
     {
         // -1 means no stage counts as passed, so no counters get the correction below unless the
         // player is in an ongoing event.
-        int userStagePosition = 0;
-        if (!activeEvent.IsInOngoingState() || !activeEvent.IsPlaying())
-        {
-            userStagePosition = -1;
-        }
-        else
-        {
-            userStagePosition = activeEvent.thisEvent.GetStageById(activeEvent.currentProgress.currentStageId).stagePosition;
-        }
+        int userStagePosition = GetUserStagePosition();
         stagesWithPrize = new List<SpecialEventStageDescription>();
 
         foreach (var stage in activeEvent.thisEvent.stages)
