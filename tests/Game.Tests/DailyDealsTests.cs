@@ -55,6 +55,13 @@ public class DailyDealsTests : EngineTest
         Assert.True(manager.BuyDealCardRequest("B"));
         manager.BoughtResult("B");
         Assert.False(manager.BuyDealCardRequest("B"));
+
+        // The shop's list leaves out the "OLD" offer; the day's cards keep it.
+        DailyOffers withOld = ServerData();
+        withOld.offers.Add(new DailyOfferData { offerID = "OLD", remaining = 1, max_buyable = 1, prizes = new List<int> { 10 } });
+        manager.SetupDeals(withOld);
+        Assert.Equal(new[] { "A", "B" }, manager.GetSpecialOffers().ConvertAll(offer => offer.offerData.offerID));
+        Assert.Equal(3, manager.GetThisDealNumberOfCards());
     }
 
     [Fact]

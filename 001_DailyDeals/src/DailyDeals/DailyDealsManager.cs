@@ -257,9 +257,9 @@ namespace DailyDeals
                 return new List<DailyOffer>();
             }
 
-            // Removes the offer with id "OLD" from the live list itself, since ret is the same
-            // list, so later index-based lookups shift.
-            ret.Remove(thisDailyDealsOffers.Find(x => x.offerData.offerID.Equals("OLD")));
+            // Leaves out the offer with id "OLD" from a copy, so the live list keeps it.
+            ret = new List<DailyOffer>(ret);
+            ret.Remove(ret.Find(x => x.offerData.offerID.Equals("OLD")));
             return ret;
         }
 
