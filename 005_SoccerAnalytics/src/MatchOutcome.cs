@@ -48,8 +48,7 @@ public class MatchOutcome
 	public Dictionary<string, object> ToDataDictionary()
 	{
 		Dictionary<string, object> dataDictionary = new Dictionary<string, object>();
-		// Inverted encoding: a win is recorded as 0 and a loss as 1.
-		dataDictionary.Add("win", playerWon ? 0 : 1);
+		dataDictionary.Add("win", playerWon ? 1 : 0);
 		dataDictionary.Add("tierNum", tierId);
 		// The mode is sent as its enum ordinal, so reordering GameplayTypes changes the recorded
 		// values.
