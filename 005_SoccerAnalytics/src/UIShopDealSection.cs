@@ -110,16 +110,16 @@ public class UIShopDealSection : UIScrollableArea, DealsManager.IListener, Asset
 			fakePurchase.currency = card.GetCurrency();
 
 			newCard.SetupDeal(phase, fakePurchase, card.GetCanBeBought(), card.GetPrice(), card.GetCurrency());
-
-			RectTransform cardRect = newCard.GetComponent<RectTransform>();
-			int rowIdx = Mathf.RoundToInt(phase / maxCols);
-			// Integer division gives the row, e.g. phase 4 is row 1, column 1.
-			int colIdx = phase - rowIdx * maxCols;
-			int yPos = -(int)(elementSize.y + spacing.y) * rowIdx;
-			// Columns sit at -width, 0 and +width, so the middle column is at the anchor.
-			int xPos = (colIdx - 1) * (int)(elementSize.x + spacing.x);
-			cardRect.anchoredPosition = new Vector2(xPos, yPos);
 		}
+
+		RectTransform cardRect = newCard.GetComponent<RectTransform>();
+		int rowIdx = Mathf.RoundToInt(phase / maxCols);
+		// Integer division gives the row, e.g. phase 4 is row 1, column 1.
+		int colIdx = phase - rowIdx * maxCols;
+		int yPos = -(int)(elementSize.y + spacing.y) * rowIdx;
+		// Columns sit at -width, 0 and +width, so the middle column is at the anchor.
+		int xPos = (colIdx - 1) * (int)(elementSize.x + spacing.x);
+		cardRect.anchoredPosition = new Vector2(xPos, yPos);
 
 		return (phase >= (DEALS_TO_SHOW - 1));
 	}
