@@ -176,8 +176,8 @@ public class UIPlayWithFriendsPage : MonoBehaviour, FooterHandlerInterface, Socc
 	{
 		if (success)
 		{
-			int repeatInHours = ConfigurationManager.Instance.GetGeneralParameter("inviteFriendCooldown", 10080);
-			DateTime expireDate = System.DateTime.Now.AddSeconds(repeatInHours);
+			int repeatInMinutes = ConfigurationManager.Instance.GetGeneralParameter("inviteFriendCooldown", 10080);
+			DateTime expireDate = System.DateTime.Now.AddMinutes(repeatInMinutes);
 
 			List<FacebookUser> invitableList = PlayWithFriendsManager.Instance.GetInvitableList();
 			int totInvitable = invitableList.Count;
