@@ -351,7 +351,7 @@ public class SocialTests : GameTest
 		User ann = server.Users.FindById(PlayerData.Instance.userData.id);
 		ulong coins = ann.Coins;
 		RunUntil(() => ann.InvitedFacebookIds.Count == 2);
-		// A friend invited is not offered again for the week of the default cooldown.
+		// Each invited friend's cooldown ends a week on: the default 10080 minutes.
 		Assert.InRange(new DateTime(long.Parse(PlayerPrefs.GetString("pp_pwfm_friend_cooldown_Cid"))), DateTime.Now.AddDays(7).AddMinutes(-1), DateTime.Now.AddDays(7));
 		using (new OtherClient(server.Port, "1003|Cid|1001"))
 		{
